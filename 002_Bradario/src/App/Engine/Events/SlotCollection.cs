@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using App.Engine.Model;
+using Collections;
+using Errors;
+using StringTables;
+
+namespace App.Engine.Events
+{
+	/// <summary>
+	/// Per-city slots keyed by definition buq. GetOrCreate keeps at most one slot per id.
+	/// LastChanged is saved after the base data.
+	/// </summary>
+	[DefaultMember("Item")]
+	public sealed class SlotCollection : N<SlotState>
+	{
+		public BinaryDateTime LastChanged;
+
+		private EventHandler<CropEventArgs> changed;
+
+		public SlotCollection(CityModel city)
+			: base(city)
+		{
+			// Starts at the current UTC time, so Submit is allowed right away.
+			LastChanged = (BinaryDateTime)DateTime.UtcNow.ToBinary();
+		}
+
+		/// <summary>
+		/// Linear scan by id. When no match is found, a new level-0 slot is added and returned.
+		/// </summary>
+		public SlotState GetOrCreate(r definition)
+		{
+			int fiid = definition.buq;
+			foreach (SlotState item in this)
+			{
+				if (item.Definition().buq == fiid)
+				{
+					return item;
+				}
+			}
+			SlotState state = new SlotState(definition);
+			Add(state);
+			return state;
+		}
+
+		public override void Save(BinaryWriter output)
+		{
+			base.Save(output);
+			output.Write((long)LastChanged);
+		}
+
+		public SlotState Find(r definition)
+		{
+			int fiid = definition.buq;
+			foreach (SlotState item in this)
+			{
+				if (item.Definition().buq == fiid)
+				{
+					return item;
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// True when there is no prerequisite C(), or when the prerequisite slot exists and is
+		/// active.
+		/// </summary>
+		public bool IsAvailable(r itemType)
+		{
+			if (itemType.C() == null)
+			{
+				return true;
+			}
+			SlotState state = this.Find(itemType.C());
+			if (state != null && state.IsActive())
+			{
+				return true;
+			}
+			return false;
+		}
+
+		public bool IsEnabled(int fiid)
+		{
+			foreach (SlotState item in this)
+			{
+				if (item.Definition().buq == fiid)
+				{
+					return item.IsActive();
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Rejected while the clock is before LastChanged. Complete sets LastChanged to the crop's
+		/// plant time, so a future plant time blocks submits until then.
+		/// </summary>
+		internal void Submit(Crop crop)
+		{
+			// Both sides are UTC, and LastChanged is stored with DateTime.ToBinary.
+			if (DateTime.UtcNow < DateTime.FromBinary((long)LastChanged))
+			{
+				throw new StateException(StringTable.GetCachedString389());
+			}
+			crop.GetSpecies().Record(crop);
+			this.a().Clock.cih++;
+		}
+
+		internal void Complete(Crop crop)
+		{
+			LastChanged = (BinaryDateTime)crop.GetPlantTime().ToBinary();
+			crop.GetSpecies().Tally(crop);
+			this.a().Clock.cii++;
+			if (this.changed != null)
+			{
+				this.changed(this, new CropEventArgs(crop));
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void Changed(EventHandler<CropEventArgs> value)
+		{
+			this.changed = (EventHandler<CropEventArgs>)Delegate.Combine(this.changed, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void RemoveChanged(EventHandler<CropEventArgs> value)
+		{
+			this.changed = (EventHandler<CropEventArgs>)Delegate.Remove(this.changed, value);
+		}
+	}
+}

@@ -1,0 +1,1446 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using App.Engine.Events;
+using Bindings;
+using Callbacks;
+using Collections;
+using Errors;
+using Model;
+using StringTables;
+
+namespace App.Engine.Model
+{
+    /// <summary>
+    /// Holds one city's state, reads every file layout from 2 to 8, writes layout 8, and draws
+    /// orders and missions by weighted chance.
+    /// </summary>
+    public sealed class CityModel : IBinaryWritable
+    {
+        public static readonly int MaxStock = 25000;
+        public static readonly ChanceValue BaseChance = ChanceValue.a(10);
+        public static readonly int LowTierLimit = 2;
+        public static readonly int HighTierLimit = 3;
+        public static readonly int CongestionThreshold = 20;
+
+        private Quantity id;
+        private string name;
+        private CoinAmount funds;
+        private Quantity supply;
+        private Quantity reserve;
+        private Quantity reservedStorage;
+        private Quantity storage;
+        private global::Errors.t tier;
+        private Dictionary<int, Quantity> stock;
+        private Dictionary<int, CostumeReward> goods;
+        private List<int> unlockedGoods;
+        private Assignment transport;
+        private List<global::Errors.u> agreements;
+        private Contest activeMission;
+        private long nextMissionAt;
+        private int extraValue;
+        private long orderWindowEnd;
+        private Counter housing;
+        private Counter jobs;
+        private Counter services;
+        private GameLimits roads;
+        private StockCollection policies;
+        private EntryList districts;
+        private SlotCollection environment;
+        private CropCollection disasters;
+        private IngredientCollection budget;
+        private Dictionary<int, BinaryDateTime> counters;
+        private Permissions flags;
+        private SaveData clock;
+        private EventLog statistics;
+        private Random rng;
+        /// <summary>
+        /// Orders are indexed as [bucket][order], with buckets in Idle, Busy, Waiting order. null
+        /// means the next draw rebuilds them.
+        /// </summary>
+        private OrderCommand[][] orders;
+        private ChanceValue[] tierThresholds;
+        private OrderCommand cachedMissionOrder;
+        private ChanceValue missionOrderChance;
+        private int pendingAlarms;
+        private float timerCountdown;
+        private float morale;
+        private ChanceValue probability;
+        private double efficiency;
+        private float growth;
+
+        public event EventHandler FundsAdded;
+        public event EventHandler FundsRemoved;
+        public event EventHandler CapacityIncreased;
+        public event EventHandler CapacityDecreased;
+        public event EventHandler StorageIncreased;
+        public event EventHandler StorageDecreased;
+        public event DataCallback<Assignment> TransportChanged;
+        public event EventHandler<ItemEventArgs> AgreementReplaced;
+        public event EventHandler TierChanged;
+        public event EventHandler CurrentGoodChanged;
+        public event EventHandler MissionStarted;
+        public event EventHandler<CounterEventArgs> StockChanged;
+        public event EventHandler Superseded;
+        public event EventHandler Staffed;
+
+        /// <summary>
+        /// This is the newest layout and the only one that carries the event log. Each sub-object
+        /// gets the version type it expects, cast down where its format did not change.
+        /// </summary>
+        public CityModel(BinaryReader reader, EighthTier version)
+        {
+            id = (Quantity) reader.ReadInt32();
+            name = reader.ReadString();
+            funds = BinaryIO.A(reader);
+            supply = (Quantity) reader.ReadInt32();
+            reserve = (Quantity) reader.ReadInt32();
+            reservedStorage = (Quantity) reader.ReadInt32();
+            storage = (Quantity) reader.ReadInt32();
+            tier = CharacterId.A(reader.ReadInt32());
+            stock = new Dictionary<int, Quantity>(CollectionIO.A<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.A<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
+            nextMissionAt = reader.ReadInt64();
+            extraValue = reader.ReadInt32();
+            orderWindowEnd = reader.ReadInt64();
+            housing = new Counter(reader, (SecondTier) version);
+            jobs = new Counter(reader, (SecondTier) version);
+            services = new Counter(reader, (SecondTier) version);
+            roads = new GameLimits(this, reader, (ThirdTier) version);
+            policies = new StockCollection(this, reader, (ThirdTier) version);
+            districts = new EntryList(this, reader, (ThirdTier) version);
+            environment = new SlotCollection(this, reader, (SeventhTier) version);
+            disasters = new CropCollection(this, reader, (ThirdTier) version);
+            budget = new IngredientCollection(this, reader, (SixthTier) version);
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            // Flags are stored on disk as a UInt32 and cast through int.
+            flags = (Permissions) (int) reader.ReadUInt32();
+            clock = new SaveData(reader, (FifthTier) version);
+            statistics = new EventLog(reader, version);
+            Initialize();
+        }
+
+        /// <summary>
+        /// Same as version 8 but without the event log, which Initialize then creates empty.
+        /// </summary>
+        public CityModel(BinaryReader reader, SeventhTier version)
+        {
+            id = (Quantity) reader.ReadInt32();
+            name = reader.ReadString();
+            funds = BinaryIO.A(reader);
+            supply = (Quantity) reader.ReadInt32();
+            reserve = (Quantity) reader.ReadInt32();
+            reservedStorage = (Quantity) reader.ReadInt32();
+            storage = (Quantity) reader.ReadInt32();
+            tier = CharacterId.A(reader.ReadInt32());
+            stock = new Dictionary<int, Quantity>(CollectionIO.A<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.A<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
+            nextMissionAt = reader.ReadInt64();
+            extraValue = reader.ReadInt32();
+            orderWindowEnd = reader.ReadInt64();
+            housing = new Counter(reader, (SecondTier) version);
+            jobs = new Counter(reader, (SecondTier) version);
+            services = new Counter(reader, (SecondTier) version);
+            roads = new GameLimits(this, reader, (ThirdTier) version);
+            policies = new StockCollection(this, reader, (ThirdTier) version);
+            districts = new EntryList(this, reader, (ThirdTier) version);
+            environment = new SlotCollection(this, reader, version);
+            disasters = new CropCollection(this, reader, (ThirdTier) version);
+            budget = new IngredientCollection(this, reader, (SixthTier) version);
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            flags = (Permissions) (int) reader.ReadUInt32();
+            clock = new SaveData(reader, (FifthTier) version);
+            Initialize();
+        }
+
+        /// <summary>
+        /// Differs from version 7 only in the version passed to the environment reader, and in
+        /// budget being read with its own version type.
+        /// </summary>
+        public CityModel(BinaryReader reader, SixthTier version)
+        {
+            id = (Quantity) reader.ReadInt32();
+            name = reader.ReadString();
+            funds = BinaryIO.A(reader);
+            supply = (Quantity) reader.ReadInt32();
+            reserve = (Quantity) reader.ReadInt32();
+            reservedStorage = (Quantity) reader.ReadInt32();
+            storage = (Quantity) reader.ReadInt32();
+            tier = CharacterId.A(reader.ReadInt32());
+            stock = new Dictionary<int, Quantity>(CollectionIO.A<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.A<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
+            nextMissionAt = reader.ReadInt64();
+            extraValue = reader.ReadInt32();
+            orderWindowEnd = reader.ReadInt64();
+            housing = new Counter(reader, (SecondTier) version);
+            jobs = new Counter(reader, (SecondTier) version);
+            services = new Counter(reader, (SecondTier) version);
+            roads = new GameLimits(this, reader, (ThirdTier) version);
+            policies = new StockCollection(this, reader, (ThirdTier) version);
+            districts = new EntryList(this, reader, (ThirdTier) version);
+            environment = new SlotCollection(this, reader, (ThirdTier) version);
+            disasters = new CropCollection(this, reader, (ThirdTier) version);
+            budget = new IngredientCollection(this, reader, version);
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            flags = (Permissions) (int) reader.ReadUInt32();
+            clock = new SaveData(reader, (FifthTier) version);
+            Initialize();
+        }
+
+        /// <summary>
+        /// This layout has no policies, districts, environment or disasters, and Initialize creates
+        /// them empty. Budget uses its oldest format here.
+        /// </summary>
+        public CityModel(BinaryReader reader, FifthTier version)
+        {
+            id = (Quantity) reader.ReadInt32();
+            name = reader.ReadString();
+            funds = BinaryIO.A(reader);
+            supply = (Quantity) reader.ReadInt32();
+            reserve = (Quantity) reader.ReadInt32();
+            reservedStorage = (Quantity) reader.ReadInt32();
+            storage = (Quantity) reader.ReadInt32();
+            tier = CharacterId.A(reader.ReadInt32());
+            stock = new Dictionary<int, Quantity>(CollectionIO.A<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.A<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
+            nextMissionAt = reader.ReadInt64();
+            extraValue = reader.ReadInt32();
+            orderWindowEnd = reader.ReadInt64();
+            housing = new Counter(reader, (SecondTier) version);
+            jobs = new Counter(reader, (SecondTier) version);
+            services = new Counter(reader, (SecondTier) version);
+            roads = new GameLimits(this, reader, (ThirdTier) version);
+            budget = new IngredientCollection(this, reader, (SecondTier) version);
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            flags = (Permissions) (int) reader.ReadUInt32();
+            clock = new SaveData(reader, version);
+            Initialize();
+        }
+
+        /// <summary>
+        /// Version 4 and older files hold no storage, tier, per-character stock or services
+        /// counter. The single stored good belongs to the default tier.
+        /// </summary>
+        public CityModel(BinaryReader reader, FourthTier version)
+        {
+            id = (Quantity) reader.ReadInt32();
+            name = reader.ReadString();
+            funds = BinaryIO.A(reader);
+            supply = (Quantity) reader.ReadInt32();
+            reserve = (Quantity) reader.ReadInt32();
+            // An id that Goods.A cannot resolve falls back to the default tier's own default good.
+            goods = new Dictionary<int, CostumeReward>
+            {
+                { CharacterId.A().buq, Goods.A(reader.ReadInt32()) ?? CharacterId.A().a() }
+            };
+            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, version));
+            nextMissionAt = reader.ReadInt64();
+            extraValue = reader.ReadInt32();
+            orderWindowEnd = reader.ReadInt64();
+            housing = new Counter(reader, (SecondTier) version);
+            jobs = new Counter(reader, (SecondTier) version);
+            roads = new GameLimits(this, reader, (ThirdTier) version);
+            budget = new IngredientCollection(this, reader, (SecondTier) version);
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            flags = (Permissions) (int) reader.ReadUInt32();
+            clock = new SaveData(reader, (RootTier) version);
+            Initialize();
+        }
+
+        /// <summary>
+        /// Versions 3 and 2 do not store an id, so it starts at 0.
+        /// </summary>
+        public CityModel(BinaryReader reader, ThirdTier version)
+        {
+            id = (Quantity) 0;
+            name = reader.ReadString();
+            funds = BinaryIO.A(reader);
+            supply = (Quantity) reader.ReadInt32();
+            reserve = (Quantity) reader.ReadInt32();
+            goods = new Dictionary<int, CostumeReward>
+            {
+                { CharacterId.A().buq, Goods.A(reader.ReadInt32()) ?? CharacterId.A().a() }
+            };
+            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, (SecondTier) version));
+            nextMissionAt = reader.ReadInt64();
+            extraValue = reader.ReadInt32();
+            orderWindowEnd = reader.ReadInt64();
+            housing = new Counter(reader, (SecondTier) version);
+            jobs = new Counter(reader, (SecondTier) version);
+            roads = new GameLimits(this, reader, version);
+            budget = new IngredientCollection(this, reader, (SecondTier) version);
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            flags = (Permissions) (int) reader.ReadUInt32();
+            clock = new SaveData(reader, (RootTier) version);
+            Initialize();
+        }
+
+        /// <summary>
+        /// In version 2, roads are built from a plain list of states and there are no counters, so
+        /// Initialize supplies an empty dictionary.
+        /// </summary>
+        public CityModel(BinaryReader reader, SecondTier version)
+        {
+            id = (Quantity) 0;
+            name = reader.ReadString();
+            funds = BinaryIO.A(reader);
+            supply = (Quantity) reader.ReadInt32();
+            reserve = (Quantity) reader.ReadInt32();
+            goods = new Dictionary<int, CostumeReward>
+            {
+                { CharacterId.A().buq, Goods.A(reader.ReadInt32()) ?? CharacterId.A().a() }
+            };
+            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, version));
+            nextMissionAt = reader.ReadInt64();
+            extraValue = reader.ReadInt32();
+            orderWindowEnd = reader.ReadInt64();
+            housing = new Counter(reader, version);
+            jobs = new Counter(reader, version);
+            roads = new GameLimits(this, (IEnumerable<ZenvevikState>) new List<ZenvevikState>(CollectionIO.a<ZenvevikState>(reader, r => new ZenvevikState(this, r, version))));
+            budget = new IngredientCollection(this, reader, version);
+            flags = (Permissions) (int) reader.ReadUInt32();
+            clock = new SaveData(reader, (RootTier) version);
+            Initialize();
+        }
+
+        /// <summary>
+        /// The two schedule calls must stay after policies and clock are assigned, because both
+        /// read them. Initialize does not subscribe anything until after that.
+        /// </summary>
+        public CityModel()
+        {
+            id = (Quantity) 0;
+            name = string.Empty;
+            tier = CharacterId.A();
+            stock = new Dictionary<int, Quantity>();
+            goods = new Dictionary<int, CostumeReward>();
+            unlockedGoods = new List<int>();
+            agreements = new List<global::Errors.u>();
+            housing = new Counter();
+            jobs = new Counter();
+            services = new Counter();
+            roads = new GameLimits(this);
+            policies = new StockCollection(this);
+            districts = new EntryList(this);
+            environment = new SlotCollection(this);
+            disasters = new CropCollection(this);
+            budget = new IngredientCollection(this);
+            counters = new Dictionary<int, BinaryDateTime>();
+            clock = new SaveData();
+            statistics = new EventLog();
+            ScheduleOrderWindow();
+            ScheduleMission();
+            Initialize();
+        }
+
+        public static CityModel Load(BinaryReader reader)
+        {
+            int version = 0;
+            return LoadVersioned(reader, out version);
+        }
+
+        /// <summary>
+        /// The first Int32 selects the layout. Only 2 through 8 are accepted, and anything else
+        /// throws before further bytes are read.
+        /// </summary>
+        public static CityModel LoadVersioned(BinaryReader reader, out int version)
+        {
+            version = reader.ReadInt32();
+            switch (version)
+            {
+                case 8:
+                    return new CityModel(reader, new EighthTier());
+                case 7:
+                    return new CityModel(reader, new SeventhTier());
+                case 6:
+                    return new CityModel(reader, new SixthTier());
+                case 5:
+                    return new CityModel(reader, new FifthTier());
+                case 4:
+                    return new CityModel(reader, new FourthTier());
+                case 3:
+                    return new CityModel(reader, new ThirdTier());
+                case 2:
+                    return new CityModel(reader, new SecondTier());
+                default:
+                    throw new ArgumentException(StringTable.StringAt1027());
+            }
+        }
+
+        public int Id
+        {
+            get => (int) id;
+            set => id = (Quantity) value;
+        }
+
+        /// <summary>
+        /// The id is left-padded to nine digits and split into three groups of three, so 1234
+        /// becomes "000", "001", "234".
+        /// </summary>
+        public string FormattedId()
+        {
+            var digits = Id.ToString().PadLeft(9, '0');
+            return string.Format(StringTable.StringAt1028(), digits.Substring(0, 3), digits.Substring(3, 3), digits.Substring(6, 3));
+        }
+
+        public string Name
+        {
+            get => name;
+            // null is stored as an empty string.
+            set => name = value ?? string.Empty;
+        }
+
+        public CoinAmount Funds => funds;
+
+        /// <summary>
+        /// Capacity is the sum of supply and reserve. StorageCapacity below is the sum of
+        /// reservedStorage and storage.
+        /// </summary>
+        public int Capacity => (int) (supply + reserve);
+
+        public int StorageCapacity => (int) (reservedStorage + storage);
+
+        public global::Errors.t Tier => tier;
+
+        /// <summary>
+        /// This falls back to the tier's default when no good is stored for it.
+        /// </summary>
+        public CostumeReward CurrentGood => Dictionaries.A(goods, tier.buq, tier.a());
+
+        /// <summary>
+        /// Assigning the same instance does nothing. Otherwise the old transport loses its handlers
+        /// and its link to this city before the new one is attached.
+        /// </summary>
+        public Assignment Transport
+        {
+            get => transport;
+            set
+            {
+                if (!ReferenceEquals(transport, value))
+                {
+                    var previous = transport;
+                    if (transport != null)
+                    {
+                        transport.a(new EventHandler<ResultEventArgs>(OnTransportResult));
+                        transport.a(new EventHandler<TransferEventArgs>(OnTransportTransfer));
+                        transport.Cell((CityModel) null);
+                    }
+                    transport = value;
+                    if (transport != null)
+                    {
+                        transport.Cell(this);
+                        transport.A(new EventHandler<TransferEventArgs>(OnTransportTransfer));
+                        transport.A(new EventHandler<ResultEventArgs>(OnTransportResult));
+                    }
+                    // The args carry both the previous and the new transport, and either may be
+                    // null.
+                    TransportChanged?.Invoke(this, new EventArgsBox<Assignment>(previous, transport));
+                }
+            }
+        }
+
+        public Counter Housing => housing;
+
+        public Counter Jobs => jobs;
+
+        public Counter Services => services;
+
+        public Contest ActiveMission => activeMission;
+
+        public ICollection<global::Errors.u> Agreements => agreements;
+
+        public GameLimits Roads => roads;
+
+        public StockCollection Policies => policies;
+
+        public EntryList Districts => districts;
+
+        public SlotCollection Environment => environment;
+
+        public CropCollection Disasters => disasters;
+
+        public IngredientCollection Budget => budget;
+
+        public bool IsPowered
+        {
+            get => IsFlagSet(Permissions.Read);
+            set => SetFlag(Permissions.Read, value);
+        }
+
+        public bool IsWatered
+        {
+            get => IsFlagSet(Permissions.Write);
+            set => SetFlag(Permissions.Write, value);
+        }
+
+        public bool IsSewered
+        {
+            get => IsFlagSet(Permissions.Execute);
+            set => SetFlag(Permissions.Execute, value);
+        }
+
+        public bool IsStaffed
+        {
+            get => IsFlagSet(Permissions.Delete);
+            set => SetFlag(Permissions.Delete, value);
+        }
+
+        public bool IsSuperseded
+        {
+            get => IsFlagSet(Permissions.Share);
+            set => SetFlag(Permissions.Share, value);
+        }
+
+        public bool IsOnline
+        {
+            get => IsFlagSet(Permissions.Admin);
+            set => SetFlag(Permissions.Admin, value);
+        }
+
+        public bool IsLicensed
+        {
+            get => IsFlagSet(Permissions.Invite);
+            set => SetFlag(Permissions.Invite, value);
+        }
+
+        public bool IsInspected
+        {
+            get => IsFlagSet(Permissions.Export);
+            set => SetFlag(Permissions.Export, value);
+        }
+
+        /// <summary>
+        /// Congestion starts at 20 qualifying entries, inclusive.
+        /// </summary>
+        public bool IsCongested() => Clock.CountQualifying() >= CongestionThreshold;
+
+        public SaveData Clock => clock;
+
+        public EventLog Statistics => statistics;
+
+        public int PendingAlarms => pendingAlarms;
+
+        public int CountMatchingPolicies()
+        {
+            var count = 0;
+            foreach (StockSlot slot in policies)
+            {
+                if (slot.GetCapacity() == slot.GetItem().A())
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+
+        public int GetTotalStock()
+        {
+            var total = 0;
+            foreach (Quantity amount in stock.Values)
+            {
+                total = (int) ((Quantity) total + amount);
+            }
+            return total;
+        }
+
+        /// <summary>
+        /// The highest level among the Idle, Busy and Waiting agreements. Factory defaults count
+        /// when no agreement is saved.
+        /// </summary>
+        public int GetMaxRequirement() =>
+                Math.Max(Math.Max(FindAgreement(StatusLevel.Idle).buv, FindAgreement(StatusLevel.Busy).buv),
+                         FindAgreement(StatusLevel.Waiting).buv);
+
+        public float Morale
+        {
+            get => morale;
+            private set => morale = value;
+        }
+
+        public ChanceValue Probability
+        {
+            get => probability;
+            private set => probability = value;
+        }
+
+        public double Efficiency
+        {
+            get => efficiency;
+            private set => efficiency = value;
+        }
+
+        public float Growth
+        {
+            get => growth;
+            private set => growth = value;
+        }
+
+        public Random Rng => rng;
+
+        /// <summary>
+        /// This returns null unless a mission is active, its state is unset and it has equipment.
+        /// It searches orders, so it must only be read after BuildOrders has filled them.
+        /// </summary>
+        private OrderCommand MissionOrder
+        {
+            get
+            {
+                if (activeMission == null || !StateExtensions.IsUnset(activeMission.d()))
+                {
+                    return null;
+                }
+                Equipment equipment = activeMission.B();
+                if (equipment == null)
+                {
+                    return null;
+                }
+                int unitId = Equipment.A(Equipment.A(equipment.buq), 1);
+                // The cache is keyed by unit id, so a different mission unit falls through to a
+                // full scan. The first match across the groups wins.
+                if (cachedMissionOrder != null && cachedMissionOrder.Unit.but == unitId)
+                {
+                    return cachedMissionOrder;
+                }
+                for (var group = 0; group < orders.Length; group++)
+                {
+                    OrderCommand[] candidates = orders[group];
+                    for (var index = 0; index < candidates.Length; index++)
+                    {
+                        if (candidates[index].Unit.but == unitId)
+                        {
+                            cachedMissionOrder = candidates[index];
+                            return cachedMissionOrder;
+                        }
+                    }
+                }
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Writing can change state: a mission whose A() is null is dropped from the model, not
+        /// just left out of the file.
+        /// </summary>
+        public void WriteTo(BinaryWriter writer)
+        {
+            if (activeMission != null && activeMission.A() == null)
+            {
+                activeMission = null;
+            }
+            // Files are always written as version 8, so this field order must match the EighthTier
+            // constructor exactly.
+            writer.Write(8);
+            writer.Write((int) id);
+            writer.Write(name);
+            BinaryIO.A(writer, funds);
+            writer.Write((int) supply);
+            writer.Write((int) reserve);
+            writer.Write((int) reservedStorage);
+            writer.Write((int) storage);
+            writer.Write(tier.buq);
+            CollectionIO.A<int, Quantity>(writer, stock, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, Quantity value) => w.Write((int) value));
+            CollectionIO.A<int, CostumeReward>(writer, goods, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, CostumeReward good) => w.Write(good.buq));
+            CollectionIO.A<int>(writer, unlockedGoods, (BinaryWriter w, int goodId) => w.Write(goodId));
+            CollectionIO.a(writer, transport);
+            CollectionIO.A<global::Errors.u>(writer, agreements, (BinaryWriter w, global::Errors.u agreement) => w.Write(agreement.buq));
+            CollectionIO.a(writer, activeMission);
+            writer.Write(nextMissionAt);
+            writer.Write(extraValue);
+            writer.Write(orderWindowEnd);
+            CollectionIO.A(writer, housing);
+            CollectionIO.A(writer, jobs);
+            CollectionIO.A(writer, services);
+            CollectionIO.A(writer, roads);
+            CollectionIO.A(writer, policies);
+            CollectionIO.A(writer, districts);
+            CollectionIO.A(writer, environment);
+            CollectionIO.A(writer, disasters);
+            CollectionIO.A(writer, budget);
+            CollectionIO.A<int, BinaryDateTime>(writer, counters, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, BinaryDateTime value) => w.Write((long) value));
+            writer.Write((uint) (int) flags);
+            CollectionIO.A(writer, clock);
+            CollectionIO.A(writer, statistics);
+        }
+
+        /// <summary>
+        /// The field is set directly, not through the property, so no TransportChanged event fires
+        /// and the transport's handlers stay subscribed.
+        /// </summary>
+        public void SaveWithoutTransport(BinaryWriter writer)
+        {
+            Assignment current = transport;
+            transport = null;
+            WriteTo(writer);
+            transport = current;
+        }
+
+        /// <summary>
+        /// Shared by every constructor. It fills any field an older file layout did not carry and
+        /// wires up handlers, so it must run exactly once per instance.
+        /// </summary>
+        private void Initialize()
+        {
+            if (rng == null)
+            {
+                rng = new Random();
+            }
+            // An empty name becomes the Base64 text of a new GUID, which is 24 characters long.
+            // The Name setter does not do this later.
+            if (string.IsNullOrEmpty(name))
+            {
+                name = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+            }
+            if (tier == null)
+            {
+                tier = CharacterId.A();
+            }
+            if (stock == null)
+            {
+                stock = new Dictionary<int, Quantity>();
+            }
+            if (goods == null)
+            {
+                goods = new Dictionary<int, CostumeReward>();
+            }
+            transport?.Cell(this);
+            activeMission?.A(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
+            if (counters == null)
+            {
+                counters = new Dictionary<int, BinaryDateTime>();
+            }
+            if (policies == null)
+            {
+                policies = new StockCollection(this);
+            }
+            if (districts == null)
+            {
+                districts = new EntryList(this);
+            }
+            if (environment == null)
+            {
+                environment = new SlotCollection(this);
+            }
+            if (disasters == null)
+            {
+                disasters = new CropCollection(this);
+            }
+            if (budget == null)
+            {
+                budget = new IngredientCollection(this);
+            }
+            if (services == null)
+            {
+                services = new Counter();
+            }
+            if (statistics == null)
+            {
+                statistics = new EventLog();
+            }
+            // Factory defaults are applied first and saved agreements afterwards. For any level
+            // present in the save, the saved value overwrites the default.
+            foreach (global::Errors.u agreement in AgreementFactory.A())
+            {
+                ApplyAgreement(agreement);
+            }
+            foreach (global::Errors.u agreement in agreements)
+            {
+                ApplyAgreement(agreement);
+            }
+            // A mission time more than 300000 ms (5 minutes) ahead of the game clock is replaced
+            // with a fresh schedule. This includes the long.MaxValue kept while a mission was
+            // running.
+            if (nextMissionAt - clock.ElapsedMs > 300000L)
+            {
+                ScheduleMission();
+            }
+            policies.AddUpdatedHandler(new EventHandler<StockEventArgs>(OnStockUpdated));
+            policies.AddRestockedHandler(new EventHandler<StockEventArgs>(OnStockUpdated));
+        }
+
+        /// <summary>
+        /// delta is in seconds. Game time, mission timers and disasters all advance from it.
+        /// </summary>
+        public void Tick(float delta)
+        {
+            // The fractional part of each step's milliseconds is dropped, for example 16.6 ms
+            // counts as 16.
+            Clock.ElapsedMs += (long) (delta * 1000f);
+            if (activeMission == null && nextMissionAt < Clock.ElapsedMs)
+            {
+                StartMission();
+            }
+            activeMission?.A(delta);
+            disasters?.Tick(delta);
+            // timerCountdown starts at 0, so the first tick with a positive delta runs
+            // UpdateTimers, and later runs follow every 10 seconds of summed delta.
+            timerCountdown -= delta;
+            if (timerCountdown < 0f)
+            {
+                timerCountdown = 10f;
+                UpdateTimers();
+            }
+        }
+
+        /// <summary>
+        /// Compares real UTC time, not game time, with the clock's stored marks.
+        /// </summary>
+        public void UpdateTimers()
+        {
+            DateTime now = DateTime.UtcNow;
+            if (now > Clock.GetStarted())
+            {
+                IsStaffed = false;
+                Clock.SetStarted(now);
+                if (Clock.HasValidLast() && now > Clock.GetLast())
+                {
+                    IsStaffed = true;
+                    if (!IsSuperseded)
+                    {
+                        // IsSuperseded is never cleared here, so Superseded fires at most once
+                        // while the flag stays set.
+                        IsSuperseded = true;
+                        Superseded?.Invoke(this, EventArgs.Empty);
+                    }
+                }
+            }
+            else if (!IsStaffed)
+            {
+                IsStaffed = true;
+                Staffed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public void ApplySnapshot(ExplorationResult result)
+        {
+            AddFunds(result.bwr);
+            AddReserve(result.bws);
+            AddStorage(result.bwt);
+            AddStock(Tier, result.c);
+            Housing.Add(result.B);
+            Jobs.Add(result.b);
+            Services.Add(result.C);
+            foreach (CostumeReward good in result.bwu)
+            {
+                AddUnlockedGood(good);
+            }
+            foreach (FairyData fairy in result.bwv)
+            {
+                Policies.AddItem(fairy);
+            }
+        }
+
+        /// <summary>
+        /// Hooks.Apply receives the precondition. A zero amount changes nothing and raises no
+        /// event.
+        /// </summary>
+        public void AddFunds(CoinAmount amount)
+        {
+            Hooks.Apply(amount >= 0L);
+            if (amount == 0L)
+            {
+                return;
+            }
+            funds += amount;
+            // StartedAt collects the running total of funds added, and EndedAt the total removed.
+            Clock.StartedAt += amount;
+            FundsAdded?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void RemoveFunds(CoinAmount amount)
+        {
+            Hooks.Apply(amount <= Funds);
+            if (amount == 0L)
+            {
+                return;
+            }
+            funds -= amount;
+            Clock.EndedAt += amount;
+            FundsRemoved?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void AddReserve(int amount)
+        {
+            Hooks.Apply(amount >= 0);
+            if (amount == 0)
+            {
+                return;
+            }
+            reserve += (Quantity) amount;
+            CapacityIncreased?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void AddSupply(int amount)
+        {
+            Hooks.Apply(amount >= 0);
+            if (amount == 0)
+            {
+                return;
+            }
+            supply += (Quantity) amount;
+            CapacityIncreased?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Reserve is used up before supply. With reserve 30 and supply 100, releasing 50 leaves
+        /// reserve 0 and supply 80.
+        /// </summary>
+        public void ReleaseReserve(int amount)
+        {
+            Hooks.Apply(amount <= Capacity);
+            if (amount == 0)
+            {
+                return;
+            }
+            Deduct(ref reserve, ref amount);
+            Deduct(ref supply, ref amount);
+            CapacityDecreased?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Takes as much as the pool holds and leaves the rest in amount for the next pool. The
+        /// pool never goes below zero here.
+        /// </summary>
+        private void Deduct(ref Quantity pool, ref int amount)
+        {
+            if (pool <= (Quantity) amount)
+            {
+                amount = (int) ((Quantity) amount - pool);
+                pool = (Quantity) 0;
+            }
+            else
+            {
+                pool = pool - (Quantity) amount;
+                amount = 0;
+            }
+        }
+
+        public void AddStorage(int amount)
+        {
+            Hooks.Apply(amount >= 0);
+            if (amount == 0)
+            {
+                return;
+            }
+            storage += (Quantity) amount;
+            StorageIncreased?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void AddReservedStorage(int amount)
+        {
+            Hooks.Apply(amount >= 0);
+            if (amount == 0)
+            {
+                return;
+            }
+            reservedStorage += (Quantity) amount;
+            StorageIncreased?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Storage is used up before reservedStorage, the reverse of how ReleaseReserve orders its
+        /// pools. With storage 10 and reservedStorage 40, releasing 25 leaves 0 and 25.
+        /// </summary>
+        public void ReleaseStorage(int amount)
+        {
+            Hooks.Apply(amount <= StorageCapacity);
+            if (amount == 0)
+            {
+                return;
+            }
+            DeductStorage(ref storage, ref amount);
+            DeductStorage(ref reservedStorage, ref amount);
+            StorageDecreased?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void DeductStorage(ref Quantity pool, ref int amount)
+        {
+            if (pool <= (Quantity) amount)
+            {
+                amount = (int) ((Quantity) amount - pool);
+                pool = (Quantity) 0;
+            }
+            else
+            {
+                pool = pool - (Quantity) amount;
+                amount = 0;
+            }
+        }
+
+        /// <summary>
+        /// A null next level means there is nothing to move to, and the call does nothing.
+        /// </summary>
+        public void ReplaceAgreement(StatusLevel level)
+        {
+            global::Errors.u current = FindAgreement(level);
+            global::Errors.u next = current.a();
+            if (next == null)
+            {
+                return;
+            }
+            // The funds check comes before any change, so a failure leaves agreements and funds
+            // untouched.
+            if (Funds < next.buw)
+            {
+                throw new ValueRangeException(Funds, next.buw);
+            }
+            RemoveFunds(next.buw);
+            // If current was the factory default and not in the list, Remove does nothing and next
+            // is simply added.
+            agreements.Remove(current);
+            agreements.Add(next);
+            ApplyAgreement(next);
+            AgreementReplaced?.Invoke(this, new ItemEventArgs(next));
+        }
+
+        /// <summary>
+        /// This is the first saved agreement for the level, or the level-1 factory default when
+        /// none is saved.
+        /// </summary>
+        public global::Errors.u FindAgreement(StatusLevel level)
+        {
+            for (int index = 0; index < agreements.Count; index++)
+            {
+                if (agreements[index].buu == level)
+                {
+                    return agreements[index];
+                }
+            }
+            return AgreementFactory.A(level, 1);
+        }
+
+        private void ApplyAgreement(global::Errors.u agreement)
+        {
+            switch (agreement.buu)
+            {
+                case StatusLevel.Error:
+                    Morale = agreement.B();
+                    break;
+                case StatusLevel.Warning:
+                    Probability = agreement.b();
+                    break;
+                case StatusLevel.Cancelled:
+                    // The stored value is a percentage, so 25 becomes 0.25.
+                    Efficiency = agreement.c() * 0.01;
+                    break;
+                case StatusLevel.Closed:
+                    Growth = agreement.D();
+                    break;
+                case StatusLevel.Idle:
+                case StatusLevel.Busy:
+                case StatusLevel.Waiting:
+                    // Changing a level cap changes which companions are eligible, so both order
+                    // caches are dropped for rebuilding.
+                    orders = null;
+                    tierThresholds = null;
+                    break;
+            }
+        }
+
+        private void OnTransportTransfer(object sender, TransferEventArgs e) => pendingAlarms = 0;
+
+        /// <summary>
+        /// Each result adds one pending alarm, and a transfer resets the count to zero.
+        /// </summary>
+        private void OnTransportResult(object sender, ResultEventArgs e) => pendingAlarms++;
+
+        /// <summary>
+        /// orders and tierThresholds are caches that other code clears by setting them to null.
+        /// They are rebuilt here on the next draw, orders first because the thresholds depend on
+        /// them.
+        /// </summary>
+        public Command SelectRoute()
+        {
+            // With the powered flag set, a uniform pick over the whole catalog replaces the caps,
+            // bonuses and timed offers below.
+            if (IsPowered)
+            {
+                Companion[] companions = Catalog.a();
+                return new OrderCommand(companions[rng.Next(companions.Length)]);
+            }
+            if (orders == null)
+            {
+                BuildOrders();
+            }
+            if (tierThresholds == null)
+            {
+                BuildThresholds();
+            }
+            if (clock.ElapsedMs < orderWindowEnd)
+            {
+                // rng.Next(100) < 2 passes for 0 and 1 only, so offers are tried on 2% of draws.
+                // If no common offer is available, the draw falls through to the normal path.
+                if (OfferRegistry.IsLoaded() && rng.Next(100) < 2)
+                {
+                    foreach (TimedOffer offer in OfferRegistry.GetAll())
+                    {
+                        if (offer.Kind == Category.Common && offer.IsAvailable(this))
+                        {
+                            return offer.View;
+                        }
+                    }
+                }
+                // A zero chance means BuildThresholds found no mission order, so the mission roll
+                // is skipped.
+                if (missionOrderChance.bfs > 0 &&
+                    MoneyCodec.A(rng, missionOrderChance))
+                {
+                    return MissionOrder;
+                }
+                global::App.Engine.Events.Tier selectedTier = global::App.Engine.Events.Tier.Unset;
+                // roll lies in [0, full range), and the last threshold equals the full range, so
+                // some tier is always chosen.
+                int roll = rng.Next(ChanceValue.bfr.bfs);
+                for (var index = 0; index < tierThresholds.Length; index++)
+                {
+                    if (roll < tierThresholds[index].bfs)
+                    {
+                        selectedTier = (global::App.Engine.Events.Tier) index;
+                        break;
+                    }
+                }
+                OrderCommand[] candidates = orders[(int) selectedTier];
+                return candidates[rng.Next(candidates.Length)];
+            }
+            // Once the window has run out, one call returns the idle command and opens a new
+            // window counted from now. Later calls draw orders again.
+            ScheduleOrderWindow();
+            return IdleCommand.Instance;
+        }
+
+        /// <summary>
+        /// Buckets are built in the order Idle, Busy, Waiting, and each companion's bus value is
+        /// used directly as the bucket index. A companion goes in only if its level is within the
+        /// cap of that bucket's current agreement.
+        /// </summary>
+        private void BuildOrders()
+        {
+            var maxLevels = new[]
+                    {
+                        FindAgreement(StatusLevel.Idle).buv, FindAgreement(StatusLevel.Busy).buv, FindAgreement(StatusLevel.Waiting).buv
+                    };
+            var buckets = new List<OrderCommand>[maxLevels.Length];
+            for (var index = 0; index < buckets.Length; index++)
+            {
+                buckets[index] = new List<OrderCommand>();
+            }
+            foreach (Companion companion in Catalog.A())
+            {
+                var bucket = (int) companion.bus;
+                if (companion.a <= maxLevels[bucket])
+                {
+                    buckets[bucket].Add(new OrderCommand(companion));
+                }
+            }
+            var result = new OrderCommand[buckets.Length][];
+            for (var index = 0; index < result.Length; index++)
+            {
+                result[index] = buckets[index].ToArray();
+            }
+            // Every order that can be drawn gets a slot in the save data here, before any of them
+            // is returned.
+            SaveData saveData = Clock;
+            foreach (OrderCommand[] group in result)
+            {
+                foreach (OrderCommand order in group)
+                {
+                    saveData.GetOrAddSlot(order.Unit);
+                }
+            }
+            orders = result;
+        }
+
+        /// <summary>
+        /// Tiers with a positive policy bonus get an equal share scaled up by that bonus, and the
+        /// rest split what is left. With three tiers the share is 1/3; a bonus of 0.5 on tier 0
+        /// gives it 0.5, and tiers 1 and 2 get (1 - 0.5) / 2 = 0.25 each.
+        /// </summary>
+        private void BuildThresholds()
+        {
+            var weights = new double[orders.Length];
+            double share = 1d / orders.Length;
+            var remaining = 1d;
+            var emptyCount = 0;
+            ChanceValue bonus;
+            for (var index = 0; index < weights.Length; index++)
+            {
+                bonus = policies.GetAmountByTier(SlotIndex.Alias1, (global::App.Engine.Events.Tier) index);
+                if (bonus.bfs > 0)
+                {
+                    weights[index] = share * (1d + bonus.a());
+                    remaining -= weights[index];
+                }
+                else
+                {
+                    weights[index] = 0d;
+                    emptyCount++;
+                }
+            }
+            // Clamped at zero, so bonuses that together exceed 1 leave the unbonused tiers at zero
+            // weight. When every tier has a bonus, emptyCount is 0 and this is NaN or infinity,
+            // but it is only copied into weights still at zero.
+            var fallback = Math.Max(remaining, 0d) / emptyCount;
+            for (var index = 0; index < weights.Length; index++)
+            {
+                if (weights[index] == 0d)
+                {
+                    weights[index] = fallback;
+                }
+            }
+            // Thresholds are cumulative upper bounds. With the weights above they are 0.5, 0.75
+            // and the full range, and SelectRoute takes the first bound above its roll.
+            var cumulative = 0d;
+            var thresholds = new ChanceValue[weights.Length];
+            for (var index = 0; index < thresholds.Length - 1; index++)
+            {
+                cumulative += weights[index];
+                thresholds[index] = new ChanceValue(cumulative);
+            }
+            // The last bound is the full chance range rather than the summed weights, so rounding
+            // or a total under 1 can never leave a roll above every bound.
+            thresholds[thresholds.Length - 1] = ChanceValue.bfr;
+            tierThresholds = thresholds;
+            // This reads the mission order, so thresholds must be rebuilt whenever a mission
+            // starts or ends. StartMission and OnMissionStateChanged clear tierThresholds for
+            // this.
+            OrderCommand missionOrder = MissionOrder;
+            if (missionOrder != null)
+            {
+                var bucket = (int) missionOrder.Unit.bus;
+                // This is the chance that the normal draw yields this one order. It is the bucket
+                // weight split evenly over its orders: 0.25 over 5 orders gives 0.05.
+                double single = weights[bucket] / orders[bucket].Length;
+                double boost = policies.GetAmount(SlotIndex.Alias15).a();
+                // With single 0.05 and a boost of 1, the separate mission roll gets 0.05 / 0.95,
+                // about 0.0526.
+                missionOrderChance = new ChanceValue(single * boost / (1d - single));
+            }
+            else
+            {
+                missionOrderChance = ChanceValue.bfq;
+            }
+        }
+
+        /// <summary>
+        /// The base window is 90000 ms of game time, passed through the Slot14 policy preview.
+        /// </summary>
+        private void ScheduleOrderWindow()
+        {
+            int delay = Policies.Preview(90000, SlotIndex.Slot14);
+            orderWindowEnd = clock.ElapsedMs + delay;
+        }
+
+        public void SetResource(global::Errors.t value)
+        {
+            if (!ReferenceEquals(tier, value))
+            {
+                tier = value;
+                TierChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Stock is capped at MaxStock. At 24990, adding 20 stores 25000. At 25000 nothing changes
+        /// and no event fires.
+        /// </summary>
+        public void AddStock(global::Errors.t character, int amount)
+        {
+            // The amount passes through the policy preview before the cap is applied.
+            amount = Policies.Preview(amount, SlotIndex.Slot16);
+            Quantity current = Dictionaries.A(stock, character.buq, (Quantity) 0);
+            int updated = Math.Min((int) (current + (Quantity) amount), MaxStock);
+            if (current != (Quantity) updated)
+            {
+                stock[character.buq] = (Quantity) updated;
+                StockChanged?.Invoke(this, new CounterEventArgs(character, (int) current, updated));
+            }
+        }
+
+        public int GetStock(global::Errors.t character) => (int) Dictionaries.A(stock, character.buq, (Quantity) 0);
+
+        /// <summary>
+        /// The choice is stored per tier under the current tier's id. A good that cannot be used is
+        /// ignored without an event.
+        /// </summary>
+        public void SetGood(CostumeReward good)
+        {
+            if (CanUseGood(good))
+            {
+                goods[tier.buq] = good;
+                CurrentGoodChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// A good that can already be used returns without charging anything.
+        /// </summary>
+        public void AddGood(CostumeReward good)
+        {
+            if (CanUseGood(good))
+            {
+                return;
+            }
+            // Both checks run before anything changes, so an exception leaves capacity, storage
+            // and the unlock list as they were.
+            if (Capacity < good.buj)
+            {
+                throw new IntRangeException(Capacity, good.buj);
+            }
+            if (StorageCapacity < good.C)
+            {
+                throw new CountException(StorageCapacity, good.C);
+            }
+            unlockedGoods.Add(good.buq);
+            ReleaseReserve(good.buj);
+            ReleaseStorage(good.C);
+            // Paid unlocks are logged under Server. Granted ones in AddUnlockedGood use
+            // ServerBusy.
+            statistics.AppendWithValue(ErrorDomain.Server, (JsonValue) good.buq);
+        }
+
+        /// <summary>
+        /// Unlocks at no cost and with no capacity checks.
+        /// </summary>
+        public void AddUnlockedGood(CostumeReward good)
+        {
+            if (CanUseGood(good))
+            {
+                return;
+            }
+            unlockedGoods.Add(good.buq);
+            statistics.AppendWithValue(ErrorDomain.ServerBusy, (JsonValue) good.buq);
+        }
+
+        public bool HasUnlockedGood(CostumeReward good) => unlockedGoods.Contains(good.buq);
+
+        public bool HasUnlockedId(int goodId) => unlockedGoods.Contains(goodId);
+
+        /// <summary>
+        /// The current tier must accept the good. After that it counts as usable either when
+        /// unlocked or once the clock's qualifying count reaches the good's threshold.
+        /// </summary>
+        public bool CanUseGood(CostumeReward good)
+        {
+            return tier.A(good) && (HasUnlockedGood(good) || clock.CountQualifying() >= good.bui);
+        }
+
+        /// <summary>
+        /// With the watered flag set, no mission starts and only the next attempt is scheduled.
+        /// </summary>
+        public void StartMission()
+        {
+            if (IsWatered)
+            {
+                ScheduleMission();
+                return;
+            }
+            MissionTemplate template = PickMission();
+            global::Bindings.d[] options = global::Bindings.e.A(template.bzv);
+            global::Bindings.d option = options[rng.Next(options.Length)];
+            activeMission = new Contest(this, option, template);
+            activeMission.A(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
+            // long.MaxValue stops Tick from starting another mission. Only the mission's end
+            // reschedules it.
+            nextMissionAt = long.MaxValue;
+            MissionStarted?.Invoke(this, EventArgs.Empty);
+            tierThresholds = null;
+        }
+
+        /// <summary>
+        /// Templates whose requirement exceeds the highest Idle, Busy or Waiting level are
+        /// excluded. The rest are drawn with policy-boosted weights.
+        /// </summary>
+        public MissionTemplate PickMission()
+        {
+            StockCollection stockPolicies = Policies;
+            int maxRequirement = GetMaxRequirement();
+            IEnumerable<MissionTemplate> eligible = ExplorerCatalog.a().Where(template => maxRequirement >= template.bzn);
+            return Dictionaries.A(eligible, rng, template => stockPolicies.BoostByTier(template.bzm, SlotIndex.Alias19, template.bzh));
+        }
+
+        /// <summary>
+        /// The base delay is 120000 ms of game time, passed through the Slot12 policy preview.
+        /// </summary>
+        private void ScheduleMission()
+        {
+            int delay = Policies.Preview(120000, SlotIndex.Slot12);
+            nextMissionAt = clock.ElapsedMs + delay;
+        }
+
+        /// <summary>
+        /// Only the Forced mode ends the mission, and other modes are ignored.
+        /// </summary>
+        private void OnMissionStateChanged(object sender, EventArgsBox<SwitchMode> e)
+        {
+            if (e.a == SwitchMode.Forced)
+            {
+                Hooks.Apply(ReferenceEquals(activeMission, sender));
+                // The outcome must be read before the reference is cleared. Outcomes other than
+                // the three listed are not counted.
+                SortOrder outcome = activeMission.E();
+                activeMission = null;
+                ScheduleMission();
+                switch (outcome)
+                {
+                    case SortOrder.Ascending:
+                        Clock.CountE++;
+                        break;
+                    case SortOrder.Descending:
+                    case SortOrder.ByName:
+                        Clock.CountF += 1;
+                        break;
+                }
+                tierThresholds = null;
+            }
+        }
+
+        private bool IsFlagSet(Permissions flag) => (flags & flag) != 0;
+
+        private void SetFlag(Permissions flag, bool value)
+        {
+            if (value)
+            {
+                flags |= flag;
+            }
+            else
+            {
+                // Clears only the given bits and leaves the others as they were.
+                flags = (Permissions) ((int) flags & ~(int) flag);
+            }
+        }
+
+        public long GetCounter(int key, long fallback) => (long) Dictionaries.A(counters, key, (BinaryDateTime) fallback);
+
+        public void SetCounter(int key, long value) => counters[key] = (BinaryDateTime) value;
+
+        /// <summary>
+        /// Policy changes alter tier bonuses, so the next draw rebuilds the thresholds.
+        /// </summary>
+        private void OnStockUpdated(object sender, StockEventArgs e) => tierThresholds = null;
+    }
+}

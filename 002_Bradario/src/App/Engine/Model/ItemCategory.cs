@@ -1,0 +1,518 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using App.Engine.Events;
+using Bindings;
+using Collections;
+using Model;
+using StringTables;
+
+namespace App.Engine.Model
+{
+	/// <summary>
+	/// Feeds a unit into the city's open job, or starts a new job from the unit when none is open.
+	/// </summary>
+	public sealed class OrderCommand : Command
+	{
+		public readonly Companion Unit;
+
+		public OrderCommand(Companion unit)
+			: base(unit.bur)
+		{
+			Unit = unit;
+		}
+
+		public override void Execute(CityModel city, CommandKind kind)
+		{
+			Assignment assignment = city.Transport;
+			if (assignment != null)
+			{
+				// Any kind other than Secondary is handled like Primary.
+				switch (kind)
+				{
+				case CommandKind.Primary:
+					assignment.Accept(Unit);
+					break;
+				case CommandKind.Secondary:
+					assignment.Reject(Unit);
+					break;
+				default:
+					assignment.Accept(Unit);
+					break;
+				}
+			}
+			else
+			{
+				// When no job is open, the kind is ignored and this unit's amount is not
+				// contributed.
+				city.Transport = new Assignment(Unit.A());
+			}
+		}
+	}
+
+	public sealed class IdleCommand : Command
+	{
+		public static readonly IdleCommand Instance = new IdleCommand();
+
+		public IdleCommand()
+			: base(StringTable.GetCachedString451())
+		{
+		}
+
+		/// <summary>
+		/// Ignores the kind. Every run adds one to the city reserve.
+		/// </summary>
+		public override void Execute(CityModel city, CommandKind kind)
+		{
+			city.AddReserve(1);
+		}
+	}
+
+	public abstract class NamedCommand : Command
+	{
+		protected NamedCommand(string label)
+			: base(label)
+		{
+		}
+	}
+
+	/// <summary>
+	/// An upgrade job on one piece of equipment. It holds the pooled amount, the extra chance and
+	/// at most one open claim. Only source, amount and price are saved; the site is attached again
+	/// through Cell(city).
+	/// </summary>
+	public sealed class Assignment : IBinaryWritable
+	{
+		private readonly Equipment source;
+
+		private CoinAmount amount;
+
+		private ChanceValue price;
+
+		private CityModel site;
+
+		private EquipmentStats stats;
+
+		private Claim2 claim;
+
+		private EventHandler<p> contributed;
+
+		private EventHandler beginning;
+
+		private EventHandler begun;
+
+		private EventHandler<TransferEventArgs> transferred;
+
+		private EventHandler<ResultEventArgs> resulted;
+
+		private EventHandler<IntervalEventArgs> produced;
+
+		public Assignment(Equipment source)
+			: this(null, source)
+		{
+		}
+
+		/// <summary>
+		/// With a parent, the amount carries over from the parent, scaled by a policy bonus for the
+		/// new type. Without one, it starts from the type's base amount. Price always restarts at
+		/// bfq.
+		/// </summary>
+		public Assignment(Assignment parent, Equipment type)
+		{
+			source = type;
+			if (parent != null)
+			{
+				StockCollection policies = parent.site.Policies;
+				double bonus = policies.PreviewByTier(type.bvh, SlotIndex.Alias5, type.bve);
+				amount = BinaryIO.A(parent.amount, bonus);
+			}
+			else
+			{
+				amount = type.bvg;
+			}
+			price = ChanceValue.bfq;
+		}
+
+		/// <summary>
+		/// Reads in WriteTo order: id, amount, price. Site and stats stay null until Cell(city) is
+		/// called.
+		/// </summary>
+		public Assignment(BinaryReader input, RootTier context)
+		{
+			source = IdConverter.A(input.ReadInt32());
+			amount = BinaryIO.A(input);
+			price = MoneyCodec.A(input);
+		}
+
+		public Equipment Source()
+		{
+			return source;
+		}
+
+		public CityModel Cell()
+		{
+			return site;
+		}
+
+		/// <summary>
+		/// Setting the same city again does nothing, so the counters below rise once per attach,
+		/// not once per call.
+		/// </summary>
+		public void Cell(CityModel city)
+		{
+			if (site != city)
+			{
+				site = city;
+				if (site != null)
+				{
+					stats = site.Clock.a(source);
+					stats.cap++;
+					stats.B = Math.Max(stats.B, source.bvd);
+					// Both checks can match: when A() is 1, c and d are both incremented.
+					if (source.bvd == 1)
+					{
+						stats.c++;
+					}
+					if (source.bvd == source.A())
+					{
+						stats.d++;
+					}
+				}
+				else
+				{
+					stats = null;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Needs a site. Without a next equipment from B(), the extra chance is bfq.
+		/// </summary>
+		public ChanceValue NextPrice()
+		{
+			if (source.B() != null)
+			{
+				return Cell().Policies.BoostByTier(source.B().bvf + Cell().Probability, SlotIndex.Alias3, Source().bve);
+			}
+			return ChanceValue.bfq;
+		}
+
+		public ChanceValue Price()
+		{
+			return price;
+		}
+
+		public void Price(ChanceValue value)
+		{
+			price = value;
+		}
+
+		public CoinAmount Amount()
+		{
+			return amount;
+		}
+
+		public bool IsClaimed()
+		{
+			return claim != null;
+		}
+
+		public void WriteTo(BinaryWriter output)
+		{
+			output.Write(source.buq);
+			BinaryIO.A(output, amount);
+			MoneyCodec.A(output, price);
+		}
+
+		public void Accept(Companion unit)
+		{
+			if (Contribute(unit))
+			{
+				CompanionStats companionStats = Cell().Clock.A(unit);
+				companionStats.a++;
+			}
+		}
+
+		public void Reject(Companion unit)
+		{
+			if (Contribute(unit))
+			{
+				CompanionStats companionStats = Cell().Clock.A(unit);
+				companionStats.B++;
+			}
+		}
+
+		/// <summary>
+		/// Always returns true, so Accept and Reject always count the unit. Its amount is added to
+		/// the job and to its own stats.
+		/// </summary>
+		private bool Contribute(Companion unit)
+		{
+			amount += (CoinAmount)unit.B;
+			Cell().Clock.a(unit).bsm += (CoinAmount)unit.B;
+			if (this.contributed != null)
+			{
+				this.contributed(this, p.A(unit));
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Only one claim may be open. A second Begin throws until Commit or Cancel clears it.
+		/// Beginning fires before the claim exists, and begun fires after.
+		/// </summary>
+		public Claim2 Begin()
+		{
+			if (claim != null)
+			{
+				throw new InvalidOperationException();
+			}
+			if (!Source().a())
+			{
+				throw new LimitException(StringTable.GetString999());
+			}
+			if (this.beginning != null)
+			{
+				this.beginning(this, EventArgs.Empty);
+			}
+			claim = new Claim2(this);
+			if (this.begun != null)
+			{
+				this.begun(this, EventArgs.Empty);
+			}
+			return claim;
+		}
+
+		private void Resolve(Claim2 use)
+		{
+			if (claim != use)
+			{
+				throw new InvalidOperationException();
+			}
+			// Order matters here. A housing item is spent before the staffed check, so a staffed
+			// city still uses one even though its chance is then replaced by bfq.
+			ChanceValue chance = NextPrice() + price;
+			if (site.Housing.HasItems())
+			{
+				site.Housing.Decrement();
+				chance += CityModel.cdb;
+			}
+			if (site.IsStaffed)
+			{
+				chance = ChanceValue.bfq;
+			}
+			// On success this job is replaced by a new one on the next equipment. Transferred
+			// reports how much the amount grew.
+			if (MoneyCodec.A(Cell().Rng, chance))
+			{
+				Cell().Policies.PeekAmountByTier(SlotIndex.Alias3, Source().bve);
+				stats.b++;
+				Equipment next = source.B();
+				Assignment upgraded = new Assignment(this, next);
+				if (this.transferred != null)
+				{
+					this.transferred(this, new TransferEventArgs(next, upgraded.amount - amount));
+				}
+				Cell().Transport = upgraded;
+			}
+			else
+			{
+				// On failure, a policy roll may grant a job token. Any held token is then spent at
+				// once and keeps the job open.
+				if (Cell().Policies.TryRollByTier(Cell().Rng, SlotIndex.Alias13, Source().bve))
+				{
+					Cell().Policies.PeekAmountByTier(SlotIndex.Alias13, Source().bve);
+					site.Jobs.Add(1);
+				}
+				if (site.Jobs.HasItems())
+				{
+					site.Jobs.Decrement();
+					if (this.resulted != null)
+					{
+						this.resulted(this, new ResultEventArgs(true));
+					}
+					stats.C++;
+				}
+				else
+				{
+					if (this.resulted != null)
+					{
+						this.resulted(this, new ResultEventArgs(false));
+					}
+					if (Cell().Services.HasItems())
+					{
+						Cell().Services.Reset();
+					}
+					stats.C++;
+					Cell().Transport = null;
+				}
+			}
+			// Runs on every path, so the claim closes even after the job was replaced or cleared.
+			claim = null;
+		}
+
+		/// <summary>
+		/// Pays out and always ends the job. Needs a site.
+		/// </summary>
+		public void Produce()
+		{
+			stats.a++;
+			if (Source().bvd == 1)
+			{
+				stats.D++;
+			}
+			CoinAmount earned = Amount();
+			// The bonus is worked out from the base earnings before the services multiplier, then
+			// both are scaled by cdc.
+			CoinAmount bonus = BinaryIO.A(earned, site.Efficiency + site.Policies.PeekAmountByTier(SlotIndex.Slot6, Source().bve).a());
+			bool multiplied = false;
+			if (Cell().Services.HasItems())
+			{
+				Cell().Services.Decrement();
+				int factor = CityModel.cdc;
+				earned *= (CoinAmount)factor;
+				bonus *= (CoinAmount)factor;
+				multiplied = true;
+			}
+			else
+			{
+				multiplied = false;
+			}
+			// Applied after the multiplier, so a staffed city pays out beq even when a services
+			// item was spent.
+			if (site.IsStaffed)
+			{
+				earned = CoinAmount.beq();
+				bonus = CoinAmount.beq();
+			}
+			Cell().AddFunds(earned + bonus);
+			if (this.produced != null)
+			{
+				this.produced(this, new IntervalEventArgs(earned, bonus, multiplied));
+			}
+			Cell().Transport = null;
+		}
+
+		/// <summary>
+		/// Only when the active mission accepts the source and amount through A is the amount
+		/// handed over and the job cleared. Otherwise the job stays open.
+		/// </summary>
+		public void Release()
+		{
+			if (Cell().ActiveMission == null || !Cell().ActiveMission.A(Source(), amount))
+			{
+				return;
+			}
+			Cell().ActiveMission.a(Source(), amount);
+			Cell().Transport = null;
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void AddContributedHandler(EventHandler<p> value)
+		{
+			this.contributed = (EventHandler<p>)Delegate.Combine(this.contributed, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void RemoveContributedHandler(EventHandler<p> value)
+		{
+			this.contributed = (EventHandler<p>)Delegate.Remove(this.contributed, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void AddBeginningHandler(EventHandler value)
+		{
+			this.beginning = (EventHandler)Delegate.Combine(this.beginning, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void RemoveBeginningHandler(EventHandler value)
+		{
+			this.beginning = (EventHandler)Delegate.Remove(this.beginning, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void AddBegunHandler(EventHandler value)
+		{
+			this.begun = (EventHandler)Delegate.Combine(this.begun, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void RemoveBegunHandler(EventHandler value)
+		{
+			this.begun = (EventHandler)Delegate.Remove(this.begun, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void AddTransferredHandler(EventHandler<TransferEventArgs> value)
+		{
+			this.transferred = (EventHandler<TransferEventArgs>)Delegate.Combine(this.transferred, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void RemoveTransferredHandler(EventHandler<TransferEventArgs> value)
+		{
+			this.transferred = (EventHandler<TransferEventArgs>)Delegate.Remove(this.transferred, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void AddResultHandler(EventHandler<ResultEventArgs> value)
+		{
+			this.resulted = (EventHandler<ResultEventArgs>)Delegate.Combine(this.resulted, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void RemoveResultHandler(EventHandler<ResultEventArgs> value)
+		{
+			this.resulted = (EventHandler<ResultEventArgs>)Delegate.Remove(this.resulted, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void AddProducedHandler(EventHandler<IntervalEventArgs> value)
+		{
+			this.produced = (EventHandler<IntervalEventArgs>)Delegate.Combine(this.produced, value);
+		}
+
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public void RemoveProducedHandler(EventHandler<IntervalEventArgs> value)
+		{
+			this.produced = (EventHandler<IntervalEventArgs>)Delegate.Remove(this.produced, value);
+		}
+
+		/// <summary>
+		/// Handle for one attempt. It stays valid only while the owner's claim is this same object.
+		/// </summary>
+		public sealed class Claim2
+		{
+			public readonly Assignment Owner;
+
+			public readonly CityModel Site;
+
+			public Claim2(Assignment owner)
+			{
+				Owner = owner;
+				Site = owner.site;
+			}
+
+			public bool IsActive()
+			{
+				return Owner.claim == this;
+			}
+
+			public void Commit()
+			{
+				Owner.Resolve(this);
+			}
+
+			/// <summary>
+			/// Clears the claim without resolving it, so there is no roll, no charge, and the job
+			/// stays.
+			/// </summary>
+			public void Cancel()
+			{
+				Owner.claim = null;
+			}
+		}
+	}
+
+}

@@ -1,0 +1,63 @@
+using System.Collections;
+using UnityEngine;
+
+namespace Bradario.PotionMaker.Fairy
+{
+	public sealed class Softbody : MonoBehaviour
+	{
+		private Galvovia.Coroutine?
+			_Coroutine;
+
+		public AnimationCurve scaleXCurve;
+		public AnimationCurve scaleYCurve;
+
+		public Vector2
+			minScale = new Vector2(0.9f, 0.9f);
+
+		public Vector2 scaleSize = new Vector2(0.1f, 0.1f);
+
+		public float speed = 1.0f;
+
+		#region MonoBehaviour Events
+
+		[HKS.GalvoviaExecutionOrder]
+		private void Awake() => this._Coroutine = new(this);
+
+		[HKS.GalvoviaExecutionOrder]
+		private void OnEnable() => this._Coroutine!.Begin(this.this_Coroutine());
+
+		[HKS.GalvoviaExecutionOrder]
+		private void OnDisable() => this._Coroutine!.Dispose();
+
+		#endregion
+
+		private IEnumerator this_Coroutine()
+		{
+			yield return null;
+
+			Transform
+				transform = base.transform;
+
+			float
+				startTime = Time.time,
+				d;
+
+			while( true ) {
+				// Phase d wraps into [0,1) every 1/speed seconds. For example, with speed 2 and
+				// 0.7 s elapsed, 1.4 % 1 gives 0.4.
+				d = ((Time.time - startTime) * this.speed) % 1.0f;
+
+				// Each axis is minScale plus the curve value times scaleSize, so a curve value of
+				// 1 with the defaults gives 0.9 + 0.1 = 1.0. Z stays at 1.
+				transform.localScale =
+					new Vector3(
+						this.minScale.x + (this.scaleXCurve.Evaluate(d) * this.scaleSize.x),
+						this.minScale.y + (this.scaleYCurve.Evaluate(d) * this.scaleSize.y),
+						1f
+						);
+
+				yield return null;
+			}
+		}
+	} // class Softbody
+}

@@ -1,0 +1,140 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections;
+using App.Engine.Events;
+using App.Engine.Model;
+using Bindings;
+using Callbacks;
+using Collections;
+
+namespace Bradario.PotionMaker.GUI
+{
+
+	/// <summary>
+	/// Tints the cauldron contents and boiling particles by potion tier. Boiling is hidden while a
+	/// dialog or hints are showing.
+	/// </summary>
+	public sealed class CauldronGUI : MonoBehaviour
+	{
+		public Image contentImage;
+		public GameObject boilingObject;
+
+		ParticleSystem particle;
+		CoroutineRunner changer;
+
+		#region "MonoBehaviour"
+
+		[Lifecycle]
+		void Awake()
+		{
+			this.particle = this.boilingObject.GetComponent<ParticleSystem>();
+			this.changer = new CoroutineRunner(this);
+
+			var pm = SessionManager.Instance().State();
+
+			// The initial tint is applied at once, without a fade. With no transport the image
+			// keeps its authored colour.
+			if (null != pm.Transport)
+			{
+				this.contentImage.color = GetBrewColor(pm.Transport.Source().Tier);
+				EffectUtility.SetColor(this.particle, this.contentImage.color, true);
+			}
+
+			pm.OnPotionChange(new DataCallback<Assignment>(OnPotionChanged));
+			Dialogs.DialogOpened += OnDialogChanged;
+			Dialogs.DialogClosed += OnDialogChanged;
+			Settings.AddHintsChangedListener(OnUIMasterChange);
+		}
+
+		[Lifecycle]
+		void OnDestroy()
+		{
+			Dialogs.DialogOpened -= OnDialogChanged;
+			Dialogs.DialogClosed -= OnDialogChanged;
+			Settings.RemoveHintsChangedListener(OnUIMasterChange);
+		}
+
+		#endregion
+
+		#region "Handlers"
+
+		void OnPotionChanged(object sender, EventArgsBox<Assignment> arg)
+		{
+			var overPotion = arg.Get;
+
+			// Clearing the potion fades the contents back to white.
+			var targetColor = Color.white;
+			if (null != overPotion)
+			{
+				targetColor = GetBrewColor(overPotion.Source().Tier);
+			}
+			else
+				targetColor = Color.white;
+
+			// The fade starts from whatever colour is showing now, so a new change mid-fade
+			// continues from the current tint.
+			this.changer.Start(this.Change(targetColor));
+		}
+
+		void StopDisplay()
+		{
+			if (null != this.boilingObject)
+				this.boilingObject.SetActive(false == Dialogs.IsShowing() && false == Settings.IsHintsEnabled());
+		}
+
+		void OnDialogChanged(object sender, System.EventArgs args)
+		{
+			this.StopDisplay();
+		}
+
+		void OnUIMasterChange()
+		{
+			this.StopDisplay();
+		}
+
+		#endregion
+
+		#region "Color changer"
+
+		IEnumerator Change(Color targetColor)
+		{
+			// 0.6 s linear fade. begin is captured once, so progress maps straight to colour.
+			var c = new Timer(0.6f);
+
+			var begin = this.contentImage.color;
+
+			while (c.Continue())
+			{
+				this.contentImage.color = Color.Lerp(begin, targetColor, c.Progress);
+				EffectUtility.SetColor(this.particle, this.contentImage.color, true);
+				yield return null;
+			}
+
+			// Snaps to the exact target in case the last timer step stopped short.
+			this.contentImage.color = targetColor;
+			EffectUtility.SetColor(this.particle, this.contentImage.color, true);
+		}
+
+		#endregion
+
+		public static readonly Color neutralColor = new Color32(154, 154, 154, 255);
+		public static readonly Color redColor = new Color32(255, 71, 97, 255);
+		public static readonly Color blueColor = new Color32(30, 87, 255, 255);
+		public static readonly Color yellowColor = new Color32(255, 250, 86, 255);
+		public static readonly Color pinkColor = new Color32(255, 71, 255, 255);
+
+		public static Color GetBrewColor(Tier colorId)
+		{
+			switch (colorId)
+			{
+			// Unset and Extended share red. Any tier not listed falls back to neutral grey.
+			default: return neutralColor;
+			case Tier.Unset: return redColor;
+			case Tier.Minimal: return blueColor;
+			case Tier.Standard: return yellowColor;
+			case Tier.Extended: return redColor;
+			case Tier.Maximum: return pinkColor;
+			}
+		}
+	}
+}

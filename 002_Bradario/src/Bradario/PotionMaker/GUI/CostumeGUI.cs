@@ -1,0 +1,290 @@
+using App.Engine.Events;
+using App.Engine.Model;
+using Bindings;
+using Collections;
+using Errors;
+using Galvovia;
+using StringTables;
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+namespace Bradario.PotionMaker.GUI
+{
+    /// <summary>
+    /// One costume cell in the shop. A usable costume shows plainly, and clicking it wears it.
+    /// Otherwise the thumbnail is darkened, the requirement and price are shown, and clicking leads
+    /// to a purchase prompt or an insufficient-funds prompt.
+    /// </summary>
+    public sealed class CostumeGUI : MonoBehaviour, IPointerClickHandler
+    {
+        public AssetDictionary pioThumbnails;
+        public AssetDictionary tiaThumbnails;
+        public GameObject wornImageObject;
+        public GameObject wornTextObject;
+        public GameObject requirement1Object;
+        public GameObject requirement2Object;
+        public Image thumbnailImage;
+        public Text nameText;
+        public Text requiredStarText;
+        public Image costIconImage1;
+        public Image costIconImage2;
+        public Text costText1;
+        public Text costText2;
+        public Sprite ticketIcon;
+        public Sprite rubyIcon;
+        public AudioClip purchasedAudioClip;
+
+        /// <summary>
+        /// Tint multiplied into locked thumbnails to darken them.
+        /// </summary>
+        private readonly static Color disabledColor = new Color(0.25f, 0.25f, 0.25f);
+
+        public CostumeReward Costume { get; private set; }
+
+        public void SetCostume(CostumeReward costume)
+        {
+            this.Costume = costume;
+            this.UpdateView();
+        }
+
+        private void UpdateView()
+        {
+            var thumbnails = this.GetThumbnails(this.Costume.GetProtagonist());
+            this.thumbnailImage.sprite = (Sprite)thumbnails.Get(this.Costume.textureName);
+            this.nameText.text = ((Costume)this.Costume).GetName();
+
+            var character = SessionManager.Instance().State();
+            // Worn means the current good is this same CostumeReward.
+            var worn = (character.CurrentGood == this.Costume);
+            this.wornImageObject.gameObject.SetActive(worn);
+            this.wornTextObject.gameObject.SetActive(worn);
+
+            if (character.CanUseGood(this.Costume))
+            {
+                this.thumbnailImage.color = Color.white;
+                this.requirement1Object.SetActive(false);
+                this.requirement2Object.SetActive(false);
+            }
+            else
+            {
+                this.thumbnailImage.color = CostumeGUI.disabledColor;
+
+                Image costIconImage = null;
+                Text costText = null;
+                // The layout depends on whether the star requirement is met. costIconImage and
+                // costText are pointed at the active block, so the price below always lands in the
+                // visible one.
+                if (this.Costume.requirement <= character.Clock.GetStarCount())
+                {
+                    this.requirement1Object.SetActive(true);
+                    this.requirement2Object.SetActive(false);
+                    this.requiredStarText.text = string.Format(StringTable.GetCachedString494(), this.Costume.requirement.ToString(StringTable.GetString256()));
+                    costIconImage = this.costIconImage1;
+                    costText = this.costText1;
+                }
+                else
+                {
+                    this.requirement1Object.SetActive(false);
+                    this.requirement2Object.SetActive(true);
+                    costIconImage = this.costIconImage2;
+                    costText = this.costText2;
+                }
+
+                // The ticket price wins when both costs are set, matching the confirmation text in
+                // OnPointerClick. When both are zero, the icon is cleared.
+                if (this.Costume.ticketCost > 0)
+                {
+                    costIconImage.sprite = this.ticketIcon;
+                    costText.text = string.Format(StringTable.GetCachedString494(), this.Costume.ticketCost.ToString(StringTable.GetString256()));
+                }
+                else if (this.Costume.rubyCost > 0)
+                {
+                    costIconImage.sprite = this.rubyIcon;
+                    costText.text = string.Format(StringTable.GetCachedString494(), this.Costume.rubyCost.ToString(StringTable.GetString256()));
+                }
+                else
+                {
+                    costIconImage.sprite = null;
+                    costText.text = StringTable.GetString150();
+                    costText.color = Color.red;
+                }
+                costIconImage.SetNativeSize();
+
+                // Capacity is checked as the ticket balance and StorageCapacity as the ruby
+                // balance. A zero cost always passes, so only a short balance turns the text red.
+                if (character.Capacity >= this.Costume.ticketCost && character.StorageCapacity >= this.Costume.rubyCost)
+                {
+                    this.costText1.color = Palette.White;
+                    this.costText2.color = Palette.White;
+                }
+                else
+                {
+                    this.costText1.color = Palette.Red;
+                    this.costText2.color = Palette.Red;
+                }
+            }
+        }
+
+        public void OnPointerClick(UnityEngine.EventSystems.PointerEventData data)
+        {
+            var character = SessionManager.Instance().State();
+            // A usable costume is simply equipped, and all costume dialogs close.
+            if (character.CanUseGood(this.Costume))
+            {
+                character.SetGood(this.Costume);
+                Dialogs.CloseCostumesDialogs();
+            }
+            else
+            {
+                // These checks raise the same exception types that Purchase catches, so a short
+                // balance gets the same prompt before or after confirming.
+                if (character.Capacity < this.Costume.ticketCost)
+                {
+                    this.PurchaseFailedByTicket(character, new IntRangeException(character.Capacity, this.Costume.ticketCost));
+                    return;
+                }
+                
+                if (character.StorageCapacity < this.Costume.rubyCost)
+                {
+                    this.PurchaseFailedByRuby(character, new CountException(character.StorageCapacity, this.Costume.rubyCost));
+                    return;
+                }
+
+                string costText;
+                if (this.Costume.ticketCost > 0)
+                {
+                    costText = Localizer.Format(StringTable.GetCachedString495(), this.Costume.ticketCost);
+                }
+                else if (this.Costume.rubyCost > 0)
+                {
+                    costText = Localizer.Format(StringTable.GetCachedString496(), this.Costume.rubyCost);
+                }
+                else
+                {
+                    costText = string.Empty;
+                }
+
+                Action<int> action = OnPurchaseDialogEnded;
+                Dialogs.ShowMessageBoxWithButtons(Localizer.Localize(StringTable.GetCachedString497()), Localizer.Format(StringTable.GetCachedString498(), ((Costume)this.Costume).GetName(), costText), Localizer.Localize(StringTable.GetCachedString499()), Localizer.Localize(StringTable.GetCachedString500()), Direction.Up, Direction.Down, action);
+            }
+        }
+
+        private void Purchase()
+        {
+            var character = SessionManager.Instance().State();
+            // The view refresh, sound and save only happen if AddGood does not throw. The ticket
+            // and ruby failures are caught ahead of the general GameException handler.
+            try
+            {
+                character.AddGood(this.Costume);
+                this.UpdateView();
+                Sound2D.PlayOneShot(this.purchasedAudioClip);
+                GameSystem.GetInstance().SaveNow();
+            }
+            catch (IntRangeException e1)
+            {
+                this.PurchaseFailedByTicket(character, e1);
+            }
+            catch (CountException e2)
+            {
+                this.PurchaseFailedByRuby(character, e2);
+            }
+            catch (GameException e)
+            {
+                Dialogs.ShowNotice(e);
+            }
+        }
+
+        private void PurchaseFailedByTicket(CityModel character, IntRangeException exception)
+        {
+            Action<int> action;
+            // The prompt wording depends on whether the star requirement is already met. Both
+            // branches use the same buttons.
+            if (this.Costume.requirement <= character.Clock.GetStarCount())
+            {
+                action = OnPurchaseFailedDialogEnded1;
+                Dialogs.ShowMessageBoxWithButtons(Localizer.Localize(StringTable.GetCachedString501()), Localizer.Localize(StringTable.GetCachedString502()), Localizer.Localize(StringTable.GetCachedString503()), Localizer.Localize(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
+            }
+            else
+            {
+                action = OnPurchaseFailedDialogEnded2;
+                Dialogs.ShowMessageBoxWithButtons(Localizer.Localize(StringTable.GetCachedString504()), Localizer.Localize(StringTable.GetCachedString505()), Localizer.Localize(StringTable.GetCachedString503()), Localizer.Localize(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
+            }
+        }
+
+        private void PurchaseFailedByRuby(CityModel character, CountException exception)
+        {
+            Action<int> action;
+            if (this.Costume.requirement <= character.Clock.GetStarCount())
+            {
+                action = OnPurchaseFailedDialogEnded3;
+                Dialogs.ShowMessageBoxWithButtons(Localizer.Localize(StringTable.GetCachedString506()), Localizer.Localize(StringTable.GetCachedString507()), Localizer.Localize(StringTable.GetCachedString503()), Localizer.Localize(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
+            }
+            else
+            {
+                action = OnPurchaseFailedDialogEnded4;
+                Dialogs.ShowMessageBoxWithButtons(Localizer.Localize(StringTable.GetCachedString508()), Localizer.Localize(StringTable.GetCachedString509()), Localizer.Localize(StringTable.GetCachedString503()), Localizer.Localize(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
+            }
+        }
+
+        /// <summary>
+        /// Only an exact match with this name selects the pio set. Every other protagonist gets the
+        /// tia set.
+        /// </summary>
+        private AssetDictionary GetThumbnails(Protagonist protagonist)
+        {
+            if (protagonist.name == StringTable.GetCachedString428())
+            {
+                return this.pioThumbnails;
+            }
+
+            return this.tiaThumbnails;
+        }
+
+        private void OnPurchaseDialogEnded(int result)
+        {
+            if (result == 0)
+            {
+                this.Purchase();
+            }
+        }
+
+        /// <summary>
+        /// All four failure callbacks behave alike: result 0 opens the battle dialog, and any other
+        /// result does nothing.
+        /// </summary>
+        private static void OnPurchaseFailedDialogEnded1(int result)
+        {
+            if (result == 0)
+            {
+                Dialogs.ShowBattleDialog();
+            }
+        }
+
+        private static void OnPurchaseFailedDialogEnded2(int result)
+        {
+            if (result == 0)
+            {
+                Dialogs.ShowBattleDialog();
+            }
+        }
+
+        private static void OnPurchaseFailedDialogEnded3(int result)
+        {
+            if (result == 0)
+            {
+                Dialogs.ShowBattleDialog();
+            }
+        }
+
+        private static void OnPurchaseFailedDialogEnded4(int result)
+        {
+            if (result == 0)
+            {
+                Dialogs.ShowBattleDialog();
+            }
+        }
+    }
+}

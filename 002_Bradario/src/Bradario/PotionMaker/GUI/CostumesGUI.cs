@@ -1,0 +1,97 @@
+using Bindings;
+using Collections;
+using Errors;
+using StringTables;
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Bradario.PotionMaker.GUI
+{
+    public sealed partial class CostumesGUI : DialogBase
+    {
+        public GameObject costumePrefab;
+        public Text starText;
+        public Text ticketText;
+        public Text rubyText;
+        public RectTransform containerTransform;
+
+        private AnimatedValue ticketNumberChanger;
+        private AnimatedValue rubyNumberChanger;
+        private HashSet<int> alreadyPurchasedCostable;
+
+        [Lifecycle]
+        protected override void OnEnable()
+        {
+            base.OnEnable();
+
+            var character = SessionManager.Instance().State();
+            character.AddTicketCountChangedHandler(this.OnTicketCountChanged);
+            character.AddRubyCountChangedHandler(this.OnRubyCountChanged);
+
+            // Rebuilt on every enable from all timed offers. Both the first and final state ids of
+            // each offer are recorded.
+            this.alreadyPurchasedCostable = new HashSet<int>();
+            foreach (TimedOffer costables in OfferRegistry.GetAll())
+            {
+                this.alreadyPurchasedCostable.Add(costables.FirstState);
+                this.alreadyPurchasedCostable.Add(costables.FinalState);
+            }
+            base.StartCoroutine(this.Populate());
+        }
+
+        [Lifecycle]
+        protected override void OnDisable()
+        {
+            base.OnDisable();
+
+            // Removes the handlers added in OnEnable. The cells are destroyed so the next enable
+            // starts from an empty container.
+            var character = SessionManager.Instance().State();
+            character.RemoveRubyCountChangedHandler(this.OnRubyCountChanged);
+            character.RemoveTicketCountChangedHandler(this.OnTicketCountChanged);
+
+            EffectUtility.DestroyChildren(this.containerTransform);
+        }
+
+        [Lifecycle]
+        private void Update()
+        {
+            var deltaTime = Time.deltaTime;
+            // Text is only rewritten on frames where the animated value reports a change.
+            if (this.ticketNumberChanger.Update(deltaTime))
+            {
+                this.ticketText.text = this.ticketNumberChanger.GetNumber().ToString(StringTable.GetString256());
+            }
+            if (this.rubyNumberChanger.Update(deltaTime))
+            {
+                this.rubyText.text = this.rubyNumberChanger.GetNumber().ToString(StringTable.GetString256());
+            }
+        }
+
+        private void OnTicketCountChanged(object sender, EventArgs args)
+        {
+            this.ticketNumberChanger.SetNumber(SessionManager.Instance().State().Capacity);
+        }
+
+        private void OnRubyCountChanged(object sender, EventArgs args)
+        {
+            this.rubyNumberChanger.SetNumber(SessionManager.Instance().State().StorageCapacity);
+        }
+
+        /// <summary>
+        /// Costumes whose id is in the offer set return their negated order, and others keep it.
+        /// Sorted ascending, sortOrder 5 becomes -5 and comes before an ordinary entry with order
+        /// 1, and these entries come in reverse relative order.
+        /// </summary>
+        private int GetSortKey(CostumeReward costume)
+        {
+            if (this.alreadyPurchasedCostable.Contains(costume.id))
+            {
+                return -costume.sortOrder;
+            }
+            return costume.sortOrder;
+        }
+    }
+}

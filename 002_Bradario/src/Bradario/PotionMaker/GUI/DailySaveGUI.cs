@@ -1,0 +1,61 @@
+using HKS;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+namespace Bradario.PotionMaker.GUI
+{
+	public sealed class DailySaveGUI : MonoBehaviour, IPointerClickHandler
+	{
+		private Transform?
+			_Transform;
+
+		#region MonoBehaviour Events
+
+		[GalvoviaExecutionOrder]
+		private void Awake()
+		{
+			this._Transform = base.transform;
+
+			// The button only exists inside the in-game menu. Anywhere else it removes itself
+			// before its first Update.
+			if( !ArchiveGUI.GetIsInGameMenu() ) {
+				Object.Destroy(base.gameObject);
+				return;
+			}
+		}
+
+		[GalvoviaExecutionOrder]
+		private void Update()
+		{
+			const float interval = 0.15f;
+
+			float
+				d = Time.time % 1.0f,
+				c = 1.0f;
+
+			// Each one-second cycle grows the scale from 1.0 to 1.1 over 0.15 s, shrinks it back
+			// over the next 0.15 s, then rests at 1.0 for 0.7 s.
+			if( d <= interval ) {
+				d /= interval;
+				c = Easing.Lerp(1.0f, 1.1f, Easing.EaseOut(d));
+			}
+			else if( d <= interval * 2.0f ) {
+				d = (d - interval) / interval;
+				c = Easing.Lerp(1.1f, 1.0f, Easing.EaseIn(d));
+			}
+
+			this._Transform!.localScale = new Vector3(c, c, c);
+		}
+
+		#endregion
+
+		public void OnPointerClick(PointerEventData data)
+		{
+			Dialogs.DailySave();
+
+			// The object is destroyed after the click, so each instance opens the dialog only
+			// once.
+			Object.Destroy(base.gameObject);
+		}
+	} // class DailySaveGUI
+}

@@ -1,0 +1,537 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+using System;
+using System.Collections;
+using Galvovia;
+using Galvovia.GUI;
+using App.Engine.Events;
+using App.Engine.Model;
+using Bindings;
+using Callbacks;
+using Collections;
+using Errors;
+using Model;
+using StringTables;
+
+namespace Bradario.PotionMaker.GUI
+{
+
+/// <summary>
+/// Panel bound to the city's current transport assignment. It rebinds its handlers whenever that
+/// assignment changes and drives the gauge, sell and quest-client buttons from it.
+/// </summary>
+public sealed class EnhancementGUI : MonoBehaviour
+{
+	public static readonly ChanceValue NearlyOneChance = new ChanceValue(0.99999);
+
+	public ItemSlotGUI potionSlot;
+	public Button enhanceButton;
+	public SpriteText enhancementSuccessRate;
+	public GameObject maxLevelObject;
+	public Text enhancementDescriptionText;
+	public Button sellButton;
+	public GameObject sellButtonGlowObject;
+	public Text sellingPriceText;
+	public Button sendToQuestClientButton;
+	public GameObject sendToQuestClientButtonGlowObject;
+	public Button upgradesButton;
+	public Text upgradesLabelText;
+	public CanvasGroup enhanceGauge;
+	public Image enhanceGaugeFill;
+	public GameObject enhancingGfxObject;
+	public GameObject disabledEnhanceButton;
+	public GameObject disabledSellButton;
+	public ParticleSystem enhancedFx;
+	public ParticleSystem enhanceFailedFx;
+	public AudioClip enhancedAudio;
+	public AudioClip enhanceFailedAudio;
+	public AudioClip maxLevelPotionAudio;
+	public AudioClip sellAudio;
+	public AudioSource enhancingAudioSource;
+	private Transform enhancingMeter;
+	private GameObject enhancementSuccessRateView;
+	private ParticleSystem enhancingFx;
+	private float minEnhanceMeterPos;
+	private float maxEnhanceMeterPos;
+	private Assignment potion;
+	private AnimatedBigValue sellingPrice;
+	private Assignment.Claim2 enhanceClaim;
+	private IEnumerator enhanceCoroutine;
+	private IEnumerator enhanceGaugeCoroutine;
+	private IEnumerator initialSellingPriceCoroutine;
+
+	/// <summary>
+	/// Handlers leave the old assignment before joining the new one, so a replaced assignment stops
+	/// driving this panel. Removing with a new delegate works because delegates to the same method
+	/// and target compare equal. Null shows the empty state.
+	/// </summary>
+	private void OnAssignmentChanged(Assignment assignment)
+	{
+		if (potion != null)
+		{
+			potion.RemoveAmountChangedHandler(new EventHandler<AmountChangedEventArgs>(OnAmountChanged));
+			potion.RemoveEnhancedHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
+			potion.RemoveEnhanceFailedHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
+			potion.RemoveSoldHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
+		}
+
+		potion = assignment;
+
+		if (potion != null)
+		{
+			potion.AddAmountChangedHandler(new EventHandler<AmountChangedEventArgs>(OnAmountChanged));
+			potion.AddEnhancedHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
+			potion.AddEnhanceFailedHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
+			potion.AddSoldHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
+		}
+
+		UpdateView();
+	}
+
+	/// <summary>
+	/// Rebuilds every widget from the current potion. It runs after assignment, mission, item,
+	/// stock and language changes, so it must tolerate repeated calls.
+	/// </summary>
+	private void UpdateView()
+	{
+		if (potion != null)
+		{
+			Equipment p = potion.Source;
+			potionSlot.Display(p, !p.CanEnhance());
+			if (p.CanEnhance())
+			{
+				StockCollection t = potion.Cell.Policies;
+				double r = t.BoostByLevel(p.GetInfo().baseRate, SlotIndex.Alias5, p.level);
+				string rs = Palette.WrapYellow(r.ToString(StringTable.GetCachedString551()));
+				enhancementDescriptionText.text = Localizer.Format(StringTable.GetCachedString552(), new object[] { rs });
+				enhancementSuccessRate.SetText(potion.NextPrice.Format(2));
+				enhancementSuccessRateView.SetActive(true);
+				maxLevelObject.SetActive(false);
+				SetEnhanceButtonActive(true);
+			}
+			else
+			{
+				enhancementSuccessRateView.SetActive(false);
+				maxLevelObject.SetActive(true);
+				SetEnhanceButtonActive(false);
+			}
+
+			CoinAmount sr = potion.Amount;
+			// Stage 1 resets the animated price to the new amount. Later stages only move its
+			// target, and Update animates the text toward it.
+			if (p.stage == 1)
+			{
+				sellingPrice.ResetTarget(sr);
+			}
+			else
+			{
+				sellingPrice.Target = sr;
+			}
+
+			// A zero amount leaves nothing to sell, so the disabled button shows. The glow appears
+			// only once the potion can no longer be enhanced.
+			if (sr > 0L)
+			{
+				SetSellButtonActive(true);
+				sellButtonGlowObject.SetActive(!p.CanEnhance());
+			}
+			else
+			{
+				SetSellButtonActive(false);
+			}
+		}
+		else
+		{
+			sellingPrice.ResetTarget(CoinAmount.Zero);
+			enhancementSuccessRateView.SetActive(false);
+			maxLevelObject.SetActive(false);
+			potionSlot.ShowItem(null);
+			SetEnhanceButtonActive(false);
+			SetSellButtonActive(false);
+		}
+
+		UpdateSendToQuestClientButton();
+
+		if (Settings.GetLanguage() == SupportedLanguage.Japanese)
+			this.upgradesLabelText.fontSize = 24;
+		else
+			this.upgradesLabelText.fontSize = 30;
+	}
+
+	/// <summary>
+	/// Shown only when all hold: a potion exists, there is an active mission in the unset state,
+	/// that mission's required costume bundle is loaded, and the mission accepts this potion at its
+	/// amount.
+	/// </summary>
+	private void UpdateSendToQuestClientButton()
+	{
+		CityModel city = SessionManager.Instance.State;
+		if (potion != null &&
+			city.ActiveMission != null &&
+			StateExtensions.IsUnset(city.ActiveMission.GetState()) &&
+			BundleCatalog.IsLoaded(city.ActiveMission.GetRequiredCostume().kind) &&
+			city.ActiveMission.IsQualified(potion.Source, potion.Amount))
+		{
+			sendToQuestClientButton.gameObject.SetActive(true);
+		}
+		else
+		{
+			sendToQuestClientButton.gameObject.SetActive(false);
+		}
+	}
+
+	private void SetEnhanceButtonActive(bool active)
+	{
+		enhanceButton.gameObject.SetActive(active);
+		disabledEnhanceButton.SetActive(!active);
+	}
+
+	private void SetSellButtonActive(bool active)
+	{
+		sellButton.gameObject.SetActive(active);
+		disabledSellButton.SetActive(!active);
+	}
+
+	/// <summary>
+	/// Only one enhancement runs at a time. A request while enhanceCoroutine is set is logged and
+	/// dropped.
+	/// </summary>
+	public void StartEnhance()
+	{
+		if (enhanceCoroutine != null)
+		{
+			Debug.LogError(StringTable.GetCachedString553());
+			return;
+		}
+
+		enhanceCoroutine = Enhance();
+		StartCoroutine(enhanceCoroutine);
+	}
+
+	/// <summary>
+	/// Claims the enhancement, animates the gauge, then commits. On a failure in Begin or Commit,
+	/// enhanceCoroutine is cleared so the button works again.
+	/// </summary>
+	private IEnumerator Enhance()
+	{
+		yield return null;		// 강화 UI가 업데이트될 시간을 벌기 위해.
+
+		try
+		{
+			enhanceClaim = potion.Begin();
+		}
+		catch (GameException caughtException)
+		{
+			enhanceCoroutine = null;
+			Dialogs.ShowNotice(caughtException);
+			yield break;
+		}
+
+		EventSystem eventSystem = EventSystem.current;
+		// Blocks all UI clicks, including sell and send, while the gauge runs.
+		eventSystem.enabled = false;
+
+		// A fade-out left from the previous run is stopped so it cannot hide the gauge being
+		// reused here.
+		if (enhanceGaugeCoroutine != null)
+			StopCoroutine(enhanceGaugeCoroutine);
+
+		enhanceGauge.gameObject.SetActive(true);
+		enhanceGauge.alpha = 1.0f;
+		enhanceGaugeFill.fillAmount = 0.0f;
+		if (potion.Cell.IsStaffed)
+			enhanceGaugeFill.color = new Color(1.0f, 0.0f, 0.0f);
+		else
+			enhanceGaugeFill.color = new Color(0.0f, 1.0f, 1.0f);
+
+		// The duration depends on the success chance and the potion level; see
+		// CalculateMaxEnhanceSucessRateAnimationTime.
+		Timer ch = new Timer(CalculateMaxEnhanceSucessRateAnimationTime(potion.NextPrice));
+		if (!Settings.IsHintsEnabled())
+			enhancingFx.Play();
+		if (Settings.IsSfxEnabled())
+			enhancingAudioSource.Play();
+
+		while (ch.IsRunning)
+		{
+			float gaugeProgress = ch.Ratio;
+			enhanceGaugeFill.fillAmount = gaugeProgress;
+			// The meter follows the fill linearly. At progress 0.5 it sits at x = (-190 + 215) / 2
+			// = 12.5.
+			float gaugeX = Easing.Lerp(minEnhanceMeterPos, maxEnhanceMeterPos, gaugeProgress);
+			enhancingMeter.localPosition = new Vector3(gaugeX, 0, 0);
+			yield return null;
+		}
+
+		enhancingAudioSource.Stop();
+		enhancingFx.Stop();
+		// Forced to full because the last frame's Ratio can stop short of 1.
+		enhanceGaugeFill.fillAmount = 1.0f;
+		// Input comes back before Commit, so it is restored even when Commit throws.
+		eventSystem.enabled = true;
+		
+		try
+		{
+			enhanceClaim.Commit();
+		}
+		catch (GameException lastException)
+		{
+			enhanceCoroutine = null;
+			Dialogs.ShowNotice(lastException);
+			yield break;
+		}
+
+		enhanceCoroutine = null;
+		enhanceClaim = null;
+
+		// Saved at once so the committed result is written straight away.
+		GameSystem.GetInstance().SaveNow();
+
+		enhanceGaugeCoroutine = FadeoutEnhanceGauge();
+		StartCoroutine(enhanceGaugeCoroutine);
+	}
+
+	private IEnumerator FadeoutEnhanceGauge()
+	{
+		Timer fadeTimer = new Timer(0.3f);
+		while (fadeTimer.IsRunning)
+		{
+			enhanceGauge.alpha = 1.0f - fadeTimer.Ratio;
+			yield return null;
+		}
+
+		enhanceGauge.gameObject.SetActive(false);
+		enhanceGaugeCoroutine = null;
+	}
+
+	[Lifecycle]
+	private void Awake()
+	{
+		enhancingMeter = enhancingGfxObject.transform;
+		enhancingFx = enhancingGfxObject.GetComponent<ParticleSystem>();
+		// Local x of the meter at an empty and at a full gauge.
+		minEnhanceMeterPos = -190.0f;
+		maxEnhanceMeterPos = 215.0f;
+		enhancementSuccessRateView = enhancementSuccessRate.gameObject;
+
+		CityModel city = SessionManager.Instance.State;
+		// Shows the current transport before subscribing, so the panel is filled from the first
+		// frame.
+		this.OnAssignmentChanged(city.Transport);
+		city.AddTransportChangedHandler(new DataCallback<Assignment>(OnAssignmentChanged));
+		city.AddMissionChangedHandler(new EventHandler(OnMissionChanged));
+		city.AddItemChangedHandler(new EventHandler<ItemEventArgs>(OnItemChanged));
+		city.Policies.AddRestockedHandler(new EventHandler<StockEventArgs>(OnStockChanged));
+		city.Policies.AddDepletedHandler(new EventHandler<StockEventArgs>(OnStockChanged));
+
+		potionSlot.GetComponent<Button>().onClick.AddListener(OnClickPotion);
+		enhanceButton.onClick.AddListener(OnClickEnhanceButton);
+		sellButton.onClick.AddListener(OnClickSellButton);
+		sendToQuestClientButton.onClick.AddListener(OnClickSendToQuestClient);
+		upgradesButton.onClick.AddListener(OnClickUpgrades);
+		enhanceGauge.gameObject.SetActive(false);
+
+		Settings.AddLanguageChangedListener(new Settings.ChangeHandler(OnLanguageChanged));
+	}
+
+	[Lifecycle]
+	private void OnDestroy()
+	{
+		Settings.RemoveLanguageChangedListener(new Settings.ChangeHandler(OnLanguageChanged));
+	}
+	
+	[Lifecycle]
+	private void Update()
+	{
+		float dt = Time.deltaTime;
+		if (sellingPrice.Update(dt))
+			sellingPriceText.text = CoinFormatter.Format(sellingPrice.Value);
+	}
+
+	/// <summary>
+	/// Chances at or above ChanceValue.From(50) use a 2-second base and lower ones a 3-second base.
+	/// Policies then adjust the base by the potion's level.
+	/// </summary>
+	private float CalculateMaxEnhanceSucessRateAnimationTime(ChanceValue sr)
+	{
+		StockCollection policies = SessionManager.Instance.State.Policies;
+		if (sr >= ChanceValue.From(50))
+		{
+			return policies.PreviewByLevel(2.0f, SlotIndex.Slot4, potion.Source.level);
+		}
+		else
+		{
+			return policies.PreviewByLevel(3.0f, SlotIndex.Slot4, potion.Source.level);
+		}
+	}
+
+	/// <summary>
+	/// Restarts the delayed reward sequence. A pending one is stopped so only the latest result is
+	/// shown.
+	/// </summary>
+	private void OnEnhanced(Equipment item)
+	{
+		if (initialSellingPriceCoroutine != null)
+			StopCoroutine(initialSellingPriceCoroutine);
+
+		initialSellingPriceCoroutine = InitialSellingPrice(item);
+		StartCoroutine(initialSellingPriceCoroutine);
+	}
+
+	/// <summary>
+	/// After 0.5 s it shows the item book. It then offers at most one costume: the first not yet
+	/// unlocked whose requiredLevel equals the clock's max level. A max level of 0 or below offers
+	/// none.
+	/// </summary>
+	private IEnumerator InitialSellingPrice(Equipment resultPotion)
+	{
+		yield return new WaitForSeconds(0.5f);
+
+		Sound2D.PlayOneShotAt(maxLevelPotionAudio);
+
+		Dialogs.ShowItemBook(resultPotion, true);
+		CityModel player = SessionManager.Instance.State;
+		int maxLevel = player.Clock.GetMaxLevel();
+		if (maxLevel > 0)
+		{
+			CostumeReward[] candidates = Goods.All();
+			for (int index = 0; index < candidates.Length; index++)
+			{
+				CostumeReward candidate = candidates[index];
+				if (maxLevel != candidate.requiredLevel) continue;
+				if (player.HasUnlockedGood(candidate)) continue;
+				// Button 0 opens the pet dialog when the candidate's event type matches the
+				// player's tier; otherwise it opens the equipment dialog.
+				if (player.Tier.eventType == candidate.eventType)
+				{
+					Action<int> callback = res => { if (res == 0) Dialogs.ShowPetDialog(); };
+					Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), 
+						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.GetCharacter()).GetName() }), 
+						Localizer.Get(StringTable.GetCachedString487()),
+						Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, callback);
+				}
+				else
+				{
+					Action<int> callback = res => { if (res == 0) Dialogs.ShowEquipmentDialog(); };
+					Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), 
+						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.GetCharacter()).GetName() }), 
+						Localizer.Get(StringTable.GetCachedString489()),
+						Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, callback);
+				}
+				break;
+			}
+		}
+	}
+
+	private void OnAssignmentChanged(object sender, EventArgsBox<Assignment> e)
+	{
+		OnAssignmentChanged(e.Value);
+	}
+
+	private void OnMissionChanged(object sender, EventArgs e)
+	{
+		// Each mission change attaches a state handler to the new active mission.
+		CityModel city = (CityModel)sender;
+		city.ActiveMission.AddStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
+		UpdateView();
+	}
+
+	private void OnMissionStateChanged(object sender, EventArgsBox<SwitchMode> e)
+	{
+		Contest contest = (Contest)sender;
+		// A mission detaches itself on a Forced switch, so it stops refreshing this panel after
+		// that.
+		if (e.Value == SwitchMode.Forced)
+			contest.RemoveStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
+		UpdateView();
+	}
+
+	private void OnItemChanged(object sender, ItemEventArgs e)
+	{
+		UpdateView();
+	}
+
+	private void OnStockChanged(object sender, StockEventArgs e)
+	{
+		UpdateView();
+	}
+
+	private void OnAmountChanged(object sender, AmountChangedEventArgs e)
+	{
+		// An amount change touches only the price and the quest button, not the full view.
+		sellingPrice.Target = potion.Amount;
+		UpdateSendToQuestClientButton();
+	}
+
+	private void OnEnhanced(object sender, TransferEventArgs e)
+	{
+		// The reward sequence runs only for a potion that cannot be enhanced further and that
+		// Clock does not already contain.
+		if (!e.Source.CanEnhance() && !SessionManager.Instance.State.Clock.Contains(e.Source))
+			OnEnhanced(e.Source);
+		// Only one of the success and failure effects is active at a time.
+		enhancedFx.gameObject.SetActive(true);
+		enhanceFailedFx.gameObject.SetActive(false);
+		enhancedFx.Play();
+		Sound2D.PlayOneShotAt(enhancedAudio);
+	}
+
+	private void OnEnhanceFailed(object sender, ResultEventArgs e)
+	{
+		enhancedFx.gameObject.SetActive(false);
+		enhanceFailedFx.gameObject.SetActive(true);
+		enhanceFailedFx.Play();
+		Sound2D.PlayOneShotAt(enhanceFailedAudio);
+	}
+
+	private void OnSoldOut(object sender, IntervalEventArgs e)
+	{
+		Sound2D.PlayOneShotAt(sellAudio);
+	}
+
+	private void OnClickPotion()
+	{
+		if (potionSlot.GetItem() != null)
+			Dialogs.ShowItemBook(potionSlot.GetItem(), false);
+	}
+
+	private void OnClickEnhanceButton()
+	{
+		StartEnhance();
+	}
+
+	private void OnClickSellButton()
+	{
+		// With auto-save on, this only opens the inbox dialog. The sale and save happen only when
+		// it is off.
+		if (Settings.IsAutoSaveEnabled())
+		{
+			Sound2D.PlayOneShotAt(StandardButton.Click);
+			Dialogs.ShowInboxDialog();
+		}
+		else
+		{
+			potion.Produce();
+			GameSystem.GetInstance().SaveGame();
+		}
+	}
+
+	private void OnClickSendToQuestClient()
+	{
+		potion.Release();
+		GameSystem.GetInstance().SaveGame();
+	}
+
+	private void OnClickUpgrades()
+	{
+		Dialogs.ShowUpgradesDialog();
+	}
+
+	private void OnLanguageChanged()
+	{
+		this.UpdateView();
+	}
+}
+
+}

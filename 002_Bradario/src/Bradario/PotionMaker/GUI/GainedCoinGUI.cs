@@ -1,0 +1,151 @@
+using System.Collections;
+using App.Engine.Events;
+using App.Engine.Model;
+using Bindings;
+using Collections;
+using StringTables;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Bradario.PotionMaker.GUI
+{
+    /// <summary>
+    /// 재료 합성으로 얻은 금화가 뜨는 GUI.
+    /// </summary>
+    public sealed class GainedCoinGUI : MonoBehaviour
+    {
+        /// <summary>
+        /// 금화 텍스트.
+        /// </summary>
+        public Text baseText;
+
+        /// <summary>
+        /// 판매 추가 금액 텍스트.
+        /// </summary>
+        public Text extraText;
+
+        /// <summary>
+        /// 이 객체.
+        /// </summary>
+        private GameObject myself;
+
+        /// <summary>
+        /// GUI 객체.
+        /// </summary>
+        private RectTransform rectTrans;
+
+        /// <summary>
+        /// GUI 그룹.
+        /// </summary>
+        private CanvasGroup group;
+
+        /// <summary>
+        /// 판매 추가 금액 객체.
+        /// </summary>
+        private GameObject extra;
+
+        /// <summary>
+        /// 처음 위치.
+        /// </summary>
+        private Vector2 firstPosition;
+
+        /// <summary>
+        /// 마지막 위치.
+        /// </summary>
+        private Vector2 lastPosition;
+
+        /// <summary>
+        /// 애니메이션 실행기.
+        /// </summary>
+        private CoroutineRunner timer;
+
+        /// <summary>
+        /// 인스펙터에서 초기화합니다. (한 번만 호출됨)
+        /// </summary>
+        [Lifecycle]
+        private void Awake()
+        {
+            // 초기화!
+            myself = gameObject;
+            rectTrans = (RectTransform) transform;
+            group = GetComponent<CanvasGroup>();
+            extra = extraText.gameObject;
+            firstPosition = rectTrans.anchoredPosition;
+            // Positions come from the inspector layout, and the label rises 200 units from there.
+            lastPosition = firstPosition + new Vector2(0, 200);
+            timer = new CoroutineRunner(this);
+
+            // 이벤트 설정
+            CityModel game = SessionManager.Instance.State;
+            game.MaterialSynthesized += OnMaterialSynthesized;
+            // Hooks the current assignment at start by replaying a change from null to
+            // game.Transport.
+            OnMaterialSynthesized(game, new EventArgsBox<Assignment>(null, game.Transport));
+
+            // 초기화
+            myself.SetActive(false);
+        }
+
+        /// <summary>
+        /// 인스펙터에서 초기화합니다. (이후부터 계속 호출됨)
+        /// </summary>
+        [Lifecycle]
+        private void OnEnable()
+        {
+            // Runs on every activation, including the one from OnCoinGained.
+            EffectUtility.ResetFadeGroup(group);
+        }
+
+        /// <summary>
+        /// 이벤트 설정.
+        /// </summary>
+        private void OnMaterialSynthesized(object sender, EventArgsBox<Assignment> e)
+        {
+            // The old assignment is unhooked first, so its coins no longer raise this label.
+            if (e.OldValue != null)
+            {
+                e.OldValue.CoinSettled -= OnCoinGained;
+            }
+            if (e.NewValue != null)
+            {
+                e.NewValue.CoinSettled += OnCoinGained;
+            }
+        }
+
+        /// <summary>
+        /// 이벤트 설정.
+        /// </summary>
+        private void OnCoinGained(object sender, IntervalEventArgs e)
+        {
+            myself.SetActive(true);
+            // e.Start is shown as the base amount and e.Length as the bonus.
+            timer.Start(ShowGainedCoin(e.Start, e.Length));
+        }
+
+        /// <summary>
+        /// 합성으로 얻은 금화를 표시합니다.
+        /// </summary>
+        private IEnumerator ShowGainedCoin(CoinAmount baseCoin, CoinAmount bonusCoin)
+        {
+            baseText.text = CoinFormatter.Stringify(baseCoin);
+            // The bonus row shows only for a nonzero bonus.
+            extra.SetActive(!bonusCoin.IsZero());
+            if (extra.activeSelf)
+            {
+                extraText.text = StringTable.GetCachedString574() + CoinFormatter.Stringify(bonusCoin);
+            }
+            rectTrans.anchoredPosition = firstPosition;
+            group.alpha = 1f;
+            Timer fade = new Timer(1.0f);
+            while (fade.Continues())
+            {
+                rectTrans.anchoredPosition = EffectUtility.Snap(Vector2.Lerp(firstPosition, lastPosition, Easing.InverseSquare(fade.Value)));
+                // Stays opaque for the first half of the one-second run. Easing.Ramp(0.5, 0.8, …)
+                // places the fade between those points.
+                group.alpha = Easing.Lerp(1f, 0f, Easing.Ramp(0.5f, 0.8f, fade.Value));
+                yield return null;
+            }
+            myself.SetActive(false);
+        }
+    }
+}

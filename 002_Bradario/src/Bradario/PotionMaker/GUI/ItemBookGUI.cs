@@ -1,0 +1,82 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Bradario.PotionMaker.GUI
+{
+    using Achievements;
+    using App.Engine.Model;
+    using Bindings;
+    using Errors;
+    using Model;
+    using StringTables;
+
+	public sealed class ItemBookGUI : CongratulationBase
+	{
+		public ItemSlotGUI itemSlot;
+
+		public Text descriptionText;
+
+		public Text statsText;
+
+		/// <summary>
+		/// Equipment shows its description and stats, companions show stats only, and other items
+		/// clear the stats. Passing trace plays the congratulation.
+		/// </summary>
+		public void ShowItem(IPotionItem item, bool trace)
+		{
+			this.itemSlot.ShowItem(item);
+			CityModel city = SessionManager.Instance().State();
+			if (item is Equipment)
+			{
+				this.descriptionText.text = item.GetDescription();
+				Equipment equipment = (Equipment)item;
+				this.statsText.text = ItemBookGUI.FormatStats(equipment, city.Clock.GetStats(equipment));
+			}
+			else if (item is Companion)
+			{
+				this.descriptionText.text = string.Empty;
+				Companion companion = (Companion)item;
+				this.statsText.text = ItemBookGUI.FormatStats(companion, city.Clock.GetStats(companion));
+			}
+			else
+			{
+				// descriptionText is left as it was for items that are neither equipment nor
+				// companions.
+				this.statsText.text = string.Empty;
+			}
+			if (trace)
+			{
+				this.ShowCongratulation();
+			}
+		}
+
+		private static string FormatStats(Equipment item, EquipmentStats stats)
+		{
+			// Missing stats are shown as a fresh default stats object rather than skipped.
+			stats = (stats ?? new EquipmentStats());
+			ReportBuilder report = new ReportBuilder();
+			report.Add(StringTable.GetString1259(), string.Format(StringTable.GetString44(), stats.Count, item.GetMaxCount()));
+			report.Add(StringTable.GetString1115(), stats.Crafted);
+			report.Add(StringTable.GetString1116(), stats.Succeeded);
+			report.Add(StringTable.GetString1117(), stats.Failed);
+			report.Add(StringTable.GetString1118(), stats.Sold);
+			report.Add(StringTable.GetString1119(), stats.Earned);
+			report.AppendLine();
+			report.Add(((IPotionItem)item).GetSummary());
+			return report.ToString();
+		}
+
+		private static string FormatStats(Companion item, CompanionStats stats)
+		{
+			// Missing stats are shown as a fresh default stats object rather than skipped.
+			stats = (stats ?? new CompanionStats());
+			ReportBuilder report = new ReportBuilder();
+			report.Add(StringTable.GetString1260(), stats.Affection);
+			report.Add(StringTable.GetString1113(), stats.Battles);
+			report.Add(StringTable.GetString1114(), stats.Victories);
+			report.Add(StringTable.GetString1261(), item.Grade);
+			report.AddWithCulture(StringTable.GetString1262(), ((Costume)item.GetCostume()).GetName());
+			return report.ToString();
+		}
+	}
+}

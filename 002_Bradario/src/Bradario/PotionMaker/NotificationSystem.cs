@@ -1,0 +1,81 @@
+using System;
+using App.Engine.Model;
+using Collections;
+using StringTables;
+using UnityEngine;
+
+namespace Bradario.PotionMaker
+{
+    public sealed class NotificationSystem : UnityEngine.MonoBehaviour
+    {
+        /// <summary>
+        /// Scheduling and cancelling share this single id, so Reset cancels whatever ScheduleNext
+        /// set.
+        /// </summary>
+        private static readonly int kID = 100;
+        
+        private static NotificationSystem instance;
+        public static NotificationSystem Instance() { return instance; }
+        private static void SetInstance(NotificationSystem value) { instance = value; }
+
+        [Lifecycle]
+        private void Awake()
+        {
+            SetInstance(this);
+            Reset();
+        }
+        [Lifecycle]
+        private void OnDestroy()
+        {
+            SetInstance(null);
+        }
+        /// <summary>
+        /// Going to the background schedules the reminder and coming back cancels it, so it can
+        /// only fire while the app is paused.
+        /// </summary>
+        [Lifecycle]
+        private void OnApplicationPause(bool pauseStatus) 
+        {
+            if(pauseStatus)
+            {
+                ScheduleNext();
+            }
+            else
+            {
+                Reset();
+            }
+        }
+        public void Reset()
+        {
+            AndroidNotifier.Initialize();
+            AndroidNotifier.CancelNotification(kID);
+        }
+        /// <summary>
+        /// Runs only while IsShadowsEnabled is on. Among crops not yet ready it picks the one with
+        /// the smallest plant time, which need not be the first to become ready. If no crop is
+        /// pending, nothing is scheduled.
+        /// </summary>
+        public void ScheduleNext()
+        {
+            if(Callbacks.Settings.IsShadowsEnabled())
+            {
+                var className = Bindings.SessionManager.Instance().State();
+                Crop minute = null;
+                foreach(Crop item in className.Disasters)
+                {
+                    if(!item.IsReady())
+                    {
+                        if(minute == null || minute.GetPlantTime() > item.GetPlantTime())
+                        {
+                            minute = item;
+                        }
+                    }
+                }
+                if(minute != null)
+                {
+                    AndroidNotifier.ScheduleNotificationDetailed(kID, Collections.Localizer.Localize(StringTable.GetCachedString700()), Collections.Localizer.Localize(StringTable.GetCachedString701()), StringTable.GetCachedString702(), StringTable.GetCachedString703(), DateTime.Now.AddSeconds(minute.SecondsToReady()));
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using App.Engine.Events;
+using App.Engine.Model;
+using Bindings;
+using Collections;
+using StringTables;
+
+namespace Bradario.PotionMaker
+{
+    public sealed partial class RemoteEventSystem : ServiceLocator<RemoteEventSystem>
+    {
+        /// <summary>
+        /// PlayerPrefs key holding a JSON array of the slot strings taken from notification mail.
+        /// </summary>
+        private readonly static string NewMailKey = TextCodec.Decode(StringTable.GetCachedString704());
+        /// <summary>
+        /// Number of slots. It also sets eventFiles' initial capacity.
+        /// </summary>
+        private readonly static int ReadDataCount = 4;
+
+        /// <summary>
+        /// Always returns ReadDataCount entries. An empty or missing pref gives all nulls, and a
+        /// shorter array leaves the remaining entries null. The stored array must not hold more
+        /// than ReadDataCount elements.
+        /// </summary>
+        private static string[] ReadSlots()
+        {
+            var results = new string[ReadDataCount];
+            var entry = PlayerPrefs.GetString(NewMailKey);
+            if(!string.IsNullOrEmpty(entry))
+            {
+                int index = 0;
+                foreach(JsonValue item in JsonValue.Parse(entry).Elements())
+                {
+                    results[index++] = (string)item;
+                }
+            }
+            return results;
+        }
+        /// <summary>
+        /// Null entries are written as empty strings, so reading back gives empty strings, not
+        /// nulls. A null array removes the key. The change is saved right away.
+        /// </summary>
+        private static void WriteSlots(string[] value)
+        {
+            if(value != null)
+            {
+                var replaced = new JsonValue(from i in value select ToJsonValue(i)).ToString();
+                PlayerPrefs.SetString(NewMailKey, replaced);
+            }
+            else
+            {
+                PlayerPrefs.DeleteKey(NewMailKey);
+            }
+            PlayerPrefs.Save();
+        }
+
+        public void AddChangedListener(EventHandler value) { changed += value; }
+        public void RemoveChangedListener(EventHandler value) { changed -= value; }
+        
+        private Dictionary<string, AssetBundle> eventFiles;
+        private CoroutineRunner httpClient;
+        private EventHandler changed;
+
+        [Lifecycle]
+        protected override void Awake()
+        {
+            base.Awake();
+            eventFiles = new Dictionary<string, AssetBundle>(ReadDataCount);
+            httpClient = new CoroutineRunner(this);
+            // Paired with the removal in OnDestroy, and the same holds for the crop handler below.
+            MailboxSystem.Loaded += OnMailboxLoaded;
+            var className = SessionManager.Instance().State();
+            className.Environment.Changed(OnCropChanged);
+        }
+        [Lifecycle]
+        private void Start()
+        {
+            Refresh();
+        }
+        [Lifecycle]
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            foreach(var item in eventFiles.Values)
+            {
+                // Unload(true) also destroys assets already loaded from the bundle, including any
+                // a TimedOffer still holds.
+                item.Unload(true);
+            }
+            httpClient.Stop();
+            MailboxSystem.Loaded -= OnMailboxLoaded;
+            var className = SessionManager.Instance().State();
+            className.Environment.RemoveChanged(OnCropChanged);
+        }
+
+        public void Refresh() { httpClient.Start(LoadBundles()); }
+        public static string FormatLabel(string signature, out int databaseID)
+        {
+            databaseID = 15;
+            return Callbacks.Localizer.WithPrefix(string.Format(StringTable.GetCachedString705(), signature));
+        }
+        /// <summary>
+        /// Copies each notification mail's payload into the slot its Slot names. Slots outside
+        /// 0..ReadDataCount-1 are skipped, and a stored null compares as empty. Slots are saved and
+        /// bundles reloaded only when at least one slot differs.
+        /// </summary>
+        private void OnMailboxLoaded(object sender, EventArgs e)
+        {
+            MailboxSystem mailbox = (MailboxSystem)sender;
+            string[] values = ReadSlots();
+            bool anyChanged = false;
+            foreach(MailItem item in mailbox.MailItems) {
+                if(item.Type == MailType.Notification)
+                {
+                    int index = item.Slot;
+                    if(0 <= index && index < values.Length)
+                    {
+                        string value = item.Payload;
+                        if(string.CompareOrdinal(values[index] ?? string.Empty, value) != 0) {
+                            values[index] = value;
+                            anyChanged = true;
+                        }
+                    }
+                }
+            }
+            if(anyChanged)
+            {
+                WriteSlots(values);
+                Refresh();
+            }
+        }
+        /// <summary>
+        /// Every Quantities entry of a General offer that equals the changed crop's flowchart id
+        /// advances that offer by 1 if it is available. An id listed twice advances it twice.
+        /// </summary>
+        private void OnCropChanged(object sender, CropEventArgs e)
+        {
+            CityModel className = ((SlotCollection)sender).GetOwner();
+            int flowchartID = e.Crop.GetSpecies().GetDefinition().FlowchartId;
+            foreach(var item in OfferRegistry.GetAll())
+            {
+                if(item.Kind == Category.General)
+                {
+                    for(int i = 0; i < item.Quantities.Length; i++)
+                    {
+                        if(item.Quantities[i] == flowchartID && item.IsAvailable(className))
+                        {
+                            item.Advance(className, 1);
+                        }
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Reads one text asset from the bundle, decodes it as UTF-8 JSON and fills TimedOffer in
+        /// constructor order. Both dates use DateTime.Parse, which follows the current culture.
+        /// </summary>
+        public static TimedOffer LoadEventData(AssetBundle assetBundle)
+        {
+            var json = (TextAsset)assetBundle.LoadAsset(StringTable.GetCachedString706(), typeof(TextAsset));
+            var data = JsonValue.Parse(Encoding.UTF8.GetString(json.bytes));
+
+            return new TimedOffer(
+                (int)data.Get(StringTable.GetString296()),
+                (int)data.Get(StringTable.GetCachedString707()),
+                (Category)(int)data.Get(StringTable.GetCachedString708()),
+                ToIntArray(data.Get(StringTable.GetCachedString709())),
+                (int)data.Get(StringTable.GetCachedString710()),
+                (int)data.Get(StringTable.GetCachedString711()),
+                (int)data.Get(StringTable.GetCachedString712()),
+                (int)data.Get(StringTable.GetCachedString713()),
+                (int)data.Get(StringTable.GetCachedString714()),
+                DateTime.Parse((string)data.Get(StringTable.GetCachedString715())),
+                DateTime.Parse((string)data.Get(StringTable.GetCachedString716())),
+                (Tristate)(int)data.Get(StringTable.GetCachedString717()),
+                assetBundle,
+                ToStringArray(data.Get(StringTable.GetCachedString718())),
+                ToStringArray(data.Get(StringTable.GetCachedString719())),
+                ToStringArray(data.Get(StringTable.GetCachedString720())),
+                ToStringArray(data.Get(StringTable.GetCachedString721())),
+                ToStringArray(data.Get(StringTable.GetCachedString722())),
+                ToStringArray(data.Get(StringTable.GetCachedString723())),
+                ToStringArray(data.Get(StringTable.GetCachedString724())),
+                ToStringArray(data.Get(StringTable.GetCachedString725())),
+                ToStringArray(data.Get(StringTable.GetCachedString726()), data.Get(StringTable.GetCachedString727()), StringTable.StringAt728()),
+                ToStringArray(data.Get(StringTable.StringAt729())),
+                ToStringArray(data.Get(StringTable.StringAt730())),
+                data
+            );
+        }
+        
+        private static int[] ToIntArray(JsonValue data)
+        {
+            return (from i in data.Elements() select (int)i).ToArray();
+        }
+        private static string[] ToStringArray(JsonValue data)
+        {
+            return (from i in data.Elements() select (string)i).ToArray();
+        }
+        /// <summary>
+        /// An empty array becomes a single entry holding the fallback, so callers always get at
+        /// least one element.
+        /// </summary>
+        private static string[] ToStringArray(JsonValue data, string fallback)
+        {
+            var results = ToStringArray(data);
+            return results.Length > 0 ? results : new string[] { fallback };
+        }
+        /// <summary>
+        /// The secondary value is used only when the primary is JSON null. A present but empty
+        /// primary still wins and yields the one-element fallback array.
+        /// </summary>
+        private static string[] ToStringArray(JsonValue primary, JsonValue secondary, string fallback)
+        {
+            return primary.GetKind() != JsonValueType.Null ? ToStringArray(primary, fallback) : ToStringArray(secondary, fallback);
+        }
+        /// <summary>
+        /// Null becomes an empty string, so the written JSON array never contains null.
+        /// </summary>
+        private static JsonValue ToJsonValue(string init)
+        {
+            return new JsonValue(init ?? string.Empty);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Collections
+{
+    /// <summary>
+    /// Both overloads do nothing, but their arguments are still evaluated by callers.
+    /// </summary>
+    public static class Hooks
+    {
+        public static void Apply(bool condition)
+        {
+        }
+
+        public static void Apply(bool condition, string message)
+        {
+        }
+    }
+}

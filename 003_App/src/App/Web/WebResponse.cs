@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using UnityEngine;
+using App.Billing;
+
+namespace App.Web {
+	/// <summary>
+	/// Every accessor reads the live WWW, so results reflect the request's state at the time of the
+	/// call.
+	/// </summary>
+	public class WebResponse : IStoreData {
+
+		public WebResponse(WWW www) {
+			this.request = www;
+		}
+
+		public Dictionary<string, string> Entries() {
+			return this.request.responseHeaders;
+		}
+
+		public byte[] Payload() {
+			return this.request.bytes;
+		}
+
+		public string Title() {
+			return this.request.text;
+		}
+
+		public string Subtitle() {
+			return this.request.error;
+		}
+
+		private WWW request;
+	}
+}
