@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using Collections;
 using Jallelix.Security;
 
 namespace Jallelix.Messages
@@ -16,8 +17,8 @@ namespace Jallelix.Messages
         /// The dictionary is serialized as JSON text, UTF-8 encoded, then RSA-encrypted, so only
         /// the holder of the matching private key can read the token.
         /// </summary>
-        private LoginRequest(AuthenticatorTypeId authenticator, PublicKey key, IDictionary<string, JValue> body, bool registerIfNotExist)
-            : this(authenticator, RSA.Encrypt(key, Encoding.UTF8.GetBytes(new JValue((IEnumerable<KeyValuePair<string, JValue>>)body).ToString())), registerIfNotExist)
+        private LoginRequest(AuthenticatorTypeId authenticator, PublicKey key, IDictionary<string, JsonValue> body, bool registerIfNotExist)
+            : this(authenticator, RSA.Encrypt(key, Encoding.UTF8.GetBytes(new JsonValue((IEnumerable<KeyValuePair<string, JsonValue>>)body).ToString())), registerIfNotExist)
         {
         }
 
@@ -56,7 +57,7 @@ namespace Jallelix.Messages
         {
             return new LoginRequest(AuthenticatorTypeId.Google,
                                     key,
-                                    new Dictionary<string, JValue> {
+                                    new Dictionary<string, JsonValue> {
                                         {"Token", accessToken},
                                     },
                                     true);

@@ -15,12 +15,27 @@ namespace StringTables
 
         /// <summary>
         /// Holds one slot per entry, using the same index as the getter name. It must have at least
-        /// 364 slots (indices 0..363), or the higher getters throw IndexOutOfRangeException. A null
+        /// 1391 slots (indices 0..1390), or the higher getters throw IndexOutOfRangeException. A null
         /// slot means "not decoded yet". A reference to a new array empties the table, and every
         /// entry is decoded again on its next use. If this field itself is null, every getter
         /// throws NullReferenceException before decoding.
         /// </summary>
         internal static string[] Cache;
+
+        /// <summary>
+        /// The packed texts are not part of the source. EncodedData stands in for them with 30,427
+        /// lowercase letters from a fixed seed, so every entry is a different run of letters.
+        /// </summary>
+        static StringTable()
+        {
+            Cache = new string[1391];
+            EncodedData = new byte[30427];
+            System.Random random = new System.Random(0);
+            for (int i = 0; i < EncodedData.Length; i++)
+            {
+                EncodedData[i] = (byte)('a' + random.Next(26));
+            }
+        }
 
         /// <summary>
         /// Decodes entry index and stores the result in its slot. Offset and length count bytes in
@@ -45,6 +60,11 @@ namespace StringTables
             // and that getter returns it from then on.
             Cache[index] = value;
             return value;
+        }
+
+        private static string Decode(int index, int offset, int length)
+        {
+            return DecodeString(index, offset, length);
         }
 
         /// <summary>

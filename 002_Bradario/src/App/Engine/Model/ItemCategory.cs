@@ -269,7 +269,7 @@ namespace App.Engine.Model
 			}
 			if (!Source().a())
 			{
-				throw new LimitException(StringTable.GetString999());
+				throw new LimitException(StringTable.StringAt999());
 			}
 			if (this.beginning != null)
 			{
