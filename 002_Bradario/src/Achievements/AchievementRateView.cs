@@ -33,7 +33,7 @@ namespace Achievements
 		protected override void OnDisable()
 		{
 			base.OnDisable();
-			EffectUtility.DestroyChilds(this.itemRoot);
+			EffectUtility.DestroyChildren(this.itemRoot);
 		}
 
 		#endregion
@@ -54,7 +54,7 @@ namespace Achievements
 			this.achievementRateText.text = string.Format(StringTable.GetCachedString594(), (int)(rate * 100.0f));
 		}
 
-		protected abstract float OnCloseClicked();
+		protected abstract float OnCloseClicked { get; }
 
 		protected abstract IEnumerable<GameObject> Manager();
 

@@ -8,6 +8,7 @@ using Collections;
 using Errors;
 using StringTables;
 
+using Callbacks;
 namespace Achievements
 {
 
@@ -90,7 +91,7 @@ public abstract class ProgressPanelBase : DialogBase
 		// is unlocked, so a null requirement keeps its row shown.
 		if (costumeRequirement1 != null && costumeRequirement2 != null)
 		{
-			CityModel city = SessionManager.Instance.State;
+			CityModel city = SessionManager.Instance().State();
 			costumeRequirement1.SetActive(requirement1 == null || !city.HasUnlockedGood(requirement1));
 			costumeRequirement2.SetActive(requirement2 == null || !city.HasUnlockedGood(requirement2));
 		}
@@ -109,7 +110,7 @@ public abstract class ProgressPanelBase : DialogBase
 			if (thumbnailImage != null)
 			{
 				AssetDictionary thumbnails = this.GetThumbnails(reward.GetCharacter());
-				thumbnailImage.sprite = (Sprite)thumbnails.Get(reward.thumbnailKey);
+				thumbnailImage.sprite = (Sprite)thumbnails[reward.thumbnailKey];
 			}
 			if (nameText != null)
 			{
@@ -121,7 +122,7 @@ public abstract class ProgressPanelBase : DialogBase
 	/// <summary>
 	/// Only one character id selects pioThumbnails. Every other id gets tiaThumbnails.
 	/// </summary>
-	private AssetDictionary GetThumbnails(Character character)
+	private AssetDictionary GetThumbnails(global::Errors.t character)
 	{
 		if (character.id == StringTable.GetCachedString428())
 		{

@@ -3,10 +3,15 @@ namespace Bindings
     using App.Engine.Model;
     using Errors;
 
-    public sealed class EntryList : App.Engine.Model.N<ItemSlot>
+    public sealed class EntryList : ModelCollection<ItemSlot>
     {
         public EntryList(CityModel city) : base(city)
         {
+        }
+
+        public EntryList(CityModel city, System.IO.BinaryReader reader, ThirdTier tier) : base(city)
+        {
+            this.Load(reader, tier);
         }
 
         /// <summary>

@@ -17,5 +17,10 @@ namespace Bindings
         ClientOutdated = 2001,
         Internal = 2002,
         InternalRetry = 2003,
+        Planted,
+        Watered,
+        MiniGameCountChange,
+        ModifyTimestamp,
+        CouponUsed,
     }
 }

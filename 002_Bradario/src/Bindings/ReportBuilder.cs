@@ -2,6 +2,7 @@ using System.Text;
 using Collections;
 using StringTables;
 
+using Callbacks;
 namespace Bindings
 {
     /// <summary>
@@ -46,12 +47,12 @@ namespace Bindings
         public void Add(string name, string value)
         {
             // The translated label is argument {0} and the value is {1}.
-            this.sb.AppendLine(string.Format(StringTable.GetCachedString587(), Localizer.Translate(name), value));
+            this.sb.AppendLine(string.Format(StringTable.GetCachedString587(), Localizer.Get(name), value));
         }
 
         public void AddWithCulture(string name, string value)
         {
-            this.sb.AppendLine(string.Format(StringTable.GetCachedString588(), Localizer.Translate(name), value));
+            this.sb.AppendLine(string.Format(StringTable.GetCachedString588(), Localizer.Get(name), value));
         }
 
         public void Add(string name, long l, int pixels)
@@ -62,7 +63,7 @@ namespace Bindings
         public void Add(string name, string s, int pixels)
         {
             // pixels is passed as format argument {2} after the label and value.
-            this.sb.AppendLine(string.Format(StringTable.GetCachedString589(), Localizer.Translate(name), s, pixels));
+            this.sb.AppendLine(string.Format(StringTable.GetCachedString589(), Localizer.Get(name), s, pixels));
         }
 
         public override string ToString()

@@ -9,6 +9,7 @@ namespace Bindings
     using StringTables;
     using UnityEngine;
 
+    using Callbacks;
     /// <summary>
     /// Fixed definition of one offer. Player progress is not held here. It lives in the session
     /// counter keyed by Initial.
@@ -160,7 +161,7 @@ namespace Bindings
                 // just closes.
                 if (city.Tier.buq == reward.bug)
                 {
-                    Bradario.PotionMaker.GUI.Dialogs.ShowMessageBoxWithButtons(Localizer.a(StringTable.GetCachedString485()), Localizer.A(StringTable.GetCachedString486(), new object[] { ((Costume) reward).A(), ((Costume) reward.A()).A() }), Localizer.a(StringTable.GetCachedString487()), Localizer.a(StringTable.GetCachedString488()), Direction.Up, Direction.Down, delegate(int result)
+                    Bradario.PotionMaker.GUI.Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume) reward).GetName(), ((Costume) reward.A()).GetName() }), Localizer.Get(StringTable.GetCachedString487()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, delegate(int result)
                     {
                         if (result == 0)
                         {
@@ -170,7 +171,7 @@ namespace Bindings
                 }
                 else
                 {
-                    Bradario.PotionMaker.GUI.Dialogs.ShowMessageBoxWithButtons(Localizer.a(StringTable.GetCachedString485()), Localizer.A(StringTable.GetCachedString486(), new object[] { ((Costume) reward).A(), ((Costume) reward.A()).A() }), Localizer.a(StringTable.GetCachedString489()), Localizer.a(StringTable.GetCachedString488()), Direction.Up, Direction.Down, delegate(int result)
+                    Bradario.PotionMaker.GUI.Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume) reward).GetName(), ((Costume) reward.A()).GetName() }), Localizer.Get(StringTable.GetCachedString489()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, delegate(int result)
                     {
                         if (result == 0)
                         {

@@ -223,7 +223,7 @@ namespace Collections
     /// <summary>
     /// シングルトンのベース。
     /// </summary>
-    public abstract class Singleton<T0> : UnityEngine.MonoBehaviour
+    public abstract class ServiceLocator<T0> : UnityEngine.MonoBehaviour
         where T0 : UnityEngine.MonoBehaviour
     {
         /// <summary>
@@ -231,36 +231,46 @@ namespace Collections
         /// </summary>
         private static T0 instance;
         private static bool fromExit;
-        protected Singleton() { }
+        protected ServiceLocator() { }
         public static T0 Instance
         {
             get
             {
                 // After any T0 singleton is destroyed, Instance returns null for the rest of the
                 // run, so access during teardown does not create a new holder.
-                if(Singleton<T0>.fromExit) {
+                if(ServiceLocator<T0>.fromExit) {
                     return null;
                 }
                 // An existing T0 in the scene is reused before a new holder GameObject is created
                 // and kept across scene loads.
-                if(Singleton<T0>.instance == null) {
-                    Singleton<T0>.instance = FindObjectOfType<T0>();
-                    if(Singleton<T0>.instance == null) {
+                if(ServiceLocator<T0>.instance == null) {
+                    ServiceLocator<T0>.instance = FindObjectOfType<T0>();
+                    if(ServiceLocator<T0>.instance == null) {
                         var t = typeof(T0);
                         var objectName = string.Format(StringTables.StringTable.GetString272(), t.Name);
                         var holder = new UnityEngine.GameObject(objectName, t);
                         DontDestroyOnLoad(holder);
-                        Singleton<T0>.instance = holder.GetComponent<T0>();
+                        ServiceLocator<T0>.instance = holder.GetComponent<T0>();
 
                     }
                 }
-                return Singleton<T0>.instance;
+                return ServiceLocator<T0>.instance;
+            }
+        }
+        /// <summary>
+        /// An instance placed in the scene becomes the one Instance returns.
+        /// </summary>
+        [Lifecycle]
+        protected virtual void Awake()
+        {
+            if(ServiceLocator<T0>.instance == null) {
+                ServiceLocator<T0>.instance = this as T0;
             }
         }
         [Lifecycle]
         protected virtual void OnDestroy()
         {
-            Singleton<T0>.fromExit = true;
+            ServiceLocator<T0>.fromExit = true;
         }
     }
     public static class PlayerPrefsDate

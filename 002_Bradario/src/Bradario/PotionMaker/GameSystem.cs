@@ -173,10 +173,10 @@ namespace Bradario.PotionMaker
             // The callback gets the chosen button index, and only 0 quits.
             Action<int> callback = this.QuitOptionFinished;
             Dialogs.ShowMessageBoxWithButtons(
-                Localizer.Translate(StringTable.GetCachedString599()),
-                Localizer.Translate(StringTable.GetCachedString600()),
-                Localizer.Translate(StringTable.GetCachedString601()),
-                Localizer.Translate(StringTable.GetString271()),
+                Localizer.Get(StringTable.GetCachedString599()),
+                Localizer.Get(StringTable.GetCachedString600()),
+                Localizer.Get(StringTable.GetCachedString601()),
+                Localizer.Get(StringTable.GetString271()),
                 Direction.Up,
                 Direction.Down,
                 callback);
@@ -298,7 +298,7 @@ namespace Bradario.PotionMaker
 
         private static Stream GetAsset(AssetDictionary assetDictionary, string keyName)
         {
-            var asset = (TextAsset) assetDictionary.Get(keyName);
+            var asset = (TextAsset) assetDictionary[keyName];
             var bytes = Compression.Inflate(asset.bytes);
             return new MemoryStream(bytes, false);
         }
@@ -351,7 +351,7 @@ namespace Bradario.PotionMaker
             var second = startedLocalTime.Second;
             Action callback = Dialogs.ShowPotionDialog;
             Dialogs.ShowMessageBox(
-                Localizer.Translate(StringTable.GetString346()),
+                Localizer.Get(StringTable.GetString346()),
                 string.Format(StringTable.GetCachedString605(), year, month, day, hour, minute, second),
                 null,
                 callback);
@@ -361,9 +361,9 @@ namespace Bradario.PotionMaker
         {
             GetInstance().SaveNow();
             Dialogs.ShowMessageBox(
-                Localizer.Translate(StringTable.GetString346()),
+                Localizer.Get(StringTable.GetString346()),
                 string.Format(StringTable.GetCachedString606()),
-                Localizer.Translate(StringTable.GetCachedString530()),
+                Localizer.Get(StringTable.GetCachedString530()),
                 Dialogs.ShowCalendarDialog);
         }
 

@@ -4,6 +4,7 @@ using Collections;
 using StringTables;
 using UnityEngine;
 
+using Callbacks;
 namespace Bradario.PotionMaker
 {
     public sealed class NotificationSystem : UnityEngine.MonoBehaviour
@@ -73,7 +74,7 @@ namespace Bradario.PotionMaker
                 }
                 if(minute != null)
                 {
-                    AndroidNotifier.ScheduleNotificationDetailed(kID, Collections.Localizer.Localize(StringTable.GetCachedString700()), Collections.Localizer.Localize(StringTable.GetCachedString701()), StringTable.GetCachedString702(), StringTable.GetCachedString703(), DateTime.Now.AddSeconds(minute.SecondsToReady()));
+                    AndroidNotifier.ScheduleNotificationDetailed(kID, Callbacks.Localizer.Get(StringTable.GetCachedString700()), Callbacks.Localizer.Get(StringTable.GetCachedString701()), StringTable.GetCachedString702(), StringTable.GetCachedString703(), DateTime.Now.AddSeconds(minute.SecondsToReady()));
                 }
             }
         }

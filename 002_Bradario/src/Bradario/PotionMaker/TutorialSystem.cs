@@ -13,6 +13,7 @@ using Model;
 using Bradario.PotionMaker.GUI;
 using StringTables;
 
+using Callbacks;
 namespace Bradario.PotionMaker
 {
 	/// <summary>
@@ -550,7 +551,7 @@ namespace Bradario.PotionMaker
 		/// </summary>
 		static string GetIndexText(int tutorialIndex)
 		{
-			return Localizer.a(string.Format(StringTable.StringAt756(), tutorialIndex));
+			return Localizer.Get(string.Format(StringTable.StringAt756(), tutorialIndex));
 		}
 
 		StepEventBridge Bridge(Action<EventArgs> funcion)

@@ -115,6 +115,9 @@ namespace App.Engine.Events
         public StockCollection(CityModel controller)
             : base(controller) { SetSelected(null); }
 
+        public StockCollection(CityModel controller, BinaryReader reader, ThirdTier header)
+            : this(controller) { Load(reader, header); }
+
         #endregion
 
         #region メソッド
@@ -571,6 +574,21 @@ namespace App.Engine.Events
         public override void Save(System.IO.BinaryWriter writer)
         {
             base.Save(writer);
+        }
+
+        /// <summary>
+        /// Reads the slots, then selects the one saved as selected.
+        /// </summary>
+        public override void Load(BinaryReader reader, ThirdTier header)
+        {
+            Load(reader, r => new StockSlot(r, header));
+            foreach (StockSlot slot in this)
+            {
+                if (slot.IsLocked())
+                {
+                    SetSelected(slot);
+                }
+            }
         }
 
         /// <summary>

@@ -44,6 +44,9 @@ namespace App.Engine.Events
         public CropCollection(CityModel controller)
             : base(controller) { }
 
+        public CropCollection(CityModel controller, BinaryReader reader, ThirdTier header)
+            : base(controller) { Load(reader, header); }
+
         #endregion
 
         #region メソッド
@@ -101,6 +104,11 @@ namespace App.Engine.Events
             base.Save(writer);
         }
 
+        public override void Load(BinaryReader reader, ThirdTier header)
+        {
+            Load(reader, r => new Crop(GetController(), r, header));
+        }
+
         public bool ContainsSpecies(SlotState key)
         {
             return FindBySpecies(key) == null ? false : true;
@@ -140,7 +148,7 @@ namespace App.Engine.Events
             var info = new Crop(GetController(), good, item, pay);
             // The crop is registered in Environment as well as here, and Harvest removes it from
             // both.
-            GetController().Environment.Add(info);
+            GetController().Environment.Submit(info);
 
             GetController().RemoveFunds(shown);
             GetController().ReleaseStorage(expense);
@@ -193,17 +201,17 @@ namespace App.Engine.Events
                     GetController().ApplySnapshot(receipt);
                     // Only a positive material amount is boosted. The result is rebuilt because
                     // its fields are passed by constructor.
-                    if (receipt.Materials > 0)
+                    if (receipt.LargeFailureProtector > 0)
                     {
                         receipt = new ExplorationResult
                         (
                             receipt.Coins,
-                            receipt.Experience,
-                            receipt.Points,
-                            receipt.Gems,
-                            receipt.Stamina,
-                            receipt.Friendship,
-                            GetController().Policies.Boost(receipt.Materials, SlotIndex.Slot16),
+                            receipt.Tickets,
+                            receipt.Rubies,
+                            receipt.SmallSuccessProtector,
+                            receipt.SmallFailureProtector,
+                            receipt.LargeSuccessProtector,
+                            GetController().Policies.Boost(receipt.LargeFailureProtector, SlotIndex.Slot16),
                             receipt.Costumes,
                             receipt.Fairies
                         );
@@ -227,7 +235,7 @@ namespace App.Engine.Events
                 suffer = true;
             }
 
-            GetController().Environment.Remove(key);
+            GetController().Environment.Complete(key);
             Remove(key);
             return new Crop.HarvestResult(receiptList, suffer);
         }

@@ -87,7 +87,7 @@ namespace App.Engine.Events
 					if (current.Category == Tristate.Partial)
 					{
 						// The reward is cast to int, so any fraction is dropped.
-						num4 = (int)current.Reward.A(StringTable.GetString358());
+						num4 = (int)current.Reward[StringTable.GetString358()];
 						break;
 					}
 				}

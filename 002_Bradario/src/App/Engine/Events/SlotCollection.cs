@@ -5,16 +5,17 @@ using System.Runtime.CompilerServices;
 using App.Engine.Model;
 using Collections;
 using Errors;
+using Model;
 using StringTables;
 
 namespace App.Engine.Events
 {
 	/// <summary>
-	/// Per-city slots keyed by definition buq. GetOrCreate keeps at most one slot per id.
+	/// Per-city slots keyed by definition Id. GetOrCreate keeps at most one slot per id.
 	/// LastChanged is saved after the base data.
 	/// </summary>
 	[DefaultMember("Item")]
-	public sealed class SlotCollection : N<SlotState>
+	public sealed class SlotCollection : ModelCollection<SlotState>
 	{
 		public BinaryDateTime LastChanged;
 
@@ -27,15 +28,38 @@ namespace App.Engine.Events
 			LastChanged = (BinaryDateTime)DateTime.UtcNow.ToBinary();
 		}
 
+		public SlotCollection(CityModel city, BinaryReader input, ThirdTier context)
+			: base(city)
+		{
+			Load(input, context);
+		}
+
+		/// <summary>
+		/// LastChanged is saved from layout 7 on; older layouts start it at the current time.
+		/// </summary>
+		public override void Load(BinaryReader input, ThirdTier context)
+		{
+			if (context is SeventhTier)
+			{
+				Load(input, r => new SlotState(r, (SeventhTier)context));
+				LastChanged = (BinaryDateTime)input.ReadInt64();
+			}
+			else
+			{
+				Load(input, r => new SlotState(r, context));
+				LastChanged = (BinaryDateTime)DateTime.UtcNow.ToBinary();
+			}
+		}
+
 		/// <summary>
 		/// Linear scan by id. When no match is found, a new level-0 slot is added and returned.
 		/// </summary>
 		public SlotState GetOrCreate(r definition)
 		{
-			int fiid = definition.buq;
+			int fiid = definition.Id;
 			foreach (SlotState item in this)
 			{
-				if (item.Definition().buq == fiid)
+				if (item.Definition().Id == fiid)
 				{
 					return item;
 				}
@@ -53,10 +77,10 @@ namespace App.Engine.Events
 
 		public SlotState Find(r definition)
 		{
-			int fiid = definition.buq;
+			int fiid = definition.Id;
 			foreach (SlotState item in this)
 			{
-				if (item.Definition().buq == fiid)
+				if (item.Definition().Id == fiid)
 				{
 					return item;
 				}
@@ -86,7 +110,7 @@ namespace App.Engine.Events
 		{
 			foreach (SlotState item in this)
 			{
-				if (item.Definition().buq == fiid)
+				if (item.Definition().Id == fiid)
 				{
 					return item.IsActive();
 				}
@@ -106,14 +130,14 @@ namespace App.Engine.Events
 				throw new StateException(StringTable.GetCachedString389());
 			}
 			crop.GetSpecies().Record(crop);
-			this.a().Clock.cih++;
+			this.GetController().Clock.CountH++;
 		}
 
 		internal void Complete(Crop crop)
 		{
 			LastChanged = (BinaryDateTime)crop.GetPlantTime().ToBinary();
 			crop.GetSpecies().Tally(crop);
-			this.a().Clock.cii++;
+			this.GetController().Clock.CountI++;
 			if (this.changed != null)
 			{
 				this.changed(this, new CropEventArgs(crop));

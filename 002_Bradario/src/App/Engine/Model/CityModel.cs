@@ -19,7 +19,7 @@ namespace App.Engine.Model
     public sealed class CityModel : IBinaryWritable
     {
         public static readonly int MaxStock = 25000;
-        public static readonly ChanceValue BaseChance = ChanceValue.a(10);
+        public static readonly ChanceValue BaseChance = ChanceValue.From(10);
         public static readonly int LowTierLimit = 2;
         public static readonly int HighTierLimit = 3;
         public static readonly int CongestionThreshold = 20;
@@ -447,16 +447,16 @@ namespace App.Engine.Model
                     var previous = transport;
                     if (transport != null)
                     {
-                        transport.a(new EventHandler<ResultEventArgs>(OnTransportResult));
-                        transport.a(new EventHandler<TransferEventArgs>(OnTransportTransfer));
+                        transport.RemoveResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
+                        transport.RemoveTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
                         transport.Cell((CityModel) null);
                     }
                     transport = value;
                     if (transport != null)
                     {
                         transport.Cell(this);
-                        transport.A(new EventHandler<TransferEventArgs>(OnTransportTransfer));
-                        transport.A(new EventHandler<ResultEventArgs>(OnTransportResult));
+                        transport.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
+                        transport.AddResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
                     }
                     // The args carry both the previous and the new transport, and either may be
                     // null.
@@ -611,11 +611,11 @@ namespace App.Engine.Model
         {
             get
             {
-                if (activeMission == null || !StateExtensions.IsUnset(activeMission.d()))
+                if (activeMission == null || !StateExtensions.IsUnset(activeMission.GetState()))
                 {
                     return null;
                 }
-                Equipment equipment = activeMission.B();
+                Equipment equipment = activeMission.GetEquipment();
                 if (equipment == null)
                 {
                     return null;
@@ -649,7 +649,7 @@ namespace App.Engine.Model
         /// </summary>
         public void WriteTo(BinaryWriter writer)
         {
-            if (activeMission != null && activeMission.A() == null)
+            if (activeMission != null && activeMission.Prototype() == null)
             {
                 activeMission = null;
             }
@@ -729,7 +729,7 @@ namespace App.Engine.Model
                 goods = new Dictionary<int, CostumeReward>();
             }
             transport?.Cell(this);
-            activeMission?.A(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
+            activeMission?.AddStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
             if (counters == null)
             {
                 counters = new Dictionary<int, BinaryDateTime>();
@@ -779,8 +779,8 @@ namespace App.Engine.Model
             {
                 ScheduleMission();
             }
-            policies.AddUpdatedHandler(new EventHandler<StockEventArgs>(OnStockUpdated));
-            policies.AddRestockedHandler(new EventHandler<StockEventArgs>(OnStockUpdated));
+            policies.Updated += OnStockUpdated;
+            policies.Restocked += OnStockUpdated;
         }
 
         /// <summary>
@@ -838,18 +838,18 @@ namespace App.Engine.Model
 
         public void ApplySnapshot(ExplorationResult result)
         {
-            AddFunds(result.bwr);
-            AddReserve(result.bws);
-            AddStorage(result.bwt);
-            AddStock(Tier, result.c);
-            Housing.Add(result.B);
-            Jobs.Add(result.b);
-            Services.Add(result.C);
-            foreach (CostumeReward good in result.bwu)
+            AddFunds(result.Coins);
+            AddReserve(result.Tickets);
+            AddStorage(result.Rubies);
+            AddStock(Tier, result.LargeFailureProtector);
+            Housing.Add(result.SmallSuccessProtector);
+            Jobs.Add(result.SmallFailureProtector);
+            Services.Add(result.LargeSuccessProtector);
+            foreach (CostumeReward good in result.Costumes)
             {
                 AddUnlockedGood(good);
             }
-            foreach (FairyData fairy in result.bwv)
+            foreach (FairyData fairy in result.Fairies)
             {
                 Policies.AddItem(fairy);
             }
@@ -1080,7 +1080,7 @@ namespace App.Engine.Model
             // bonuses and timed offers below.
             if (IsPowered)
             {
-                Companion[] companions = Catalog.a();
+                Companion[] companions = Catalog.A();
                 return new OrderCommand(companions[rng.Next(companions.Length)]);
             }
             if (orders == null)
@@ -1107,18 +1107,18 @@ namespace App.Engine.Model
                 }
                 // A zero chance means BuildThresholds found no mission order, so the mission roll
                 // is skipped.
-                if (missionOrderChance.bfs > 0 &&
-                    MoneyCodec.A(rng, missionOrderChance))
+                if (missionOrderChance.Raw > 0 &&
+                    MoneyCodec.Roll(rng, missionOrderChance))
                 {
                     return MissionOrder;
                 }
                 global::App.Engine.Events.Tier selectedTier = global::App.Engine.Events.Tier.Unset;
                 // roll lies in [0, full range), and the last threshold equals the full range, so
                 // some tier is always chosen.
-                int roll = rng.Next(ChanceValue.bfr.bfs);
+                int roll = rng.Next(ChanceValue.bfr.Raw);
                 for (var index = 0; index < tierThresholds.Length; index++)
                 {
-                    if (roll < tierThresholds[index].bfs)
+                    if (roll < tierThresholds[index].Raw)
                     {
                         selectedTier = (global::App.Engine.Events.Tier) index;
                         break;
@@ -1190,9 +1190,9 @@ namespace App.Engine.Model
             for (var index = 0; index < weights.Length; index++)
             {
                 bonus = policies.GetAmountByTier(SlotIndex.Alias1, (global::App.Engine.Events.Tier) index);
-                if (bonus.bfs > 0)
+                if (bonus.Raw > 0)
                 {
-                    weights[index] = share * (1d + bonus.a());
+                    weights[index] = share * (1d + bonus.Rate());
                     remaining -= weights[index];
                 }
                 else
@@ -1235,14 +1235,14 @@ namespace App.Engine.Model
                 // This is the chance that the normal draw yields this one order. It is the bucket
                 // weight split evenly over its orders: 0.25 over 5 orders gives 0.05.
                 double single = weights[bucket] / orders[bucket].Length;
-                double boost = policies.GetAmount(SlotIndex.Alias15).a();
+                double boost = policies.GetAmount(SlotIndex.Alias15).Rate();
                 // With single 0.05 and a boost of 1, the separate mission roll gets 0.05 / 0.95,
                 // about 0.0526.
                 missionOrderChance = new ChanceValue(single * boost / (1d - single));
             }
             else
             {
-                missionOrderChance = ChanceValue.bfq;
+                missionOrderChance = ChanceValue.Zero;
             }
         }
 
@@ -1363,7 +1363,7 @@ namespace App.Engine.Model
             global::Bindings.d[] options = global::Bindings.e.A(template.bzv);
             global::Bindings.d option = options[rng.Next(options.Length)];
             activeMission = new Contest(this, option, template);
-            activeMission.A(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
+            activeMission.AddStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
             // long.MaxValue stops Tick from starting another mission. Only the mission's end
             // reschedules it.
             nextMissionAt = long.MaxValue;
@@ -1380,7 +1380,7 @@ namespace App.Engine.Model
             StockCollection stockPolicies = Policies;
             int maxRequirement = GetMaxRequirement();
             IEnumerable<MissionTemplate> eligible = ExplorerCatalog.a().Where(template => maxRequirement >= template.bzn);
-            return Dictionaries.A(eligible, rng, template => stockPolicies.BoostByTier(template.bzm, SlotIndex.Alias19, template.bzh));
+            return Dictionaries.A(eligible, rng, template => stockPolicies.BoostByTier(template.bzm, SlotIndex.Alias19, (global::App.Engine.Events.Tier) template.bzh));
         }
 
         /// <summary>
@@ -1397,12 +1397,12 @@ namespace App.Engine.Model
         /// </summary>
         private void OnMissionStateChanged(object sender, EventArgsBox<SwitchMode> e)
         {
-            if (e.a == SwitchMode.Forced)
+            if (e.NewValue == SwitchMode.Forced)
             {
                 Hooks.Apply(ReferenceEquals(activeMission, sender));
                 // The outcome must be read before the reference is cleared. Outcomes other than
                 // the three listed are not counted.
-                SortOrder outcome = activeMission.E();
+                SortOrder outcome = activeMission.Outcome;
                 activeMission = null;
                 ScheduleMission();
                 switch (outcome)

@@ -70,8 +70,8 @@ namespace App.Engine.Model
             this.profile = profile;
             // The read order must match WriteTo: species id, soil id, way as int, then time as
             // long.
-            good = profile.Environment.Find(SpeciesCatalog.Parse(reader.ReadInt32()));
-            item = profile.Districts.Find(ExplorerCatalog.Parse(reader.ReadInt32()));
+            good = profile.Environment.Find(T.A(reader.ReadInt32()));
+            item = profile.Districts[ExplorerCatalog.A(reader.ReadInt32())];
             way = (ExplorationKind)reader.ReadInt32();
             beginAt = (BinaryDateTime)reader.ReadInt64();
         }
@@ -208,14 +208,14 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// The storage cost of planting. Only TICKET costs CityModel.DefaultCost, and other ways
+        /// The storage cost of planting. Only TICKET costs CityModel.HighTierLimit, and other ways
         /// cost 0.
         /// </summary>
         public static int ComputeCost(SlotState item, ItemSlot bag, ExplorationKind option)
         {
             if (option == ExplorationKind.TICKET)
             {
-                return CityModel.DefaultCost;
+                return CityModel.HighTierLimit;
             }
             else
             {

@@ -115,7 +115,7 @@ namespace App.Engine.Model
 		/// <summary>
 		/// With a parent, the amount carries over from the parent, scaled by a policy bonus for the
 		/// new type. Without one, it starts from the type's base amount. Price always restarts at
-		/// bfq.
+		/// Zero.
 		/// </summary>
 		public Assignment(Assignment parent, Equipment type)
 		{
@@ -130,7 +130,7 @@ namespace App.Engine.Model
 			{
 				amount = type.bvg;
 			}
-			price = ChanceValue.bfq;
+			price = ChanceValue.Zero;
 		}
 
 		/// <summary>
@@ -165,7 +165,7 @@ namespace App.Engine.Model
 				site = city;
 				if (site != null)
 				{
-					stats = site.Clock.a(source);
+					stats = site.Clock.GetOrAddPage(source);
 					stats.cap++;
 					stats.B = Math.Max(stats.B, source.bvd);
 					// Both checks can match: when A() is 1, c and d are both incremented.
@@ -186,15 +186,15 @@ namespace App.Engine.Model
 		}
 
 		/// <summary>
-		/// Needs a site. Without a next equipment from B(), the extra chance is bfq.
+		/// Needs a site. Without a next equipment from B(), the extra chance is Zero.
 		/// </summary>
 		public ChanceValue NextPrice()
 		{
 			if (source.B() != null)
 			{
-				return Cell().Policies.BoostByTier(source.B().bvf + Cell().Probability, SlotIndex.Alias3, Source().bve);
+				return Cell().Policies.BoostAmountByTier(source.B().bvf + Cell().Probability, SlotIndex.Alias3, Source().bve);
 			}
-			return ChanceValue.bfq;
+			return ChanceValue.Zero;
 		}
 
 		public ChanceValue Price()
@@ -228,7 +228,7 @@ namespace App.Engine.Model
 		{
 			if (Contribute(unit))
 			{
-				CompanionStats companionStats = Cell().Clock.A(unit);
+				CompanionStats companionStats = Cell().Clock.FindSlot(unit);
 				companionStats.a++;
 			}
 		}
@@ -237,7 +237,7 @@ namespace App.Engine.Model
 		{
 			if (Contribute(unit))
 			{
-				CompanionStats companionStats = Cell().Clock.A(unit);
+				CompanionStats companionStats = Cell().Clock.FindSlot(unit);
 				companionStats.B++;
 			}
 		}
@@ -249,7 +249,7 @@ namespace App.Engine.Model
 		private bool Contribute(Companion unit)
 		{
 			amount += (CoinAmount)unit.B;
-			Cell().Clock.a(unit).bsm += (CoinAmount)unit.B;
+			Cell().Clock.GetOrAddSlot(unit).bsm += (CoinAmount)unit.B;
 			if (this.contributed != null)
 			{
 				this.contributed(this, p.A(unit));
@@ -290,20 +290,20 @@ namespace App.Engine.Model
 				throw new InvalidOperationException();
 			}
 			// Order matters here. A housing item is spent before the staffed check, so a staffed
-			// city still uses one even though its chance is then replaced by bfq.
+			// city still uses one even though its chance is then replaced by Zero.
 			ChanceValue chance = NextPrice() + price;
 			if (site.Housing.HasItems())
 			{
 				site.Housing.Decrement();
-				chance += CityModel.cdb;
+				chance += CityModel.BaseChance;
 			}
 			if (site.IsStaffed)
 			{
-				chance = ChanceValue.bfq;
+				chance = ChanceValue.Zero;
 			}
 			// On success this job is replaced by a new one on the next equipment. Transferred
 			// reports how much the amount grew.
-			if (MoneyCodec.A(Cell().Rng, chance))
+			if (MoneyCodec.Roll(Cell().Rng, chance))
 			{
 				Cell().Policies.PeekAmountByTier(SlotIndex.Alias3, Source().bve);
 				stats.b++;
@@ -363,13 +363,13 @@ namespace App.Engine.Model
 			}
 			CoinAmount earned = Amount();
 			// The bonus is worked out from the base earnings before the services multiplier, then
-			// both are scaled by cdc.
-			CoinAmount bonus = BinaryIO.A(earned, site.Efficiency + site.Policies.PeekAmountByTier(SlotIndex.Slot6, Source().bve).a());
+			// both are scaled by LowTierLimit.
+			CoinAmount bonus = BinaryIO.A(earned, site.Efficiency + site.Policies.PeekAmountByTier(SlotIndex.Slot6, Source().bve).Rate());
 			bool multiplied = false;
 			if (Cell().Services.HasItems())
 			{
 				Cell().Services.Decrement();
-				int factor = CityModel.cdc;
+				int factor = CityModel.LowTierLimit;
 				earned *= (CoinAmount)factor;
 				bonus *= (CoinAmount)factor;
 				multiplied = true;
@@ -378,12 +378,12 @@ namespace App.Engine.Model
 			{
 				multiplied = false;
 			}
-			// Applied after the multiplier, so a staffed city pays out beq even when a services
+			// Applied after the multiplier, so a staffed city pays out nothing even when a services
 			// item was spent.
 			if (site.IsStaffed)
 			{
-				earned = CoinAmount.beq();
-				bonus = CoinAmount.beq();
+				earned = CoinAmount.Default();
+				bonus = CoinAmount.Default();
 			}
 			Cell().AddFunds(earned + bonus);
 			if (this.produced != null)
@@ -399,7 +399,7 @@ namespace App.Engine.Model
 		/// </summary>
 		public void Release()
 		{
-			if (Cell().ActiveMission == null || !Cell().ActiveMission.A(Source(), amount))
+			if (Cell().ActiveMission == null || !Cell().ActiveMission.IsQualified(Source(), amount))
 			{
 				return;
 			}

@@ -80,7 +80,7 @@ namespace App.Engine.Model
 
 		public void WriteTo(BinaryWriter output)
 		{
-			output.Write(definition.buq);
+			output.Write(definition.Id);
 			output.Write((int)level);
 			output.Write((int)totalLevel);
 			output.Write((int)age);

@@ -8,6 +8,7 @@ using Bindings;
 using Collections;
 using StringTables;
 
+using Callbacks;
 namespace Bradario.PotionMaker.GUI
 {
 
@@ -112,8 +113,8 @@ namespace Bradario.PotionMaker.GUI
 			// dialog open.
 			if (false == appStatus.IsCongested())
 			{
-				Dialogs.ShowMessageBox(Localizer.Localize(StringTable.StringAt1032()),
-				  Localizer.Localize(StringTable.StringAt1033()), null, null);
+				Dialogs.ShowMessageBox(Localizer.Get(StringTable.StringAt1032()),
+				  Localizer.Get(StringTable.StringAt1033()), null, null);
 
 				return;
 			}

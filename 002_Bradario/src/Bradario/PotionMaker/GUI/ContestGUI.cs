@@ -10,6 +10,7 @@ using UnityEngine;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
 
+using Callbacks;
 namespace Bradario.PotionMaker.GUI
 {
     /// <summary>
@@ -64,7 +65,7 @@ namespace Bradario.PotionMaker.GUI
             // populate. client and reward are not checked, so every layout must assign them.
             if (this.conditionText != null)
             {
-                this.conditionText.text = string.Format(StringTable.StringAt1035(), Localizer.Localize(StringTable.GetCachedString708()), quest.GetAssignment().GetPointName());
+                this.conditionText.text = string.Format(StringTable.StringAt1035(), Localizer.Get(StringTable.GetCachedString708()), quest.GetAssignment().GetPointName());
             }
 
             if (this.requiredPotionSlot != null)
@@ -139,7 +140,7 @@ namespace Bradario.PotionMaker.GUI
         {
             if (this.timeRemainingsText != null && this.quest != null)
             {
-                this.timeRemainingsText.text = string.Format(StringTable.GetString14(), Localizer.Localize(StringTable.StringAt1037()), CoinFormatter.FormatTime(this.quest.GetRemainingSeconds()));
+                this.timeRemainingsText.text = string.Format(StringTable.GetString14(), Localizer.Get(StringTable.StringAt1037()), CoinFormatter.FormatTime(this.quest.GetRemainingSeconds()));
             }
         }
 
@@ -164,13 +165,13 @@ namespace Bradario.PotionMaker.GUI
                         this.explorationsObject.SetActive(true);
                         if (explorationResult.IsReady())
                         {
-                            this.explorationsText.text = Localizer.Localize(StringTable.StringAt1038());
+                            this.explorationsText.text = Localizer.Get(StringTable.StringAt1038());
                             this.explorationsIcon.sprite = this.positiveIconSprite;
                             this.explorationsIcon.SetNativeSize();
                         }
                         else
                         {
-                            this.explorationsText.text = Localizer.Localize(StringTable.StringAt1039());
+                            this.explorationsText.text = Localizer.Get(StringTable.StringAt1039());
                             this.explorationsIcon.sprite = this.negativeIconSprite;
                             this.explorationsIcon.SetNativeSize();
                         }
@@ -179,7 +180,7 @@ namespace Bradario.PotionMaker.GUI
                     {
                         this.sendExplorationObject.SetActive(false);
                         this.explorationsObject.SetActive(true);
-                        this.explorationsText.text = Localizer.Localize(StringTable.GetCachedString529());
+                        this.explorationsText.text = Localizer.Get(StringTable.GetCachedString529());
                         this.explorationsIcon.sprite = this.negativeIconSprite;
                         this.explorationsIcon.SetNativeSize();
                     }
@@ -210,7 +211,7 @@ namespace Bradario.PotionMaker.GUI
         private void OnParticipate()
         {
             Action<int> action = OnParticipateDialogEnded;
-            Dialogs.ShowMessageBoxWithButtons(Localizer.Localize(StringTable.StringAt1040()), Localizer.Localize(StringTable.StringAt1041()), Localizer.Localize(StringTable.StringAt1040()), Localizer.Localize(StringTable.GetCachedString500()), Direction.Up, Direction.Down, action);
+            Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.StringAt1040()), Localizer.Get(StringTable.StringAt1041()), Localizer.Get(StringTable.StringAt1040()), Localizer.Get(StringTable.GetCachedString500()), Direction.Up, Direction.Down, action);
         }
 
         private void TryParticipation()

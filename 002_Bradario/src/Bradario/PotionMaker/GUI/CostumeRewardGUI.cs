@@ -19,11 +19,11 @@ namespace Bradario.PotionMaker.GUI
         {
             if (costume.GetProtagonist().name == StringTable.GetCachedString428())
             {
-                this.SetSprite((Sprite)this.pioCostumeSprites.Get(costume.textureName));
+                this.SetSprite((Sprite)this.pioCostumeSprites[costume.textureName]);
             }
             else
             {
-                this.SetSprite((Sprite)this.tiaCostumeSprites.Get(costume.textureName));
+                this.SetSprite((Sprite)this.tiaCostumeSprites[costume.textureName]);
             }
         }
 

@@ -11,6 +11,7 @@ using Errors;
 using App.Engine.Model;
 using App.Engine.Events;
 
+using Callbacks;
 namespace Bradario.PotionMaker.GUI {
     public sealed partial class Dialogs : ServiceLocator<Dialogs>, IPointerClickHandler {
         public AssetDictionary dialogPrefabs;
@@ -62,7 +63,7 @@ namespace Bradario.PotionMaker.GUI {
 
         private DialogBase InstantiateFromDictionary(string aDialogName) {
             // A missing key or a non-GameObject entry fails here, before anything is shown.
-            return Show((GameObject) dialogPrefabs.Retrieve(aDialogName));
+            return Show((GameObject) dialogPrefabs[aDialogName]);
         }
 
         private DialogBase Show(GameObject dialog) {
@@ -424,7 +425,7 @@ namespace Bradario.PotionMaker.GUI {
             if (gui != null) {
                 // A null label falls back to a translated default. An empty string is kept as it
                 // is.
-                aCancelButtonLabel = aCancelButtonLabel ?? Localizer.Translate(StringTable.GetCachedString539());
+                aCancelButtonLabel = aCancelButtonLabel ?? Localizer.Get(StringTable.GetCachedString539());
                 // The caller's callback ignores which button closed the box. It is wrapped only
                 // when given, so a null callback stays null.
                 System.Action<int> closed = null;
@@ -441,8 +442,8 @@ namespace Bradario.PotionMaker.GUI {
             MessageBoxGUI gui = instance.InstantiateFromDictionary(StringTable.GetCachedString538()) as MessageBoxGUI;
             if (gui != null) {
                 // Both labels fall back to translated defaults only when null.
-                aOkButtonLabel = aOkButtonLabel ?? Localizer.Translate(StringTable.GetCachedString540());
-                aCancelButtonLabel = aCancelButtonLabel ?? Localizer.Translate(StringTable.GetCachedString500());
+                aOkButtonLabel = aOkButtonLabel ?? Localizer.Get(StringTable.GetCachedString540());
+                aCancelButtonLabel = aCancelButtonLabel ?? Localizer.Get(StringTable.GetCachedString500());
                 gui.Show(aHeader, aMessage, aOkButtonLabel, anOkType, aCancelButtonLabel, aCancelType, aCallback);
             }
         }
@@ -456,16 +457,16 @@ namespace Bradario.PotionMaker.GUI {
             System.Action<int> additionalBehaviour;
             if (aE is IntRangeException) {
                 additionalBehaviour = OnRangeNoticeClosed;
-                ShowMessageBoxWithButtons(Localizer.Translate(StringTable.GetCachedString504()), Localizer.Translate(StringTable.GetCachedString505()), Localizer.Translate(StringTable.GetCachedString503()), Localizer.Translate(StringTable.GetCachedString500()), Direction.Up, Direction.Down, additionalBehaviour);
+                ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString504()), Localizer.Get(StringTable.GetCachedString505()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString500()), Direction.Up, Direction.Down, additionalBehaviour);
             } else if (aE is CountException) {
                 additionalBehaviour = OnCountNoticeClosed;
-                ShowMessageBoxWithButtons(Localizer.Translate(StringTable.GetCachedString508()), Localizer.Translate(StringTable.GetCachedString509()), Localizer.Translate(StringTable.GetCachedString503()), Localizer.Translate(StringTable.GetCachedString500()), Direction.Up, Direction.Down, additionalBehaviour);
+                ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString508()), Localizer.Get(StringTable.GetCachedString509()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString500()), Direction.Up, Direction.Down, additionalBehaviour);
             } else if (aE is StateException) {
-                ShowMessageBox(Localizer.Translate(StringTable.GetString346()), Localizer.Translate(aE.Reason), null, null);
+                ShowMessageBox(Localizer.Get(StringTable.GetString346()), Localizer.Get(aE.Reason), null, null);
             } else {
                 // The suffix is appended before translation, so the message comes from a separate
                 // table key derived from the reason.
-                ShowMessageBox(Localizer.Translate(aE.Reason), Localizer.Translate(aE.Reason + StringTable.GetCachedString541()), null, null);
+                ShowMessageBox(Localizer.Get(aE.Reason), Localizer.Get(aE.Reason + StringTable.GetCachedString541()), null, null);
             }
         }
 
@@ -476,7 +477,7 @@ namespace Bradario.PotionMaker.GUI {
 
         public static void ShowGiftBox(ExplorationResult aGift) {
             // Uses an empty message and always animates.
-            ShowGiftBoxWithMessage(Localizer.Translate(StringTable.GetCachedString543()), aGift, string.Empty, true);
+            ShowGiftBoxWithMessage(Localizer.Get(StringTable.GetCachedString543()), aGift, string.Empty, true);
         }
 
         public static void ShowGiftBoxWithMessage(string aHeader, ExplorationResult aGift, string aMessage = null, bool aAnimated = true) {

@@ -11,6 +11,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using Bradario.PotionMaker;
+using Callbacks;
 
 namespace Bradario.PotionMaker.GUI
 {

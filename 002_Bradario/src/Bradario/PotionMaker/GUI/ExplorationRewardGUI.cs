@@ -111,7 +111,7 @@ namespace Bradario.PotionMaker.GUI
                     rewardTransform.anchoredPosition = Vector2.zero;
 
                     FairyRewardGUI fairyRewardGUI = rewardObject.GetComponent<FairyRewardGUI>();
-                    fairyRewardGUI.SetSprite(fairySprites.Get(spring.FairyKey) as Sprite);
+                    fairyRewardGUI.SetSprite(fairySprites[spring.FairyKey] as Sprite);
                 }
             }
         }
@@ -125,27 +125,27 @@ namespace Bradario.PotionMaker.GUI
         {
             if (itemReward.ItemReward_1 > 0)
             {
-                return rewardPrefabs.Get(StringTable.GetCachedString558()) as GameObject;
+                return rewardPrefabs[StringTable.GetCachedString558()] as GameObject;
             }
             else if (itemReward.HerbReward_1 > 0)
             {
-                return rewardPrefabs.Get(StringTable.GetCachedString559()) as GameObject;
+                return rewardPrefabs[StringTable.GetCachedString559()] as GameObject;
             }
             else if (itemReward.SpringWaterReward_1 > 0)
             {
-                return rewardPrefabs.Get(StringTable.GetCachedString560()) as GameObject;
+                return rewardPrefabs[StringTable.GetCachedString560()] as GameObject;
             }
             else if (itemReward.RubyReward > 0)
             {
-                return rewardPrefabs.Get(StringTable.GetCachedString442()) as GameObject;
+                return rewardPrefabs[StringTable.GetCachedString442()] as GameObject;
             }
             else if (itemReward.PopReward > 0)
             {
-                return rewardPrefabs.Get(StringTable.GetCachedString561()) as GameObject;
+                return rewardPrefabs[StringTable.GetCachedString561()] as GameObject;
             }
             else if (itemReward.WorldPointReward > 0)
             {
-                return rewardPrefabs.Get(StringTable.GetCachedString456()) as GameObject;
+                return rewardPrefabs[StringTable.GetCachedString456()] as GameObject;
             }
             else
             {
@@ -157,11 +157,11 @@ namespace Bradario.PotionMaker.GUI
         {
             if (HaveFairy(itemReward.getFairy()))
             {
-                return rewardPrefabs.Get(StringTable.GetCachedString562()) as GameObject;
+                return rewardPrefabs[StringTable.GetCachedString562()] as GameObject;
             }
             else
             {
-                return rewardPrefabs.Get(StringTable.GetCachedString563()) as GameObject;
+                return rewardPrefabs[StringTable.GetCachedString563()] as GameObject;
             }
         }
 
@@ -198,7 +198,7 @@ namespace Bradario.PotionMaker.GUI
         {
             if (itemReward.RareReward != 0)
             {
-                return chestSprites.Get(StringTable.GetCachedString564()) as Sprite;
+                return chestSprites[StringTable.GetCachedString564()] as Sprite;
             }
             else
             {
@@ -206,15 +206,15 @@ namespace Bradario.PotionMaker.GUI
                 {
                     case 0:
                     {
-                        return chestSprites.Get(StringTable.GetCachedString565()) as Sprite;
+                        return chestSprites[StringTable.GetCachedString565()] as Sprite;
                     }
                     case 1:
                     {
-                        return chestSprites.Get(StringTable.GetCachedString566()) as Sprite;
+                        return chestSprites[StringTable.GetCachedString566()] as Sprite;
                     }
                     default:
                     {
-                        return chestSprites.Get(StringTable.GetCachedString564()) as Sprite;
+                        return chestSprites[StringTable.GetCachedString564()] as Sprite;
                     }
                 }
             }

@@ -12,6 +12,7 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using Bradario.PotionMaker;
 
+using Callbacks;
 namespace Bradario.PotionMaker.GUI
 {
     /// <summary>
@@ -239,7 +240,7 @@ namespace Bradario.PotionMaker.GUI
                 // Rendering starts at the plant time, and ShowExploration animates it from there.
                 renderingTime = selectedExploration.GetPlantTime();
 
-                explorerImage.sprite = explorerSprites.Get(selectedExploration.GetSoil().GetDefinition().classKey) as Sprite;
+                explorerImage.sprite = explorerSprites[selectedExploration.GetSoil().GetDefinition().classKey] as Sprite;
                 nameText.text = selectedExploration.GetSpecies().Definition().GetName();
 
                 // The three boosting panels are wired by fixed index: time, success rate, then
@@ -250,7 +251,7 @@ namespace Bradario.PotionMaker.GUI
                 explorationBoostings[2].Initialize(selectedExploration, ExplorationBoostingType.Coin);
 
                 // Old reward cards are cleared here because PopulateRewards only appends.
-                EffectUtility.Clear(rewardContainerTransform);
+                EffectUtility.DestroyChildren(rewardContainerTransform);
                 ExplorationReadyGUI.PopulateRewards(selectedExploration.GetSpecies(), selectedExploration.GetSoil(), explorationRewardPrefab, rewardContainerTransform);
             }
             else

@@ -28,7 +28,7 @@ namespace Bradario.PotionMaker.GUI
             // left out of the denominator. For example, 6 over 12 visible gives 0.5.
             get
             {
-                CityModel game = SessionManager.Instance.State;
+                CityModel game = SessionManager.Instance().State();
                 int visibleCount = 0;
                 for (int i = 0; i < Fairies.GetAll().Length; i++)
                 {
@@ -51,7 +51,7 @@ namespace Bradario.PotionMaker.GUI
             ICollection<int> existingFairies = GetExistingFairies();
             // The sort key from GetItemSlot puts owned fairies ahead of unowned ones, with each
             // group in Id order.
-            CityModel game = SessionManager.Instance.State;
+            CityModel game = SessionManager.Instance().State();
 
             // 보유 여부와 번호 순서로 나열합니다.
             foreach (FairyData fairy in Fairies.GetAll().OrderBy(o => GetItemSlot(game.Policies.Find(o), o)))

@@ -12,6 +12,7 @@ using Galvovia;
 using StringTables;
 using Bradario.PotionMaker.Fairy;
 
+using Callbacks;
 namespace Bradario.PotionMaker.GUI
 {
     /// <summary>
@@ -105,7 +106,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         public void ShowFairyDetails(FairyData fairy, bool applyAnimation, int levelUp)
         {
-            CityModel game = SessionManager.Instance.State;
+            CityModel game = SessionManager.Instance().State();
             StockSlot item = game.Policies.Find(fairy);
             // An unowned fairy is shown through a placeholder slot with count 0 and owned false,
             // which hides both equip buttons.
@@ -245,7 +246,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         private void SetFairyObject(FairyData fairy, bool owned)
         {
-            Object prefab = fairyPrefabs.Find(fairy.AssetKey);
+            Object prefab = fairyPrefabs[fairy.AssetKey];
             GameObject obj = (GameObject) Instantiate(prefab);
             RectTransform rectTrans = obj.GetComponent<RectTransform>();
             // Passing false keeps the prefab's local layout instead of its world position.
@@ -294,7 +295,7 @@ namespace Bradario.PotionMaker.GUI
                     {
                         if (reward.FairyId == fairyId)
                         {
-                            source = string.Format(StringTable.GetString1257(), Localizer.Lookup(StringTable.GetCachedString529()), job.Name);
+                            source = string.Format(StringTable.GetString1257(), Localizer.Get(StringTable.GetCachedString529()), job.Name);
                             // break leaves only the inner loop, so the last job that rewards this
                             // fairy sets the source.
                             break;
@@ -325,7 +326,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         private void OnActivateButtonClick()
         {
-            CityModel game = SessionManager.Instance.State;
+            CityModel game = SessionManager.Instance().State();
             game.Policies.Equip(currentAcquiredFairy);
             Dialogs.CloseFairiesDialogs();
             Close();
@@ -336,7 +337,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         private void OnDeactivateButtonClick()
         {
-            CityModel game = SessionManager.Instance.State;
+            CityModel game = SessionManager.Instance().State();
             game.Policies.Unequip(currentAcquiredFairy);
             Dialogs.CloseFairiesDialogs();
             Close();

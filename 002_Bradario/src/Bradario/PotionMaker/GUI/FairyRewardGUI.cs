@@ -27,7 +27,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         public void SetFairyFromData(FairyData fairy)
         {
-            SetSprite((Sprite) fairySprites.Find(fairy.AssetKey));
+            SetSprite((Sprite) fairySprites[fairy.AssetKey]);
         }
 
         /// <summary>

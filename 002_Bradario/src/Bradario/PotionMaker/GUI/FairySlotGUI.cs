@@ -78,7 +78,7 @@ namespace Bradario.PotionMaker.GUI
         {
             Fairy = fairy;
             OwnedFairy = fairyItem;
-            iconImage.sprite = (Sprite) icons.Find(fairy.AssetKey);
+            iconImage.sprite = (Sprite) icons[fairy.AssetKey];
             iconImage.SetNativeSize();
             // rarityText and levelText are optional, so prefabs without them still display.
             if (rarityText != null)

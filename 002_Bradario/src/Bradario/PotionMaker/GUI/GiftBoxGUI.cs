@@ -11,6 +11,7 @@ namespace Bradario.PotionMaker.GUI
     using Collections;
     using Errors;
     using StringTables;
+    using Callbacks;
 
     /// <summary>
     /// Reward popup. It lays itself out: ShowGift computes preferredSize, and the ILayoutElement
@@ -193,7 +194,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         private T InstantiateReward<T>(List<GameObject> instantiatedRewards, string assetKey) where T : MonoBehaviour
         {
-            GameObject clone = (GameObject)Object.Instantiate(this.rewardPrefabs.Get(assetKey));
+            GameObject clone = (GameObject)Object.Instantiate(this.rewardPrefabs[assetKey]);
             instantiatedRewards.Add(clone);
             return clone.GetComponent<T>();
         }

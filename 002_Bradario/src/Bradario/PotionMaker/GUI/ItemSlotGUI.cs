@@ -66,7 +66,7 @@ namespace Bradario.PotionMaker.GUI
             {
                 // The sprite is looked up by item.Key, and SetNativeSize makes the icon match the
                 // sprite's pixel size.
-                this.iconImage.sprite = (Sprite)this.icons.Get(item.Key);
+                this.iconImage.sprite = (Sprite)this.icons[item.Key];
                 this.iconImage.SetNativeSize();
                 this.iconImage.enabled = true;
 

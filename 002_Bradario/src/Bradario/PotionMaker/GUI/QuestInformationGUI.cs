@@ -12,6 +12,7 @@ namespace Bradario.PotionMaker.GUI
     using UnityEngine.Serialization;
     using UnityEngine.UI;
 
+    using Callbacks;
     /// <summary>
     /// Dialog for one customer request. ShowQuest must run before any button handler, since the
     /// handlers read the stored quest without a null check.
@@ -86,7 +87,7 @@ namespace Bradario.PotionMaker.GUI
 
             if (this.conditionText != null)
             {
-                this.conditionText.text = string.Format(StringTable.StringAt1075(), Localizer.GetText(StringTable.GetCachedString708()), quest.Prototype().RequirePowerLevel());
+                this.conditionText.text = string.Format(StringTable.StringAt1075(), Localizer.Get(StringTable.GetCachedString708()), quest.Prototype().RequirePowerLevel());
             }
 
             // The optional elements are null-checked so the same script can drive layouts that
@@ -223,7 +224,7 @@ namespace Bradario.PotionMaker.GUI
             // skipped.
             if (this.timeRemainingsText != null && this.quest != null)
             {
-                this.timeRemainingsText.text = string.Format(StringTable.GetString14(), Localizer.GetText(StringTable.StringAt1037()), CoinFormatter.ToTimeSpanString(this.quest.TimeToExpire()));
+                this.timeRemainingsText.text = string.Format(StringTable.GetString14(), Localizer.Get(StringTable.StringAt1037()), CoinFormatter.ToTimeSpanString(this.quest.TimeToExpire()));
             }
         }
 
@@ -251,7 +252,7 @@ namespace Bradario.PotionMaker.GUI
 
                         if (status.IsReady())
                         {
-                            this.explorationsText.text = Localizer.GetText(StringTable.StringAt1038());
+                            this.explorationsText.text = Localizer.Get(StringTable.StringAt1038());
                             this.explorationsIcon.sprite = this.positiveIconSprite;
                             // Resized because the positive and negative sprites may differ in
                             // size.
@@ -259,7 +260,7 @@ namespace Bradario.PotionMaker.GUI
                         }
                         else
                         {
-                            this.explorationsText.text = Localizer.GetText(StringTable.StringAt1039());
+                            this.explorationsText.text = Localizer.Get(StringTable.StringAt1039());
                             this.explorationsIcon.sprite = this.negativeIconSprite;
                             this.explorationsIcon.SetNativeSize();
                         }
@@ -270,7 +271,7 @@ namespace Bradario.PotionMaker.GUI
                         // replaces the send option.
                         this.sendExplorationObject.SetActive(false);
                         this.explorationsObject.SetActive(true);
-                        this.explorationsText.text = Localizer.GetText(StringTable.GetCachedString529());
+                        this.explorationsText.text = Localizer.Get(StringTable.GetCachedString529());
                         this.explorationsIcon.sprite = this.negativeIconSprite;
                         this.explorationsIcon.SetNativeSize();
                     }
@@ -320,15 +321,15 @@ namespace Bradario.PotionMaker.GUI
 
         private void HandleAbandonButtonClick()
         {
-            var message = Localizer.GetText(StringTable.StringAt1041());
+            var message = Localizer.Get(StringTable.StringAt1041());
             
             // The first button repeats the title text. Only result 0 abandons; any other result
             // leaves the request untouched.
             Dialogs.ShowMessageBoxWithButtons(
-                Localizer.GetText(StringTable.StringAt1040()),
+                Localizer.Get(StringTable.StringAt1040()),
                 message,
-                Localizer.GetText(StringTable.StringAt1040()),
-                Localizer.GetText(StringTable.GetCachedString500()),
+                Localizer.Get(StringTable.StringAt1040()),
+                Localizer.Get(StringTable.GetCachedString500()),
                 Direction.Up,
                 Direction.Down,
                 (result) =>

@@ -8,6 +8,7 @@ namespace Bradario.PotionMaker.GUI
     using StringTables;
     using UnityEngine;
 
+    using Callbacks;
     /// <summary>
     /// Dialog for a request already in progress. It counts down to the expected end rather than to
     /// expiry.
@@ -76,7 +77,7 @@ namespace Bradario.PotionMaker.GUI
             // The timer may tick before ShowQuest has supplied a quest.
             if (this.quest != null)
             {
-                this.timeRemainingsText.text = string.Format(StringTable.GetString14(), Localizer.GetText(StringTable.StringAt1037()), Palette.WrapDark(CoinFormatter.ToTimerString(this.quest.TimeToExpectedEnd())));
+                this.timeRemainingsText.text = string.Format(StringTable.GetString14(), Localizer.Get(StringTable.StringAt1037()), Palette.WrapDark(CoinFormatter.ToTimerString(this.quest.TimeToExpectedEnd())));
             }
         }
     }

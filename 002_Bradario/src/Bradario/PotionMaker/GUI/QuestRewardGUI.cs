@@ -5,6 +5,7 @@ using Bindings;
 using Collections;
 using StringTables;
 using UnityEngine;
+using Callbacks;
 
 namespace Bradario.PotionMaker.GUI
 {
@@ -103,27 +104,27 @@ namespace Bradario.PotionMaker.GUI
         {
             if (questPrototype.RewardCoin > 0)
             {
-                return (GameObject)this.rewardPrefabs.GetAsset(StringTable.GetCachedString450());
+                return (GameObject)this.rewardPrefabs[StringTable.GetCachedString450()];
             }
             else if (questPrototype.RewardPowerStone > 0)
             {
-                return (GameObject)this.rewardPrefabs.GetAsset(StringTable.GetCachedString451());
+                return (GameObject)this.rewardPrefabs[StringTable.GetCachedString451()];
             }
             else if (questPrototype.RewardMagicStone > 0)
             {
-                return (GameObject)this.rewardPrefabs.GetAsset(StringTable.GetCachedString560());
+                return (GameObject)this.rewardPrefabs[StringTable.GetCachedString560()];
             }
             else if (questPrototype.RewardMysteryStone > 0)
             {
-                return (GameObject)this.rewardPrefabs.GetAsset(StringTable.GetCachedString442());
+                return (GameObject)this.rewardPrefabs[StringTable.GetCachedString442()];
             }
             else if (questPrototype.RewardMoney1 > 0)
             {
-                return (GameObject)this.rewardPrefabs.GetAsset(StringTable.GetCachedString561());
+                return (GameObject)this.rewardPrefabs[StringTable.GetCachedString561()];
             }
             else if (questPrototype.RewardMoney2 > 0)
             {
-                return (GameObject)this.rewardPrefabs.GetAsset(StringTable.GetCachedString456());
+                return (GameObject)this.rewardPrefabs[StringTable.GetCachedString456()];
             }
             else
             {

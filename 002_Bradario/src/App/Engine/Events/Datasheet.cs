@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Collections;
+
+namespace App.Engine.Events
+{
+    /// <summary>
+    /// Reads a datasheet: a JSON array with one object per record.
+    /// </summary>
+    internal static class Datasheet
+    {
+        internal static List<JsonValue> Records(Stream input)
+        {
+            using (var reader = new StreamReader(input))
+            {
+                return JsonValue.Parse(reader.ReadToEnd()).ToList();
+            }
+        }
+
+        /// <summary>
+        /// An enum member given by name.
+        /// </summary>
+        internal static T Member<T>(JsonValue value) where T : struct
+        {
+            return (T)Enum.Parse(typeof(T), value.ToText());
+        }
+    }
+}

@@ -1,0 +1,124 @@
+using System.Collections.Generic;
+using System.IO;
+using Collections;
+using Errors;
+
+namespace App.Engine.Events
+{
+    /// <summary>
+    /// A bundle of rewards: coins, tickets, rubies, the three kinds of items, likes, costumes and
+    /// fairies. The reward messages carry it, and CityModel.ApplySnapshot grants it.
+    /// </summary>
+    public sealed class ExplorationResult
+    {
+        public static readonly ExplorationResult Empty = new ExplorationResult(CoinAmount.Default(), 0, 0, 0, 0, 0, 0, null, null);
+
+        public readonly CoinAmount Coins;
+
+        public readonly int Tickets;
+
+        public readonly int Rubies;
+
+        /// <summary>
+        /// Items that raise the chance of an enhancement.
+        /// </summary>
+        public readonly int SmallSuccessProtector;
+
+        /// <summary>
+        /// Items that keep the potion when an enhancement fails.
+        /// </summary>
+        public readonly int SmallFailureProtector;
+
+        /// <summary>
+        /// Items that raise the selling price.
+        /// </summary>
+        public readonly int LargeSuccessProtector;
+
+        /// <summary>
+        /// Likes for the current character.
+        /// </summary>
+        public readonly int LargeFailureProtector;
+
+        public readonly IList<CostumeReward> Costumes;
+
+        public readonly IList<FairyData> Fairies;
+
+        /// <summary>
+        /// Null lists are taken as empty.
+        /// </summary>
+        public ExplorationResult(CoinAmount coins, int tickets, int rubies, int successItems, int failureProtectors, int sellingItems, int likes, IList<CostumeReward> costumes, IList<FairyData> fairies)
+        {
+            this.Coins = coins;
+            this.Tickets = tickets;
+            this.Rubies = rubies;
+            this.SmallSuccessProtector = successItems;
+            this.SmallFailureProtector = failureProtectors;
+            this.LargeSuccessProtector = sellingItems;
+            this.LargeFailureProtector = likes;
+            this.Costumes = costumes ?? new CostumeReward[0];
+            this.Fairies = fairies ?? new FairyData[0];
+        }
+
+        /// <summary>
+        /// From JSON such as {"coins": 100, "rubies": 2, "costumes": [3]}: missing fields are 0,
+        /// and costumes and fairies are lists of ids.
+        /// </summary>
+        public ExplorationResult(JsonValue json)
+            : this(json["coins"].ToLong(),
+                   json["tickets"],
+                   json["rubies"],
+                   json["successItems"],
+                   json["failureProtectors"],
+                   json["sellingItems"],
+                   json["likes"],
+                   ReadIds(json["costumes"], Goods.A),
+                   ReadIds(json["fairies"], q.A))
+        {
+        }
+
+        /// <summary>
+        /// Reads what Write writes.
+        /// </summary>
+        public ExplorationResult(BinaryReader reader)
+            : this(BinaryIO.A(reader),
+                   reader.ReadInt32(),
+                   reader.ReadInt32(),
+                   reader.ReadInt32(),
+                   reader.ReadInt32(),
+                   reader.ReadInt32(),
+                   reader.ReadInt32(),
+                   CollectionIO.a(reader, r => Goods.A(r.ReadInt32())),
+                   CollectionIO.a(reader, r => q.A(r.ReadInt32())))
+        {
+        }
+
+        private static List<T> ReadIds<T>(JsonValue ids, System.Func<int, T> find)
+        {
+            var items = new List<T>();
+            foreach (JsonValue id in ids.Elements())
+            {
+                items.Add(find(id));
+            }
+            return items;
+        }
+
+        public bool IsEmpty()
+        {
+            return this.Coins == 0L && this.Tickets == 0 && this.Rubies == 0 && this.SmallSuccessProtector == 0 && this.SmallFailureProtector == 0
+                && this.LargeSuccessProtector == 0 && this.LargeFailureProtector == 0 && this.Costumes.Count == 0 && this.Fairies.Count == 0;
+        }
+
+        public void Write(BinaryWriter writer)
+        {
+            BinaryIO.A(writer, this.Coins);
+            writer.Write(this.Tickets);
+            writer.Write(this.Rubies);
+            writer.Write(this.SmallSuccessProtector);
+            writer.Write(this.SmallFailureProtector);
+            writer.Write(this.LargeSuccessProtector);
+            writer.Write(this.LargeFailureProtector);
+            CollectionIO.A(writer, this.Costumes, (w, costume) => w.Write(costume.buq));
+            CollectionIO.A(writer, this.Fairies, (w, fairy) => w.Write(fairy.Id));
+        }
+    }
+}

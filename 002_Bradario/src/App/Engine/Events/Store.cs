@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System.IO;
+using Collections;
+
+namespace App.Engine.Events
+{
+    /// <summary>
+    /// The product datasheet: what the in-app store sells.
+    /// </summary>
+    public static class Store
+    {
+        private static StoreProduct[] products = new StoreProduct[0];
+
+        /// <summary>
+        /// Reads records such as {"id": "…", "title": "…", "description": "…", "type":
+        /// "Consumable"}.
+        /// </summary>
+        public static void A(Stream input)
+        {
+            var all = new List<StoreProduct>();
+            foreach (JsonValue record in Datasheet.Records(input))
+            {
+                all.Add(new StoreProduct(record["id"], record["title"], record["description"], Datasheet.Member<PurchaseType>(record["type"])));
+            }
+            products = all.ToArray();
+        }
+
+        public static StoreProduct[] GetProducts()
+        {
+            return products;
+        }
+    }
+}

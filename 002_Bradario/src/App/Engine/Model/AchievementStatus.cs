@@ -1,0 +1,10 @@
+namespace App.Engine.Model
+{
+    public enum AchievementStatus
+    {
+        Locked,
+        Achieved,
+        RubyOnly,
+        Received,
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Bindings;
+using Collections;
+using Errors;
+
+namespace App.Engine.Model
+{
+    /// <summary>
+    /// The pushcats a city has summoned. Each stays for its kind's time, and no more than
+    /// MaxPushcats stay at once.
+    /// </summary>
+    public sealed class GameLimits : IBinaryWritable
+    {
+        public const int MaxPushcats = 3;
+
+        private readonly CityModel city;
+
+        private readonly List<ZenvevikState> pushcats;
+
+        public event EventHandler Summoned;
+
+        public event EventHandler Dismissed;
+
+        public GameLimits(CityModel city)
+            : this(city, new ZenvevikState[0])
+        {
+        }
+
+        public GameLimits(CityModel city, BinaryReader reader, ThirdTier tier)
+            : this(city, CollectionIO.a(reader, r => new ZenvevikState(city, r, tier)))
+        {
+        }
+
+        public GameLimits(CityModel city, IEnumerable<ZenvevikState> pushcats)
+        {
+            this.city = city;
+            // A pushcat of a kind no longer known leaves at once.
+            this.pushcats = new List<ZenvevikState>(pushcats);
+            this.pushcats.RemoveAll(pushcat => pushcat.Stage == null);
+        }
+
+        /// <summary>
+        /// The pushcats still here; those whose time is up leave first.
+        /// </summary>
+        public int Count
+        {
+            get
+            {
+                if (this.pushcats.RemoveAll(pushcat => pushcat.LeavesAt <= this.city.Clock.ElapsedMs) > 0)
+                {
+                    this.Dismissed?.Invoke(this, EventArgs.Empty);
+                }
+                return this.pushcats.Count;
+            }
+        }
+
+        /// <summary>
+        /// Summons a pushcat for its kind's price in tickets. Refused at the limit, and with too
+        /// few tickets (IntRangeException).
+        /// </summary>
+        public void Summon()
+        {
+            a stage = this.Draw();
+            if (this.city.Capacity < stage.Cost)
+            {
+                throw new IntRangeException(this.city.Capacity, stage.Cost);
+            }
+            this.city.ReleaseReserve(stage.Cost);
+            this.Add(stage);
+        }
+
+        /// <summary>
+        /// Summons a pushcat at no price, after an ad was watched.
+        /// </summary>
+        public void SummonWithAd()
+        {
+            this.Add(this.Draw());
+        }
+
+        private a Draw()
+        {
+            if (this.Count >= MaxPushcats)
+            {
+                throw new InvalidOperationException();
+            }
+            return Dictionaries.A(b.GetStages(), this.city.Rng, b.Weight);
+        }
+
+        private void Add(a stage)
+        {
+            this.pushcats.Add(new ZenvevikState(stage, this.city.Clock.ElapsedMs + stage.durationMs));
+            this.Summoned?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void WriteTo(BinaryWriter writer)
+        {
+            CollectionIO.A(writer, this.pushcats, (w, pushcat) => pushcat.WriteTo(w));
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using App.Engine.Events;
+using Collections;
+
+namespace App.Engine.Model
+{
+    /// <summary>
+    /// One thing a zone may bring back, with its chance.
+    /// </summary>
+    public sealed class RewardEntry
+    {
+        public readonly ChanceValue Chance;
+
+        /// <summary>
+        /// The bit of the zone's flags that marks this reward as found.
+        /// </summary>
+        public readonly int btk;
+
+        /// <summary>
+        /// Nonzero when finding it breaks the zone's streak.
+        /// </summary>
+        public readonly int d;
+
+        private readonly JsonValue reward;
+
+        public RewardEntry(ChanceValue chance, int flag, int breaksStreak, JsonValue reward)
+        {
+            this.Chance = chance;
+            this.btk = flag;
+            this.d = breaksStreak;
+            this.reward = reward;
+        }
+
+        public ExplorationResult CreateResult()
+        {
+            return new ExplorationResult(this.reward);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Bindings
+{
+    /// <summary>
+    /// How a pushcat's value counts: A as a whole amount, a as a rate.
+    /// </summary>
+    public enum A
+    {
+        A,
+        a,
+    }
+}

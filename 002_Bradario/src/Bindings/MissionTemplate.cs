@@ -1,0 +1,84 @@
+namespace Bindings
+{
+    /// <summary>
+    /// A client who brings contests: how often they come, the upgrade level they need, what they
+    /// pay, and, for explorers, the experience bands of their levels.
+    /// </summary>
+    public sealed class MissionTemplate
+    {
+        public readonly int bzh;
+
+        /// <summary>
+        /// The weight of the client in the draw of the next contest.
+        /// </summary>
+        public readonly int bzm;
+
+        /// <summary>
+        /// The upgrade level the client needs before they come.
+        /// </summary>
+        public readonly int bzn;
+
+        public readonly int RewardCoin;
+
+        public readonly int RewardPowerStone;
+
+        public readonly int RewardMagicStone;
+
+        public readonly int RewardMysteryStone;
+
+        public readonly int RewardMoney1;
+
+        public readonly int RewardMoney2;
+
+        public readonly global::Errors.s[] bzu;
+
+        /// <summary>
+        /// The kind of contest options the client draws from.
+        /// </summary>
+        public readonly EventKind bzv;
+
+        /// <summary>
+        /// True for explorers, who can be sent to zones.
+        /// </summary>
+        public readonly bool CanExplore;
+
+        private readonly string name;
+
+        public MissionTemplate(int id, string name, int weight, int requirement, int rewardCoin, int rewardPowerStone, int rewardMagicStone, int rewardMysteryStone, int rewardMoney1, int rewardMoney2, global::Errors.s[] bands, EventKind kind, bool canExplore)
+        {
+            this.bzh = id;
+            this.name = name;
+            this.bzm = weight;
+            this.bzn = requirement;
+            this.RewardCoin = rewardCoin;
+            this.RewardPowerStone = rewardPowerStone;
+            this.RewardMagicStone = rewardMagicStone;
+            this.RewardMysteryStone = rewardMysteryStone;
+            this.RewardMoney1 = rewardMoney1;
+            this.RewardMoney2 = rewardMoney2;
+            this.bzu = bands;
+            this.bzv = kind;
+            this.CanExplore = canExplore;
+        }
+
+        public string A()
+        {
+            return this.name;
+        }
+
+        /// <summary>
+        /// The band a stage falls in; stages past the last band stay in it.
+        /// </summary>
+        public global::Errors.s A(int stage)
+        {
+            foreach (global::Errors.s band in this.bzu)
+            {
+                if (stage < band.B)
+                {
+                    return band;
+                }
+            }
+            return this.bzu[this.bzu.Length - 1];
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Bradario.PotionMaker.Fairy
+{
+    public sealed class FairyBehaviour : MonoBehaviour
+    {
+    }
+}

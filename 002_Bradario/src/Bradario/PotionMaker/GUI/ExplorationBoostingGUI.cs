@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Bradario.PotionMaker.GUI
+{
+    public sealed class ExplorationBoostingGUI : MonoBehaviour
+    {
+    }
+}

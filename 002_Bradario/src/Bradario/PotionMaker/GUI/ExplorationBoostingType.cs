@@ -1,0 +1,9 @@
+namespace Bradario.PotionMaker.GUI
+{
+    public enum ExplorationBoostingType
+    {
+        TimeReduce,
+        SuccessRate,
+        Coin,
+    }
+}

@@ -1,0 +1,6 @@
+namespace Bradario.PotionMaker.GUI
+{
+    public sealed class RemoteRequests
+    {
+    }
+}

@@ -1,0 +1,28 @@
+using System.IO;
+
+namespace Collections
+{
+    /// <summary>
+    /// Rolls and stores chances.
+    /// </summary>
+    public static class MoneyCodec
+    {
+        /// <summary>
+        /// True with the given chance: one draw from the random source over the full range.
+        /// </summary>
+        public static bool Roll(System.Random random, ChanceValue chance)
+        {
+            return random.Next(ChanceValue.bfr.Raw) < chance.Raw;
+        }
+
+        public static ChanceValue A(BinaryReader reader)
+        {
+            return new ChanceValue(reader.ReadInt32());
+        }
+
+        public static void A(BinaryWriter writer, ChanceValue chance)
+        {
+            writer.Write(chance.Raw);
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace Collections
+{
+    /// <summary>
+    /// A time as the server counts it: whole seconds since 1970-01-01 UTC.
+    /// </summary>
+    public struct ServerTimestamp
+    {
+        private static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
+        public readonly int bfu;
+
+        public ServerTimestamp(DateTime time)
+        {
+            this.bfu = (int)(time.ToUniversalTime() - Epoch).TotalSeconds;
+        }
+
+        public ServerTimestamp(int seconds)
+        {
+            this.bfu = seconds;
+        }
+
+        public DateTime B()
+        {
+            return Epoch.AddSeconds(this.bfu);
+        }
+    }
+}

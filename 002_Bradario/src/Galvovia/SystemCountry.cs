@@ -1,0 +1,10 @@
+namespace Galvovia
+{
+    public enum SystemCountry
+    {
+        Unknown,
+        China,
+        Taiwan,
+        HongKong,
+    }
+}

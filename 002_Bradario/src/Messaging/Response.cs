@@ -1,0 +1,9 @@
+namespace Messaging
+{
+    /// <summary>
+    /// A reply a result handler can take.
+    /// </summary>
+    public interface Response
+    {
+    }
+}

@@ -1,0 +1,108 @@
+using App.Engine.Events;
+using App.Engine.Model;
+using Collections;
+
+namespace Model
+{
+    /// <summary>
+    /// A potion at one level, as the potion datasheet gives it. Its key packs the potion id and
+    /// the level: potion 3 at level 2 has key 302.
+    /// </summary>
+    public sealed class Equipment : Costume
+    {
+        private const int LevelsPerId = 100;
+
+        public readonly int buq;
+
+        /// <summary>
+        /// The potion id, shared by all its levels; stats are kept under it.
+        /// </summary>
+        public readonly int bvc;
+
+        public readonly int bvd;
+
+        public readonly Tier bve;
+
+        /// <summary>
+        /// The chance of an enhancement to reach this level.
+        /// </summary>
+        public readonly ChanceValue bvf;
+
+        /// <summary>
+        /// The amount a new job on this potion starts with.
+        /// </summary>
+        public readonly CoinAmount bvg;
+
+        /// <summary>
+        /// How much of the amount carries over when an enhancement reaches this level.
+        /// </summary>
+        public readonly double bvh;
+
+        private readonly string name;
+
+        private readonly int maxLevel;
+
+        public Equipment(int id, int level, int maxLevel, Tier tier, ChanceValue chance, CoinAmount amount, double carry, string name)
+        {
+            this.buq = A(id, level);
+            this.bvc = id;
+            this.bvd = level;
+            this.maxLevel = maxLevel;
+            this.bve = tier;
+            this.bvf = chance;
+            this.bvg = amount;
+            this.bvh = carry;
+            this.name = name;
+        }
+
+        public static int A(int id, int level)
+        {
+            return id * LevelsPerId + level;
+        }
+
+        /// <summary>
+        /// The potion id in a key.
+        /// </summary>
+        public static int A(int key)
+        {
+            return key / LevelsPerId;
+        }
+
+        /// <summary>
+        /// The level in a key.
+        /// </summary>
+        public static int a(int key)
+        {
+            return key % LevelsPerId;
+        }
+
+        /// <summary>
+        /// The highest level of this potion.
+        /// </summary>
+        public int A()
+        {
+            return this.maxLevel;
+        }
+
+        /// <summary>
+        /// True below the highest level.
+        /// </summary>
+        public bool a()
+        {
+            return this.bvd < this.maxLevel;
+        }
+
+        /// <summary>
+        /// The next level, or null at the highest.
+        /// </summary>
+        public Equipment B()
+        {
+            return this.a() ? IdConverter.A(A(this.bvc, this.bvd + 1)) : null;
+        }
+
+        public string GetName()
+        {
+            return this.name;
+        }
+    }
+}
