@@ -51,12 +51,11 @@ namespace UnityEngine
     public static class Input
     {
         private static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-        private static readonly HashSet<KeyCode> fed = new HashSet<KeyCode>();
 
         /// <summary>Stand-in only: the key reads as pressed during the next frame.</summary>
         public static void PressKey(KeyCode key)
         {
-            fed.Add(key);
+            down.Add(key);
         }
 
         public static bool GetKeyDown(KeyCode key)
@@ -67,8 +66,6 @@ namespace UnityEngine
         internal static void EndFrame()
         {
             down.Clear();
-            down.UnionWith(fed);
-            fed.Clear();
         }
     }
 
@@ -161,6 +158,38 @@ namespace UnityEngine
         }
 
         public static int targetFrameRate { get; set; } = -1;
+
+        public static string version
+        {
+            get { return "1.0"; }
+        }
+
+        /// <summary>The language of the machine's culture.</summary>
+        public static SystemLanguage systemLanguage
+        {
+            get
+            {
+                switch (System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName)
+                {
+                case "ko": return SystemLanguage.Korean;
+                case "ja": return SystemLanguage.Japanese;
+                case "zh": return SystemLanguage.Chinese;
+                case "es": return SystemLanguage.Spanish;
+                case "de": return SystemLanguage.German;
+                default: return SystemLanguage.English;
+                }
+            }
+        }
+
+        public static void OpenURL(string url)
+        {
+        }
+
+        /// <summary>Asks the Player to build its scene again.</summary>
+        public static void LoadLevel(int index)
+        {
+            Engine.LevelRequested = index;
+        }
 
         public static void Quit()
         {
@@ -360,6 +389,8 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
+        public Rect rect;
+        public Vector2 pivot;
     }
 
     public class AudioClip : Object

@@ -109,7 +109,7 @@ public abstract class ProgressPanelBase : DialogBase
 		{
 			if (thumbnailImage != null)
 			{
-				AssetDictionary thumbnails = this.GetThumbnails(reward.GetCharacter());
+				AssetDictionary thumbnails = this.GetThumbnails(reward.A());
 				thumbnailImage.sprite = (Sprite)thumbnails[reward.thumbnailKey];
 			}
 			if (nameText != null)
@@ -120,11 +120,11 @@ public abstract class ProgressPanelBase : DialogBase
 	}
 
 	/// <summary>
-	/// Only one character id selects pioThumbnails. Every other id gets tiaThumbnails.
+	/// Only one character name key selects pioThumbnails. Every other character gets tiaThumbnails.
 	/// </summary>
 	private AssetDictionary GetThumbnails(global::Errors.t character)
 	{
-		if (character.id == StringTable.GetCachedString428())
+		if (character.bur == StringTable.GetCachedString428())
 		{
 			return pioThumbnails;
 		}

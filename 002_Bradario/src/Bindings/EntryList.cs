@@ -16,16 +16,16 @@ namespace Bindings
 
         /// <summary>
         /// Reading has a side effect: an unmatched template gets a new slot at stage 0 added to the
-        /// list, so this never returns null. Matching is by bzh only.
+        /// list, so this never returns null. Matching is by Id only.
         /// </summary>
         public ItemSlot this[MissionTemplate template]
         {
             get
             {
-                int id = template.bzh;
+                int id = template.Id;
                 foreach (ItemSlot slot in this)
                 {
-                    if (slot.GetDefinition().bzh == id)
+                    if (slot.GetDefinition().Id == id)
                     {
                         return slot;
                     }

@@ -22,7 +22,7 @@ namespace Bindings
         {
             foreach (MissionTemplate template in templates)
             {
-                if (template.bzh == id)
+                if (template.Id == id)
                 {
                     return template;
                 }

@@ -6,7 +6,7 @@ namespace Bindings
     /// </summary>
     public sealed class MissionTemplate
     {
-        public readonly int bzh;
+        public readonly int Id;
 
         /// <summary>
         /// The weight of the client in the draw of the next contest.
@@ -46,7 +46,7 @@ namespace Bindings
 
         public MissionTemplate(int id, string name, int weight, int requirement, int rewardCoin, int rewardPowerStone, int rewardMagicStone, int rewardMysteryStone, int rewardMoney1, int rewardMoney2, global::Errors.s[] bands, EventKind kind, bool canExplore)
         {
-            this.bzh = id;
+            this.Id = id;
             this.name = name;
             this.bzm = weight;
             this.bzn = requirement;
@@ -64,6 +64,15 @@ namespace Bindings
         public string A()
         {
             return this.name;
+        }
+
+        /// <summary>
+        /// The client's speech for a contest: the option's line in the current language, filled
+        /// with the goal text, the hint and the names of the character served and of the client.
+        /// </summary>
+        public string PickAndGenerate(global::Errors.t character, string line, string goal, string hint)
+        {
+            return global::Callbacks.Localizer.Format(line, goal, hint, character.GetName(), this.name);
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ using Callbacks;
 namespace Bindings
 {
     /// <summary>
-    /// Builds a report with one line per entry. Labels go through Localizer.Translate and values do
+    /// Builds a report with one line per entry. Labels go through Localizer.Get and values do
     /// not.
     /// </summary>
     public sealed class ReportBuilder

@@ -32,7 +32,7 @@ namespace Callbacks
 			var loaded = new Dictionary<string, string>();
 			using (var reader = new StreamReader(input))
 			{
-				foreach (KeyValuePair<string, JsonValue> pair in JsonValue.Parse(reader.ReadToEnd()).Properties())
+				foreach (KeyValuePair<string, JsonValue> pair in JsonValue.Parse(reader.ReadToEnd().Trim()).Properties())
 				{
 					loaded[pair.Key] = pair.Value.ToText();
 				}

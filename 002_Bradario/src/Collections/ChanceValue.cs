@@ -75,5 +75,14 @@ namespace Collections
         {
             return this.Raw.CompareTo(other.Raw);
         }
+
+        /// <summary>
+        /// The chance as a percentage with the given number of decimals: 0.25 with none gives
+        /// "25%".
+        /// </summary>
+        public string Format(int decimals)
+        {
+            return (this.Rate() * 100).ToString("F" + decimals) + "%";
+        }
     }
 }

@@ -236,8 +236,8 @@ namespace Collections
         {
             get
             {
-                // After any T0 singleton is destroyed, Instance returns null for the rest of the
-                // run, so access during teardown does not create a new holder.
+                // After any T0 singleton is destroyed, Instance returns null until another one
+                // awakes, so access during teardown does not create a new holder.
                 if(ServiceLocator<T0>.fromExit) {
                     return null;
                 }
@@ -258,13 +258,15 @@ namespace Collections
             }
         }
         /// <summary>
-        /// An instance placed in the scene becomes the one Instance returns.
+        /// An instance placed in the scene becomes the one Instance returns, also after an earlier
+        /// scene's instance was destroyed.
         /// </summary>
         [Lifecycle]
         protected virtual void Awake()
         {
             if(ServiceLocator<T0>.instance == null) {
                 ServiceLocator<T0>.instance = this as T0;
+                ServiceLocator<T0>.fromExit = false;
             }
         }
         [Lifecycle]

@@ -25,9 +25,19 @@ namespace Errors
         /// </summary>
         public readonly int bui;
 
+        /// <summary>
+        /// The key of its thumbnail in the character's thumbnail sprites.
+        /// </summary>
+        public readonly string thumbnailKey;
+
+        /// <summary>
+        /// Its place in the costume list, lowest first.
+        /// </summary>
+        public readonly int sortOrder;
+
         private readonly string name;
 
-        public CostumeReward(int id, int character, string name, int tickets, int rubies, int stars)
+        public CostumeReward(int id, int character, string name, int tickets, int rubies, int stars, string thumbnailKey, int sortOrder)
         {
             this.buq = id;
             this.bug = character;
@@ -35,6 +45,8 @@ namespace Errors
             this.buj = tickets;
             this.C = rubies;
             this.bui = stars;
+            this.thumbnailKey = thumbnailKey;
+            this.sortOrder = sortOrder;
         }
 
         public t A()

@@ -9,14 +9,32 @@ namespace Errors
     {
         public readonly int Id;
 
+        /// <summary>
+        /// The grade shown in the book, from 1 up to 5.
+        /// </summary>
+        public readonly int Rarity;
+
+        /// <summary>
+        /// A hidden fairy is listed only while a current offer's zone can bring it.
+        /// </summary>
+        public readonly bool IsHidden;
+
+        /// <summary>
+        /// The key of its icon, sprite and prefab.
+        /// </summary>
+        public readonly string AssetKey;
+
         private readonly string name;
 
         private readonly StockLevel[] levels;
 
-        public FairyData(int id, string name, StockLevel[] levels)
+        public FairyData(int id, string name, int rarity, bool hidden, string assetKey, StockLevel[] levels)
         {
             this.Id = id;
             this.name = name;
+            this.Rarity = rarity;
+            this.IsHidden = hidden;
+            this.AssetKey = assetKey;
             this.levels = levels;
         }
 

@@ -1,4 +1,5 @@
 using App.Engine.Events;
+using Callbacks;
 using Collections;
 
 namespace Errors
@@ -16,12 +17,26 @@ namespace Errors
 
         public readonly ChanceValue Amount;
 
-        public Modifier(SlotIndex slot, Tier tier, int level, ChanceValue amount)
+        /// <summary>
+        /// The language key of the text that describes it.
+        /// </summary>
+        public readonly string Text;
+
+        public Modifier(SlotIndex slot, Tier tier, int level, ChanceValue amount, string text)
         {
             this.Slot = slot;
             this.Tier = tier;
             this.Level = level;
             this.Amount = amount;
+            this.Text = text;
+        }
+
+        /// <summary>
+        /// The translated text, formatted with the amount in percent ({0}) and the level ({1}).
+        /// </summary>
+        public string GetText()
+        {
+            return Localizer.Format(this.Text, this.Amount.Rate() * 100.0, this.Level);
         }
     }
 }

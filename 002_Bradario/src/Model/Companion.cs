@@ -6,7 +6,7 @@ namespace Model
     /// <summary>
     /// An ingredient card: it adds its amount to the open job, or starts a job on its potion.
     /// </summary>
-    public sealed class Companion : Costume
+    public sealed class Companion : Costume, IPotionItem
     {
         public readonly int buq;
 
@@ -50,6 +50,24 @@ namespace Model
         public string GetName()
         {
             return this.bur;
+        }
+
+        public string Key
+        {
+            get { return this.bur; }
+        }
+
+        /// <summary>
+        /// Companions have no description or summary.
+        /// </summary>
+        public string GetDescription()
+        {
+            return string.Empty;
+        }
+
+        public string GetSummary()
+        {
+            return string.Empty;
         }
     }
 }

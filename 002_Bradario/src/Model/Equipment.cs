@@ -8,7 +8,7 @@ namespace Model
     /// A potion at one level, as the potion datasheet gives it. Its key packs the potion id and
     /// the level: potion 3 at level 2 has key 302.
     /// </summary>
-    public sealed class Equipment : Costume
+    public sealed class Equipment : Costume, IPotionItem
     {
         private const int LevelsPerId = 100;
 
@@ -40,9 +40,13 @@ namespace Model
 
         private readonly string name;
 
+        private readonly string key;
+
+        private readonly string description;
+
         private readonly int maxLevel;
 
-        public Equipment(int id, int level, int maxLevel, Tier tier, ChanceValue chance, CoinAmount amount, double carry, string name)
+        public Equipment(int id, int level, int maxLevel, Tier tier, ChanceValue chance, CoinAmount amount, double carry, string name, string key, string description)
         {
             this.buq = A(id, level);
             this.bvc = id;
@@ -53,6 +57,8 @@ namespace Model
             this.bvg = amount;
             this.bvh = carry;
             this.name = name;
+            this.key = key;
+            this.description = description;
         }
 
         public static int A(int id, int level)
@@ -103,6 +109,24 @@ namespace Model
         public string GetName()
         {
             return this.name;
+        }
+
+        public string Key
+        {
+            get { return this.key; }
+        }
+
+        public string GetDescription()
+        {
+            return this.description;
+        }
+
+        /// <summary>
+        /// A potion's summary is its description.
+        /// </summary>
+        public string GetSummary()
+        {
+            return this.description;
         }
     }
 }

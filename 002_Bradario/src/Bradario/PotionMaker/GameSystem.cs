@@ -102,12 +102,12 @@ namespace Bradario.PotionMaker
                 }
             }
             else {
-                city.SetProductionsShown(false);
-                city.SetAllowTutorialsToAppear(false);
+                city.IsPowered = false;
+                city.IsWatered = false;
             }
 
-            city.GameCenterFailed += this.OnPlayerDataOnGameCenterFailure;
-            city.GameCenterSignedIn += this.OnPlayerDataOnGameCenterSignedIn;
+            city.Superseded += this.OnPlayerDataOnGameCenterFailure;
+            city.Staffed += this.OnPlayerDataOnGameCenterSignedIn;
         }
 
         [Lifecycle]
@@ -283,10 +283,10 @@ namespace Bradario.PotionMaker
                 // Converts milliseconds to whole minutes with integer division. For example,
                 // 1,500,000 gives 25 and 90,000 gives 1. These variables are also recomputed on
                 // every language change.
-                var minutes = StageTable.GetStages()[0].durationMs / 1000 / 60;
-                Localizer.Variables[StringTable.GetCachedString602()] = GameLimits.MaxLevel.ToString();
+                var minutes = global::Bindings.b.GetStages()[0].durationMs / 1000 / 60;
+                Localizer.Variables[StringTable.GetCachedString602()] = GameLimits.MaxPushcats.ToString();
                 Localizer.Variables[StringTable.GetCachedString436()] = minutes.ToString();
-                Localizer.Variables[StringTable.GetCachedString603()] = BinaryIO.Format(IdConverter.ForTier(Tier.Maximum).cost);
+                Localizer.Variables[StringTable.GetCachedString603()] = BinaryIO.Format(Array.Find(IdConverter.A(), potion => potion.bve == Tier.Maximum).bvg);
                 Localizer.Variables[StringTable.GetCachedString604()] = CityModel.MaxSlots.ToString();
             }
         }

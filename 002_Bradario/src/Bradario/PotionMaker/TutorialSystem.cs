@@ -17,7 +17,7 @@ using Callbacks;
 namespace Bradario.PotionMaker
 {
 	/// <summary>
-	/// Runs the first-run tutorial as numbered steps. The current step is kept in Clock.cig and
+	/// Runs the first-run tutorial as numbered steps. The current step is kept in Clock.CountG and
 	/// saved on every transition, so a restart resumes at the saved step.
 	/// </summary>
 	public sealed class TutorialSystem : MonoBehaviour
@@ -69,8 +69,8 @@ namespace Bradario.PotionMaker
 			// through the parent's ancestors.
 			canvasTransform = transform.parent.GetComponentInParent<Canvas>().transform;
 
-			// Resumes from the saved step. A new game resumes at whatever value cig holds.
-			int lastTutorialIndex = SessionManager.Instance().State().Clock.cig;
+			// Resumes from the saved step. A new game resumes at whatever value CountG holds.
+			int lastTutorialIndex = SessionManager.Instance().State().Clock.CountG;
 			Transition(lastTutorialIndex);
 		}
 
@@ -112,7 +112,7 @@ namespace Bradario.PotionMaker
 			// The step is stored and saved before any delay, so quitting during the wait resumes
 			// at the new step.
 			tutorialIndex = step;
-			SessionManager.Instance().State().Clock.cig = step;
+			SessionManager.Instance().State().Clock.CountG = step;
 
 			GameSystem.GetInstance().SaveGame();
 			// Blocks input during the wait so nothing reaches the previous step's targets.
@@ -154,7 +154,7 @@ namespace Bradario.PotionMaker
 					break;
 				case 1:
 					SetRootRectTransform(0, 478, 552, 202, GetIndexText(tutorialIndex));
-					game.A((Callbacks.DataCallback<Assignment>)Bridge(delegate {
+					game.TransportChanged += ((Callbacks.DataCallback<Assignment>)Bridge(delegate {
 						Transition();
 					}));
 					break;
@@ -246,7 +246,7 @@ namespace Bradario.PotionMaker
 
 					SetRootRectTransform(-3, 223, 559, 304, GetIndexText(tutorialIndex));
 
-					game.A((EventHandler<ItemEventArgs>)Bridge(delegate {
+					game.AgreementReplaced += ((EventHandler<ItemEventArgs>)Bridge(delegate {
 						Transition(0.5f);
 					}));
 
@@ -326,8 +326,8 @@ namespace Bradario.PotionMaker
 			// Runs after every step, including the default branch. The first flag stays on through
 			// step 13, the second through step 8. The first path shows from step 9 and the second
 			// from step 16.
-			game.a(tutorialIndex <= 13);
-			game.A(tutorialIndex <= 8);
+			game.IsWatered = tutorialIndex <= 13;
+			game.IsPowered = tutorialIndex <= 8;
 			skipButton.gameObject.SetActive(isSkipButtonActive);
 			GetRootGameObject(StringTable.StringAt752()).SetActive(tutorialIndex >= 9);
 			GetRootGameObject(StringTable.StringAt755()).SetActive(tutorialIndex >= 16);
@@ -385,8 +385,8 @@ namespace Bradario.PotionMaker
 				float tutorialArrowDuration = 0.3f;
 				Timer timer = new Timer(tutorialArrowDuration);
 
-				while (timer.B()) {
-					var progress = Easing.i(timer.a());
+				while (timer.IsRunning()) {
+					var progress = Easing.EaseIn(timer.GetProgress());
 					SetFocusRect(Vector2.Lerp(startAnchor, targetPosition, progress), Vector2.Lerp(startSize, targetSize, progress));
 					yield return null;
 				}
@@ -474,12 +474,12 @@ namespace Bradario.PotionMaker
 			float motionDuration = 0.5f;
 			Timer timer = new Timer(motionDuration);
 
-			while (timer.B()) {
-				var alpha = Easing.A(1f, -0.5f, timer.a());
+			while (timer.IsRunning()) {
+				var alpha = Easing.Lerp(1f, -0.5f, timer.GetProgress());
 				fadeTarget.color = new Color(baseColor.r, baseColor.g, baseColor.b, alpha);
 
-				var k2 = Easing.I(timer.a());
-				var scale = Easing.A(1f, 2.5f, k2);
+				var k2 = Easing.EaseOut(timer.GetProgress());
+				var scale = Easing.Lerp(1f, 2.5f, k2);
 			
 				targetTransform.localScale = new Vector3(scale, scale, scale);
 				yield return null;

@@ -55,7 +55,7 @@ namespace App.Engine.Events
         /// 最大数を取得して返す。
         /// </summary>
         /// <returns>最大数。</returns>
-        public int Capacity() { return 4; }
+        public int Capacity() { return CityModel.MaxSlots; }
 
         /// <summary>
         /// 指定したインデックスにあるデータを取得して返す。

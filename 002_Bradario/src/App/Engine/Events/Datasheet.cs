@@ -6,7 +6,8 @@ using Collections;
 namespace App.Engine.Events
 {
     /// <summary>
-    /// Reads a datasheet: a JSON array with one object per record.
+    /// Reads a datasheet: a JSON array with one object per record. The parser takes trailing
+    /// text as part of the value, so the text is trimmed first.
     /// </summary>
     internal static class Datasheet
     {
@@ -14,7 +15,7 @@ namespace App.Engine.Events
         {
             using (var reader = new StreamReader(input))
             {
-                return JsonValue.Parse(reader.ReadToEnd()).ToList();
+                return JsonValue.Parse(reader.ReadToEnd().Trim()).ToList();
             }
         }
 

@@ -10,20 +10,26 @@ namespace App.Engine.Events
     /// </summary>
     public static class Goods
     {
+        private static CostumeReward[] costumes = new CostumeReward[0];
+
         private static Dictionary<int, CostumeReward> byId = new Dictionary<int, CostumeReward>();
 
         /// <summary>
         /// Reads records such as {"id": 1, "character": 1, "name": "…", "tickets": 0, "rubies": 0,
-        /// "stars": 0}.
+        /// "stars": 0, "thumbnail": "…", "sortOrder": 1}.
         /// </summary>
         public static void A(Stream input)
         {
+            var all = new List<CostumeReward>();
             var ids = new Dictionary<int, CostumeReward>();
             foreach (JsonValue record in Datasheet.Records(input))
             {
-                var costume = new CostumeReward(record["id"], record["character"], record["name"], record["tickets"], record["rubies"], record["stars"]);
+                var costume = new CostumeReward(record["id"], record["character"], record["name"], record["tickets"], record["rubies"], record["stars"],
+                                                record["thumbnail"], record["sortOrder"]);
+                all.Add(costume);
                 ids.Add(costume.buq, costume);
             }
+            costumes = all.ToArray();
             byId = ids;
         }
 
@@ -33,6 +39,14 @@ namespace App.Engine.Events
         public static CostumeReward A(int id)
         {
             return Dictionaries.A(byId, id, null);
+        }
+
+        /// <summary>
+        /// All costumes, in the order of the datasheet.
+        /// </summary>
+        public static CostumeReward[] A()
+        {
+            return costumes;
         }
     }
 }

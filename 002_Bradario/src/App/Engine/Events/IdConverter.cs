@@ -15,8 +15,9 @@ namespace App.Engine.Events
         private static Equipment[] potions = new Equipment[0];
 
         /// <summary>
-        /// Reads records such as {"id": 1, "name": "…", "tier": "Unset", "levels": [{"chance": 1,
-        /// "amount": 10, "carry": 1}, …]}; the first level is level 1.
+        /// Reads records such as {"id": 1, "name": "…", "key": "…", "description": "…", "tier":
+        /// "Unset", "levels": [{"chance": 1, "amount": 10, "carry": 1}, …]}; the first level is
+        /// level 1, and key names the icon.
         /// </summary>
         public static void A(Stream input)
         {
@@ -29,7 +30,8 @@ namespace App.Engine.Events
                 {
                     JsonValue data = levels[level - 1];
                     var equipment = new Equipment(record["id"], level, levels.Count, Datasheet.Member<Tier>(record["tier"]),
-                                                  new ChanceValue(data["chance"].ToDouble()), data["amount"].ToLong(), data["carry"], record["name"]);
+                                                  new ChanceValue(data["chance"].ToDouble()), data["amount"].ToLong(), data["carry"], record["name"],
+                                                  record["key"], record["description"]);
                     keys.Add(equipment.buq, equipment);
                     if (level == 1)
                     {

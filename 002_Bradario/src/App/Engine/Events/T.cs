@@ -43,5 +43,13 @@ namespace App.Engine.Events
         {
             return Dictionaries.A(byId, id, null);
         }
+
+        /// <summary>
+        /// All zones, in the order of the datasheet (the dictionary is only ever added to).
+        /// </summary>
+        public static r[] A()
+        {
+            return new List<r>(byId.Values).ToArray();
+        }
     }
 }

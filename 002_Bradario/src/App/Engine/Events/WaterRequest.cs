@@ -9,6 +9,14 @@ namespace App.Engine.Events
 
         public readonly int Hours;
 
+        /// <summary>
+        /// Hours in seconds: how much sooner the exploration completes.
+        /// </summary>
+        public int TotalSeconds
+        {
+            get { return this.Hours * 3600; }
+        }
+
         public WaterRequest(int cost, int hours)
         {
             this.Cost = cost;

@@ -16,9 +16,10 @@ namespace App.Engine.Events
         private static Dictionary<int, FairyData> byId = new Dictionary<int, FairyData>();
 
         /// <summary>
-        /// Reads records such as {"id": 1, "name": "…", "levels": [{"upper": 100, "traits":
-        /// [{"slot": "Alias3", "tier": "Extended", "level": 0, "amount": 0.05}]}, …]}: each level
-        /// runs from the previous level's upper count to its own.
+        /// Reads records such as {"id": 1, "name": "…", "rarity": 1, "hidden": false, "asset": "…",
+        /// "levels": [{"upper": 100, "traits": [{"slot": "Alias3", "tier": "Extended", "level": 0,
+        /// "amount": 0.05, "text": "…"}]}, …]}: each level runs from the previous level's upper
+        /// count to its own; a trait's text is the language key that describes it.
         /// </summary>
         public static void A(Stream input)
         {
@@ -34,12 +35,12 @@ namespace App.Engine.Events
                     foreach (JsonValue trait in level["traits"].Elements())
                     {
                         traits.Add(new Modifier(Datasheet.Member<SlotIndex>(trait["slot"]), Datasheet.Member<Tier>(trait["tier"]),
-                                                trait["level"], new ChanceValue(trait["amount"].ToDouble())));
+                                                trait["level"], new ChanceValue(trait["amount"].ToDouble()), trait["text"]));
                     }
                     levels.Add(new StockLevel(levels.Count + 1, lower, level["upper"], traits.ToArray()));
                     lower = level["upper"];
                 }
-                var fairy = new FairyData(record["id"], record["name"], levels.ToArray());
+                var fairy = new FairyData(record["id"], record["name"], record["rarity"], record["hidden"], record["asset"], levels.ToArray());
                 all.Add(fairy);
                 ids.Add(fairy.Id, fairy);
             }

@@ -23,6 +23,10 @@ namespace App.Engine.Model
         public static readonly int LowTierLimit = 2;
         public static readonly int HighTierLimit = 3;
         public static readonly int CongestionThreshold = 20;
+        /// <summary>
+        /// The most explorations that run at once.
+        /// </summary>
+        public static readonly int MaxSlots = 4;
 
         private Quantity id;
         private string name;
@@ -1380,7 +1384,7 @@ namespace App.Engine.Model
             StockCollection stockPolicies = Policies;
             int maxRequirement = GetMaxRequirement();
             IEnumerable<MissionTemplate> eligible = ExplorerCatalog.a().Where(template => maxRequirement >= template.bzn);
-            return Dictionaries.A(eligible, rng, template => stockPolicies.BoostByTier(template.bzm, SlotIndex.Alias19, (global::App.Engine.Events.Tier) template.bzh));
+            return Dictionaries.A(eligible, rng, template => stockPolicies.BoostByTier(template.bzm, SlotIndex.Alias19, (global::App.Engine.Events.Tier) template.Id));
         }
 
         /// <summary>

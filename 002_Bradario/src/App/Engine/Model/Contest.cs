@@ -11,7 +11,9 @@ namespace App.Engine.Model
     /// <summary>
     /// A client's request for a potion. It stays open (Off) until the potion is delivered, the
     /// time runs out or the player abandons it; then it is Forced, with the outcome Ascending
-    /// (delivered), Descending (out of time) or ByName (abandoned).
+    /// (delivered), Descending (out of time) or ByName (abandoned). Sending the client exploring
+    /// puts an open request in progress (Auto) instead, and it ends delivered when the
+    /// exploration is ready.
     /// </summary>
     public sealed class Contest : IBinaryWritable
     {
@@ -97,6 +99,22 @@ namespace App.Engine.Model
             return this.coin;
         }
 
+        /// <summary>
+        /// The number of potions the client asks for: one, taken by a.
+        /// </summary>
+        public int GetQuantity()
+        {
+            return 1;
+        }
+
+        /// <summary>
+        /// The number of potions delivered so far: one once the request ended delivered.
+        /// </summary>
+        public int GetAmount()
+        {
+            return this.outcome == SortOrder.Ascending ? this.GetQuantity() : 0;
+        }
+
         public SwitchMode GetState()
         {
             return this.state;
@@ -116,6 +134,16 @@ namespace App.Engine.Model
         }
 
         /// <summary>
+        /// Seconds until the client's exploration is ready, which ends a request in progress; 0
+        /// when the client is not exploring.
+        /// </summary>
+        public int TimeToExpectedEnd()
+        {
+            Crop exploration = this.city.Disasters.FindBySoil(this.Sender());
+            return exploration != null ? exploration.SecondsToReady() : 0;
+        }
+
+        /// <summary>
         /// The coins the client pays on delivery.
         /// </summary>
         public CoinAmount AdjustedRewardCoin()
@@ -129,7 +157,8 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Runs the clock of an open request with a time limit; at zero it ends out of time.
+        /// Runs the clock of an open request with a time limit; at zero it ends out of time. A
+        /// request in progress ends delivered once the client's exploration is ready or gone.
         /// </summary>
         public void A(float seconds)
         {
@@ -139,6 +168,31 @@ namespace App.Engine.Model
                 if (this.remaining <= 0f)
                 {
                     this.Finish(SortOrder.Descending);
+                }
+            }
+            else if (StateExtensions.IsFlagged(this.state))
+            {
+                Crop exploration = this.city.Disasters.FindBySoil(this.Sender());
+                if (exploration == null || exploration.IsReady())
+                {
+                    this.a(this.equipment, this.coin);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The client has been sent exploring: an open request is in progress (Auto) from now on,
+        /// and its time limit no longer runs.
+        /// </summary>
+        public void Advance()
+        {
+            if (StateExtensions.IsUnset(this.state))
+            {
+                SwitchMode previous = this.state;
+                this.state = SwitchMode.Auto;
+                if (this.stateChanged != null)
+                {
+                    this.stateChanged(this, new EventArgsBox<SwitchMode>(previous, this.state));
                 }
             }
         }
@@ -162,6 +216,20 @@ namespace App.Engine.Model
                                                           this.template.RewardMysteryStone, this.template.RewardMoney1, this.template.RewardMoney2, null, null));
             this.Sender().Advance(this.ExpReward());
             this.Finish(SortOrder.Ascending);
+        }
+
+        /// <summary>
+        /// Pays the amount the potion must carry in coins in place of the potion; the request then
+        /// ends delivered, as with a. Throws ValueRangeException when the funds fall short.
+        /// </summary>
+        public void Complete()
+        {
+            if (this.city.Funds < this.coin)
+            {
+                throw new global::Errors.ValueRangeException(this.city.Funds, this.coin);
+            }
+            this.city.RemoveFunds(this.coin);
+            this.a(this.equipment, this.coin);
         }
 
         /// <summary>
@@ -201,7 +269,7 @@ namespace App.Engine.Model
         public void WriteTo(BinaryWriter writer)
         {
             writer.Write(this.option.Id);
-            writer.Write(this.template.bzh);
+            writer.Write(this.template.Id);
             writer.Write(this.equipment.buq);
             BinaryIO.A(writer, this.coin);
             writer.Write(this.remaining);

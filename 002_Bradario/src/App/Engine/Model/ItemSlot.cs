@@ -24,7 +24,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Reads the two Int32 values in the order WriteTo writes them: definition bzh, then stage.
+        /// Reads the two Int32 values in the order WriteTo writes them: definition Id, then stage.
         /// </summary>
         public ItemSlot(System.IO.BinaryReader reader, ThirdTier tier)
         {
@@ -92,7 +92,7 @@ namespace App.Engine.Model
 
         public void WriteTo(System.IO.BinaryWriter writer)
         {
-            writer.Write(this.definition.bzh);
+            writer.Write(this.definition.Id);
             writer.Write((int) this.stage);
         }
 

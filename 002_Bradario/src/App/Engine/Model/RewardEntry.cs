@@ -34,5 +34,19 @@ namespace App.Engine.Model
         {
             return new ExplorationResult(this.reward);
         }
+
+        /// <summary>
+        /// The kind of chest it comes in: 2 for costumes or fairies, else 0 for coins and 1 for
+        /// anything else.
+        /// </summary>
+        public int GetKind()
+        {
+            ExplorationResult result = this.CreateResult();
+            if (result.Costumes.Count > 0 || result.Fairies.Count > 0)
+            {
+                return 2;
+            }
+            return result.Coins > 0 ? 0 : 1;
+        }
     }
 }

@@ -47,7 +47,7 @@ namespace Bradario.PotionMaker.GUI
 
 			var appStatus = SessionManager.Instance().State();
 			// The counting animation replays on every open and is stopped in OnDisable.
-			this.likesRunner.Start(this.SetLikeTexts(appStatus.GetLike(CharacterId.Pio), appStatus.GetLike(CharacterId.Tia)));
+			this.likesRunner.Start(this.SetLikeTexts(appStatus.GetStock(CharacterId.A()), appStatus.GetStock(CharacterId.A(2))));
 
 			var tiaOpened = appStatus.IsCongested();
 			this.tiaRequirementObject.SetActive(false == tiaOpened);
@@ -59,9 +59,9 @@ namespace Bradario.PotionMaker.GUI
 			else
 			{
 				// While locked, the name is shown black and the requirement text shows the star
-				// count TiaOpenStars.
+				// count CongestionThreshold.
 				this.tiaNameText.color = Color.black;
-				this.tiaRequiredStarText.text = string.Format(StringTable.GetCachedString494(), CityModel.TiaOpenStars);
+				this.tiaRequiredStarText.text = string.Format(StringTable.GetCachedString494(), CityModel.CongestionThreshold);
 			}
 
 			// The replay button is shown only when IsSewered is set.
@@ -79,16 +79,16 @@ namespace Bradario.PotionMaker.GUI
 
 		IEnumerator SetLikeTexts(int pioLikes, int tiaLikes)
 		{
-			var maxLiks = CityModel.MaxLikes.ToString();
+			var maxLiks = CityModel.MaxStock.ToString();
 			// The counter runs to twice the larger count over 1 s. Both counts are reached by the
 			// halfway point and then hold. For example, with Pio 10 and Tia 4, the limit is 20; at
 			// 0.25 Pio shows 5 and Tia 4.
 			var limit = Mathf.Max(pioLikes * 2, tiaLikes * 2);
 			var c = new Timer(1.0f);
 
-			while (c.Continue())
+			while (c.IsRunning())
 			{
-				var likes = Mathf.FloorToInt(limit * c.Progress);
+				var likes = Mathf.FloorToInt(limit * c.GetProgress());
 				this.pioLikesText.text = string.Format(StringTable.GetString44(), Mathf.Min(likes, pioLikes), maxLiks);
 				this.tiaLikesText.text = string.Format(StringTable.GetString44(), Mathf.Min(likes, tiaLikes), maxLiks);
 				yield return null;
@@ -101,7 +101,7 @@ namespace Bradario.PotionMaker.GUI
 
 		void OnClickPio()
 		{
-			SessionManager.Instance().State().SetLastCharacter(CharacterId.Pio);
+			SessionManager.Instance().State().SetResource(CharacterId.A());
 			Dialogs.CloseCharactersDialogs();
 		}
 
@@ -119,7 +119,7 @@ namespace Bradario.PotionMaker.GUI
 				return;
 			}
 
-			SessionManager.Instance().State().SetLastCharacter(CharacterId.Tia);
+			SessionManager.Instance().State().SetResource(CharacterId.A(2));
 			Dialogs.CloseCharactersDialogs();
 		}
 

@@ -58,12 +58,12 @@ namespace Bradario.PotionMaker.GUI
             var maxSunLightScale = 2.0f;
             var titleLerp = new Timer(0.3f);
 
-            while (titleLerp.Continue())
+            while (titleLerp.IsRunning())
             {
-                var titleScale = Easing.Lerp(0.0f, 1.0f, Easing.InOut5(titleLerp.Progress));
+                var titleScale = Easing.Lerp(0.0f, 1.0f, Easing.InOut5(titleLerp.GetProgress()));
                 // Over the same 0.3 s the sunlight grows to 2 with a different ease than the
                 // title.
-                var sunlightScale = Easing.Lerp(0.0f, maxSunLightScale, Easing.Out(titleLerp.Progress, 3.0f));
+                var sunlightScale = Easing.Lerp(0.0f, maxSunLightScale, Easing.Out(titleLerp.GetProgress(), 3.0f));
 
                 this.congratulationTitleTransform.localScale = new Vector3(titleScale, titleScale, titleScale);
                 this.sunlightTransform.localScale = new Vector3(sunlightScale, sunlightScale, sunlightScale);

@@ -45,27 +45,27 @@ namespace Bradario.PotionMaker.GUI
         public void Populate(Contest quest)
         {
             this.quest = quest;
-            this.client.SetUp(quest.GetClient(), null, 0);
+            this.client.SetClient(quest.Sender(), null, 0);
 
             var character = SessionManager.Instance().State();
             var equipment = quest.GetEquipment();
             // Without equipment, the potion text and the speech are both passed as empty strings.
             if (equipment != null)
             {
-                var potionName = string.Format(StringTable.StringAt1034(), equipment.date, ((Costume)equipment).GetName());
-                var speech = equipment.GetSpeech();
-                this.speechText.text = quest.GetClient().GetProfile().GetFormalName(character.Tier, quest.GetAssignment().GetLocationName(), Palette.WrapOrange(potionName), speech);
+                var potionName = string.Format(StringTable.StringAt1034(), quest.GetQuantity(), ((Costume)equipment).GetName());
+                var speech = equipment.GetSummary();
+                this.speechText.text = quest.Sender().GetDefinition().PickAndGenerate(character.Tier, quest.Prototype().Label, Palette.WrapOrange(potionName), speech);
             }
             else
             {
-                this.speechText.text = quest.GetClient().GetProfile().GetFormalName(character.Tier, quest.GetAssignment().GetLocationName(), string.Empty, string.Empty);
+                this.speechText.text = quest.Sender().GetDefinition().PickAndGenerate(character.Tier, quest.Prototype().Label, string.Empty, string.Empty);
             }
 
             // The optional text and slot fields are null-checked so layouts without them still
             // populate. client and reward are not checked, so every layout must assign them.
             if (this.conditionText != null)
             {
-                this.conditionText.text = string.Format(StringTable.StringAt1035(), Localizer.Get(StringTable.GetCachedString708()), quest.GetAssignment().GetPointName());
+                this.conditionText.text = string.Format(StringTable.StringAt1035(), Localizer.Get(StringTable.GetCachedString708()), quest.GetEquipment().bvd);
             }
 
             if (this.requiredPotionSlot != null)
@@ -74,7 +74,7 @@ namespace Bradario.PotionMaker.GUI
             }
             if (this.requiredCoinText != null)
             {
-                this.requiredCoinText.text = CoinFormatter.FormatCoins(quest.GetCost());
+                this.requiredCoinText.text = BinaryIO.Format(quest.Coin());
             }
             if (this.requiredPotionCountText != null)
             {
@@ -140,7 +140,7 @@ namespace Bradario.PotionMaker.GUI
         {
             if (this.timeRemainingsText != null && this.quest != null)
             {
-                this.timeRemainingsText.text = string.Format(StringTable.GetString14(), Localizer.Get(StringTable.StringAt1037()), CoinFormatter.FormatTime(this.quest.GetRemainingSeconds()));
+                this.timeRemainingsText.text = string.Format(StringTable.GetString14(), Localizer.Get(StringTable.StringAt1037()), CoinFormatter.ToTimeSpanString(this.quest.TimeToExpire()));
             }
         }
 
@@ -154,11 +154,11 @@ namespace Bradario.PotionMaker.GUI
         {
             if (this.sendExplorationObject != null)
             {
-                if (this.quest.GetClient().GetProfile().hasExploration)
+                if (this.quest.Sender().GetDefinition().CanExplore)
                 {
                     var character = SessionManager.Instance().State();
                     var explorations = character.Disasters;
-                    var explorationResult = explorations.FindBySoil(this.quest.GetClient());
+                    var explorationResult = explorations.FindBySoil(this.quest.Sender());
                     if (explorationResult != null)
                     {
                         this.sendExplorationObject.SetActive(false);
@@ -200,12 +200,12 @@ namespace Bradario.PotionMaker.GUI
 
         private void OnSendExploration()
         {
-            Dialogs.ShowExplorableZones(this.quest.GetClient(), ExplorationKind.Normal);
+            Dialogs.ShowExplorableZones(this.quest.Sender(), ExplorationKind.Normal);
         }
 
         private void OnShowExplorations()
         {
-            Dialogs.ShowExplorations(this.quest.GetClient());
+            Dialogs.ShowExplorations(this.quest.Sender());
         }
 
         private void OnParticipate()
@@ -216,11 +216,11 @@ namespace Bradario.PotionMaker.GUI
 
         private void TryParticipation()
         {
-            // Close only runs if Participate returns normally. On a GameException the panel stays
+            // Close only runs if Complete returns normally. On a GameException the panel stays
             // open and the notice is shown.
             try
             {
-                this.quest.Participate();
+                this.quest.Complete();
                 this.Close();
             }
             catch (GameException e)
@@ -237,11 +237,11 @@ namespace Bradario.PotionMaker.GUI
         private void OnParticipateDialogEnded(int result)
         {
             // Only result 0 proceeds. Any other result leaves the panel open and the quest
-            // unstarted.
+            // untouched.
             if (result == 0)
             {
-                // Starts the quest before closing, then opens the quest dialog for the same quest.
-                this.quest.Start();
+                // Abandons the quest before closing, then opens the quest dialog for the same quest.
+                this.quest.Remove();
                 this.Close();
 
                 Dialogs.ShowQuestDialog(this.quest);

@@ -1,6 +1,7 @@
 using App.Engine.Events;
 using App.Engine.Model;
 using Bindings;
+using Callbacks;
 using Collections;
 using Errors;
 using Galvovia;
@@ -51,8 +52,8 @@ namespace Bradario.PotionMaker.GUI
 
         private void UpdateView()
         {
-            var thumbnails = this.GetThumbnails(this.Costume.GetProtagonist());
-            this.thumbnailImage.sprite = (Sprite)thumbnails.Get(this.Costume.textureName);
+            var thumbnails = this.GetThumbnails(this.Costume.A());
+            this.thumbnailImage.sprite = (Sprite)thumbnails[this.Costume.thumbnailKey];
             this.nameText.text = ((Costume)this.Costume).GetName();
 
             var character = SessionManager.Instance().State();
@@ -76,11 +77,11 @@ namespace Bradario.PotionMaker.GUI
                 // The layout depends on whether the star requirement is met. costIconImage and
                 // costText are pointed at the active block, so the price below always lands in the
                 // visible one.
-                if (this.Costume.requirement <= character.Clock.GetStarCount())
+                if (this.Costume.bui <= character.Clock.CountQualifying())
                 {
                     this.requirement1Object.SetActive(true);
                     this.requirement2Object.SetActive(false);
-                    this.requiredStarText.text = string.Format(StringTable.GetCachedString494(), this.Costume.requirement.ToString(StringTable.GetString256()));
+                    this.requiredStarText.text = string.Format(StringTable.GetCachedString494(), this.Costume.bui.ToString(StringTable.GetString256()));
                     costIconImage = this.costIconImage1;
                     costText = this.costText1;
                 }
@@ -94,15 +95,15 @@ namespace Bradario.PotionMaker.GUI
 
                 // The ticket price wins when both costs are set, matching the confirmation text in
                 // OnPointerClick. When both are zero, the icon is cleared.
-                if (this.Costume.ticketCost > 0)
+                if (this.Costume.buj > 0)
                 {
                     costIconImage.sprite = this.ticketIcon;
-                    costText.text = string.Format(StringTable.GetCachedString494(), this.Costume.ticketCost.ToString(StringTable.GetString256()));
+                    costText.text = string.Format(StringTable.GetCachedString494(), this.Costume.buj.ToString(StringTable.GetString256()));
                 }
-                else if (this.Costume.rubyCost > 0)
+                else if (this.Costume.C > 0)
                 {
                     costIconImage.sprite = this.rubyIcon;
-                    costText.text = string.Format(StringTable.GetCachedString494(), this.Costume.rubyCost.ToString(StringTable.GetString256()));
+                    costText.text = string.Format(StringTable.GetCachedString494(), this.Costume.C.ToString(StringTable.GetString256()));
                 }
                 else
                 {
@@ -114,7 +115,7 @@ namespace Bradario.PotionMaker.GUI
 
                 // Capacity is checked as the ticket balance and StorageCapacity as the ruby
                 // balance. A zero cost always passes, so only a short balance turns the text red.
-                if (character.Capacity >= this.Costume.ticketCost && character.StorageCapacity >= this.Costume.rubyCost)
+                if (character.Capacity >= this.Costume.buj && character.StorageCapacity >= this.Costume.C)
                 {
                     this.costText1.color = Palette.White;
                     this.costText2.color = Palette.White;
@@ -140,26 +141,26 @@ namespace Bradario.PotionMaker.GUI
             {
                 // These checks raise the same exception types that Purchase catches, so a short
                 // balance gets the same prompt before or after confirming.
-                if (character.Capacity < this.Costume.ticketCost)
+                if (character.Capacity < this.Costume.buj)
                 {
-                    this.PurchaseFailedByTicket(character, new IntRangeException(character.Capacity, this.Costume.ticketCost));
+                    this.PurchaseFailedByTicket(character, new IntRangeException(character.Capacity, this.Costume.buj));
                     return;
                 }
                 
-                if (character.StorageCapacity < this.Costume.rubyCost)
+                if (character.StorageCapacity < this.Costume.C)
                 {
-                    this.PurchaseFailedByRuby(character, new CountException(character.StorageCapacity, this.Costume.rubyCost));
+                    this.PurchaseFailedByRuby(character, new CountException(character.StorageCapacity, this.Costume.C));
                     return;
                 }
 
                 string costText;
-                if (this.Costume.ticketCost > 0)
+                if (this.Costume.buj > 0)
                 {
-                    costText = Localizer.Format(StringTable.GetCachedString495(), this.Costume.ticketCost);
+                    costText = Localizer.Format(StringTable.GetCachedString495(), this.Costume.buj);
                 }
-                else if (this.Costume.rubyCost > 0)
+                else if (this.Costume.C > 0)
                 {
-                    costText = Localizer.Format(StringTable.GetCachedString496(), this.Costume.rubyCost);
+                    costText = Localizer.Format(StringTable.GetCachedString496(), this.Costume.C);
                 }
                 else
                 {
@@ -167,7 +168,7 @@ namespace Bradario.PotionMaker.GUI
                 }
 
                 Action<int> action = OnPurchaseDialogEnded;
-                Dialogs.ShowMessageBoxWithButtons(Localizer.Localize(StringTable.GetCachedString497()), Localizer.Format(StringTable.GetCachedString498(), ((Costume)this.Costume).GetName(), costText), Localizer.Localize(StringTable.GetCachedString499()), Localizer.Localize(StringTable.GetCachedString500()), Direction.Up, Direction.Down, action);
+                Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString497()), Localizer.Format(StringTable.GetCachedString498(), ((Costume)this.Costume).GetName(), costText), Localizer.Get(StringTable.GetCachedString499()), Localizer.Get(StringTable.GetCachedString500()), Direction.Up, Direction.Down, action);
             }
         }
 
@@ -180,7 +181,7 @@ namespace Bradario.PotionMaker.GUI
             {
                 character.AddGood(this.Costume);
                 this.UpdateView();
-                Sound2D.PlayOneShot(this.purchasedAudioClip);
+                Sound2D.Play(this.purchasedAudioClip);
                 GameSystem.GetInstance().SaveNow();
             }
             catch (IntRangeException e1)
@@ -202,30 +203,30 @@ namespace Bradario.PotionMaker.GUI
             Action<int> action;
             // The prompt wording depends on whether the star requirement is already met. Both
             // branches use the same buttons.
-            if (this.Costume.requirement <= character.Clock.GetStarCount())
+            if (this.Costume.bui <= character.Clock.CountQualifying())
             {
                 action = OnPurchaseFailedDialogEnded1;
-                Dialogs.ShowMessageBoxWithButtons(Localizer.Localize(StringTable.GetCachedString501()), Localizer.Localize(StringTable.GetCachedString502()), Localizer.Localize(StringTable.GetCachedString503()), Localizer.Localize(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
+                Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString501()), Localizer.Get(StringTable.GetCachedString502()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
             }
             else
             {
                 action = OnPurchaseFailedDialogEnded2;
-                Dialogs.ShowMessageBoxWithButtons(Localizer.Localize(StringTable.GetCachedString504()), Localizer.Localize(StringTable.GetCachedString505()), Localizer.Localize(StringTable.GetCachedString503()), Localizer.Localize(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
+                Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString504()), Localizer.Get(StringTable.GetCachedString505()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
             }
         }
 
         private void PurchaseFailedByRuby(CityModel character, CountException exception)
         {
             Action<int> action;
-            if (this.Costume.requirement <= character.Clock.GetStarCount())
+            if (this.Costume.bui <= character.Clock.CountQualifying())
             {
                 action = OnPurchaseFailedDialogEnded3;
-                Dialogs.ShowMessageBoxWithButtons(Localizer.Localize(StringTable.GetCachedString506()), Localizer.Localize(StringTable.GetCachedString507()), Localizer.Localize(StringTable.GetCachedString503()), Localizer.Localize(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
+                Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString506()), Localizer.Get(StringTable.GetCachedString507()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
             }
             else
             {
                 action = OnPurchaseFailedDialogEnded4;
-                Dialogs.ShowMessageBoxWithButtons(Localizer.Localize(StringTable.GetCachedString508()), Localizer.Localize(StringTable.GetCachedString509()), Localizer.Localize(StringTable.GetCachedString503()), Localizer.Localize(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
+                Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString508()), Localizer.Get(StringTable.GetCachedString509()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
             }
         }
 
@@ -233,9 +234,9 @@ namespace Bradario.PotionMaker.GUI
         /// Only an exact match with this name selects the pio set. Every other protagonist gets the
         /// tia set.
         /// </summary>
-        private AssetDictionary GetThumbnails(Protagonist protagonist)
+        private AssetDictionary GetThumbnails(t protagonist)
         {
-            if (protagonist.name == StringTable.GetCachedString428())
+            if (protagonist.bur == StringTable.GetCachedString428())
             {
                 return this.pioThumbnails;
             }

@@ -17,13 +17,13 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         public void ShowCostume(CostumeReward costume)
         {
-            if (costume.GetProtagonist().name == StringTable.GetCachedString428())
+            if (costume.A().bur == StringTable.GetCachedString428())
             {
-                this.SetSprite((Sprite)this.pioCostumeSprites[costume.textureName]);
+                this.SetSprite((Sprite)this.pioCostumeSprites[costume.thumbnailKey]);
             }
             else
             {
-                this.SetSprite((Sprite)this.tiaCostumeSprites[costume.textureName]);
+                this.SetSprite((Sprite)this.tiaCostumeSprites[costume.thumbnailKey]);
             }
         }
 

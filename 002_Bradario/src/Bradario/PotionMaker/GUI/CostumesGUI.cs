@@ -27,8 +27,10 @@ namespace Bradario.PotionMaker.GUI
             base.OnEnable();
 
             var character = SessionManager.Instance().State();
-            character.AddTicketCountChangedHandler(this.OnTicketCountChanged);
-            character.AddRubyCountChangedHandler(this.OnRubyCountChanged);
+            character.CapacityIncreased += this.OnTicketCountChanged;
+            character.CapacityDecreased += this.OnTicketCountChanged;
+            character.StorageIncreased += this.OnRubyCountChanged;
+            character.StorageDecreased += this.OnRubyCountChanged;
 
             // Rebuilt on every enable from all timed offers. Both the first and final state ids of
             // each offer are recorded.
@@ -49,8 +51,10 @@ namespace Bradario.PotionMaker.GUI
             // Removes the handlers added in OnEnable. The cells are destroyed so the next enable
             // starts from an empty container.
             var character = SessionManager.Instance().State();
-            character.RemoveRubyCountChangedHandler(this.OnRubyCountChanged);
-            character.RemoveTicketCountChangedHandler(this.OnTicketCountChanged);
+            character.StorageIncreased -= this.OnRubyCountChanged;
+            character.StorageDecreased -= this.OnRubyCountChanged;
+            character.CapacityIncreased -= this.OnTicketCountChanged;
+            character.CapacityDecreased -= this.OnTicketCountChanged;
 
             EffectUtility.DestroyChildren(this.containerTransform);
         }
@@ -62,22 +66,22 @@ namespace Bradario.PotionMaker.GUI
             // Text is only rewritten on frames where the animated value reports a change.
             if (this.ticketNumberChanger.Update(deltaTime))
             {
-                this.ticketText.text = this.ticketNumberChanger.GetNumber().ToString(StringTable.GetString256());
+                this.ticketText.text = this.ticketNumberChanger.GetValue().ToString(StringTable.GetString256());
             }
             if (this.rubyNumberChanger.Update(deltaTime))
             {
-                this.rubyText.text = this.rubyNumberChanger.GetNumber().ToString(StringTable.GetString256());
+                this.rubyText.text = this.rubyNumberChanger.GetValue().ToString(StringTable.GetString256());
             }
         }
 
         private void OnTicketCountChanged(object sender, EventArgs args)
         {
-            this.ticketNumberChanger.SetNumber(SessionManager.Instance().State().Capacity);
+            this.ticketNumberChanger.SetValue(SessionManager.Instance().State().Capacity);
         }
 
         private void OnRubyCountChanged(object sender, EventArgs args)
         {
-            this.rubyNumberChanger.SetNumber(SessionManager.Instance().State().StorageCapacity);
+            this.rubyNumberChanger.SetValue(SessionManager.Instance().State().StorageCapacity);
         }
 
         /// <summary>
@@ -87,7 +91,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         private int GetSortKey(CostumeReward costume)
         {
-            if (this.alreadyPurchasedCostable.Contains(costume.id))
+            if (this.alreadyPurchasedCostable.Contains(costume.buq))
             {
                 return -costume.sortOrder;
             }

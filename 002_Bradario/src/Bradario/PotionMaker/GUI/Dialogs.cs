@@ -226,14 +226,14 @@ namespace Bradario.PotionMaker.GUI {
         }
 
         /// <summary>
-        /// Category picks the kind of quest window. Template.Type picks the information prefab, and
-        /// Outcome picks completed or processed. Values not listed show nothing.
+        /// The state picks the kind of quest window. The option's type picks the information
+        /// prefab, and Outcome picks completed or processed. Values not listed show nothing.
         /// </summary>
         public static void ShowQuestDialog(Contest aQuest) {
-            switch (aQuest.Category) {
+            switch (aQuest.GetState()) {
                 case SwitchMode.Off:
                 case SwitchMode.On:
-                    switch (aQuest.Template.Type) {
+                    switch (aQuest.Prototype().Type) {
                         case EventKind.Created:
                             ShowPhysicalQuest(aQuest);
                             break;
@@ -324,11 +324,11 @@ namespace Bradario.PotionMaker.GUI {
         }
 
         /// <summary>
-        /// The completion prefab depends on whether the quest database requires manual deployment.
+        /// The completion prefab depends on whether the client is an explorer, deployed by hand.
         /// The same key serves both completed and processed views.
         /// </summary>
         private static string GetQuestCompleteResourceKey(Contest aQuest) {
-            return aQuest.Database.Quests.RequiresManualDeployement ? StringTable.GetCachedString524() : StringTable.GetCachedString525();
+            return aQuest.Template().CanExplore ? StringTable.GetCachedString524() : StringTable.GetCachedString525();
         }
 
         public static void CloseQuestInformations() {

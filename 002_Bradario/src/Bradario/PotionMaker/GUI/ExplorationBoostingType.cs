@@ -1,9 +1,13 @@
 namespace Bradario.PotionMaker.GUI
 {
+    /// <summary>
+    /// The boost a panel of the expedition page offers: finishing one, three or eight hours
+    /// sooner.
+    /// </summary>
     public enum ExplorationBoostingType
     {
-        TimeReduce,
-        SuccessRate,
-        Coin,
+        OneHour,
+        ThreeHours,
+        EightHours,
     }
 }

@@ -80,18 +80,18 @@ namespace Bradario.PotionMaker.GUI
             nameText.color = ExplorableZoneGUI.getProperExplorationZoneNameColour(explorationZone, explorer);
 
             CoinAmount coinCost = Crop.ComputeDuration(explorationZone, explorer, explorationstyle);
-            coinCostText.text = CoinFormatter.Format(coinCost);
+            coinCostText.text = BinaryIO.Format(coinCost);
             // The text turns red when funds are below the cost. The cost is still shown so the
             // player can see the gap.
             coinCostText.color = !(game.Funds >= coinCost) ? Palette.Red : Color.white;
 
-            durationText.text = CoinFormatter.Format(explorationZone.Definition().duration);
+            durationText.text = CoinFormatter.ToTimeSpanString(explorationZone.Definition().GrowthSeconds);
             // Only a level shortage swaps the live send button for its disabled twin. Any other
             // result from ComputeStage leaves sending possible.
-            if (Crop.ComputeStage(explorationZone, explorer) == ExplorationRequisite.LevelShortage)
+            if (Crop.ComputeStage(explorationZone, explorer) == Grade.Poor)
             {
                 requirementText.text = Localizer.Format(StringTable.StringAt1054(),
-                        new object[] { explorationZone.Definition().requisiteLevel });
+                        new object[] { explorationZone.Definition().Level });
 
                 sendButtonObject.SetActive(false);
                 sendButtonDisabledObject.SetActive(true);
@@ -105,22 +105,14 @@ namespace Bradario.PotionMaker.GUI
             }
 
             // 探索可能時間帯
-            switch (explorationZone.Definition().zoneCondition)
+            TimedOffer zoneConditon = ExplorableZonesGUI.getZoneCondition(explorationZone.Definition());
+            if (zoneConditon != null)
             {
-                case ExplorationZoneCondition.Night:
-                {
-                    TimedOffer zoneConditon = ExplorableZonesGUI.getZoneCondition(explorationZone.Definition());
-                    if (zoneConditon != null)
-                    {
-                        explorablePeriodText.text = ProgressPanelBase.FormatLocalTime(zoneConditon.WindowEnd);
-                    }
-                    break;
-                }
-                default:
-                {
-                    explorablePeriodText.text = string.Empty;
-                    break;
-                }
+                explorablePeriodText.text = ProgressPanelBase.FormatLocalTime(zoneConditon.WindowEnd);
+            }
+            else
+            {
+                explorablePeriodText.text = string.Empty;
             }
 
             // Each chest index is also used inside ShowChest as an index into the zone's rewards
@@ -140,10 +132,10 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         public static void PopulateRewards(SlotState explorationZone, ItemSlot explorer, GameObject explorationRewardPrefab, RectTransform rewardContainerTransform)
         {
-            List<RectTransform> containerTransforms = new List<RectTransform>(explorationZone.Definition().rewards.Length);
+            List<RectTransform> containerTransforms = new List<RectTransform>(explorationZone.Definition().Rewards.Length);
             float margin = 10;
             float rewardTotalWidth = 0;
-            foreach (RewardEntry reward in explorationZone.Definition().rewards)
+            foreach (RewardEntry reward in explorationZone.Definition().Rewards)
             {
                 // This only adds children. ExplorationsGUI.SelectSlot clears the container before
                 // calling it.
@@ -205,14 +197,14 @@ namespace Bradario.PotionMaker.GUI
                 CityModel game = SessionManager.Instance().State();
                 Crop exploration = game.Disasters.Plant(explorationZone, explorer, explorationstyle);
 
-                // Only a casual send of the explorer that the current quest names advances the
+                // Only a Normal send of the explorer that the current quest names advances the
                 // active mission.
-                if (explorationstyle == ExplorationKind.Casual
+                if (explorationstyle == ExplorationKind.Normal
                     && game.ActiveMission != null
-                    && game.ActiveMission.getCurrentQuest().getEntity().id == explorer.GetDefinition().id
+                    && game.ActiveMission.Template().Id == explorer.GetDefinition().Id
                 )
                 {
-                    game.ActiveMission.finishQuestStage();
+                    game.ActiveMission.Advance();
                 }
 
                 Close();

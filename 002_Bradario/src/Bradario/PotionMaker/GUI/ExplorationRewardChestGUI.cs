@@ -30,7 +30,7 @@ namespace Bradario.PotionMaker.GUI
             }
 
             // The index must be within the zone's rewards array.
-            image.sprite = ExplorationRewardGUI.GetChestSprite(chestSprites, explorationZone.Definition().rewards[index]);
+            image.sprite = ExplorationRewardGUI.GetChestSprite(chestSprites, explorationZone.Definition().Rewards[index]);
         }
     }
 }

@@ -33,30 +33,31 @@ namespace Bradario.PotionMaker.GUI
             chestImage.sprite = GetChestSprite(itemReward);
             chestImage.SetNativeSize();
 
-            ChanceValue chance = Crop.AdjustQuantity(itemReward.Probability, explorationZone, explorer);
+            ChanceValue chance = Crop.AdjustQuantity(itemReward.Chance, explorationZone, explorer);
             // The colour is chosen from the unclamped chance. At or below the minimum it is red.
             // Below the reward's base probability it is orange.
-            if (chance <= ChanceValue.MinProbability)
+            if (chance <= ChanceValue.Zero)
             {
                 chanceText.color = chanceTextDangerous;
             }
-            else if (chance < itemReward.Probability)
+            else if (chance < itemReward.Chance)
             {
                 chanceText.color = chanceTextCaution;
             }
 
             // The chance is clamped for display only, after the colour choice, so a boosted value
             // above the maximum shows as the maximum.
-            if (chance > ChanceValue.MaxProbability)
+            if (chance > ChanceValue.bfr)
             {
-                chance = ChanceValue.MaxProbability;
+                chance = ChanceValue.bfr;
             }
-            chanceText.text = chance.getString(0);
+            chanceText.text = chance.Format(0);
 
             // Without a fairy, the first positive reward field decides both the prefab and the
             // amount. This order must match GetPrefab(RewardEntry) so the amount lands on the
             // matching prefab.
-            FairyData spring = itemReward.getFairy();
+            ExplorationResult reward = itemReward.CreateResult();
+            FairyData spring = reward.Fairies.Count > 0 ? reward.Fairies[0] : null;
             if (spring == null)
             {
                 GameObject rewardPrefab = GetPrefab(itemReward);
@@ -70,31 +71,31 @@ namespace Bradario.PotionMaker.GUI
                     rewardTransform.anchoredPosition = Vector2.zero;
 
                     RewardGUI rewardGUI = rewardObject.GetComponent<RewardGUI>();
-                    if (itemReward.ItemReward_1 > 0)
+                    if (reward.Coins > 0)
                     {
-                        rewardGUI.SetAmount(itemReward.ItemReward_1);
+                        rewardGUI.SetAmount(reward.Coins);
                     }
-                    else if (itemReward.HerbReward_1 > 0)
+                    else if (reward.Tickets > 0)
                     {
-                        rewardGUI.SetAmount(itemReward.HerbReward_1);
+                        rewardGUI.SetAmount(reward.Tickets);
                     }
-                    else if (itemReward.SpringWaterReward_1 > 0)
+                    else if (reward.SmallSuccessProtector > 0)
                     {
-                        rewardGUI.SetAmount(itemReward.SpringWaterReward_1);
+                        rewardGUI.SetAmount(reward.SmallSuccessProtector);
                     }
-                    else if (itemReward.RubyReward > 0)
+                    else if (reward.SmallFailureProtector > 0)
                     {
-                        rewardGUI.SetAmount(itemReward.RubyReward);
+                        rewardGUI.SetAmount(reward.SmallFailureProtector);
                     }
-                    else if (itemReward.PopReward > 0)
+                    else if (reward.LargeSuccessProtector > 0)
                     {
-                        rewardGUI.SetAmount(itemReward.PopReward);
+                        rewardGUI.SetAmount(reward.LargeSuccessProtector);
                     }
-                    else if (itemReward.WorldPointReward > 0)
+                    else if (reward.LargeFailureProtector > 0)
                     {
-                        // World points are shown after Policies.Boost, so the card shows the
-                        // boosted amount rather than the raw field.
-                        rewardGUI.SetAmount(SessionManager.Instance().State().Policies.Boost(itemReward.WorldPointReward, SlotIndex.Slot16));
+                        // Likes are shown after Policies.Boost, so the card shows the boosted
+                        // amount rather than the raw field.
+                        rewardGUI.SetAmount(SessionManager.Instance().State().Policies.Boost(reward.LargeFailureProtector, SlotIndex.Slot16));
                     }
                 }
             }
@@ -111,7 +112,7 @@ namespace Bradario.PotionMaker.GUI
                     rewardTransform.anchoredPosition = Vector2.zero;
 
                     FairyRewardGUI fairyRewardGUI = rewardObject.GetComponent<FairyRewardGUI>();
-                    fairyRewardGUI.SetSprite(fairySprites[spring.FairyKey] as Sprite);
+                    fairyRewardGUI.SetSprite(fairySprites[spring.AssetKey] as Sprite);
                 }
             }
         }
@@ -123,27 +124,28 @@ namespace Bradario.PotionMaker.GUI
 
         private GameObject GetPrefab(RewardEntry itemReward)
         {
-            if (itemReward.ItemReward_1 > 0)
+            ExplorationResult reward = itemReward.CreateResult();
+            if (reward.Coins > 0)
             {
                 return rewardPrefabs[StringTable.GetCachedString558()] as GameObject;
             }
-            else if (itemReward.HerbReward_1 > 0)
+            else if (reward.Tickets > 0)
             {
                 return rewardPrefabs[StringTable.GetCachedString559()] as GameObject;
             }
-            else if (itemReward.SpringWaterReward_1 > 0)
+            else if (reward.SmallSuccessProtector > 0)
             {
                 return rewardPrefabs[StringTable.GetCachedString560()] as GameObject;
             }
-            else if (itemReward.RubyReward > 0)
+            else if (reward.SmallFailureProtector > 0)
             {
                 return rewardPrefabs[StringTable.GetCachedString442()] as GameObject;
             }
-            else if (itemReward.PopReward > 0)
+            else if (reward.LargeSuccessProtector > 0)
             {
                 return rewardPrefabs[StringTable.GetCachedString561()] as GameObject;
             }
-            else if (itemReward.WorldPointReward > 0)
+            else if (reward.LargeFailureProtector > 0)
             {
                 return rewardPrefabs[StringTable.GetCachedString456()] as GameObject;
             }
@@ -155,7 +157,7 @@ namespace Bradario.PotionMaker.GUI
 
         private GameObject GetPrefab(SlotState explorationZone, RewardEntry itemReward)
         {
-            if (HaveFairy(itemReward.getFairy()))
+            if (HaveFairy(itemReward.CreateResult().Fairies[0]))
             {
                 return rewardPrefabs[StringTable.GetCachedString562()] as GameObject;
             }
@@ -191,18 +193,18 @@ namespace Bradario.PotionMaker.GUI
 
         /// <summary>
         /// Public and static so the chest icons and the reward cards pick the same sprite for a
-        /// reward. A non-zero rare flag overrides the kind, and kinds other than 0 and 1 share the
-        /// rare sprite.
+        /// reward. A reward that breaks the zone's streak (d) is rare and overrides the kind, and
+        /// kinds other than 0 and 1 share the rare sprite.
         /// </summary>
         public static Sprite GetChestSprite(AssetDictionary chestSprites, RewardEntry itemReward)
         {
-            if (itemReward.RareReward != 0)
+            if (itemReward.d != 0)
             {
                 return chestSprites[StringTable.GetCachedString564()] as Sprite;
             }
             else
             {
-                switch (itemReward.RewardKindType)
+                switch (itemReward.GetKind())
                 {
                     case 0:
                     {

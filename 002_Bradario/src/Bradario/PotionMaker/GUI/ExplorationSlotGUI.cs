@@ -58,7 +58,7 @@ namespace Bradario.PotionMaker.GUI
                 // The font size is reset to 18 on every Show so an earlier shrink does not carry
                 // over. It drops to 12 when the name is wider than the text rect.
                 nameText.fontSize = 18;
-                explorerImage.sprite = explorerSprites[exploration.GetSoil().GetDefinition().classKey] as Sprite;
+                explorerImage.sprite = explorerSprites[exploration.GetSoil().GetDefinition().A()] as Sprite;
                 if (nameText.preferredWidth > ((Graphic)nameText).rectTransform.sizeDelta.x)
                 {
                     nameText.fontSize = 12;
@@ -110,12 +110,12 @@ namespace Bradario.PotionMaker.GUI
             {
                 exclamationMarkObject.SetActive(exploration.HasPassed(now));
 
-                // The fill is 104 units wide at ratio 1. Example: a value of 30 against a
+                // The fill is 104 units wide at ratio 1. Example: 30 seconds elapsed of a
                 // 120-second duration gives 0.25, so the fill is 26 units.
-                float ratio = (float)exploration.WaterLeftAt(now) / (float)exploration.GetSpecies().Definition().GetDurationSeconds();
+                float ratio = (float)exploration.WaterLeftAt(now) / (float)exploration.GetSpecies().Definition().GrowthMilliseconds();
                 progressingFillTransform.sizeDelta = new Vector2(104 * ratio, progressingFillTransform.sizeDelta.y);
 
-                timeRemainingsText.text = CoinFormatter.FormatRemainingTime(exploration.SecondsUntil(now));
+                timeRemainingsText.text = CoinFormatter.ToTimeSpanString(exploration.SecondsUntil(now));
             }
         }
     }

@@ -29,10 +29,7 @@ namespace Bradario.PotionMaker.GUI
         {
             ItemSlot explorer = exploration.GetSoil();
 
-            client.Show(explorer, null, 0);
-
-            // The greeting depends on the game tier at the moment Setup runs.
-            greetingText.text = explorer.GetDefinition().GetStartText(SessionManager.Instance().State().Tier);
+            client.SetClient(explorer, null, 0);
         }
     }
 }

@@ -63,7 +63,7 @@ namespace Bradario.PotionMaker.GUI
                 CropCollection explorations = SessionManager.Instance().State().Disasters;
                 if ((0 <= selectedSlotIndex) && (selectedSlotIndex < explorations.Count))
                 {
-                    return explorations.Get(selectedSlotIndex);
+                    return explorations[selectedSlotIndex];
                 }
                 else
                 {
@@ -87,16 +87,16 @@ namespace Bradario.PotionMaker.GUI
             }
 
             CityModel game = SessionManager.Instance().State();
-            // Send panels are filled in catalog order with zones flagged EnterAtBeginning. Filling
+            // Send panels are filled in catalog order with the clients that can explore. Filling
             // stops when the panels run out, and unused panels are hidden.
             int sendSlotIndex = 0;
-            foreach (MissionTemplate explorationZone in ExplorerCatalog.GetActiveExplorationCampaignZones())
+            foreach (MissionTemplate explorationZone in ExplorerCatalog.a())
             {
-                if (explorationZone.EnterAtBeginning)
+                if (explorationZone.CanExplore)
                 {
                     // The index is incremented before the bound check, so the loop breaks right
                     // after the last panel is filled.
-                    sendExplorations[sendSlotIndex++].Show(game.Districts.GetActionablePerson(explorationZone));
+                    sendExplorations[sendSlotIndex++].Show(game.Districts[explorationZone]);
                     if (sendSlotIndex >= sendExplorations.Length)
                     {
                         break;
@@ -122,8 +122,9 @@ namespace Bradario.PotionMaker.GUI
             CityModel game = SessionManager.Instance().State();
             // These handlers are removed again in OnDisable, so the add and remove pairs must stay
             // in step.
-            game.addDiaUpdatedListener(OnDiamondUpdatedEvent);
-            game.Disasters.AddAddedHandler(OnExplorationsChanged);
+            game.StorageIncreased += OnDiamondUpdatedEvent;
+            game.StorageDecreased += OnDiamondUpdatedEvent;
+            game.Disasters.Added += OnExplorationsChanged;
 
             Refresh();
 
@@ -139,15 +140,16 @@ namespace Bradario.PotionMaker.GUI
             base.OnDisable();
 
             CityModel game = SessionManager.Instance().State();
-            game.removeDiaUpdatedListener(OnDiamondUpdatedEvent);
-            game.Disasters.RemoveAddedHandler(OnExplorationsChanged);
+            game.StorageIncreased -= OnDiamondUpdatedEvent;
+            game.StorageDecreased -= OnDiamondUpdatedEvent;
+            game.Disasters.Added -= OnExplorationsChanged;
 
             // SelectSlot added a changed handler to the selected expedition, so it is removed here
             // too.
             Crop exploration = Manager;
             if (exploration != null)
             {
-                exploration.RemoveChangedHandler(OnSelectedExplorationChanged);
+                exploration.Changed -= OnSelectedExplorationChanged;
             }
 
             showAllExplorationsTask.Stop();
@@ -177,7 +179,7 @@ namespace Bradario.PotionMaker.GUI
             {
                 if (i < explorations.Count)
                 {
-                    explorationSlots[i].Show(explorations.Get(i), false);
+                    explorationSlots[i].Show(explorations[i], false);
                 }
                 else
                 {
@@ -202,10 +204,10 @@ namespace Bradario.PotionMaker.GUI
         {
             CityModel game = SessionManager.Instance().State();
             CropCollection explorations = game.Disasters;
-            int explorerID = explorer.GetDefinition().id;
+            int explorerID = explorer.GetDefinition().Id;
             for (int i = 0; i < explorations.Count; i++)
             {
-                if (explorations.Get(i).GetSoil().GetDefinition().id == explorerID)
+                if (explorations[i].GetSoil().GetDefinition().Id == explorerID)
                 {
                     SelectSlot(i);
                     return;
@@ -219,7 +221,7 @@ namespace Bradario.PotionMaker.GUI
             Crop currentExploration = Manager;
             if (currentExploration != null)
             {
-                currentExploration.RemoveChangedHandler(OnSelectedExplorationChanged);
+                currentExploration.Changed -= OnSelectedExplorationChanged;
             }
 
             selectedSlotIndex = index;
@@ -235,20 +237,20 @@ namespace Bradario.PotionMaker.GUI
                 normalPageObject.SetActive(true);
                 emptyPageObject.SetActive(false);
 
-                selectedExploration.AddChangedHandler(OnSelectedExplorationChanged);
+                selectedExploration.Changed += OnSelectedExplorationChanged;
 
                 // Rendering starts at the plant time, and ShowExploration animates it from there.
                 renderingTime = selectedExploration.GetPlantTime();
 
-                explorerImage.sprite = explorerSprites[selectedExploration.GetSoil().GetDefinition().classKey] as Sprite;
+                explorerImage.sprite = explorerSprites[selectedExploration.GetSoil().GetDefinition().A()] as Sprite;
                 nameText.text = selectedExploration.GetSpecies().Definition().GetName();
 
-                // The three boosting panels are wired by fixed index: time, success rate, then
-                // coin.
+                // The three boosting panels are wired by fixed index, from the smallest boost to
+                // the largest.
                 Hooks.Apply(explorationBoostings.Length == 3);
-                explorationBoostings[0].Initialize(selectedExploration, ExplorationBoostingType.TimeReduce);
-                explorationBoostings[1].Initialize(selectedExploration, ExplorationBoostingType.SuccessRate);
-                explorationBoostings[2].Initialize(selectedExploration, ExplorationBoostingType.Coin);
+                explorationBoostings[0].Initialize(selectedExploration, ExplorationBoostingType.OneHour);
+                explorationBoostings[1].Initialize(selectedExploration, ExplorationBoostingType.ThreeHours);
+                explorationBoostings[2].Initialize(selectedExploration, ExplorationBoostingType.EightHours);
 
                 // Old reward cards are cleared here because PopulateRewards only appends.
                 EffectUtility.DestroyChildren(rewardContainerTransform);
@@ -273,7 +275,7 @@ namespace Bradario.PotionMaker.GUI
                     progressingObject.SetActive(true);
                     completeObject.SetActive(false);
 
-                    timeRemainingsText.text = CoinFormatter.FormatRemainingTime(exploration.SecondsUntil(renderingTime));
+                    timeRemainingsText.text = CoinFormatter.ToTimeSpanString(exploration.SecondsUntil(renderingTime));
 
                     // The first panel whose requirement meets or exceeds the remainder is still
                     // refreshed as usable. Every panel after it is marked unavailable. Example: a
@@ -284,7 +286,7 @@ namespace Bradario.PotionMaker.GUI
                     {
                         explorationBoostings[i].RefreshUsingPops();
 
-                        if ((remainSmallPops - explorationBoostings[i].GetBoosting().GetRequiredSmallPops()) <= 0)
+                        if ((remainSmallPops - explorationBoostings[i].GetBoosting().TotalSeconds) <= 0)
                         {
                             firstUnavailableIndex = i + 1;
                             break;
@@ -351,9 +353,9 @@ namespace Bradario.PotionMaker.GUI
             DateTime localBaseTime = new DateTime(2000, 1, 1, 0, 0, 0, beginTime.Kind);
             int begin = (int)(beginTime - localBaseTime).TotalSeconds;
             int end = (int)(endTime - localBaseTime).TotalSeconds;
-            while (points.Update())
+            while (points.IsRunning())
             {
-                this.renderingTime = localBaseTime + TimeSpan.FromSeconds(Easing.Lerp(begin, end, points.GetRatio()));
+                this.renderingTime = localBaseTime + TimeSpan.FromSeconds(Easing.Lerp(begin, end, points.GetProgress()));
                 RefreshRendering();
                 // selectedSlotIndex must stay a valid slot index while the animation runs.
                 explorationSlots[selectedSlotIndex].UpdateProgress(renderingTime);
@@ -413,7 +415,7 @@ namespace Bradario.PotionMaker.GUI
                 }
                 foreach (ExplorationResult visitedItemResultData in holder.Items)
                 {
-                    if (visitedItemResultData.Fairies.Length > 0)
+                    if (visitedItemResultData.Fairies.Count > 0)
                     {
                         // Only the first fairy of an item is shown.
                         showRewardDialogs.Add(() => Dialogs.ShowFairyBook(visitedItemResultData.Fairies[0], true, StockCollection.MaxStack));

@@ -30,9 +30,9 @@ namespace Bradario.PotionMaker.GUI
             {
                 CityModel game = SessionManager.Instance().State();
                 int visibleCount = 0;
-                for (int i = 0; i < Fairies.GetAll().Length; i++)
+                for (int i = 0; i < q.A().Length; i++)
                 {
-                    if (!Fairies.GetAll()[i].IsHidden)
+                    if (!q.A()[i].IsHidden)
                     {
                         visibleCount++;
                     }
@@ -54,7 +54,7 @@ namespace Bradario.PotionMaker.GUI
             CityModel game = SessionManager.Instance().State();
 
             // 보유 여부와 번호 순서로 나열합니다.
-            foreach (FairyData fairy in Fairies.GetAll().OrderBy(o => GetItemSlot(game.Policies.Find(o), o)))
+            foreach (FairyData fairy in q.A().OrderBy(o => GetItemSlot(game.Policies.FindByItem(o), o)))
             {
                 // 출현하지 않는 숨겨진 페어리를 제외합니다.
                 if (fairy.IsHidden && !existingFairies.Contains(fairy.Id))
@@ -63,7 +63,7 @@ namespace Bradario.PotionMaker.GUI
                 }
 
                 // 보유 여부에 따라 보유 페어리 또는 보유하지 않은 페어리를 나열합니다.
-                StockSlot item = game.Policies.Find(fairy);
+                StockSlot item = game.Policies.FindByItem(fairy);
                 GameObject slot = (GameObject)Instantiate(itemSlotPrefab);
                 slot.GetComponent<FairySlotGUI>().Display(fairy, item);
                 yield return slot;
@@ -84,18 +84,19 @@ namespace Bradario.PotionMaker.GUI
                 // 그 제안에 속한 직업을 찾습니다.
                 foreach (int jobID in offer.Quantities)
                 {
-                    Job job = Jobs.Find(jobID);
-                    // Offer quantities can name jobs that Jobs.Find does not resolve, and those
+                    r job = T.A(jobID);
+                    // Offer quantities can name jobs that T.A does not resolve, and those
                     // are skipped.
                     if (job == null) continue;
 
                     // 그 직업에 드는 페어리 중에서
-                    foreach (RewardEntry reward in job.FairyRewards)
+                    foreach (RewardEntry reward in job.Rewards)
                     {
-                        if (reward.FairyId == 0) continue;
-
                         // 페어리 번호를 가져옵니다.
-                        existingFairies.Add(reward.FairyId);
+                        foreach (FairyData fairy in reward.CreateResult().Fairies)
+                        {
+                            existingFairies.Add(fairy.Id);
+                        }
                     }
                 }
             }

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -107,7 +108,7 @@ namespace Bradario.PotionMaker.GUI
         public void ShowFairyDetails(FairyData fairy, bool applyAnimation, int levelUp)
         {
             CityModel game = SessionManager.Instance().State();
-            StockSlot item = game.Policies.Find(fairy);
+            StockSlot item = game.Policies.FindByItem(fairy);
             // An unowned fairy is shown through a placeholder slot with count 0 and owned false,
             // which hides both equip buttons.
             ApplyFairy(item ?? new StockSlot(fairy, 0), item != null, applyAnimation, levelUp);
@@ -121,7 +122,7 @@ namespace Bradario.PotionMaker.GUI
             currentAcquiredFairy = item;
             currentOwned = owned;
             SetFairyObject(item.GetItem(), owned);
-            nameText.text = item.GetItem().Name;
+            nameText.text = item.GetItem().GetName();
             Transform rarityTrans = rarityObject.transform;
             // Hides the first (childCount − Rarity) children and leaves the last Rarity ones. For
             // example, 5 children with rarity 3 hide children 0 and 1.
@@ -137,7 +138,7 @@ namespace Bradario.PotionMaker.GUI
             }
 
             // 레벨업 연출
-            if (levelUp > 0 && item.GetCount() < item.GetItem().GetLevelLimit())
+            if (levelUp > 0 && item.GetCount() < item.GetItem().MaxCount())
             {
                 // The animation runs only for a positive levelUp below the level limit, and
                 // otherwise the final values are shown at once. Both runners are created before
@@ -193,9 +194,9 @@ namespace Bradario.PotionMaker.GUI
             yield return new WaitForSeconds(0.3f);
             Timer animation = new Timer(0.6f);
             int prevFairyRarity = item.GetCapacity();
-            while (animation.Continues())
+            while (animation.IsRunning())
             {
-                item.SetCount(Easing.Lerp(prevLevel, currLevel, animation.Value));
+                item.SetCount(Easing.Lerp(prevLevel, currLevel, animation.GetProgress()));
                 SetInformation(item);
                 // Each change in GetCapacity during the climb pulses the level label.
                 if (prevFairyRarity != item.GetCapacity())
@@ -217,11 +218,11 @@ namespace Bradario.PotionMaker.GUI
         {
             Transform tr = levelText.transform;
             Timer fade = new Timer(0.3f);
-            while (fade.Continues())
+            while (fade.IsRunning())
             {
                 // The sine gives 1, then 1.2 at mid-time, then 1 again over 0.3 s. Scale is reset
                 // to one afterwards.
-                float scale = 1f + Mathf.Sin(fade.Value * Mathf.PI) * 0.2f;
+                float scale = 1f + Mathf.Sin(fade.GetProgress() * Mathf.PI) * 0.2f;
                 tr.localScale = new Vector3(scale, scale, 1f);
                 yield return null;
             }
@@ -267,19 +268,18 @@ namespace Bradario.PotionMaker.GUI
                 // 본문
                 StringBuilder result = new StringBuilder();
                 result.AppendLine(Localizer.Format(StringTable.GetString1254(), new object[] { item.GetCapacity() }));
-                result.AppendLine(Localizer.Format(StringTable.GetString1255(), new object[] { item.GetItem().GetMaxLevel() }));
+                result.AppendLine(Localizer.Format(StringTable.GetString1255(), new object[] { item.GetItem().A() }));
                 // Below max level the offset and range are shown. At max level one value fills
                 // both places.
-                if (item.GetCapacity() < item.GetItem().GetMaxLevel())
+                if (item.GetCapacity() < item.GetItem().A())
                 {
                     result.AppendLine(Localizer.Format(StringTable.GetString1256(), new object[] { item.GetOffset().ToString(StringTable.GetString256()), item.GetRange().ToString(StringTable.GetString256()) }));
                 }
                 else
                 {
-                    // This takes the second-to-last LevelProperties entry, so the array needs at
-                    // least two entries or the index throws.
-                    LevelProperties lp = item.GetItem().LevelProperties[item.GetItem().LevelProperties.Length - 2];
-                    string value = (lp.Value2 - lp.Value1).ToString(StringTable.GetString256());
+                    // At max level the slot is in the last level, so its range is the width of
+                    // that level.
+                    string value = item.GetRange().ToString(StringTable.GetString256());
                     result.AppendLine(Localizer.Format(StringTable.GetString1256(), new object[] { value, value }));
                 }
                 return result.ToString();
@@ -289,13 +289,13 @@ namespace Bradario.PotionMaker.GUI
                 // 출현 정보
                 string source = string.Empty;
                 int fairyId = item.GetItem().Id;
-                foreach (Job job in Jobs.GetAll())
+                foreach (r job in T.A())
                 {
-                    foreach (RewardEntry reward in job.FairyRewards)
+                    foreach (RewardEntry reward in job.Rewards)
                     {
-                        if (reward.FairyId == fairyId)
+                        if (reward.CreateResult().Fairies.Any(f => f.Id == fairyId))
                         {
-                            source = string.Format(StringTable.GetString1257(), Localizer.Get(StringTable.GetCachedString529()), job.Name);
+                            source = string.Format(StringTable.GetString1257(), Localizer.Get(StringTable.GetCachedString529()), job.GetName());
                             // break leaves only the inner loop, so the last job that rewards this
                             // fairy sets the source.
                             break;
@@ -327,7 +327,7 @@ namespace Bradario.PotionMaker.GUI
         private void OnActivateButtonClick()
         {
             CityModel game = SessionManager.Instance().State();
-            game.Policies.Equip(currentAcquiredFairy);
+            game.Policies.Select(currentAcquiredFairy);
             Dialogs.CloseFairiesDialogs();
             Close();
         }
@@ -338,7 +338,7 @@ namespace Bradario.PotionMaker.GUI
         private void OnDeactivateButtonClick()
         {
             CityModel game = SessionManager.Instance().State();
-            game.Policies.Unequip(currentAcquiredFairy);
+            game.Policies.Consume(currentAcquiredFairy);
             Dialogs.CloseFairiesDialogs();
             Close();
         }

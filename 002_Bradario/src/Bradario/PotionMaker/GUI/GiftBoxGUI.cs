@@ -52,8 +52,8 @@ namespace Bradario.PotionMaker.GUI
 
             // ShowLine returns true only when the line is shown and an icon row exists, so icons
             // are created only in that case.
-            if (this.ShowLine(ref y, gift.Coins > 0, this.coinText, Localizer.Format(StringTable.StringAt1060(), new object[] { CoinFormatter.Format(gift.Coins) })))
-                InstantiateReward<RewardGUI>(instantiatedRewards, StringTable.GetCachedString558()).SetAmountText(CoinFormatter.Format(gift.Coins));
+            if (this.ShowLine(ref y, gift.Coins > 0, this.coinText, Localizer.Format(StringTable.StringAt1060(), new object[] { BinaryIO.Format(gift.Coins) })))
+                InstantiateReward<RewardGUI>(instantiatedRewards, StringTable.GetCachedString558()).SetAmountText(BinaryIO.Format(gift.Coins));
 
             if (this.ShowLine(ref y, gift.Tickets > 0, this.ticketText, Localizer.Format(StringTable.StringAt1061(), new object[] { gift.Tickets.ToString(StringTable.GetString256()) })))
                 InstantiateReward<RewardGUI>(instantiatedRewards, StringTable.GetCachedString559()).SetAmount(gift.Tickets);
@@ -79,15 +79,15 @@ namespace Bradario.PotionMaker.GUI
 
             foreach (CostumeReward costume in gift.Costumes)
             {
-                // Costumes with a null or empty Key are skipped, both in the text and in the
+                // Costumes and fairies with no asset key are skipped, both in the text and in the
                 // icons.
-                if (this.AppendText(sb, !string.IsNullOrEmpty(costume.Key), ((Costume)costume).GetName()))
+                if (this.AppendText(sb, !string.IsNullOrEmpty(costume.thumbnailKey), ((Costume)costume).GetName()))
                     InstantiateReward<CostumeRewardGUI>(instantiatedRewards, StringTable.StringAt1068()).ShowCostume(costume);
             }
 
             foreach (FairyData fairy in gift.Fairies)
             {
-                if (this.AppendText(sb, !string.IsNullOrEmpty(fairy.Key), ((Costume)fairy).GetName()))
+                if (this.AppendText(sb, !string.IsNullOrEmpty(fairy.AssetKey), ((Costume)fairy).GetName()))
                     InstantiateReward<FairyRewardGUI>(instantiatedRewards, StringTable.GetCachedString562()).SetFairyFromData(fairy);
             }
 

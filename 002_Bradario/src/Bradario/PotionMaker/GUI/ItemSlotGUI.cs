@@ -73,7 +73,7 @@ namespace Bradario.PotionMaker.GUI
                 // The level label appears only for Equipment and is hidden for every other item.
                 if (this.levelText != null && item is Equipment)
                 {
-                    this.levelText.SetText(((Equipment)item).Level.ToString());
+                    this.levelText.SetText(((Equipment)item).bvd.ToString());
                     levelLabelImage.gameObject.SetActive(true);
                 }
                 else if (this.levelLabelImage != null)
@@ -125,9 +125,9 @@ namespace Bradario.PotionMaker.GUI
             // The jingle runs 0.2 seconds, rotating by curve(ratio) × jingleAmount degrees. A
             // curve value of 0.5 with jingleAmount 10 gives 5°.
             Timer timer = new Timer(0.2f);
-            while (timer.Next())
+            while (timer.IsRunning())
             {
-                float angle = this.jingleCurve.Evaluate(timer.Ratio()) * this.jingleAmount;
+                float angle = this.jingleCurve.Evaluate(timer.GetProgress()) * this.jingleAmount;
                 iconTransform.localRotation = Quaternion.Euler(0.0f, 0.0f, angle);
                 yield return null;
             }

@@ -67,27 +67,27 @@ namespace Bradario.PotionMaker.GUI
             }
 
             var player = SessionManager.Instance().State();
-            var goal = quest.Goal();
+            var goal = quest.GetEquipment();
 
             // A request may have no goal. The speech is then generated with empty goal and hint
             // strings.
             if (goal != null)
             {
-                var goalFormat = string.Format(StringTable.StringAt1034(), goal.CountForScript, goal.GetDescription());
-                var targetHintFormat = goal.GetHintFormat();
+                var goalFormat = string.Format(StringTable.StringAt1034(), quest.GetQuantity(), goal.GetName());
+                var targetHintFormat = goal.GetSummary();
 
                 // The goal text is wrapped in orange before being placed into the generated
                 // speech.
-                this.speechText.text = quest.Sender().Template().PickAndGenerate(player.Tier, quest.Prototype().DialogIndex(), Palette.WrapOrange(goalFormat), targetHintFormat);
+                this.speechText.text = quest.Sender().GetDefinition().PickAndGenerate(player.Tier, quest.Prototype().Label, Palette.WrapOrange(goalFormat), targetHintFormat);
             }
             else
             {
-                this.speechText.text = quest.Sender().Template().PickAndGenerate(player.Tier, quest.Prototype().DialogIndex(), string.Empty, string.Empty);
+                this.speechText.text = quest.Sender().GetDefinition().PickAndGenerate(player.Tier, quest.Prototype().Label, string.Empty, string.Empty);
             }
 
             if (this.conditionText != null)
             {
-                this.conditionText.text = string.Format(StringTable.StringAt1075(), Localizer.Get(StringTable.GetCachedString708()), quest.Prototype().RequirePowerLevel());
+                this.conditionText.text = string.Format(StringTable.StringAt1075(), Localizer.Get(StringTable.GetCachedString708()), quest.GetEquipment().bvd);
             }
 
             // The optional elements are null-checked so the same script can drive layouts that
@@ -110,12 +110,12 @@ namespace Bradario.PotionMaker.GUI
 
             if (this.requiredPotionCountText != null)
             {
-                this.requiredPotionCountText.text = string.Format(StringTable.StringAt1036(), quest.Count());
+                this.requiredPotionCountText.text = string.Format(StringTable.StringAt1036(), quest.GetQuantity());
             }
 
             if (this.progressText != null)
             {
-                this.progressText.text = string.Format(StringTable.GetCachedString581(), quest.GoalCount(), quest.Count());
+                this.progressText.text = string.Format(StringTable.GetCachedString581(), quest.GetAmount(), quest.GetQuantity());
             }
 
             // Not null-checked, so every layout using this dialog must assign reward.
@@ -239,7 +239,7 @@ namespace Bradario.PotionMaker.GUI
             // 탐사 상태 갱신
             if (this.sendExplorationObject != null)
             {
-                if (this.quest.Sender().Template().CanExplore)
+                if (this.quest.Sender().GetDefinition().CanExplore)
                 {
                     var player = SessionManager.Instance().State();
                     var statusManager = player.Disasters;
@@ -290,17 +290,17 @@ namespace Bradario.PotionMaker.GUI
         }
 
         /// <summary>
-        /// Finds the goal's potion by prototype ID and opens its book entry. If no potion matches,
-        /// nothing opens.
+        /// Finds the card of the goal's potion by potion id and opens its book entry. If no card
+        /// matches, nothing opens.
         /// </summary>
         private void HandleRequiredPotionSlotClick()
         {
-            var goal = this.quest.Goal();
+            var goal = this.quest.GetEquipment();
             if (goal != null)
             {
-                foreach (Companion potion in Catalog.Potions())
+                foreach (Companion potion in Catalog.A())
                 {
-                    if (potion.Prototype().ID == goal.ID)
+                    if (potion.A().bvc == goal.bvc)
                     {
                         Dialogs.ShowItemBook(potion, false);
                         break;
@@ -311,7 +311,7 @@ namespace Bradario.PotionMaker.GUI
 
         private void HandleSendButtonClick()
         {
-            Dialogs.ShowExplorableZones(this.quest.Sender(), ExplorationKind.A);
+            Dialogs.ShowExplorableZones(this.quest.Sender(), ExplorationKind.Normal);
         }
 
         private void HandleExplorationsButtonClick()

@@ -77,7 +77,7 @@ namespace Bradario.PotionMaker.GUI
             // The timer may tick before ShowQuest has supplied a quest.
             if (this.quest != null)
             {
-                this.timeRemainingsText.text = string.Format(StringTable.GetString14(), Localizer.Get(StringTable.StringAt1037()), Palette.WrapDark(CoinFormatter.ToTimerString(this.quest.TimeToExpectedEnd())));
+                this.timeRemainingsText.text = string.Format(StringTable.GetString14(), Localizer.Get(StringTable.StringAt1037()), Palette.WrapDark(CoinFormatter.ToTimeSpanString(this.quest.TimeToExpectedEnd())));
             }
         }
     }

@@ -25,7 +25,7 @@ namespace Bradario.PotionMaker.GUI
             // Both this method and GetRewardPrefab pick the first positive reward field in the
             // same order: coin, power stone, magic stone, mystery stone, Money1, Money2. Keep the
             // two chains in step, or the prefab and the amount will disagree.
-            var rewardPrefab = this.GetRewardPrefab(questEntry.Sender().Template());
+            var rewardPrefab = this.GetRewardPrefab(questEntry.Sender().GetDefinition());
             if (rewardPrefab != null)
             {
                 var instance = Instantiate(rewardPrefab);
@@ -48,13 +48,13 @@ namespace Bradario.PotionMaker.GUI
                 // Every reward prefab must carry a RewardGUI, since it is used without a null
                 // check.
                 var rewardGUI = instance.GetComponent<RewardGUI>();
-                var prototype = questEntry.Sender().Template();
+                var prototype = questEntry.Sender().GetDefinition();
 
                 if (prototype.RewardCoin > 0)
                 {
-                    // Type 0 or SwitchMode.On shows the template's base coin through a format
-                    // string. Other types show the adjusted reward, abbreviated.
-                    if (questEntry.Type() == 0 || questEntry.Type() == SwitchMode.On)
+                    // State 0 (Off) or SwitchMode.On shows the template's base coin through a
+                    // format string. Other states show the adjusted reward, abbreviated.
+                    if (questEntry.GetState() == 0 || questEntry.GetState() == SwitchMode.On)
                     {
                         rewardGUI.SetAmountText(Localizer.Format(StringTable.GetCachedString584(), prototype.RewardCoin));
                     }
@@ -81,9 +81,9 @@ namespace Bradario.PotionMaker.GUI
                 }
                 else if (prototype.RewardMoney2 > 0)
                 {
-                    // The amount shown is the result of a Policies lookup keyed by RewardMoney2,
-                    // not RewardMoney2 itself.
-                    rewardGUI.SetAmount(SessionManager.Instance().State().Policies.Find(prototype.RewardMoney2, SlotIndex.Slot16));
+                    // The amount shown is RewardMoney2 boosted by the Slot16 policies, not
+                    // RewardMoney2 itself.
+                    rewardGUI.SetAmount(SessionManager.Instance().State().Policies.Boost(prototype.RewardMoney2, SlotIndex.Slot16));
                 }
             }
 

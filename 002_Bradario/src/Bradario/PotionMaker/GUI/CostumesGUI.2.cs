@@ -1,0 +1,33 @@
+using App.Engine.Events;
+using Bindings;
+using Errors;
+using StringTables;
+using System.Collections;
+using System.Linq;
+using UnityEngine;
+
+namespace Bradario.PotionMaker.GUI
+{
+    public sealed partial class CostumesGUI
+    {
+        /// <summary>
+        /// Shows the star count and balances, then adds one cell per costume of the current
+        /// character, one a frame, in GetSortKey order.
+        /// </summary>
+        private IEnumerator Populate()
+        {
+            var character = SessionManager.Instance().State();
+            this.starText.text = character.Clock.CountQualifying().ToString(StringTable.GetString256());
+            this.ticketNumberChanger.SetValue(character.Capacity);
+            this.rubyNumberChanger.SetValue(character.StorageCapacity);
+
+            foreach (CostumeReward costume in Goods.A().Where(c => character.Tier.A(c)).OrderBy(this.GetSortKey))
+            {
+                var cell = (GameObject)Instantiate(this.costumePrefab);
+                cell.transform.SetParent(this.containerTransform, false);
+                cell.GetComponent<CostumeGUI>().SetCostume(costume);
+                yield return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,205 @@
+// The scene the engine would load from the game's scene file, built in code: GameSystem with its
+// datasheets and language files, a canvas with the dialog host and its dialog prefabs, and the
+// notification system. Art and screens that are not part of the source are blank placeholders.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Bindings;
+using Bradario.PotionMaker;
+using Bradario.PotionMaker.GUI;
+using Collections;
+using Galvovia;
+using StringTables;
+using UnityEngine;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+namespace Player
+{
+    /// <summary>
+    /// A screen whose class is not part of the source: the prefab carries a plain dialog.
+    /// </summary>
+    public sealed class BlankDialog : DialogBase
+    {
+    }
+
+    public static class Scene
+    {
+        /// <summary>The folder of the datasheets and language files, found above the working folder.</summary>
+        public static string FindResources()
+        {
+            foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+            {
+                for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
+                {
+                    string candidate = Path.Combine(dir.FullName, "002_Bradario", "Resources");
+                    if (Directory.Exists(candidate))
+                    {
+                        return candidate;
+                    }
+                }
+            }
+            throw new DirectoryNotFoundException("002_Bradario/Resources");
+        }
+
+        /// <summary>Builds the scene; GameSystem wakes first, so the data is loaded before anything else runs.</summary>
+        public static void Build(string resources)
+        {
+            GameObject prefabs = new GameObject("Prefabs");
+            prefabs.SetActive(false);
+
+            GameObject system = Inactive("GameSystem", null);
+            GameSystem game = system.AddComponent<GameSystem>();
+            game.datasheets = Datasheets(resources);
+            game.strings = Languages(resources);
+
+            GameObject canvasObject = Inactive("Canvas", null);
+            game.mainCanvas = canvasObject.AddComponent<Canvas>();
+            GameObject host = Inactive("Dialogs", canvasObject.transform);
+            host.SetActive(true);
+            host.AddComponent<Image>();
+            Dialogs dialogs = host.AddComponent<Dialogs>();
+            dialogs.dialogPrefabs = DialogPrefabs(prefabs.transform);
+            dialogs.upgradesPrefab = Prefab(typeof(UpgradesGUI), prefabs.transform);
+            dialogs.miscellaneousPrefab = Prefab(typeof(BlankDialog), prefabs.transform);
+            dialogs.statsPrefab = Prefab(typeof(BlankDialog), prefabs.transform);
+
+            GameObject notifications = Inactive("NotificationSystem", null);
+            notifications.AddComponent<NotificationSystem>();
+
+            system.SetActive(true);
+            canvasObject.SetActive(true);
+            notifications.SetActive(true);
+        }
+
+        private static GameObject Inactive(string name, Transform parent)
+        {
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            go.transform.SetParent(parent, false);
+            return go;
+        }
+
+        private static GameObject Prefab(Type screen, Transform holder)
+        {
+            GameObject prefab = new GameObject(screen.Name);
+            prefab.transform.SetParent(holder, false);
+            prefab.AddComponent<CanvasGroup>();
+            prefab.AddComponent(screen);
+            return prefab;
+        }
+
+        /// <summary>An asset table whose keys are sorted ordinally, as the engine's asset build sorts them.</summary>
+        private static AssetDictionary Assets(IDictionary<string, Object> entries)
+        {
+            var keys = new List<string>(entries.Keys);
+            keys.Sort(StringComparer.Ordinal);
+            var assets = new Object[keys.Count];
+            for (int i = 0; i < keys.Count; i++)
+            {
+                assets[i] = entries[keys[i]];
+            }
+            AssetDictionary dictionary = ScriptableObject.CreateInstance<AssetDictionary>();
+            Engine.SetSerialized(dictionary, "keys", keys.ToArray());
+            Engine.SetSerialized(dictionary, "assets", assets);
+            Engine.SetSerialized(dictionary, "paths", new string[keys.Count]);
+            Engine.SetSerialized(dictionary, "assetNames", new string[keys.Count]);
+            return dictionary;
+        }
+
+        /// <summary>A data file as the asset build packs it: deflated.</summary>
+        private static TextAsset Packed(string file)
+        {
+            return new TextAsset(Compression.Deflate(File.ReadAllBytes(file))) { name = Path.GetFileNameWithoutExtension(file) };
+        }
+
+        /// <summary>The file (in the resources folder, without ".json") of each datasheet the game asks for.</summary>
+        public static Dictionary<string, string> DatasheetFiles()
+        {
+            return new Dictionary<string, string>
+            {
+                { StringTable.GetString349(), "potions" },
+                { StringTable.GetString350(), "companions" },
+                { StringTable.GetString351(), "upgrades" },
+                { StringTable.GetString352(), "fairies" },
+                { StringTable.GetString353(), "products" },
+                { StringTable.GetString354(), "costumes" },
+                { StringTable.GetString355(), "characters" },
+                { StringTable.GetString356(), "achievements" },
+                { StringTable.GetString357(), "zones" },
+            };
+        }
+
+        private static AssetDictionary Datasheets(string resources)
+        {
+            var entries = new Dictionary<string, Object>();
+            foreach (KeyValuePair<string, string> pair in DatasheetFiles())
+            {
+                entries[pair.Key] = Packed(Path.Combine(resources, pair.Value + ".json"));
+            }
+            return Assets(entries);
+        }
+
+        private static AssetDictionary Languages(string resources)
+        {
+            var entries = new Dictionary<string, Object>();
+            foreach (string language in Enum.GetNames(typeof(SupportedLanguage)))
+            {
+                entries[language] = Packed(Path.Combine(resources, language + ".json"));
+            }
+            return Assets(entries);
+        }
+
+        private static AssetDictionary DialogPrefabs(Transform holder)
+        {
+            var screens = new Dictionary<string, Type>
+            {
+                { StringTable.GetCachedString457(), typeof(BlankDialog) },
+                { StringTable.GetCachedString458(), typeof(BlankDialog) },
+                { StringTable.GetCachedString510(), typeof(BlankDialog) },
+                { StringTable.GetCachedString511(), typeof(BlankDialog) },
+                { StringTable.GetCachedString512(), typeof(BlankDialog) },
+                { StringTable.GetCachedString513(), typeof(BlankDialog) },
+                { StringTable.GetCachedString514(), typeof(BlankDialog) },
+                { StringTable.GetCachedString515(), typeof(MailGUI) },
+                { StringTable.GetCachedString516(), typeof(BlankDialog) },
+                { StringTable.GetCachedString517(), typeof(HelpGUI) },
+                { StringTable.GetCachedString518(), typeof(QuestInformationGUI) },
+                { StringTable.GetCachedString519(), typeof(QuestInformationGUI) },
+                { StringTable.GetCachedString520(), typeof(QuestInformationGUI) },
+                { StringTable.GetCachedString521(), typeof(QuestInformationGUI) },
+                { StringTable.GetCachedString522(), typeof(QuestInformationGUI) },
+                { StringTable.GetCachedString523(), typeof(QuestProgressingGUI) },
+                { StringTable.GetCachedString524(), typeof(QuestCompleteGUI) },
+                { StringTable.GetCachedString525(), typeof(QuestCompleteGUI) },
+                { StringTable.GetCachedString526(), typeof(ExplorableZonesGUI) },
+                { StringTable.GetCachedString527(), typeof(ExplorationReadyGUI) },
+                { StringTable.GetCachedString528(), typeof(ExplorationStartGUI) },
+                { StringTable.GetCachedString529(), typeof(ExplorationsGUI) },
+                { StringTable.GetCachedString530(), typeof(BlankDialog) },
+                { StringTable.GetCachedString531(), typeof(BlankDialog) },
+                { StringTable.GetCachedString532(), typeof(ThirdPartyCouponEventInformationGUI) },
+                { StringTable.GetCachedString533(), typeof(RemoteEventInformationGUI) },
+                { StringTable.GetCachedString534(), typeof(RemoteEventInformationGUI) },
+                { StringTable.GetCachedString535(), typeof(RemoteEventInformationGUI) },
+                { StringTable.GetCachedString536(), typeof(ItemBookGUI) },
+                { StringTable.GetCachedString537(), typeof(FairyBookGUI) },
+                { StringTable.GetCachedString538(), typeof(MessageBoxGUI) },
+                { StringTable.GetCachedString542(), typeof(BlankDialog) },
+                { StringTable.GetCachedString544(), typeof(GiftBoxGUI) },
+                { StringTable.GetCachedString545(), typeof(GainedTicketGUI) },
+                { StringTable.GetCachedString546(), typeof(BlankDialog) },
+                { StringTable.GetCachedString547(), typeof(BlankDialog) },
+                { StringTable.GetCachedString548(), typeof(ScenarioGUI) },
+                { StringTable.GetCachedString549(), typeof(BlankDialog) },
+                { StringTable.GetCachedString550(), typeof(LoadingGUI) },
+            };
+            var entries = new Dictionary<string, Object>();
+            foreach (KeyValuePair<string, Type> pair in screens)
+            {
+                entries[pair.Key] = Prefab(pair.Value, holder);
+            }
+            return Assets(entries);
+        }
+    }
+}

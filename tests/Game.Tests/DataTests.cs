@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using App.Engine.Events;
+using App.Engine.Model;
+using Bindings;
+using Collections;
+using Errors;
+using Model;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class DataTests
+    {
+        [Fact]
+        public void AllNineDatasheetsLoadAndAnswerTheirLookups()
+        {
+            Fixtures.LoadData();
+
+            Equipment potion = IdConverter.A(Equipment.A(1, 2));
+            Assert.Equal(2, potion.bvd);
+            Assert.Equal(4, potion.A());
+            Assert.Equal(Equipment.A(1, 3), potion.B().buq);
+            Assert.Null(IdConverter.A(Equipment.A(1, 4)).B());
+            Assert.Equal(4, IdConverter.A().Length);
+
+            Companion crystal = Catalog.A(3);
+            Assert.Equal(Tier.Minimal, crystal.bus);
+            Assert.Same(IdConverter.A(Equipment.A(2, 1)), crystal.A());
+
+            u idle2 = AgreementFactory.A(StatusLevel.Idle, 2);
+            Assert.Equal((CoinAmount)100, idle2.buw);
+            Assert.Same(idle2, AgreementFactory.A(StatusLevel.Idle, 1).a());
+            Assert.Null(AgreementFactory.A(StatusLevel.Idle, 3).a());
+            Assert.All(Enum.GetValues(typeof(StatusLevel)).Cast<StatusLevel>(), level => Assert.NotNull(AgreementFactory.A(level, 1)));
+
+            Assert.Equal(5, Goods.A(2).C);
+            Assert.Null(Goods.A(99));
+            Assert.Equal(1, CharacterId.A().a().buq);
+            Assert.True(CharacterId.A(2).A(Goods.A(4)));
+            Assert.False(CharacterId.A(2).A(Goods.A(2)));
+
+            r cave = T.A(2);
+            Assert.Same(T.A(1), cave.C());
+            Assert.Equal(3, cave.Rewards.Length);
+            Assert.Equal(2, cave.Rewards[0].CreateResult().Rubies);
+            Assert.Same(q.A(2), cave.Rewards[2].CreateResult().Fairies[0]);
+
+            FairyData sprout = q.A(1);
+            Assert.Equal(300, sprout.MaxCount());
+            Assert.Equal(2, sprout.GetLevel(150).Capacity);
+            Assert.Equal(0.5f, sprout.GetLevel(150).Ratio(100));
+
+            Assert.Equal("rubies.small", Store.GetProducts()[0].g());
+            Assert.Equal(3, v.A().Length);
+
+            // Built in code once the sheets are read.
+            Assert.Equal(60000, b.GetStages()[0].durationMs);
+            Assert.Equal(11, e.A(EventKind.Created).Length);
+            Assert.Equal(15, ExplorerCatalog.a().Length);
+            Assert.Equal(2, ExplorerCatalog.A(1).A(500).btv);
+        }
+
+        [Fact]
+        public void CoinAmountsAddCompareAndFormatPastLong()
+        {
+            CoinAmount big = long.MaxValue;
+            CoinAmount sum = big + big;
+            Assert.True(sum > big);
+            Assert.Equal(big, sum - big);
+            Assert.Equal("18446744073709551614", sum.ToString());
+            Assert.Equal("18,446,744,073,709,551,614", BinaryIO.Format(sum));
+            Assert.True((CoinAmount)5 < 6L);
+            Assert.Equal((CoinAmount)3, (CoinAmount)7 / 2);
+            Assert.Equal((CoinAmount)250, BinaryIO.A((CoinAmount)1000, 0.25));
+            Assert.Equal((CoinAmount)200, CoinAmount.A(250, 200));
+            Assert.Equal((CoinAmount)0, CoinAmount.Default());
+        }
+
+        [Fact]
+        public void ChancesRollWithTheirOdds()
+        {
+            var random = new Random(7);
+            int passed = 0;
+            for (int i = 0; i < 10000; i++)
+            {
+                if (MoneyCodec.Roll(random, new ChanceValue(0.3)))
+                {
+                    passed++;
+                }
+            }
+            Assert.InRange(passed, 2800, 3200);
+            Assert.False(MoneyCodec.Roll(random, ChanceValue.Zero));
+            Assert.True(MoneyCodec.Roll(random, ChanceValue.bfr));
+            Assert.Equal(0.1, ChanceValue.From(10).Rate(), 6);
+            Assert.Equal(0.35, (ChanceValue.From(10) + new ChanceValue(0.25)).Rate(), 6);
+        }
+
+        [Fact]
+        public void CodecsRoundTrip()
+        {
+            string text = "{\"zone\": 3, \"name\": \"Dürer 漢字\"}";
+            Assert.Equal(text, TextCodec.A(TextCodec.A(text, 23273), 23273));
+            Assert.NotEqual(text, TextCodec.A(text, 23273));
+            Assert.Equal(text, TextCodec.Decode(TextCodec.Encode(text)));
+            // The scrambled text survives UTF-8, as saves and preferences store it.
+            Assert.Equal(TextCodec.A(text, 23273), Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(TextCodec.A(text, 23273))));
+
+            byte[] data = Encoding.UTF8.GetBytes(string.Concat(Enumerable.Repeat("potion ", 500)));
+            byte[] packed = Compression.Deflate(data);
+            Assert.True(packed.Length < data.Length / 10);
+            Assert.Equal(data, Compression.Inflate(packed));
+
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            var dictionary = new Dictionary<int, string> { { 1, "a" }, { 7, "b" } };
+            CollectionIO.A(writer, dictionary, (w, k) => w.Write(k), (w, value) => w.Write(value));
+            CollectionIO.A(writer, new List<int> { 3, 1, 2 }, (w, item) => w.Write(item));
+            CollectionIO.a(writer, new Counter());
+            CollectionIO.a(writer, null);
+            BinaryIO.A(writer, (CoinAmount)long.MaxValue * 1000);
+            MoneyCodec.A(writer, new ChanceValue(0.125));
+            stream.Position = 0;
+            var reader = new BinaryReader(stream);
+            Assert.Equal(dictionary, CollectionIO.A(reader, r => r.ReadInt32(), r => r.ReadString()));
+            Assert.Equal(new[] { 3, 1, 2 }, CollectionIO.a(reader, r => r.ReadInt32()));
+            Assert.NotNull(CollectionIO.A(reader, r => new Counter(r, null)));
+            Assert.Null(CollectionIO.A(reader, r => new Counter(r, null)));
+            Assert.Equal((CoinAmount)long.MaxValue * 1000, BinaryIO.A(reader));
+            Assert.Equal(125000, MoneyCodec.A(reader).Raw);
+            Assert.Equal(stream.Length, stream.Position);
+        }
+    }
+}

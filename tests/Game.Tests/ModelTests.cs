@@ -1,0 +1,365 @@
+using System;
+using System.IO;
+using System.Linq;
+using App.Engine.Events;
+using App.Engine.Model;
+using Bindings;
+using Collections;
+using Errors;
+using Model;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class ModelTests
+    {
+        private static Assignment StartPotion(CityModel city, int companion)
+        {
+            new OrderCommand(Catalog.A(companion)).Execute(city, Command.CommandKind.Primary);
+            return city.Transport;
+        }
+
+        [Fact]
+        public void NewGameStartsWithDefaults()
+        {
+            CityModel city = Fixtures.NewGame();
+
+            Assert.Equal((CoinAmount)100, city.Funds);
+            Assert.Same(CharacterId.A(), city.Tier);
+            Assert.Same(CharacterId.A().a(), city.CurrentGood);
+            Assert.Equal(1, city.FindAgreement(StatusLevel.Idle).buv);
+            Assert.Equal(0, city.Capacity);
+            Assert.Null(city.Transport);
+        }
+
+        [Fact]
+        public void SaveAndLoadGiveBackTheState()
+        {
+            CityModel city = Fixtures.NewGame();
+            city.AddFunds(400);
+            city.AddReserve(6);
+            city.AddStorage(9);
+            city.ReplaceAgreement(StatusLevel.Idle);
+            city.SetResource(CharacterId.A(2));
+            city.AddUnlockedGood(Goods.A(4));
+            city.SetGood(Goods.A(4));
+            city.AddStock(city.Tier, 12);
+            city.Jobs.Add(2);
+            city.Policies.AddItem(q.A(2));
+            city.Policies.Select(city.Policies.FindByItem(q.A(2)));
+            ItemSlot explorer = city.Districts[ExplorerCatalog.A(1)];
+            explorer.Advance(40);
+            city.Disasters.Plant(city.Environment.GetOrCreate(T.A(1)), explorer, ExplorationKind.Normal);
+            city.SetCounter(5, 42L);
+            city.Tick(119f);
+            city.Tick(2f);
+            Assignment potion = StartPotion(city, 1);
+            StartPotion(city, 2);
+            city.Budget.GetOrCreateEntry(v.A()[0]);
+            city.Roads.Summon();
+
+            CityModel loaded = Fixtures.SaveAndLoad();
+
+            Assert.NotSame(city, loaded);
+            Assert.Equal(city.Funds, loaded.Funds);
+            Assert.Equal(city.Capacity, loaded.Capacity);
+            Assert.Equal(9, loaded.StorageCapacity);
+            Assert.Equal(2, loaded.FindAgreement(StatusLevel.Idle).buv);
+            Assert.Equal(2, loaded.Tier.buq);
+            Assert.Equal(4, loaded.CurrentGood.buq);
+            Assert.Equal(12, loaded.GetStock(loaded.Tier));
+            Assert.Equal(2, loaded.Jobs.Count());
+            Assert.Equal(potion.Amount(), loaded.Transport.Amount());
+            Assert.Equal(potion.Source().buq, loaded.Transport.Source().buq);
+            Assert.Equal(2, loaded.Policies.GetSelected().GetItem().Id);
+            Assert.Equal(40, loaded.Districts[ExplorerCatalog.A(1)].GetStage());
+            Assert.Equal(1, loaded.Disasters[0].GetSpecies().Definition().Id);
+            Assert.Equal(42L, loaded.GetCounter(5, 0L));
+            Assert.Equal(city.ActiveMission.GetEquipment().buq, loaded.ActiveMission.GetEquipment().buq);
+            Assert.Equal(121000L, loaded.Clock.ElapsedMs);
+            Assert.Equal(city.Clock.StartedAt, loaded.Clock.StartedAt);
+            Assert.Equal(1, loaded.Clock.FindSlot(Catalog.A(2)).a);
+            Assert.True(loaded.Budget.ContainsIndex(v.A()[0].Id));
+            Assert.Equal(1, loaded.Roads.Count);
+            Assert.Equal(city.Statistics.ReadAll().Count, loaded.Statistics.ReadAll().Count);
+            Assert.Contains(loaded.Statistics.ReadAll(), entry => entry.Kind() == ErrorDomain.Planted);
+
+            // The backup leaves the potion out.
+            Assert.Null(Fixtures.SaveAndLoad(true).Transport);
+        }
+
+        [Fact]
+        public void OlderLayoutsLoadAndUnknownOnesAreRefused()
+        {
+            Fixtures.NewGame();
+            byte[] current;
+            using (var stream = new MemoryStream())
+            {
+                SessionManager.Instance().Save(new BinaryWriter(stream));
+                current = stream.ToArray();
+            }
+            // Layout 7 is layout 8 without the event log (an empty log is its length, 0).
+            byte[] seven = current.Take(current.Length - 4).ToArray();
+            BitConverter.GetBytes(7).CopyTo(seven, 0);
+            Assert.Equal((CoinAmount)100, CityModel.Load(new BinaryReader(new MemoryStream(seven))).Funds);
+
+            var two = new MemoryStream();
+            var w = new BinaryWriter(two);
+            w.Write(2);
+            w.Write("old");
+            BinaryIO.A(w, 77);
+            w.Write(1);
+            w.Write(2);
+            w.Write(1);
+            w.Write(0);
+            w.Write(false);
+            w.Write(0);
+            w.Write(false);
+            w.Write(0L);
+            w.Write(0);
+            w.Write(0L);
+            w.Write(4);
+            w.Write(1);
+            w.Write(0);
+            w.Write(0);
+            w.Write(0u);
+            w.Write(5000L);
+            BinaryIO.A(w, 0);
+            BinaryIO.A(w, 0);
+            for (int i = 0; i < 7; i++)
+            {
+                w.Write(i == 6 ? 18 : 0);
+            }
+            w.Write(0);
+            w.Write(0);
+            two.Position = 0;
+            CityModel old = CityModel.Load(new BinaryReader(two));
+            Assert.Equal("old", old.Name);
+            Assert.Equal((CoinAmount)77, old.Funds);
+            Assert.Equal(3, old.Capacity);
+            Assert.Equal(4, old.Housing.Count());
+            Assert.Equal(18, old.Clock.CountG);
+            Assert.Same(CharacterId.A().a(), old.CurrentGood);
+            Assert.Equal(0, old.Id);
+
+            var nine = new MemoryStream(BitConverter.GetBytes(9));
+            Assert.Throws<ArgumentException>(() => CityModel.Load(new BinaryReader(nine)));
+        }
+
+        [Fact]
+        public void TimeMovesTheClockStartsContestsAndRipensExplorations()
+        {
+            CityModel city = Fixtures.NewGame();
+            city.Tick(1.5f);
+            Assert.Equal(1500L, city.Clock.ElapsedMs);
+            city.Tick(118f);
+            Assert.Null(city.ActiveMission);
+            city.Tick(1f);
+            Assert.Equal(SwitchMode.Off, city.ActiveMission.GetState());
+
+            int ripened = 0;
+            city.Disasters.Ripened += (sender, e) => ripened++;
+            city.AddStorage(5);
+            Crop crop = city.Disasters.Plant(city.Environment.GetOrCreate(T.A(1)), city.Districts[ExplorerCatalog.A(1)], ExplorationKind.Normal);
+            city.Tick(1.1f);
+            Assert.Equal(0, ripened);
+            crop.Water(new WaterRequest(5, 1));
+            Assert.Equal(0, city.StorageCapacity);
+            System.Threading.Thread.Sleep(20);
+            city.Tick(1.1f);
+            Assert.Equal(1, ripened);
+        }
+
+        [Fact]
+        public void ClockSetBackLocksEnhancingAndSelling()
+        {
+            CityModel city = Fixtures.NewGame();
+            int staffed = 0;
+            city.Staffed += (sender, e) => staffed++;
+            city.Clock.SetStarted(DateTime.UtcNow.AddDays(1));
+            city.UpdateTimers();
+            Assert.True(city.IsStaffed);
+            Assert.Equal(1, staffed);
+
+            Assignment potion = StartPotion(city, 1);
+            potion.Price(ChanceValue.bfr);
+            potion.Begin().Commit();
+            Assert.Null(city.Transport);
+
+            StartPotion(city, 1).Produce();
+            Assert.Equal((CoinAmount)100, city.Funds);
+        }
+
+        [Fact]
+        public void PotionsAreEnhancedSoldAndDelivered()
+        {
+            CityModel city = Fixtures.NewGame();
+            Assignment potion = StartPotion(city, 1);
+            Assert.Equal((CoinAmount)10, potion.Amount());
+            StartPotion(city, 1);
+            Assert.Equal((CoinAmount)15, potion.Amount());
+
+            // A certain enhancement moves the job up a level and carries the amount over.
+            potion.Price(ChanceValue.bfr);
+            potion.Begin().Commit();
+            Assignment enhanced = city.Transport;
+            Assert.Equal(2, enhanced.Source().bvd);
+            Assert.Equal((CoinAmount)22, enhanced.Amount());
+
+            // A failure keeps the potion while a protector is left, and loses it after.
+            city.Jobs.Add(1);
+            enhanced.Price(new ChanceValue(-2 * ChanceValue.bfr.Raw));
+            enhanced.Begin().Commit();
+            Assert.Same(enhanced, city.Transport);
+            Assert.Equal(0, city.Jobs.Count());
+            enhanced.Begin().Commit();
+            Assert.Null(city.Transport);
+
+            StartPotion(city, 1).Produce();
+            Assert.Equal((CoinAmount)110, city.Funds);
+            Assert.Null(city.Transport);
+
+            city.Tick(119f);
+            city.Tick(2f);
+            Contest contest = city.ActiveMission;
+            ItemSlot client = contest.Sender();
+            city.Transport = new Assignment(contest.GetEquipment());
+            city.Transport.Release();
+            Assert.Null(city.Transport);
+            Assert.Equal(SortOrder.Ascending, contest.Outcome);
+            Assert.Null(city.ActiveMission);
+            Assert.Equal(1, city.Clock.CountE);
+            Assert.Equal(contest.ExpReward(), client.GetStage());
+        }
+
+        [Fact]
+        public void UpgradesAreBoughtWhileTheCoinsLast()
+        {
+            CityModel city = Fixtures.NewGame();
+            int replaced = 0;
+            city.AgreementReplaced += (sender, e) => replaced++;
+            city.ReplaceAgreement(StatusLevel.Idle);
+            Assert.Equal(2, city.FindAgreement(StatusLevel.Idle).buv);
+            Assert.Equal((CoinAmount)0, city.Funds);
+            Assert.Equal(1, replaced);
+            Assert.Throws<ValueRangeException>(() => city.ReplaceAgreement(StatusLevel.Idle));
+            Assert.Equal(2, city.FindAgreement(StatusLevel.Idle).buv);
+        }
+
+        [Fact]
+        public void CharactersAndCostumes()
+        {
+            CityModel city = Fixtures.NewGame();
+            city.SetResource(CharacterId.A(2));
+            Assert.Equal(3, city.CurrentGood.buq);
+
+            CostumeReward coat = Goods.A(4);
+            Assert.Throws<IntRangeException>(() => city.AddGood(coat));
+            city.AddReserve(2);
+            Assert.Throws<CountException>(() => city.AddGood(coat));
+            Assert.False(city.HasUnlockedGood(coat));
+            city.AddStorage(4);
+            city.AddGood(coat);
+            Assert.True(city.HasUnlockedGood(coat));
+            Assert.Equal(0, city.Capacity);
+            Assert.Equal(0, city.StorageCapacity);
+            city.SetGood(coat);
+            Assert.Same(coat, city.CurrentGood);
+
+            // Granted for free; another character's costume cannot be worn.
+            city.AddUnlockedGood(Goods.A(2));
+            Assert.True(city.HasUnlockedGood(Goods.A(2)));
+            city.SetGood(Goods.A(2));
+            Assert.Same(coat, city.CurrentGood);
+        }
+
+        [Fact]
+        public void ExplorationsPayAndRewardOnceRipe()
+        {
+            CityModel city = Fixtures.NewGame();
+            SlotState meadow = city.Environment.GetOrCreate(T.A(1));
+            ItemSlot explorer = city.Districts[ExplorerCatalog.A(1)];
+            Crop crop = city.Disasters.Plant(meadow, explorer, ExplorationKind.Normal);
+            Assert.Equal((CoinAmount)50, city.Funds);
+            Assert.Throws<StateException>(() => city.Disasters.Plant(meadow, explorer, ExplorationKind.Normal));
+            Assert.Same(Crop.HarvestResult.Empty, city.Disasters.Harvest(crop));
+
+            city.AddStorage(1);
+            crop.Water(new WaterRequest(1, 1));
+            System.Threading.Thread.Sleep(20);
+            CoinAmount before = city.Funds;
+            Crop.HarvestResult result = city.Disasters.Harvest(crop);
+            Assert.NotEmpty(result.Items);
+            Assert.True(city.Funds > before || city.Jobs.Count() > 0 || city.Policies.Count > 0);
+            Assert.Equal(0, city.Disasters.Count);
+            Assert.True(meadow.IsActive());
+            Assert.Equal(1, city.Clock.CountI);
+        }
+
+        [Fact]
+        public void FairiesBoostWhileEquipped()
+        {
+            CityModel city = Fixtures.NewGame();
+            Assignment potion = StartPotion(city, 1);
+            ChanceValue plain = potion.NextPrice();
+            city.Policies.AddItem(q.A(1));
+            StockSlot sprout = city.Policies.FindByItem(q.A(1));
+            city.Policies.Select(sprout);
+            Assert.Equal((int)(plain.Raw * 1.05), potion.NextPrice().Raw);
+            city.Policies.Consume(sprout);
+            Assert.Equal(plain.Raw, potion.NextPrice().Raw);
+        }
+
+        [Fact]
+        public void CustomerCardsDrawOrdersThenAnIdleCard()
+        {
+            CityModel city = Fixtures.NewGame();
+            Command order = city.SelectRoute();
+            Assert.IsType<OrderCommand>(order);
+            order.Execute(city, Command.CommandKind.Primary);
+            Assert.NotNull(city.Transport);
+
+            city.Tick(91f);
+            Command idle = city.SelectRoute();
+            Assert.Same(IdleCommand.Instance, idle);
+            idle.Execute(city, Command.CommandKind.Secondary);
+            Assert.Equal(1, city.Capacity);
+            Assert.IsType<OrderCommand>(city.SelectRoute());
+        }
+
+        [Fact]
+        public void AchievementsAreDeliveredOnceMet()
+        {
+            CityModel city = Fixtures.NewGame();
+            IngredientEntry firstSale = city.Budget.GetOrCreateEntry(v.A()[0]);
+            Assert.Equal(AchievementStatus.Locked, firstSale.GetState());
+            Assert.Throws<EmptyStateException>(() => firstSale.Deliver());
+
+            StartPotion(city, 1).Produce();
+            Assert.Equal(AchievementStatus.Achieved, firstSale.GetState());
+            firstSale.Deliver();
+            Assert.Equal(AchievementStatus.Received, firstSale.GetState());
+            Assert.Equal(5, city.StorageCapacity);
+            Assert.Equal(1, city.Capacity);
+            Assert.Throws<EmptyStateException>(() => firstSale.Deliver());
+        }
+
+        [Fact]
+        public void PushcatsAreSummonedWithinTheLimit()
+        {
+            CityModel city = Fixtures.NewGame();
+            Assert.Throws<IntRangeException>(() => city.Roads.Summon());
+            city.AddReserve(20);
+            for (int i = 0; i < GameLimits.MaxPushcats; i++)
+            {
+                city.Roads.Summon();
+            }
+            Assert.Equal(GameLimits.MaxPushcats, city.Roads.Count);
+            Assert.Equal(20 - 5 * GameLimits.MaxPushcats, city.Capacity);
+            Assert.Throws<InvalidOperationException>(() => city.Roads.SummonWithAd());
+
+            city.Tick(121f);
+            Assert.Equal(0, city.Roads.Count);
+        }
+    }
+}
