@@ -154,6 +154,10 @@ namespace Player
                 {
                     parts.Add("\"" + t.text.Replace("\n", "\\n") + "\"");
                 }
+                else if (c is Image image && image.sprite != null)
+                {
+                    parts.Add("[image " + image.sprite.name + "]");
+                }
                 else if (c is Slider s)
                 {
                     parts.Add("value " + s.value.ToString("0.##", CultureInfo.InvariantCulture));

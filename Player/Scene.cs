@@ -52,9 +52,21 @@ namespace Player
             GameSystem game = system.AddComponent<GameSystem>();
             game.datasheets = Datasheets(resources);
             game.strings = Languages(resources);
-
             GameObject canvasObject = Inactive("Canvas", null);
             game.mainCanvas = canvasObject.AddComponent<Canvas>();
+            system.SetActive(true);
+
+            Inactive("Header", canvasObject.transform).AddComponent<HeaderGUI>().gameObject.SetActive(true);
+            SideboardGUI sideboard = Inactive("Sideboard", canvasObject.transform).AddComponent<SideboardGUI>();
+            AssetDictionary cardIcons = CardIcons();
+            sideboard.cards = new CardGUI[4];
+            for (int i = 0; i < sideboard.cards.Length; i++)
+            {
+                sideboard.cards[i] = Inactive("Card" + i, sideboard.transform).AddComponent<CardGUI>();
+                sideboard.cards[i].icons = cardIcons;
+                sideboard.cards[i].gameObject.SetActive(true);
+            }
+            sideboard.gameObject.SetActive(true);
             GameObject host = Inactive("Dialogs", canvasObject.transform);
             host.SetActive(true);
             host.AddComponent<Image>();
@@ -63,12 +75,10 @@ namespace Player
             dialogs.upgradesPrefab = Prefab(typeof(UpgradesGUI), prefabs.transform);
             dialogs.miscellaneousPrefab = Prefab(typeof(BlankDialog), prefabs.transform);
             dialogs.statsPrefab = Prefab(typeof(BlankDialog), prefabs.transform);
+            canvasObject.SetActive(true);
 
             GameObject notifications = Inactive("NotificationSystem", null);
             notifications.AddComponent<NotificationSystem>();
-
-            system.SetActive(true);
-            canvasObject.SetActive(true);
             notifications.SetActive(true);
         }
 
@@ -105,6 +115,18 @@ namespace Player
             Engine.SetSerialized(dictionary, "paths", new string[keys.Count]);
             Engine.SetSerialized(dictionary, "assetNames", new string[keys.Count]);
             return dictionary;
+        }
+
+        /// <summary>Blank card art under each label a card can carry: the companions' and the idle card's.</summary>
+        private static AssetDictionary CardIcons()
+        {
+            var entries = new Dictionary<string, Object>();
+            foreach (Model.Companion companion in App.Engine.Events.Catalog.A())
+            {
+                entries[companion.bur] = new Sprite { name = companion.bur };
+            }
+            entries[App.Engine.Model.IdleCommand.Instance.Label] = new Sprite { name = "idle" };
+            return Assets(entries);
         }
 
         /// <summary>A data file as the asset build packs it: deflated.</summary>

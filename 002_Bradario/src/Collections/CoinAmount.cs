@@ -14,6 +14,11 @@ namespace Collections
             this.value = value;
         }
 
+        public CoinAmount(ulong value)
+        {
+            this.value = value;
+        }
+
         internal BigInteger Value
         {
             get { return this.value; }
@@ -53,6 +58,11 @@ namespace Collections
         public static explicit operator long(CoinAmount amount)
         {
             return (long)amount.value;
+        }
+
+        public static explicit operator ulong(CoinAmount amount)
+        {
+            return (ulong)amount.value;
         }
 
         public static explicit operator double(CoinAmount amount)

@@ -20,6 +20,18 @@ namespace Bradario.PotionMaker.GUI
         private bool changed;
 
         /// <summary>
+        /// Shows the value at once, with no run.
+        /// </summary>
+        public void Reset(int value)
+        {
+            this.from = value;
+            this.to = value;
+            this.shown = value;
+            this.elapsed = 0f;
+            this.changed = true;
+        }
+
+        /// <summary>
         /// Sets the number to run to.
         /// </summary>
         public void SetValue(int value)

@@ -12,6 +12,7 @@ namespace Bradario.PotionMaker.GUI
     using Collections;
     using Errors;
     using StringTables;
+    using Callbacks;
 
     public sealed class HeaderGUI : MonoBehaviour
     {
@@ -51,14 +52,14 @@ namespace Bradario.PotionMaker.GUI
         void Awake()
         {
             CityModel city = SessionManager.Instance().State();
-            city.Loaded += this.OnUserUpdated;
-            city.FundsChanged += this.OnUserUpdated;
-            city.TicketsChanged += this.OnUserUpdated;
-            // A ticket change both animates the total and plays the gain effect.
-            city.TicketsChanged += this.OnTicketGained;
-            city.RubiesChanged += this.OnUserUpdated;
-            city.StateReset += this.OnUserUpdated;
-            city.Restored += this.OnUserUpdated;
+            city.FundsAdded += this.OnUserUpdated;
+            city.FundsRemoved += this.OnUserUpdated;
+            city.CapacityIncreased += this.OnUserUpdated;
+            city.CapacityDecreased += this.OnUserUpdated;
+            // A ticket gain both animates the total and plays the gain effect.
+            city.CapacityIncreased += this.OnTicketGained;
+            city.StorageIncreased += this.OnUserUpdated;
+            city.StorageDecreased += this.OnUserUpdated;
             city.Roads.Summoned += this.OnPushcatSummoned;
             city.Roads.Dismissed += this.HandlePushcatDemissed;
 
@@ -66,7 +67,7 @@ namespace Bradario.PotionMaker.GUI
             this.summonPushcatButtonObject = this.summonPushcatButton.gameObject;
 
             // Reset shows the current values at once with no animation. Later changes animate
-            // through MoveTo in OnUserUpdated.
+            // through SetValue in OnUserUpdated.
             this.coinValue.Reset(city.Funds);
             this.ticketValue.Reset(city.Capacity);
             this.rubyValue.Reset(city.StorageCapacity);
@@ -87,23 +88,23 @@ namespace Bradario.PotionMaker.GUI
             float deltaTime = Time.deltaTime;
 
             // Each text is rewritten only on frames where its value is still advancing.
-            if (this.coinValue.Advance(deltaTime))
-                this.coinText.text = HeaderGUI.FormatLargeNumber(this.coinValue.Value());
+            if (this.coinValue.Update(deltaTime))
+                this.coinText.text = HeaderGUI.FormatLargeNumber(this.coinValue.GetValue());
 
-            if (this.ticketValue.Advance(deltaTime))
-                this.ticketText.text = this.ticketValue.Value().ToString(StringTable.GetString256());
+            if (this.ticketValue.Update(deltaTime))
+                this.ticketText.text = this.ticketValue.GetValue().ToString(StringTable.GetString256());
 
-            if (this.rubyValue.Advance(deltaTime))
-                this.rubyText.text = this.rubyValue.Value().ToString(StringTable.GetString256());
+            if (this.rubyValue.Update(deltaTime))
+                this.rubyText.text = this.rubyValue.GetValue().ToString(StringTable.GetString256());
         }
 
         private void OnUserUpdated(object sender, EventArgs e)
         {
             CityModel city = SessionManager.Instance().State();
 
-            this.coinValue.MoveTo(city.Funds);
-            this.ticketValue.MoveTo(city.Capacity);
-            this.rubyValue.MoveTo(city.StorageCapacity);
+            this.coinValue.SetValue(city.Funds);
+            this.ticketValue.SetValue(city.Capacity);
+            this.rubyValue.SetValue(city.StorageCapacity);
         }
 
         private void OnTicketGained(object sender, EventArgs e)
@@ -129,7 +130,7 @@ namespace Bradario.PotionMaker.GUI
             }
             catch (IntRangeException)
             {
-                AdvertisementSystem advertisementSystem = ServiceLocator<AdvertisementSystem>.Get();
+                AdvertisementSystem advertisementSystem = ServiceLocator<AdvertisementSystem>.Instance;
                 if (advertisementSystem.IsAdAvailable())
                 {
                     Dialogs.ShowMessageBoxWithButtons(
