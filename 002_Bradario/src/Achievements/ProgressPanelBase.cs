@@ -7,8 +7,8 @@ using Bindings;
 using Collections;
 using Errors;
 using StringTables;
-
 using Callbacks;
+
 namespace Achievements
 {
 

@@ -1,8 +1,8 @@
 using System.Text;
 using Collections;
 using StringTables;
-
 using Callbacks;
+
 namespace Bindings
 {
     /// <summary>

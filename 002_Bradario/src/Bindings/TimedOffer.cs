@@ -8,8 +8,8 @@ namespace Bindings
     using Errors;
     using StringTables;
     using UnityEngine;
-
     using Callbacks;
+
     /// <summary>
     /// Fixed definition of one offer. Player progress is not held here. It lives in the session
     /// counter keyed by Initial.

@@ -3,8 +3,8 @@ using App.Engine.Model;
 using Collections;
 using StringTables;
 using UnityEngine;
-
 using Callbacks;
+
 namespace Bradario.PotionMaker
 {
     public sealed class NotificationSystem : UnityEngine.MonoBehaviour

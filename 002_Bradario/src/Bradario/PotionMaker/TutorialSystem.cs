@@ -12,8 +12,8 @@ using Collections;
 using Model;
 using Bradario.PotionMaker.GUI;
 using StringTables;
-
 using Callbacks;
+
 namespace Bradario.PotionMaker
 {
 	/// <summary>

@@ -1,50 +1,32 @@
-using UnityEngine;
-
 namespace Bradario.PotionMaker.GUI
 {
     /// <summary>
-    /// A counter on screen that runs to a new number over half a second instead of jumping.
+    /// A counter on screen that runs to a new number over half a second instead of jumping: an
+    /// AnimatedBigValue kept to whole numbers that fit an int.
     /// </summary>
     public struct AnimatedValue
     {
-        private const float Duration = 0.5f;
-
-        private int from;
-
-        private int to;
-
-        private int shown;
-
-        private float elapsed;
-
-        private bool changed;
+        private AnimatedBigValue value;
 
         /// <summary>
-        /// Shows the value at once, with no run.
+        /// Shows the number at once, with no run.
         /// </summary>
-        public void Reset(int value)
+        public void Reset(int number)
         {
-            this.from = value;
-            this.to = value;
-            this.shown = value;
-            this.elapsed = 0f;
-            this.changed = true;
+            this.value.Reset(number);
         }
 
         /// <summary>
         /// Sets the number to run to.
         /// </summary>
-        public void SetValue(int value)
+        public void SetValue(int number)
         {
-            this.from = this.shown;
-            this.to = value;
-            this.elapsed = 0f;
-            this.changed = true;
+            this.value.SetValue(number);
         }
 
         public int GetValue()
         {
-            return this.shown;
+            return (int)(long)this.value.GetValue();
         }
 
         /// <summary>
@@ -52,15 +34,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         public bool Update(float deltaTime)
         {
-            if (!this.changed)
-            {
-                return false;
-            }
-            this.elapsed += deltaTime;
-            float t = Mathf.Clamp01(this.elapsed / Duration);
-            this.shown = Mathf.RoundToInt(Mathf.Lerp(this.from, this.to, t));
-            this.changed = t < 1f;
-            return true;
+            return this.value.Update(deltaTime);
         }
     }
 }

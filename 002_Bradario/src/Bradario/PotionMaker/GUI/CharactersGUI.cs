@@ -7,8 +7,8 @@ using App.Engine.Model;
 using Bindings;
 using Collections;
 using StringTables;
-
 using Callbacks;
+
 namespace Bradario.PotionMaker.GUI
 {
 

@@ -9,8 +9,8 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
-
 using Callbacks;
+
 namespace Bradario.PotionMaker.GUI
 {
     /// <summary>

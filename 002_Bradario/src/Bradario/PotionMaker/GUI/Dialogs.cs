@@ -10,8 +10,8 @@ using Bindings;
 using Errors;
 using App.Engine.Model;
 using App.Engine.Events;
-
 using Callbacks;
+
 namespace Bradario.PotionMaker.GUI {
     public sealed partial class Dialogs : ServiceLocator<Dialogs>, IPointerClickHandler {
         public AssetDictionary dialogPrefabs;

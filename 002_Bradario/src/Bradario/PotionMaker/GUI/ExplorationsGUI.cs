@@ -11,8 +11,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using Bradario.PotionMaker;
-
 using Callbacks;
+
 namespace Bradario.PotionMaker.GUI
 {
     /// <summary>

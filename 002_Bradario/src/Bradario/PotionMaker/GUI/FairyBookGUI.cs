@@ -12,8 +12,8 @@ using Errors;
 using Galvovia;
 using StringTables;
 using Bradario.PotionMaker.Fairy;
-
 using Callbacks;
+
 namespace Bradario.PotionMaker.GUI
 {
     /// <summary>

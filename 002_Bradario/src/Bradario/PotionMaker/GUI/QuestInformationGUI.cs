@@ -11,8 +11,8 @@ namespace Bradario.PotionMaker.GUI
     using UnityEngine;
     using UnityEngine.Serialization;
     using UnityEngine.UI;
-
     using Callbacks;
+
     /// <summary>
     /// Dialog for one customer request. ShowQuest must run before any button handler, since the
     /// handlers read the stored quest without a null check.

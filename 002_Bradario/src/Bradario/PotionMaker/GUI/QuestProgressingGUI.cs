@@ -7,8 +7,8 @@ namespace Bradario.PotionMaker.GUI
     using Collections;
     using StringTables;
     using UnityEngine;
-
     using Callbacks;
+
     /// <summary>
     /// Dialog for a request already in progress. It counts down to the expected end rather than to
     /// expiry.
