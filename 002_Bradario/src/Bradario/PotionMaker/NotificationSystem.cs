@@ -53,8 +53,8 @@ namespace Bradario.PotionMaker
         }
         /// <summary>
         /// Runs only while IsShadowsEnabled is on. Among crops not yet ready it picks the one with
-        /// the smallest plant time, which need not be the first to become ready. If no crop is
-        /// pending, nothing is scheduled.
+        /// the smallest plant time, which is the completion time, so the first to become ready. If
+        /// no crop is pending, nothing is scheduled.
         /// </summary>
         public void ScheduleNext()
         {
