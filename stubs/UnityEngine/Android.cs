@@ -21,11 +21,6 @@ namespace UnityEngine
             Record(methodName, args);
         }
 
-        public void Call(string methodName, params object[] args)
-        {
-            Record(methodName, args);
-        }
-
         public T GetStatic<T>(string fieldName)
         {
             Record(fieldName, new object[0]);

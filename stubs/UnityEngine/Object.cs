@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's object model (UnityEngine.Object): names, Unity's null for
 // destroyed objects, Instantiate and Destroy. Not the engine: only what the game's code calls.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -95,11 +94,6 @@ namespace UnityEngine
             Engine.ScheduleDestroy(obj, delay);
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            Engine.DestroyNow(obj);
-        }
-
         public static void DontDestroyOnLoad(Object obj)
         {
             GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -124,19 +118,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            List<T> found = new List<T>();
-            foreach (Component c in Engine.Components)
-            {
-                if (c is T t && c && c.gameObject.activeInHierarchy)
-                {
-                    found.Add(t);
-                }
-            }
-            return found.ToArray();
         }
     }
 }

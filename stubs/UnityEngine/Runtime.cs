@@ -16,11 +16,6 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
 
-        public static float realtimeSinceStartup
-        {
-            get { return unscaledTime; }
-        }
-
         internal static void Advance(float seconds)
         {
             frameCount++;
@@ -83,11 +78,6 @@ namespace UnityEngine
         public static void Log(object message)
         {
             Application.Report(Convert.ToString(message), LogType.Log);
-        }
-
-        public static void LogWarning(object message)
-        {
-            Application.Report(Convert.ToString(message), LogType.Warning);
         }
 
         public static void LogError(object message)
@@ -222,7 +212,6 @@ namespace UnityEngine
                             switch (parts[0])
                             {
                             case "i": values[key] = int.Parse(parts[2]); break;
-                            case "f": values[key] = float.Parse(parts[2], System.Globalization.CultureInfo.InvariantCulture); break;
                             default: values[key] = Encoding.UTF8.GetString(Convert.FromBase64String(parts[2])); break;
                             }
                         }
@@ -248,10 +237,6 @@ namespace UnityEngine
                 {
                     text.Append("i\t").Append(key).Append('\t').Append(i).Append('\n');
                 }
-                else if (pair.Value is float f)
-                {
-                    text.Append("f\t").Append(key).Append('\t').Append(f.ToString("R", System.Globalization.CultureInfo.InvariantCulture)).Append('\n');
-                }
                 else
                 {
                     text.Append("s\t").Append(key).Append('\t').Append(Convert.ToBase64String(Encoding.UTF8.GetBytes((string)pair.Value))).Append('\n');
@@ -271,27 +256,12 @@ namespace UnityEngine
             Values.Remove(key);
         }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-        }
-
         public static int GetInt(string key, int defaultValue = 0)
         {
             return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
         }
 
         public static void SetInt(string key, int value)
-        {
-            Values[key] = value;
-        }
-
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        }
-
-        public static void SetFloat(string key, float value)
         {
             Values[key] = value;
         }

@@ -111,23 +111,6 @@ namespace UnityEngine
             return current;
         }
 
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t.parentValue)
-            {
-                if (ReferenceEquals(t, parent))
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        public int GetSiblingIndex()
-        {
-            return this.parentValue != null ? this.parentValue.children.IndexOf(this) : Engine.Roots.IndexOf(this.gameObject);
-        }
-
         public void SetSiblingIndex(int index)
         {
             if (this.parentValue != null)
@@ -166,12 +149,6 @@ namespace UnityEngine
             set { this.localScaleValue = value; }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return this.localRotationValue.eulerAngles; }
-            set { this.localRotationValue = Quaternion.Euler(value); }
-        }
-
         public Matrix4x4 localToWorldMatrix
         {
             get
@@ -196,11 +173,6 @@ namespace UnityEngine
         {
             get { return this.parentValue != null ? this.parentValue.rotation * this.localRotationValue : this.localRotationValue; }
             set { this.localRotationValue = this.parentValue != null ? Quaternion.Inverse(this.parentValue.rotation) * value : value; }
-        }
-
-        public Vector3 lossyScale
-        {
-            get { return this.parentValue != null ? Vector3.Scale(this.parentValue.lossyScale, this.localScaleValue) : this.localScaleValue; }
         }
 
         public Vector3 TransformPoint(Vector3 point)

@@ -40,7 +40,6 @@ namespace UnityEngine
 
         public static Vector2 Scale(Vector2 a, Vector2 b) { return new Vector2(a.x * b.x, a.y * b.y); }
         public static float Dot(Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
-        public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
 
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
@@ -90,7 +89,6 @@ namespace UnityEngine
         }
 
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-        public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -170,24 +168,6 @@ namespace UnityEngine
         public static Quaternion Inverse(Quaternion q)
         {
             return new Quaternion(-q.x, -q.y, -q.z, q.w);
-        }
-
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                float sinX = 2f * (this.w * this.x - this.y * this.z);
-                float ex = Math.Abs(sinX) >= 1f ? Math.Sign(sinX) * 90f : (float)Math.Asin(sinX) * Mathf.Rad2Deg;
-                float ey = (float)Math.Atan2(2f * (this.w * this.y + this.x * this.z), 1f - 2f * (this.x * this.x + this.y * this.y)) * Mathf.Rad2Deg;
-                float ez = (float)Math.Atan2(2f * (this.w * this.z + this.x * this.y), 1f - 2f * (this.x * this.x + this.z * this.z)) * Mathf.Rad2Deg;
-                return new Vector3(Repeat360(ex), Repeat360(ey), Repeat360(ez));
-            }
-        }
-
-        private static float Repeat360(float angle)
-        {
-            angle %= 360f;
-            return angle < 0f ? angle + 360f : angle;
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)
@@ -300,11 +280,6 @@ namespace UnityEngine
         public float yMin { get { return this.y; } }
         public float xMax { get { return this.x + this.width; } }
         public float yMax { get { return this.y + this.height; } }
-
-        public bool Contains(Vector2 point)
-        {
-            return point.x >= this.xMin && point.x < this.xMax && point.y >= this.yMin && point.y < this.yMax;
-        }
     }
 
     public struct Matrix4x4
@@ -345,15 +320,6 @@ namespace UnityEngine
                 ax.x, ay.x, az.x, position.x,
                 ax.y, ay.y, az.y, position.y,
                 ax.z, ay.z, az.z, position.z,
-                0f, 0f, 0f, 1f });
-        }
-
-        public static Matrix4x4 Ortho(float left, float right, float bottom, float top, float zNear, float zFar)
-        {
-            return new Matrix4x4(new float[] {
-                2f / (right - left), 0f, 0f, -(right + left) / (right - left),
-                0f, 2f / (top - bottom), 0f, -(top + bottom) / (top - bottom),
-                0f, 0f, -2f / (zFar - zNear), -(zFar + zNear) / (zFar - zNear),
                 0f, 0f, 0f, 1f });
         }
 
@@ -473,10 +439,8 @@ namespace UnityEngine
         public static float Max(float a, float b) { return a > b ? a : b; }
         public static int Max(int a, int b) { return a > b ? a : b; }
         public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
-        public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
         public static float Floor(float f) { return (float)Math.Floor(f); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-        public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 
         public static float Clamp(float value, float min, float max)
         {
@@ -523,11 +487,6 @@ namespace UnityEngine
         public static float value
         {
             get { return (float)generator.NextDouble(); }
-        }
-
-        public static void InitState(int seed)
-        {
-            generator = new System.Random(seed);
         }
     }
 }
