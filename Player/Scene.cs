@@ -23,7 +23,7 @@ namespace Player
     {
     }
 
-    public static class Scene
+    public static partial class Scene
     {
         /// <summary>The folder of the datasheets and language files, found above the working folder.</summary>
         public static string FindResources()
@@ -88,6 +88,18 @@ namespace Player
             go.SetActive(false);
             go.transform.SetParent(parent, false);
             return go;
+        }
+
+        /// <summary>
+        /// A button that opens one screen, as the game's scene and prefabs wire the screens no code opens.
+        /// </summary>
+        private static Button Opener(Transform parent, string name, UnityEngine.Events.UnityAction open)
+        {
+            GameObject go = Inactive(name, parent);
+            Button button = go.AddComponent<Button>();
+            button.onClick.AddListener(open);
+            go.SetActive(true);
+            return button;
         }
 
         private static GameObject Prefab(Type screen, Transform holder)
