@@ -73,7 +73,7 @@ namespace Player
             Dialogs dialogs = host.AddComponent<Dialogs>();
             dialogs.dialogPrefabs = DialogPrefabs(prefabs.transform);
             dialogs.upgradesPrefab = Prefab(typeof(UpgradesGUI), prefabs.transform);
-            dialogs.miscellaneousPrefab = Prefab(typeof(BlankDialog), prefabs.transform);
+            dialogs.miscellaneousPrefab = Miscellaneous(prefabs.transform);
             dialogs.statsPrefab = Prefab(typeof(BlankDialog), prefabs.transform);
             canvasObject.SetActive(true);
 
