@@ -194,7 +194,7 @@ namespace Player
                 { StringTable.GetCachedString511(), typeof(BlankDialog) },
                 { StringTable.GetCachedString512(), typeof(BlankDialog) },
                 { StringTable.GetCachedString513(), typeof(BlankDialog) },
-                { StringTable.GetCachedString514(), typeof(BlankDialog) },
+                { StringTable.GetCachedString514(), typeof(AchievementsGUI) },
                 { StringTable.GetCachedString515(), typeof(MailGUI) },
                 { StringTable.GetCachedString516(), typeof(BlankDialog) },
                 { StringTable.GetCachedString517(), typeof(HelpGUI) },
@@ -233,6 +233,7 @@ namespace Player
             {
                 entries[pair.Key] = Prefab(pair.Value, holder);
             }
+            Achievements((GameObject)entries[StringTable.GetCachedString514()], holder);
             return Assets(entries);
         }
     }

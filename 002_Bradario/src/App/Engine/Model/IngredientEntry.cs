@@ -73,6 +73,10 @@ namespace App.Engine.Model
                 return clock.CountE >= target;
             case AchievementType.ExplorationsCompleted:
                 return clock.CountI >= target;
+            case AchievementType.ItemsGathered:
+                return clock.CountH >= target;
+            case AchievementType.BattlesWon:
+                return clock.CountF >= target;
             case AchievementType.MaxLevel:
                 return this.city.GetMaxRequirement() >= target;
             case AchievementType.PendingAlarms:

@@ -1,6 +1,7 @@
 using App.Engine.Events;
 using App.Engine.Model;
 using Bindings;
+using Callbacks;
 using Collections;
 using StringTables;
 using UnityEngine;
@@ -48,37 +49,37 @@ namespace Bradario.PotionMaker.GUI
 			switch (entry.GetIngredient().Type)
 			{
 			case AchievementType.CoinsEarned:
-				ShowProgress(city.Clock.TotalCoins, entry.GetIngredient().TargetCoins);
+				ShowProgress(city.Clock.StartedAt, entry.GetIngredient().TargetCoins);
 				break;
 			case AchievementType.PotionsCrafted:
-				ShowProgress(city.Clock.GetPotionsCrafted(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.PageFifthSum(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.PotionsSold:
-				ShowProgress(city.Clock.GetPotionsSold(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.PageSecondSum(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.Tutorial:
 				ShowProgress(entry.GetState() != AchievementStatus.Locked);
 				break;
 			case AchievementType.CustomersServed:
-				ShowProgress(city.Clock.GetCustomersServed(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.TotalValue(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.QuestsCompleted:
-				ShowProgress(city.Clock.GetQuestsCompleted(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.CountE, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.ExplorationsCompleted:
-				ShowProgress(city.Clock.GetExplorationsCompleted(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.CountI, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.ItemsGathered:
-				ShowProgress(city.Clock.GetItemsGathered(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.CountH, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.FairiesSummoned:
-				ShowProgress(city.Clock.GetFairiesSummoned(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Policies.Count, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.MaxLevel:
 				ShowProgress(city.GetMaxRequirement(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.BattlesWon:
-				ShowProgress(city.Clock.GetBattlesWon(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.CountF, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.PendingAlarms:
 				ShowProgress(city.PendingAlarms, entry.GetIngredient().TargetCount);
@@ -87,7 +88,7 @@ namespace Bradario.PotionMaker.GUI
 				ShowProgress(city.GetTotalStock(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.DaysPlayed:
-				ShowProgress(city.Clock.DaysPlayed, entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.ElapsedHours() / 24, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.Special:
 				ShowProgress(entry.GetState() != AchievementStatus.Locked);
@@ -209,7 +210,7 @@ namespace Bradario.PotionMaker.GUI
 						break;
 					}
 				}
-				ShowProgress(BinaryIO.FormatAmount(current), num);
+				ShowProgress(BinaryIO.Format(current), num);
 			}
 			else
 			{
@@ -239,7 +240,7 @@ namespace Bradario.PotionMaker.GUI
 					tickets = 0;
 				}
 				this.achievement.Deliver();
-				string message = Localizer.Translate(StringTable.GetCachedString493());
+				string message = Localizer.Get(StringTable.GetCachedString493());
 				Dialogs.ShowGiftBoxWithMessage(message, new ExplorationResult(default(CoinAmount), tickets, rubies, 0, 0, 0, 0, null, null), null, true);
 			}
 			catch (GameException ex)

@@ -110,8 +110,8 @@ namespace Bradario.PotionMaker.GUI
 		{
 			CityModel city = SessionManager.Instance().State();
 			IngredientCollection collection = city.Budget;
-			List<IngredientEntry> list = new List<IngredientEntry>(AchievementRegistry.GetEntries());
-			foreach (AchievementDefinition definition in AchievementRegistry.GetDefinitions())
+			List<IngredientEntry> list = new List<IngredientEntry>();
+			foreach (AchievementDefinition definition in v.A())
 			{
 				// Listed when it has no prerequisite (RequiredId 0), its prerequisite is in the
 				// collection, or it is already there itself.
