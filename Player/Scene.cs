@@ -97,7 +97,7 @@ namespace Player
         {
             GameObject go = Inactive(name, parent);
             Button button = go.AddComponent<Button>();
-            button.onClick.AddListener(open);
+            UnityEditor.Events.UnityEventTools.AddPersistentListener(button.onClick, open);
             go.SetActive(true);
             return button;
         }

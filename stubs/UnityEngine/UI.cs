@@ -3,7 +3,20 @@
 // invokes onClick, as a tap on it would.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine.EventSystems;
+
+namespace UnityEditor.Events
+{
+    /// <summary>The editor's wiring of a scene's or prefab's events, which the Player does in code.</summary>
+    public static class UnityEventTools
+    {
+        public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Events.UnityAction call)
+        {
+            unityEvent.persistentCalls.Add(call);
+        }
+    }
+}
 
 namespace UnityEngine.Events
 {
@@ -23,13 +36,17 @@ namespace UnityEngine.Events
     {
         private readonly List<UnityAction> listeners = new List<UnityAction>();
 
+        // The calls wired in the scene or prefab: serialized, so copies keep them.
+        [SerializeField]
+        internal List<UnityAction> persistentCalls = new List<UnityAction>();
+
         public void AddListener(UnityAction call) { this.listeners.Add(call); }
         public void RemoveListener(UnityAction call) { this.listeners.Remove(call); }
         public override void RemoveAllListeners() { this.listeners.Clear(); }
 
         public void Invoke()
         {
-            foreach (UnityAction listener in this.listeners.ToArray())
+            foreach (UnityAction listener in this.persistentCalls.Concat(this.listeners).ToArray())
             {
                 listener();
             }
