@@ -23,7 +23,8 @@ namespace Player
             Opener(prefab.transform, "Ranking", Dialogs.ShowRankingDialog);
             Opener(prefab.transform, "Tutorial", Dialogs.ShowTutorialDialog);
             Opener(prefab.transform, "Explorations", Dialogs.ShowExplorationsPanel);
-            Opener(prefab.transform, "Quest", () => Dialogs.ShowQuestDialog(SessionManager.Instance().State().ActiveMission));
+            // The quest client shows only while a quest is active.
+            Opener(prefab.transform, "Quest", () => { if (SessionManager.Instance().State().ActiveMission != null) Dialogs.ShowQuestDialog(SessionManager.Instance().State().ActiveMission); });
             return prefab;
         }
     }

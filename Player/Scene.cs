@@ -232,6 +232,7 @@ namespace Player
             foreach (KeyValuePair<string, Type> pair in screens)
             {
                 entries[pair.Key] = Prefab(pair.Value, holder);
+                Art((GameObject)entries[pair.Key], holder);
             }
             Achievements((GameObject)entries[StringTable.GetCachedString514()], holder);
             return Assets(entries);
