@@ -1,4 +1,4 @@
-// The screens' asset tables, which the engine's asset build fills from the game's art: the art is
+// The screens' asset tables, which the scene and prefab files fill from the game's art: the art is
 // not part of the source, so each key a screen looks up gets a blank sprite, or a plain prefab
 // carrying the widget the screen takes from it.
 using System;
@@ -9,6 +9,8 @@ using Bindings;
 using Bradario.PotionMaker.Fairy;
 using Bradario.PotionMaker.GUI;
 using Galvovia;
+using App.Engine.Model;
+using UnityEngine.UI;
 using StringTables;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -17,46 +19,68 @@ namespace Player
 {
     public static partial class Scene
     {
-        /// <summary>Fills the asset tables of the screens on a dialog prefab.</summary>
-        private static void Art(GameObject prefab, Transform holder)
+        /// <summary>The asset tables of the screens, for every copy of them the game makes.</summary>
+        private static void Art(Transform holder)
         {
-            foreach (QuestClientGUI client in prefab.GetComponentsInChildren<QuestClientGUI>(true))
+            AssetDictionary items = Sprites(IdConverter.A().Select(potion => potion.Key).Concat(App.Engine.Events.Catalog.A().Select(companion => companion.Key)).Distinct());
+            Engine.SceneAssets[(typeof(ItemSlotGUI), "icons")] = items;
+            AssetDictionary explorers = Sprites(ExplorerCatalog.a().Select(template => template.A()));
+            Engine.SceneAssets[(typeof(QuestClientGUI), "clientSprites")] = explorers;
+            Engine.SceneAssets[(typeof(ExplorationSlotGUI), "explorerSprites")] = explorers;
+            Engine.SceneAssets[(typeof(ExplorationsGUI), "explorerSprites")] = explorers;
+            Engine.SceneAssets[(typeof(SendExplorationGUI), "explorerSprites")] = explorers;
+            AssetDictionary rewards = Rewards(holder);
+            Engine.SceneAssets[(typeof(GiftBoxGUI), "rewardPrefabs")] = rewards;
+            Engine.SceneAssets[(typeof(QuestRewardGUI), "rewardPrefabs")] = rewards;
+            Engine.SceneAssets[(typeof(ExplorationRewardGUI), "rewardPrefabs")] = rewards;
+            Engine.SceneAssets[(typeof(ExplorationRewardGUI), "chestSprites")] = Sprites(new[] { StringTable.GetCachedString564(), StringTable.GetCachedString565(), StringTable.GetCachedString566() });
+            AssetDictionary fairySprites = Sprites(q.A().Select(fairy => fairy.AssetKey));
+            Engine.SceneAssets[(typeof(ExplorationRewardGUI), "fairySprites")] = fairySprites;
+            Engine.SceneAssets[(typeof(FairyRewardGUI), "fairySprites")] = fairySprites;
+            AssetDictionary costumes = Sprites(Goods.A().Select(reward => reward.thumbnailKey).Where(key => !string.IsNullOrEmpty(key)));
+            Engine.SceneAssets[(typeof(CostumeRewardGUI), "pioCostumeSprites")] = costumes;
+            Engine.SceneAssets[(typeof(CostumeRewardGUI), "tiaCostumeSprites")] = costumes;
+            var fairies = new Dictionary<string, Object>();
+            foreach (var fairy in q.A())
             {
-                client.clientSprites = Sprites(ExplorerCatalog.a().Select(template => template.A()));
+                GameObject body = Inactive(fairy.AssetKey, holder);
+                body.AddComponent<FairyBehaviour>();
+                body.SetActive(true);
+                fairies[fairy.AssetKey] = body;
             }
-            foreach (ExplorationSlotGUI slot in prefab.GetComponentsInChildren<ExplorationSlotGUI>(true))
+            Engine.SceneAssets[(typeof(FairyBookGUI), "fairyPrefabs")] = Assets(fairies);
+            Engine.SceneAssets[(typeof(AchievementsGUI), "achievementPrefab")] = Widget("achievement", typeof(AchievementGUI), holder);
+            Engine.SceneAssets[(typeof(ExplorableZonesGUI), "explorableZonePrefab")] = Widget("zone", typeof(ExplorableZoneGUI), holder);
+            GameObject explorationReward = Widget("explorationReward", typeof(ExplorationRewardGUI), holder);
+            Engine.SceneAssets[(typeof(ExplorationReadyGUI), "explorationRewardPrefab")] = explorationReward;
+            Engine.SceneAssets[(typeof(ExplorationsGUI), "explorationRewardPrefab")] = explorationReward;
+            Engine.SceneAssets[(typeof(FairiesGUI), "itemSlotPrefab")] = Widget("fairySlot", typeof(FairySlotGUI), holder);
+            Engine.SceneAssets[(typeof(FairySlotGUI), "icons")] = fairySprites;
+        }
+
+        /// <summary>The explorations panel's rows: a slot per exploration, a send panel per explorer, three boosts.</summary>
+        private static void Explorations(GameObject prefab)
+        {
+            ExplorationsGUI panel = prefab.GetComponent<ExplorationsGUI>();
+            panel.explorationSlots = new ExplorationSlotGUI[CityModel.MaxSlots];
+            for (int i = 0; i < panel.explorationSlots.Length; i++)
             {
-                slot.explorerSprites = Sprites(ExplorerCatalog.a().Select(template => template.A()));
+                GameObject slot = Inactive("Slot" + i, prefab.transform);
+                slot.AddComponent<Button>();
+                panel.explorationSlots[i] = slot.AddComponent<ExplorationSlotGUI>();
+                slot.SetActive(true);
             }
-            foreach (ExplorationsGUI explorations in prefab.GetComponentsInChildren<ExplorationsGUI>(true))
+            panel.sendExplorations = new SendExplorationGUI[ExplorerCatalog.a().Count(template => template.CanExplore)];
+            for (int i = 0; i < panel.sendExplorations.Length; i++)
             {
-                explorations.explorerSprites = Sprites(ExplorerCatalog.a().Select(template => template.A()));
+                panel.sendExplorations[i] = Inactive("Send" + i, prefab.transform).AddComponent<SendExplorationGUI>();
+                panel.sendExplorations[i].gameObject.SetActive(true);
             }
-            foreach (GiftBoxGUI box in prefab.GetComponentsInChildren<GiftBoxGUI>(true))
+            panel.explorationBoostings = new ExplorationBoostingGUI[3];
+            for (int i = 0; i < panel.explorationBoostings.Length; i++)
             {
-                box.rewardPrefabs = Rewards(holder);
-            }
-            foreach (QuestRewardGUI reward in prefab.GetComponentsInChildren<QuestRewardGUI>(true))
-            {
-                reward.rewardPrefabs = Rewards(holder);
-            }
-            foreach (ExplorationRewardGUI reward in prefab.GetComponentsInChildren<ExplorationRewardGUI>(true))
-            {
-                reward.rewardPrefabs = Rewards(holder);
-                reward.chestSprites = Sprites(new[] { StringTable.GetCachedString564(), StringTable.GetCachedString565(), StringTable.GetCachedString566() });
-                reward.fairySprites = Sprites(q.A().Select(fairy => fairy.AssetKey));
-            }
-            foreach (FairyBookGUI book in prefab.GetComponentsInChildren<FairyBookGUI>(true))
-            {
-                var fairies = new Dictionary<string, Object>();
-                foreach (var fairy in q.A())
-                {
-                    GameObject body = Inactive(fairy.AssetKey, holder);
-                    body.AddComponent<FairyBehaviour>();
-                    body.SetActive(true);
-                    fairies[fairy.AssetKey] = body;
-                }
-                book.fairyPrefabs = Assets(fairies);
+                panel.explorationBoostings[i] = Inactive("Boost" + i, prefab.transform).AddComponent<ExplorationBoostingGUI>();
+                panel.explorationBoostings[i].gameObject.SetActive(true);
             }
         }
 
@@ -78,17 +102,14 @@ namespace Player
                                            StringTable.GetCachedString442(), StringTable.GetCachedString561(), StringTable.GetCachedString456(), StringTable.GetCachedString563(),
                                            StringTable.GetCachedString450(), StringTable.GetCachedString451() })
             {
-                entries[key] = Reward(key, typeof(RewardGUI), holder);
+                entries[key] = Widget(key, typeof(RewardGUI), holder);
             }
-            entries[StringTable.StringAt1068()] = Reward("costume", typeof(CostumeRewardGUI), holder);
-            CostumeRewardGUI costume = ((GameObject)entries[StringTable.StringAt1068()]).GetComponent<CostumeRewardGUI>();
-            costume.pioCostumeSprites = costume.tiaCostumeSprites = Sprites(Goods.A().Select(reward => reward.thumbnailKey).Where(key => !string.IsNullOrEmpty(key)));
-            entries[StringTable.GetCachedString562()] = Reward("fairy", typeof(FairyRewardGUI), holder);
-            ((GameObject)entries[StringTable.GetCachedString562()]).GetComponent<FairyRewardGUI>().fairySprites = Sprites(q.A().Select(fairy => fairy.AssetKey));
+            entries[StringTable.StringAt1068()] = Widget("costume", typeof(CostumeRewardGUI), holder);
+            entries[StringTable.GetCachedString562()] = Widget("fairy", typeof(FairyRewardGUI), holder);
             return Assets(entries);
         }
 
-        private static GameObject Reward(string name, Type widget, Transform holder)
+        private static GameObject Widget(string name, Type widget, Transform holder)
         {
             GameObject reward = new GameObject(name);
             reward.transform.SetParent(holder, false);

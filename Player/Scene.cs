@@ -71,6 +71,7 @@ namespace Player
             host.SetActive(true);
             host.AddComponent<Image>();
             Dialogs dialogs = host.AddComponent<Dialogs>();
+            Art(prefabs.transform);
             dialogs.dialogPrefabs = DialogPrefabs(prefabs.transform);
             dialogs.upgradesPrefab = Prefab(typeof(UpgradesGUI), prefabs.transform);
             dialogs.miscellaneousPrefab = Miscellaneous(prefabs.transform);
@@ -232,9 +233,8 @@ namespace Player
             foreach (KeyValuePair<string, Type> pair in screens)
             {
                 entries[pair.Key] = Prefab(pair.Value, holder);
-                Art((GameObject)entries[pair.Key], holder);
             }
-            Achievements((GameObject)entries[StringTable.GetCachedString514()], holder);
+            Explorations((GameObject)entries[StringTable.GetCachedString529()]);
             return Assets(entries);
         }
     }
