@@ -9,6 +9,7 @@ namespace UnityEngine
     {
         private GameObject owner;
         internal bool awoken;
+        internal bool filled;
         internal bool started;
         internal bool enableNotified;
 
