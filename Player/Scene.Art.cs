@@ -99,22 +99,25 @@ namespace Player
         {
             var entries = new Dictionary<string, Object>();
             foreach (string key in new[] { StringTable.GetCachedString558(), StringTable.GetCachedString559(), StringTable.StringAt1063(), StringTable.GetCachedString560(),
-                                           StringTable.GetCachedString442(), StringTable.GetCachedString561(), StringTable.GetCachedString456(), StringTable.GetCachedString563(),
+                                           StringTable.GetCachedString442(), StringTable.GetCachedString561(), StringTable.GetCachedString456(),
                                            StringTable.GetCachedString450(), StringTable.GetCachedString451() })
             {
                 entries[key] = Widget(key, typeof(RewardGUI), holder);
             }
             entries[StringTable.StringAt1068()] = Widget("costume", typeof(CostumeRewardGUI), holder);
             entries[StringTable.GetCachedString562()] = Widget("fairy", typeof(FairyRewardGUI), holder);
+            entries[StringTable.GetCachedString563()] = Widget("unknownFairy", typeof(FairyRewardGUI), holder);
             return Assets(entries);
         }
 
+        /// <summary>A prefab of one widget, drawn with an image of its own.</summary>
         private static GameObject Widget(string name, Type widget, Transform holder)
         {
-            GameObject reward = new GameObject(name);
-            reward.transform.SetParent(holder, false);
-            reward.AddComponent(widget);
-            return reward;
+            GameObject prefab = new GameObject(name);
+            prefab.transform.SetParent(holder, false);
+            prefab.AddComponent<Image>();
+            prefab.AddComponent(widget);
+            return prefab;
         }
     }
 }
