@@ -323,6 +323,15 @@ namespace UnityEngine
                 0f, 0f, 0f, 1f });
         }
 
+        public static Matrix4x4 Ortho(float left, float right, float bottom, float top, float zNear, float zFar)
+        {
+            return new Matrix4x4(new float[] {
+                2f / (right - left), 0f, 0f, -(right + left) / (right - left),
+                0f, 2f / (top - bottom), 0f, -(top + bottom) / (top - bottom),
+                0f, 0f, -2f / (zFar - zNear), -(zFar + zNear) / (zFar - zNear),
+                0f, 0f, 0f, 1f });
+        }
+
         public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
         {
             float[] r = new float[16];

@@ -48,7 +48,7 @@ namespace Bradario.PotionMaker
 		void Start()
 		{
 			var gc = SessionManager.Instance().State();
-			gc.G(SpeakerChanged);
+			gc.TierChanged += SpeakerChanged;
 			SpeakerChanged(this, EventArgs.Empty);
 		}
 
@@ -70,7 +70,7 @@ namespace Bradario.PotionMaker
 			}
 
 			var gc = SessionManager.Instance().State();
-			var assetObject = characters.A(gc.Tier.bur);
+			var assetObject = characters[gc.Tier.bur];
 			var instance = (GameObject)Instantiate(assetObject);
 			var instanceTransform = instance.transform;
 			// false keeps the prefab's local position, rotation and scale under this transform.

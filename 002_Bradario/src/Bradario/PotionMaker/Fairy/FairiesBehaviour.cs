@@ -30,8 +30,8 @@ namespace Bradario.PotionMaker.Fairy
             CityModel state = SessionManager.Instance().State();
             // Handlers are registered before the existing slots are walked. At startup only locked
             // slots get a fairy, while slots added later always get one.
-            state.Policies.B(this.OnSlotAdded);
-            state.Policies.C(this.OnSlotRemoved);
+            state.Policies.Restocked += this.OnSlotAdded;
+            state.Policies.Depleted += this.OnSlotRemoved;
 
             foreach (StockSlot slot in state.Policies)
             {
@@ -54,7 +54,7 @@ namespace Bradario.PotionMaker.Fairy
 
         void AddFairy(StockSlot slot)
         {
-            var fabFairyBehaviour = fairyPrefabs.A(slot.GetItem().bur);
+            var fabFairyBehaviour = fairyPrefabs[slot.GetItem().AssetKey];
 
             var obj = (GameObject)Object.Instantiate(fabFairyBehaviour);
             var behaviour = obj.GetComponent<FairyBehaviour>();

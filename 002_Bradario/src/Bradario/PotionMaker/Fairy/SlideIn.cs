@@ -13,11 +13,11 @@ namespace Bradario.PotionMaker.Fairy
 			float startX = UnityEngine.Random.Range(100f, 200f);
 			float startY = UnityEngine.Random.Range(-100f, -200f);
 			Timer timer = new Timer(0.3f);
-			while (timer.Advance())
+			while (timer.IsRunning())
 			{
 				// Easing x out and y in bends the slide into a curve.
-				base.SetPosition(new Vector2(Easing.Lerp(startX, 0f, Easing.EaseOut(timer.Progress())), Easing.Lerp(startY, 0f, Easing.EaseIn(timer.Progress()))));
-				base.SetAlpha(Easing.Lerp(0f, 1f, timer.Progress()));
+				base.SetPosition(new Vector2(Easing.Lerp(startX, 0f, Easing.EaseOut(timer.GetProgress())), Easing.Lerp(startY, 0f, Easing.EaseIn(timer.GetProgress()))));
+				base.SetAlpha(Easing.Lerp(0f, 1f, timer.GetProgress()));
 				yield return null;
 			}
 			base.Finish();

@@ -5,7 +5,7 @@ namespace Bradario.PotionMaker.Fairy
 {
 	public sealed class Softbody : MonoBehaviour
 	{
-		private Galvovia.Coroutine?
+		private Collections.CoroutineRunner
 			_Coroutine;
 
 		public AnimationCurve scaleXCurve;
@@ -20,14 +20,14 @@ namespace Bradario.PotionMaker.Fairy
 
 		#region MonoBehaviour Events
 
-		[HKS.GalvoviaExecutionOrder]
+		[Collections.Lifecycle]
 		private void Awake() => this._Coroutine = new(this);
 
-		[HKS.GalvoviaExecutionOrder]
-		private void OnEnable() => this._Coroutine!.Begin(this.this_Coroutine());
+		[Collections.Lifecycle]
+		private void OnEnable() => this._Coroutine.Start(this.this_Coroutine());
 
-		[HKS.GalvoviaExecutionOrder]
-		private void OnDisable() => this._Coroutine!.Dispose();
+		[Collections.Lifecycle]
+		private void OnDisable() => this._Coroutine.Stop();
 
 		#endregion
 

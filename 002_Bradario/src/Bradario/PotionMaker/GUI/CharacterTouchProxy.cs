@@ -33,7 +33,7 @@ namespace Bradario.PotionMaker.GUI
             var sm = SessionManager.Instance().State();
             // Zones are re-fitted after every scenario, and once now so the first layout matches
             // the current expression.
-            sm.ScenarioPlayed += this.MatchPosition;
+            sm.TierChanged += this.MatchPosition;
             this.MatchPosition(sm, System.EventArgs.Empty);
         }
 
@@ -42,7 +42,7 @@ namespace Bradario.PotionMaker.GUI
         void MatchPosition(object sender, System.EventArgs args)
         {
             var sm = SessionManager.Instance().State();
-            var expression = sm.Tier.Expression;
+            var expression = sm.Tier.bur;
 
             if (null == expression)
                 return;
