@@ -72,6 +72,22 @@ namespace Player
                 EventSystem.Tap(target);
                 Engine.Step(Frame);
                 return null;
+            case "drag":
+                // drag <path> <distance>: a drag over the object, in steps of 10 units.
+                string[] dragWords = argument.Split(' ');
+                int distance;
+                GameObject dragged = FindPath(dragWords[0]);
+                if (dragWords.Length != 2 || !int.TryParse(dragWords[1], out distance))
+                {
+                    return "drag takes a path and a distance";
+                }
+                if (dragged == null || !dragged.activeInHierarchy)
+                {
+                    return "Nothing active at " + dragWords[0];
+                }
+                EventSystem.Drag(dragged, new Vector2(10f, 0f), distance / 10);
+                Engine.Step(Frame);
+                return null;
             case "frames":
                 int frames;
                 if (!int.TryParse(argument, out frames))
@@ -99,7 +115,7 @@ namespace Player
                 Engine.Step(Frame);
                 return null;
             default:
-                return "Commands: key <KeyCode>, tap <path>, frames <n>, wait <seconds>, pause, resume";
+                return "Commands: key <KeyCode>, tap <path>, drag <path> <distance>, frames <n>, wait <seconds>, pause, resume";
             }
         }
 
@@ -115,7 +131,7 @@ namespace Player
                     {
                         return root;
                     }
-                    Transform found = root.transform.Find(names[1]);
+                    Transform found = Find(root.transform, names[1]);
                     if (found != null)
                     {
                         return found.gameObject;
@@ -123,6 +139,40 @@ namespace Player
                 }
             }
             return null;
+        }
+
+        /// <summary>A child by its path of names; a name may end in #n for the n-th child of that name (from 1).</summary>
+        private static Transform Find(Transform parent, string path)
+        {
+            foreach (string part in path.Split('/'))
+            {
+                int hash = part.LastIndexOf('#');
+                int n;
+                string name = part;
+                if (hash < 0 || !int.TryParse(part.Substring(hash + 1), out n))
+                {
+                    n = 1;
+                }
+                else
+                {
+                    name = part.Substring(0, hash);
+                }
+                Transform next = null;
+                foreach (Transform child in parent)
+                {
+                    if (child.gameObject.name == name && --n == 0)
+                    {
+                        next = child;
+                        break;
+                    }
+                }
+                if (next == null)
+                {
+                    return null;
+                }
+                parent = next;
+            }
+            return parent;
         }
 
         /// <summary>Each active object that shows something: its path with its texts and values.</summary>
@@ -169,6 +219,10 @@ namespace Player
                 else if (c is Button)
                 {
                     parts.Add("[button]");
+                }
+                else if (c is Bradario.PotionMaker.Live2DModel model)
+                {
+                    parts.Add("[motion " + Scene.Motion(model) + "]");
                 }
                 else if (c is Bindings.DialogBase)
                 {

@@ -75,6 +75,7 @@ namespace Player
             dialogs.upgradesPrefab = Prefab(typeof(UpgradesGUI), prefabs.transform);
             dialogs.miscellaneousPrefab = Miscellaneous(prefabs.transform);
             dialogs.statsPrefab = Prefab(typeof(BlankDialog), prefabs.transform);
+            World(canvasObject.transform, dialogs, prefabs.transform);
             canvasObject.SetActive(true);
 
             GameObject notifications = Inactive("NotificationSystem", null);
@@ -188,12 +189,12 @@ namespace Player
         {
             var screens = new Dictionary<string, Type>
             {
-                { StringTable.GetCachedString457(), typeof(BlankDialog) },
-                { StringTable.GetCachedString458(), typeof(BlankDialog) },
+                { StringTable.GetCachedString457(), typeof(CostumesGUI) },
+                { StringTable.GetCachedString458(), typeof(FairiesGUI) },
                 { StringTable.GetCachedString510(), typeof(BlankDialog) },
                 { StringTable.GetCachedString511(), typeof(BlankDialog) },
                 { StringTable.GetCachedString512(), typeof(BlankDialog) },
-                { StringTable.GetCachedString513(), typeof(BlankDialog) },
+                { StringTable.GetCachedString513(), typeof(CharactersGUI) },
                 { StringTable.GetCachedString514(), typeof(BlankDialog) },
                 { StringTable.GetCachedString515(), typeof(MailGUI) },
                 { StringTable.GetCachedString516(), typeof(BlankDialog) },

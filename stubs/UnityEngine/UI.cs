@@ -174,6 +174,49 @@ namespace UnityEngine.EventSystems
                 }
             }
         }
+
+        /// <summary>
+        /// Stand-in only: a drag over the object, as the input system would send it: pointer down,
+        /// begin drag, one drag event a step, pointer up, click and end drag.
+        /// </summary>
+        public static void Drag(GameObject target, Vector2 step, int steps)
+        {
+            if ((current != null && !current.isActiveAndEnabled) || !target.activeInHierarchy)
+            {
+                return;
+            }
+            var data = new PointerEventData { pointerPress = target };
+            foreach (IPointerDownHandler handler in target.GetComponents<IPointerDownHandler>())
+            {
+                handler.OnPointerDown(data);
+            }
+            data.dragging = true;
+            foreach (IBeginDragHandler handler in target.GetComponents<IBeginDragHandler>())
+            {
+                handler.OnBeginDrag(data);
+            }
+            for (int i = 0; i < steps; i++)
+            {
+                data.delta = step;
+                data.position += step;
+                foreach (IDragHandler handler in target.GetComponents<IDragHandler>())
+                {
+                    handler.OnDrag(data);
+                }
+            }
+            foreach (IPointerUpHandler handler in target.GetComponents<IPointerUpHandler>())
+            {
+                handler.OnPointerUp(data);
+            }
+            foreach (IPointerClickHandler handler in target.GetComponents<IPointerClickHandler>())
+            {
+                handler.OnPointerClick(data);
+            }
+            foreach (IEndDragHandler handler in target.GetComponents<IEndDragHandler>())
+            {
+                handler.OnEndDrag(data);
+            }
+        }
     }
 }
 

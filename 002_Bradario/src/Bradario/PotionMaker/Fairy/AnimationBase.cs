@@ -10,8 +10,6 @@ namespace Bradario.PotionMaker.Fairy
 	/// </summary>
 	public abstract class AnimationBase : MonoBehaviour
 	{
-		public CanvasGroup canvasGroup;
-
 		protected abstract IEnumerator Animate();
 
 		[Lifecycle]
@@ -30,7 +28,7 @@ namespace Bradario.PotionMaker.Fairy
 
 		protected void SetAlpha(float alpha)
 		{
-			this.canvasGroup.alpha = alpha;
+			this.GetComponent<CanvasGroup>().alpha = alpha;
 		}
 
 		/// <summary>

@@ -29,11 +29,14 @@ namespace Bradario.PotionMaker.Fairy
         }
 
         /// <summary>
-        /// Shows the fairy; its animation steps play as it appears.
+        /// Plays the fairy's animation steps, which rest disabled on the prefab.
         /// </summary>
         public void b()
         {
-            this.gameObject.SetActive(true);
+            foreach (AnimationBase step in this.GetComponentsInChildren<AnimationBase>(true))
+            {
+                step.enabled = true;
+            }
         }
 
         /// <summary>
