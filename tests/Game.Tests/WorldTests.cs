@@ -1,0 +1,162 @@
+using App.Engine.Events;
+using App.Engine.Model;
+using Bindings;
+using Bradario.PotionMaker;
+using Bradario.PotionMaker.GUI;
+using Errors;
+using StringTables;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The world's jobs, run in the scene the Player builds: the character and her reactions, the
+    /// character, costume and fairy screens.
+    /// </summary>
+    public class WorldTests
+    {
+        private static CityModel Start()
+        {
+            Fixtures.FreshEngine();
+            Fixtures.NewGame();
+            Player.Scene.Build(Fixtures.Resources);
+            // The character spawns in the first frame and her model loads in the next.
+            Engine.Run(0.1f, Player.Program.Frame);
+            return SessionManager.Instance().State();
+        }
+
+        private static void Tap(string path)
+        {
+            GameObject target = Player.Program.FindPath(path);
+            Assert.True(target != null && target.activeInHierarchy, path);
+            EventSystem.Tap(target);
+            Engine.Step(Player.Program.Frame);
+        }
+
+        private static void Drag(string path, int steps)
+        {
+            EventSystem.Drag(Player.Program.FindPath(path), new Vector2(10f, 0f), steps);
+            Engine.Step(Player.Program.Frame);
+        }
+
+        private static CharacterBehaviour Character()
+        {
+            return Object.FindObjectOfType<WorldBehaviour>().GetCurrentCharacter();
+        }
+
+        private static string TopDialog()
+        {
+            return Dialogs.GetTopDialog().name;
+        }
+
+        [Fact]
+        public void TheCharactersDialogReplacesTheCharacterUnlessSheIsLocked()
+        {
+            CityModel city = Start();
+            Assert.Equal(CharacterId.A().bur + "(Clone)", Character().name);
+
+            Tap("Canvas/World/Characters");
+            Tap("Canvas/Dialogs/CharactersGUI/tiaButton");
+            Assert.Equal(nameof(MessageBoxGUI), TopDialog());
+            Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
+            Assert.Equal(nameof(CharactersGUI), TopDialog());
+            Assert.Equal(CharacterId.A().buq, city.Tier.buq);
+
+            city.SetResource(CharacterId.A(2));
+            Assert.Equal(CharacterId.A(2).bur + "(Clone)", Character().name);
+            Tap("Canvas/Dialogs/CharactersGUI/pioButton");
+            Assert.False(Dialogs.IsShowing());
+            Assert.Equal(CharacterId.A().bur + "(Clone)", Character().name);
+        }
+
+        [Fact]
+        public void TapStrokeAndDoubleStrokePlayTheirReactions()
+        {
+            Start();
+            Live2DModel model = Character().model;
+
+            Tap("Canvas/World/Middle");
+            Assert.Equal("touch", Player.Scene.Motion(model));
+            Assert.Equal("touch", Character().speechBubble.text.text);
+
+            Drag("Canvas/World/Top", 40);
+            Assert.Equal("stroke", Player.Scene.Motion(model));
+            Drag("Canvas/World/Middle", 310);
+            Assert.Equal("doubleStroke", Player.Scene.Motion(model));
+            Assert.Equal("doubleStroke", Character().speechBubble.text.text);
+
+            Engine.Run(3f, Player.Program.Frame);
+            Assert.Equal("idle", Player.Scene.Motion(model));
+            Assert.False(Character().speechBubble.gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void TheCostumeShopBuysAndWearsOrOpensTheBattleDialog()
+        {
+            CityModel city = Start();
+            CostumeReward dress = Goods.A(2);
+            Tap("Canvas/World/Costumes");
+            Engine.Run(0.2f, Player.Program.Frame);
+            Assert.Equal(3, Player.Program.FindPath("Canvas/Dialogs/CostumesGUI/Costumes").transform.childCount);
+            Assert.Same(dress, Player.Program.FindPath("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2").GetComponent<CostumeGUI>().Costume);
+
+            // Enough tickets, too few rubies.
+            city.AddReserve(dress.buj);
+            Tap("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2");
+            Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
+            string battle = ((GameObject)Dialogs.Instance.dialogPrefabs[StringTable.GetCachedString512()]).name;
+            Assert.Equal(battle, TopDialog());
+            Tap("Canvas/Dialogs");
+
+            city.AddStorage(dress.C);
+            Tap("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2");
+            Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
+            Assert.True(city.HasUnlockedGood(dress));
+            Assert.Equal(0, city.Capacity);
+            Assert.Equal(0, city.StorageCapacity);
+
+            Tap("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2");
+            Assert.Same(dress, city.CurrentGood);
+            Assert.False(Dialogs.IsShowing());
+        }
+
+        [Fact]
+        public void TheScenarioReplayEndsInTheCharactersDialog()
+        {
+            CityModel city = Start();
+            city.IsSewered = true;
+            Tap("Canvas/World/Characters");
+            Tap("Canvas/Dialogs/CharactersGUI/replayScenarioButton");
+            Assert.Equal(nameof(ScenarioGUI), TopDialog());
+            Tap("Canvas/Dialogs/ScenarioGUI");
+            Assert.Equal(nameof(CharactersGUI), TopDialog());
+        }
+
+        [Fact]
+        public void SelectingAFairyPutsItInTheWorldAndReleasingTakesItAway()
+        {
+            CityModel city = Start();
+            city.Policies.AddItem(q.A(1));
+            string fairy = "Canvas/World/Fairies/" + q.A(1).AssetKey + "(Clone)";
+
+            Tap("Canvas/Header/miscellaneousButton");
+            Tap("Canvas/Dialogs/BlankDialog/Ranking");
+            Engine.Run(0.2f, Player.Program.Frame);
+            Assert.Equal(2, Player.Program.FindPath("Canvas/Dialogs/FairiesGUI/Fairies").transform.childCount);
+            Tap("Canvas/Dialogs/FairiesGUI/Fairies/FairySlot(Clone)");
+            Tap("Canvas/Dialogs/FairyBookGUI/activateButton");
+            Assert.NotNull(Player.Program.FindPath(fairy));
+
+            Tap("Canvas/Dialogs");
+            Tap("Canvas/Header/miscellaneousButton");
+            Tap("Canvas/Dialogs/BlankDialog/Ranking");
+            Engine.Run(0.2f, Player.Program.Frame);
+            Tap("Canvas/Dialogs/FairiesGUI/Fairies/FairySlot(Clone)");
+            Tap("Canvas/Dialogs/FairyBookGUI/deactivateButton");
+            Assert.Null(Player.Program.FindPath(fairy));
+        }
+    }
+}
