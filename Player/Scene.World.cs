@@ -63,9 +63,8 @@ namespace Player
             fairyList.itemSlotPrefab.transform.SetParent(holder, false);
             FairySlotGUI slot = fairyList.itemSlotPrefab.AddComponent<FairySlotGUI>();
             slot.iconImage = slot.gameObject.AddComponent<Image>();
-            slot.icons = FairyIcons();
-
-            ((GameObject)dialogs.dialogPrefabs[StringTable.GetCachedString537()]).GetComponent<FairyBookGUI>().fairyPrefabs = fairies;
+            Engine.SceneAssets[(typeof(FairySlotGUI), "icons")] = FairyIcons();
+            Engine.SceneAssets[(typeof(FairyBookGUI), "fairyPrefabs")] = fairies;
         }
 
         /// <summary>The motion the model plays now, by the name its blank motion file holds.</summary>
@@ -176,10 +175,9 @@ namespace Player
             }
             GameObject prefab = new GameObject("Costume");
             prefab.transform.SetParent(holder, false);
-            CostumeGUI cell = prefab.AddComponent<CostumeGUI>();
-            cell.thumbnailImage = prefab.AddComponent<Image>();
-            cell.pioThumbnails = Assets(entries);
-            cell.tiaThumbnails = cell.pioThumbnails;
+            prefab.AddComponent<CostumeGUI>().thumbnailImage = prefab.AddComponent<Image>();
+            Engine.SceneAssets[(typeof(CostumeGUI), "pioThumbnails")] = Assets(entries);
+            Engine.SceneAssets[(typeof(CostumeGUI), "tiaThumbnails")] = Engine.SceneAssets[(typeof(CostumeGUI), "pioThumbnails")];
             return prefab;
         }
     }
