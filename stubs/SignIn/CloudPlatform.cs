@@ -43,6 +43,12 @@ namespace Native
         {
             return this.authenticated ? Convert.ToBase64String(Guid.NewGuid().ToByteArray()) : string.Empty;
         }
+
+        /// <summary>Signs the local player out.</summary>
+        public void SignOut()
+        {
+            this.authenticated = false;
+        }
     }
 
     public sealed class CloudPlatform : ISocialPlatform
@@ -76,6 +82,12 @@ namespace Native
         public static void Activate()
         {
             Social.Active = instance;
+        }
+
+        /// <summary>Forgets the signed-in player, so the next sign-in starts anew.</summary>
+        public void ClearCredentials()
+        {
+            this.user.SignOut();
         }
 
         public void DidFinishLoading()

@@ -47,6 +47,14 @@ namespace Callbacks {
 			AddReader(readers, r => new SessionGrantMessage(r));
 			AddReader(readers, r => new global::PayloadMessages.TextMessage(r));
 			AddReader(readers, r => new WrapperMessage(r));
+			AddReader(readers, r => new RegisterMemberResponse(r));
+			AddReader(readers, r => new ErrorMessage(r));
+			AddReader(readers, r => new global::Bradario.PotionMaker.Messages.GamerStatusRequest(r));
+			AddReader(readers, r => new global::Bradario.PotionMaker.Messages.GamerStatus(r));
+			AddReader(readers, r => new global::Bradario.PotionMaker.Messages.ConnectGamerRequest(r));
+			AddReader(readers, r => new global::Bradario.PotionMaker.Messages.ConnectGamerResponse(r));
+			AddReader(readers, r => new global::Bradario.PotionMaker.Messages.ArchiveLoadRequest(r));
+			AddReader(readers, r => new global::Bradario.PotionMaker.Messages.ArchiveLoadResponse(r));
 			// The registry receives the completed table once, after every reader has been added.
 			IMessageExtension.Register(readers);
 		}

@@ -10,28 +10,28 @@ namespace Callbacks
     /// </summary>
     public abstract class ServerMessage : Jallelix.IMessage, Jallelix.IBinarySerializable
     {
-        public readonly MessagePayload Payload;
+        public readonly MessageHeader Payload;
 
-        protected ServerMessage(MessagePayload api)
+        protected ServerMessage(MessageHeader api)
         {
             Payload = api;
         }
 
         protected ServerMessage(BinaryReader reader)
         {
-            Payload = MessagePayloadCodec.Read(reader);
+            Payload = new MessageHeader(reader);
         }
 
         public virtual void Write(BinaryWriter writer)
         {
-            MessagePayloadCodec.Write(writer, Payload);
+            Payload.Write(writer);
         }
 
         /// <summary>
         /// Returns the payload of the first ServerMessage in the array, or null if there is none or
         /// the array is empty.
         /// </summary>
-        public static MessagePayload ExtractPayload(Jallelix.IMessage[] t)
+        public static MessageHeader ExtractPayload(Jallelix.IMessage[] t)
         {
             foreach (var o in t)
                 if (o is ServerMessage m)

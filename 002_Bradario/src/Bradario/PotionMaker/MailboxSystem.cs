@@ -150,12 +150,12 @@ namespace Bradario.PotionMaker
                 // ItemClaimed below run for every reply, so on failure they receive the unclaimed
                 // letter.
                 MessageSwitch.Switch(message)
-                    .Case<ClaimItemReply>(reply =>
+                    .Case<ClaimItemResponse>(reply =>
                     {
                         if (reply.Result >= 1)
                         {
                             player.ApplySnapshot(reward);
-                            player.Statistics.Record(ErrorDomain.StorageFull, new JsonValue(mailLetter.Id));
+                            player.Statistics.AppendWithValue(ErrorDomain.StorageFull, new JsonValue(mailLetter.Id));
                             GUI.Dialogs.ShowGiftBox(reward);
 
                             // MarkClaimed returns a new item. The buffer slot is replaced so
@@ -193,7 +193,7 @@ namespace Bradario.PotionMaker
             isLoading = false;
 
             MessageSwitch.Switch(message)
-                .Case<MailListReply>(t =>
+                .Case<MailboxResponse>(t =>
                 {
                     // Get consumed mail ids from PlayerPrefs.
                     List<int> consumedMailIds;

@@ -22,11 +22,11 @@ namespace Bradario.PotionMaker
         {
             return SupportedPlatform.Android;
         }
-        public Callbacks.RegisterMemberRequest CreateClientHeader()
+        public Callbacks.MessageHeader CreateClientHeader()
         {
             // The session id is cast to uint. It is 0 until a registration reply sets it (see the
             // handler in Awake).
-            return new Callbacks.RegisterMemberRequest((uint)Bindings.SessionManager.Instance().State().Id, 1, Platform(), Callbacks.Settings.GetLanguage());
+            return new Callbacks.MessageHeader((uint)Bindings.SessionManager.Instance().State().Id, 1, Platform(), Callbacks.Settings.GetLanguage());
         }
 
         [Collections.Lifecycle]
@@ -41,8 +41,8 @@ namespace Bradario.PotionMaker
             A(StringTable.GetString1157());
             B().Add(new Jallelix.MessageCallbackGroup.Builder().Catch<Callbacks.ErrorMessage>((response) => {
                 Bradario.PotionMaker.GUI.Dialogs.ShowMessageBox(
-                    Collections.Localizer.Localize(StringTable.GetString346()),
-                    Collections.Localizer.Localize(response.Message),
+                    Callbacks.Localizer.Get(StringTable.GetString346()),
+                    Callbacks.Localizer.Get(response.Message),
                     null,
                     null
                 );
@@ -76,8 +76,8 @@ namespace Bradario.PotionMaker
             if(responseMessage != null)
             {
                 Bradario.PotionMaker.GUI.Dialogs.ShowMessageBox(
-                    Collections.Localizer.Localize(StringTable.GetString346()),
-                    Collections.Localizer.Localize(responseMessage.Message),
+                    Callbacks.Localizer.Get(StringTable.GetString346()),
+                    Callbacks.Localizer.Get(responseMessage.Message),
                     null,
                     null
                 );
@@ -87,8 +87,8 @@ namespace Bradario.PotionMaker
             if(failureMessage != null)
             {
                 Bradario.PotionMaker.GUI.Dialogs.ShowMessageBox(
-                    Collections.Localizer.Localize(StringTable.GetString346()),
-                    Collections.Localizer.Localize(StringTable.GetString1158()),
+                    Callbacks.Localizer.Get(StringTable.GetString346()),
+                    Callbacks.Localizer.Get(StringTable.GetString1158()),
                     null,
                     null
                 );

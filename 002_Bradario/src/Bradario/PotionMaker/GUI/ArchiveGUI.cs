@@ -72,8 +72,8 @@ public sealed class ArchiveGUI : DialogBase
 	{
 		UpdateInformation ();
 		Dialogs.ShowLoadingDialog ();
-		var service = NetworkService.Instance;
-		service.SendMessage (new GamerStatusRequest (service.CreateClientHeader ()), (message) => {
+		var service = NetworkService.Instance ();
+		service.Send (new GamerStatusRequest (service.CreateClientHeader ()), (message) => {
 			Dialogs.CloseLoadingDialogs ();
 			MessageSwitch.Switch (message).Case<GamerStatus> (this.ApplyArchive).Default ((failure) => {
 				this.Close ();
@@ -98,7 +98,7 @@ public sealed class ArchiveGUI : DialogBase
 		// Runs on the next frame. Until the status reply arrives, gamerStatus is null, so the
 		// button shows the first-save label and all four link objects are hidden.
 		yield return null;
-		this.gamerIdText.text = Bradario.PotionMaker.GUI.ArchiveGUI.FormatGamerId ((uint)SessionManager.Instance.State.Id);
+		this.gamerIdText.text = Bradario.PotionMaker.GUI.ArchiveGUI.FormatGamerId ((uint)SessionManager.Instance ().State ().Id);
 		if (this.gamerStatus == null || this.gamerStatus.Archive.IsEmpty ()) {
 			this.saveButtonLabelText.text = Localizer.Get (StringTable.GetString1148 ());
 		} else {
@@ -139,9 +139,9 @@ public sealed class ArchiveGUI : DialogBase
 		Dialogs.ShowLoadingDialog ();
 		// Serialization starts a frame after the loading dialog opens.
 		yield return null;
-		var service = NetworkService.Instance;
+		var service = NetworkService.Instance ();
 		var binaryArchive = GameSystem.GetInstance ().SerializeState (false);
-		service.SendMessage (new BinaryPayloadMessage (service.CreateClientHeader (), binaryArchive, false), (message) => {
+		service.Send (new BinaryPayloadMessage (service.CreateClientHeader (), binaryArchive, false), (message) => {
 			Dialogs.CloseLoadingDialogs ();
 			MessageSwitch.Switch (message).Case<SessionGrantMessage> (this.HandleSaveResponse).Default (service.HandleMessage);
 		});
@@ -149,19 +149,19 @@ public sealed class ArchiveGUI : DialogBase
 
 	private void HandleSaveResponse(SessionGrantMessage msg)
 	{
-		var state = SessionManager.Instance.State;
+		var state = SessionManager.Instance ().State ();
 		// An empty token skips both the snapshot and the gift box. The clock sync below runs
 		// either way.
 		if (!msg.Token.IsEmpty ()) {
 			state.ApplySnapshot (msg.Token);
 			Dialogs.ShowGiftBoxWithMessage (Localizer.Get (StringTable.GetString346 ()), msg.Token, Localizer.Get (StringTable.GetString1234 ()), true);
 		}
-		state.Clock.Synchronize (msg.ExpiresAt);
+		state.Clock.SetLast (msg.ExpiresAt);
 		state.UpdateTimers ();
 		switch (msg.Kind) {
 		case SessionGrantMessage.GrantKind.Primary:
 			Dialogs.ShowMessageBox (Localizer.Get (StringTable.GetString346 ()), Localizer.Get (StringTable.GetString1235 ()), null, null);
-			state.Statistics.Record ();
+			state.Statistics.Clear ();
 			break;
 		case SessionGrantMessage.GrantKind.Secondary:
 			// A Secondary grant starts another upload, and the remaining steps below still run for
@@ -223,8 +223,8 @@ public sealed class ArchiveGUI : DialogBase
 	private void OnClickedConnectToThirdParty(ThirdPartyAccount account)
 	{
 		Dialogs.ShowLoadingDialog ();
-		var service = NetworkService.Instance;
-		service.SendMessage (new ConnectGamerRequest (service.CreateClientHeader ()), (message) => {
+		var service = NetworkService.Instance ();
+		service.Send (new ConnectGamerRequest (service.CreateClientHeader ()), (message) => {
 			Dialogs.CloseLoadingDialogs ();
 			MessageSwitch.Switch (message).Case<ConnectGamerResponse> ((response) => this.HandleLinkResponse (response, account)).Default (service.HandleMessage);
 		});
@@ -234,7 +234,7 @@ public sealed class ArchiveGUI : DialogBase
 	{
 		// A matching ID means the link succeeded. Any other nonzero ID gets a message formatted
 		// with the account name, and zero gets the remaining message.
-		if (message.GamerId == SessionManager.Instance.State.Id) {
+		if (message.GamerId == SessionManager.Instance ().State ().Id) {
 			Dialogs.ShowMessageBox (Localizer.Get (StringTable.GetString346 ()), Localizer.Get (StringTable.GetString1240 ()), null, null);
 			this.gamerStatus = this.gamerStatus.AddLinkedAccount (account);
 			this.UpdateInformation ();
@@ -257,7 +257,7 @@ public sealed class ArchiveGUI : DialogBase
 		// reply.
 		var localUser = UnityEngine.Social.localUser as PlatformUser;
 		if (localUser != null) {
-			var platform = UnityEngine.Social.Active as SocialPlatform;
+			var platform = UnityEngine.Social.Active as CloudPlatform;
 			if (platform != null) {
 				platform.ClearCredentials ();
 			}
@@ -276,15 +276,15 @@ public sealed class ArchiveGUI : DialogBase
 	private static void PerformThirdPartyAccountLogin(LoginRequest request, System.Action onLoggedIn)
 	{
 		Dialogs.ShowLoadingDialog ();
-		var service = NetworkService.Instance;
+		var service = NetworkService.Instance ();
 		service.Token = Jallelix.Token.Empty;
-		service.SendMessage (request, (message) => {
+		service.Send (request, (message) => {
 			Dialogs.CloseLoadingDialogs ();
 			MessageSwitch.Switch (message).Case<LoginResponse> ((response) => {
 				switch (response.Result) {
-				case LoginResponse.ResultCode.Successful:
+				case LoginResponse.ResultCode.Ok:
 				// NoUser is handled like Successful, so both invoke onLoggedIn.
-				case LoginResponse.ResultCode.NoUser:
+				case LoginResponse.ResultCode.CredentialAdded:
 					onLoggedIn();
 					break;
 				default:

@@ -54,8 +54,8 @@ public sealed class ArchiveLoaderGUI : DialogBase
 	private void BroadcastArchibveLoadRequest(uint gamerId)
 	{
 		Dialogs.ShowLoadingDialog ();
-		var service = NetworkService.Instance;
-		service.SendMessage (new ArchiveLoadRequest (service.CreateClientHeader ().Set (gamerId)), (message) => {
+		var service = NetworkService.Instance ();
+		service.Send (new ArchiveLoadRequest (service.CreateClientHeader ().Set (gamerId)), (message) => {
 			Dialogs.CloseLoadingDialogs ();
 			MessageSwitch.Switch (message).Case<ArchiveLoadResponse> ((response) => {
 				var isSuccessfullyLoaded = false;

@@ -43,5 +43,13 @@ namespace Bradario.PotionMaker.GUI
             }
             return string.Format(CultureInfo.InvariantCulture, "{0}:{1:00}", time.Minutes, time.Seconds);
         }
+
+        /// <summary>
+        /// A date in local time with its minutes: "2024/05/06 07:08".
+        /// </summary>
+        public static string FormatDate(DateTime date)
+        {
+            return date.ToLocalTime().ToString("yyyy/MM/dd HH:mm", CultureInfo.InvariantCulture);
+        }
     }
 }

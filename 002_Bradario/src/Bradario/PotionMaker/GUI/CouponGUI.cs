@@ -32,7 +32,7 @@ namespace Bradario.PotionMaker.GUI
             // calendar. The confirm button is greyed and disabled, so no code can be sent.
             if (SessionManager.Instance().State().Id == 0)
             {
-                Dialogs.ShowMessageBox(Localizer.Localize(StringTable.GetString346()), Localizer.Localize(StringTable.StringAt1042()), Localizer.Localize(StringTable.GetCachedString530()),
+                Dialogs.ShowMessageBox(Localizer.Get(StringTable.GetString346()), Localizer.Get(StringTable.StringAt1042()), Localizer.Get(StringTable.GetCachedString530()),
                     () => { this.Close(); Dialogs.ShowCalendarDialog(); }
                 );
                 this.confirmButton.GetComponent<Graphic>().color = Color.gray;

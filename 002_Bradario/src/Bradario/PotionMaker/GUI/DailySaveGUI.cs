@@ -1,3 +1,4 @@
+using Collections;
 using HKS;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -18,7 +19,7 @@ namespace Bradario.PotionMaker.GUI
 
 			// The button only exists inside the in-game menu. Anywhere else it removes itself
 			// before its first Update.
-			if( !ArchiveGUI.GetIsInGameMenu() ) {
+			if( !ArchiveGUI.Manager ) {
 				Object.Destroy(base.gameObject);
 				return;
 			}
@@ -51,7 +52,7 @@ namespace Bradario.PotionMaker.GUI
 
 		public void OnPointerClick(PointerEventData data)
 		{
-			Dialogs.DailySave();
+			Dialogs.ShowCalendarDialog();
 
 			// The object is destroyed after the click, so each instance opens the dialog only
 			// once.
