@@ -24,6 +24,7 @@ namespace Player
             Opener(prefab.transform, "Tutorial", Dialogs.ShowTutorialDialog);
             Opener(prefab.transform, "Explorations", Dialogs.ShowExplorationsPanel);
             Opener(prefab.transform, "Quest", () => Dialogs.ShowQuestDialog(SessionManager.Instance().State().ActiveMission));
+            NetworkOpeners(prefab.transform, holder);
             return prefab;
         }
     }

@@ -80,6 +80,7 @@ namespace Player
             GameObject notifications = Inactive("NotificationSystem", null);
             notifications.AddComponent<NotificationSystem>();
             notifications.SetActive(true);
+            Network();
         }
 
         private static GameObject Inactive(string name, Transform parent)
@@ -210,8 +211,8 @@ namespace Player
                 { StringTable.GetCachedString527(), typeof(ExplorationReadyGUI) },
                 { StringTable.GetCachedString528(), typeof(ExplorationStartGUI) },
                 { StringTable.GetCachedString529(), typeof(ExplorationsGUI) },
-                { StringTable.GetCachedString530(), typeof(BlankDialog) },
-                { StringTable.GetCachedString531(), typeof(BlankDialog) },
+                { StringTable.GetCachedString530(), typeof(ArchiveGUI) },
+                { StringTable.GetCachedString531(), typeof(ArchiveLoaderGUI) },
                 { StringTable.GetCachedString532(), typeof(ThirdPartyCouponEventInformationGUI) },
                 { StringTable.GetCachedString533(), typeof(RemoteEventInformationGUI) },
                 { StringTable.GetCachedString534(), typeof(RemoteEventInformationGUI) },
