@@ -283,7 +283,7 @@ public sealed class ArchiveGUI : DialogBase
 			MessageSwitch.Switch (message).Case<LoginResponse> ((response) => {
 				switch (response.Result) {
 				case LoginResponse.ResultCode.Ok:
-				// NoUser is handled like Successful, so both invoke onLoggedIn.
+				// CredentialAdded (a new account registered) is handled like Ok, so both invoke onLoggedIn.
 				case LoginResponse.ResultCode.CredentialAdded:
 					onLoggedIn();
 					break;
