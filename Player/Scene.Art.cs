@@ -40,22 +40,11 @@ namespace Player
             AssetDictionary costumes = Sprites(Goods.A().Select(reward => reward.thumbnailKey).Where(key => !string.IsNullOrEmpty(key)));
             Engine.SceneAssets[(typeof(CostumeRewardGUI), "pioCostumeSprites")] = costumes;
             Engine.SceneAssets[(typeof(CostumeRewardGUI), "tiaCostumeSprites")] = costumes;
-            var fairies = new Dictionary<string, Object>();
-            foreach (var fairy in q.A())
-            {
-                GameObject body = Inactive(fairy.AssetKey, holder);
-                body.AddComponent<FairyBehaviour>();
-                body.SetActive(true);
-                fairies[fairy.AssetKey] = body;
-            }
-            Engine.SceneAssets[(typeof(FairyBookGUI), "fairyPrefabs")] = Assets(fairies);
             Engine.SceneAssets[(typeof(AchievementsGUI), "achievementPrefab")] = Widget("achievement", typeof(AchievementGUI), holder);
             Engine.SceneAssets[(typeof(ExplorableZonesGUI), "explorableZonePrefab")] = Widget("zone", typeof(ExplorableZoneGUI), holder);
             GameObject explorationReward = Widget("explorationReward", typeof(ExplorationRewardGUI), holder);
             Engine.SceneAssets[(typeof(ExplorationReadyGUI), "explorationRewardPrefab")] = explorationReward;
             Engine.SceneAssets[(typeof(ExplorationsGUI), "explorationRewardPrefab")] = explorationReward;
-            Engine.SceneAssets[(typeof(FairiesGUI), "itemSlotPrefab")] = Widget("fairySlot", typeof(FairySlotGUI), holder);
-            Engine.SceneAssets[(typeof(FairySlotGUI), "icons")] = fairySprites;
         }
 
         /// <summary>The explorations panel's rows: a slot per exploration, a send panel per explorer, three boosts.</summary>

@@ -25,6 +25,7 @@ namespace Player
             Opener(prefab.transform, "Explorations", Dialogs.ShowExplorationsPanel);
             // The quest client shows only while a quest is active.
             Opener(prefab.transform, "Quest", () => { if (SessionManager.Instance().State().ActiveMission != null) Dialogs.ShowQuestDialog(SessionManager.Instance().State().ActiveMission); });
+            NetworkOpeners(prefab.transform, holder);
             return prefab;
         }
     }

@@ -76,11 +76,13 @@ namespace Player
             dialogs.upgradesPrefab = Prefab(typeof(UpgradesGUI), prefabs.transform);
             dialogs.miscellaneousPrefab = Miscellaneous(prefabs.transform);
             dialogs.statsPrefab = Prefab(typeof(BlankDialog), prefabs.transform);
+            World(canvasObject.transform, dialogs, prefabs.transform);
             canvasObject.SetActive(true);
 
             GameObject notifications = Inactive("NotificationSystem", null);
             notifications.AddComponent<NotificationSystem>();
             notifications.SetActive(true);
+            Network();
         }
 
         private static GameObject Inactive(string name, Transform parent)
@@ -189,12 +191,12 @@ namespace Player
         {
             var screens = new Dictionary<string, Type>
             {
-                { StringTable.GetCachedString457(), typeof(BlankDialog) },
-                { StringTable.GetCachedString458(), typeof(BlankDialog) },
+                { StringTable.GetCachedString457(), typeof(CostumesGUI) },
+                { StringTable.GetCachedString458(), typeof(FairiesGUI) },
                 { StringTable.GetCachedString510(), typeof(BlankDialog) },
                 { StringTable.GetCachedString511(), typeof(BlankDialog) },
                 { StringTable.GetCachedString512(), typeof(BlankDialog) },
-                { StringTable.GetCachedString513(), typeof(BlankDialog) },
+                { StringTable.GetCachedString513(), typeof(CharactersGUI) },
                 { StringTable.GetCachedString514(), typeof(AchievementsGUI) },
                 { StringTable.GetCachedString515(), typeof(MailGUI) },
                 { StringTable.GetCachedString516(), typeof(BlankDialog) },
@@ -211,8 +213,8 @@ namespace Player
                 { StringTable.GetCachedString527(), typeof(ExplorationReadyGUI) },
                 { StringTable.GetCachedString528(), typeof(ExplorationStartGUI) },
                 { StringTable.GetCachedString529(), typeof(ExplorationsGUI) },
-                { StringTable.GetCachedString530(), typeof(BlankDialog) },
-                { StringTable.GetCachedString531(), typeof(BlankDialog) },
+                { StringTable.GetCachedString530(), typeof(ArchiveGUI) },
+                { StringTable.GetCachedString531(), typeof(ArchiveLoaderGUI) },
                 { StringTable.GetCachedString532(), typeof(ThirdPartyCouponEventInformationGUI) },
                 { StringTable.GetCachedString533(), typeof(RemoteEventInformationGUI) },
                 { StringTable.GetCachedString534(), typeof(RemoteEventInformationGUI) },
