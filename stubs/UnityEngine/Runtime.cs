@@ -58,10 +58,44 @@ namespace UnityEngine
             return down.Contains(key);
         }
 
+        private static readonly List<Touch> began = new List<Touch>();
+
+        /// <summary>Stand-in only: a tap reads as a touch that begins during the next frame.</summary>
+        internal static void Touch(Vector2 position)
+        {
+            began.Add(new Touch { phase = TouchPhase.Began, position = position });
+        }
+
+        public static int touchCount
+        {
+            get { return began.Count; }
+        }
+
+        public static Touch[] touches
+        {
+            get { return began.ToArray(); }
+        }
+
         internal static void EndFrame()
         {
             down.Clear();
+            began.Clear();
         }
+    }
+
+    public enum TouchPhase
+    {
+        Began,
+        Moved,
+        Stationary,
+        Ended,
+        Canceled,
+    }
+
+    public struct Touch
+    {
+        public TouchPhase phase;
+        public Vector2 position;
     }
 
     public enum LogType

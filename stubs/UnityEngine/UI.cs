@@ -140,6 +140,7 @@ namespace UnityEngine.EventSystems
             {
                 return;
             }
+            Input.Touch(Vector2.zero);
             var data = new PointerEventData { pointerPress = target };
             foreach (IPointerDownHandler handler in target.GetComponents<IPointerDownHandler>())
             {
@@ -362,6 +363,8 @@ namespace UnityEngine
 
         public float time { get; set; }
 
+        public Color startColor { get; set; }
+
         public void Play() { this.isPlaying = true; }
         public void Stop() { this.isPlaying = false; }
         public void Pause() { this.isPlaying = false; }
@@ -374,6 +377,8 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
 
         public float time { get; set; }
+
+        public Color startColor { get; set; }
 
         public void Play() { this.isPlaying = true; }
         public void Stop() { this.isPlaying = false; }

@@ -14,7 +14,7 @@ namespace Bindings
 /// </summary>
 public abstract class ProjectileCounter : MonoBehaviour
 {
-	protected abstract Counter GetCounter ();
+	protected abstract Counter GetCounter { get; }
 
 	public Text ownsText;
 	public GameObject projectilePrefab;
@@ -31,13 +31,13 @@ public abstract class ProjectileCounter : MonoBehaviour
 		this.cachedGameObject = base.gameObject;
 		this.graphic = base.GetComponent<Graphic> ();
 		this.ownsTextTransform = this.ownsText.transform;
-		this.ownsText.text = this.GetCounter ().Count ().ToString ();
-		var c = this.GetCounter ();
+		this.ownsText.text = this.GetCounter.Count ().ToString ();
+		var c = this.GetCounter;
 		// Changes and decreases share the text refresh. Increases take the projectile path when a
 		// prefab is set.
-		c.ProvideKnowingThatValueChanged (this.OnChangedValue);
-		c.ProvideKnowingThatValueDecreased (this.OnChangedValue);
-		c.ChargeKnowingThatValueIncreased (this.OnIncreasedValue);
+		c.AddResetHandler (this.OnChangedValue);
+		c.AddDecrementedHandler (this.OnChangedValue);
+		c.AddAddedHandler (this.OnIncreasedValue);
 		updateOwnsTextCoroutine = new CoroutineRunner (this);
 		this.cachedGameObject.SetActive (c.Count () > 0);
 	}
@@ -78,7 +78,7 @@ public abstract class ProjectileCounter : MonoBehaviour
 
 	private int UpdateOwnsTextImmediately()
 	{
-		var value = this.GetCounter ().Count ();
+		var value = this.GetCounter.Count ();
 		this.ownsText.text = value.ToString ();
 		// Resets the colours so any earlier fade-out is undone.
 		this.graphic.color = Color.white;
@@ -92,8 +92,8 @@ public abstract class ProjectileCounter : MonoBehaviour
 		// Scale eases from 2 to 1 over 0.3 s. At zero the badge then waits 0.5 s, fades over 0.3 s
 		// and deactivates, about 1.1 s in total.
 		var timer = new Timer (0.3f);
-		while (timer.IsNotExpired) {
-			var scalar = Easing.Lerp (2.0f, 1.0f, Easing.EaseOut (timer.Value));
+		while (timer.IsRunning ()) {
+			var scalar = Easing.Lerp (2.0f, 1.0f, Easing.EaseOut (timer.GetProgress ()));
 			this.ownsTextTransform.localScale = new Vector3 (scalar, scalar, scalar);
 			yield return null;
 		}
@@ -101,8 +101,8 @@ public abstract class ProjectileCounter : MonoBehaviour
 		if (value == 0) {
 			yield return new WaitForSeconds (0.5f);
 			timer = new Timer (0.3f);
-			while (timer.IsNotExpired) {
-				var alpha = Easing.Lerp (1.0f, 0.0f, timer.Value);
+			while (timer.IsRunning ()) {
+				var alpha = Easing.Lerp (1.0f, 0.0f, timer.GetProgress ());
 				var color = new Color (1.0f, 1.0f, 1.0f, alpha);
 				this.graphic.color = color;
 				this.ownsText.color = color;
@@ -152,17 +152,17 @@ public abstract class ProjectileCounter : MonoBehaviour
 			velocity.x = -velocity.x;
 		}
 		var angle = Mathf.Sign (velocity.x) * -2000;
-		while (timer.IsNotExpired) {
+		while (timer.IsRunning ()) {
 			var deltaTime = Time.deltaTime;
 			projectileTransform.localPosition += velocity * Time.deltaTime;
-			projectileTransform.localRotation = Quaternion.Euler (0, 0, angle * timer.Value);
+			projectileTransform.localRotation = Quaternion.Euler (0, 0, angle * timer.GetProgress ());
 			velocity += gravity * deltaTime;
 			yield return null;
 		}
 		this.instacesOfProjectiles.Remove (projectile);
 		GameObject.Destroy (projectile);
 		// Visibility uses the count at landing, not the value read at launch.
-		this.cachedGameObject.SetActive (this.GetCounter ().Count () > 0);
+		this.cachedGameObject.SetActive (this.GetCounter.Count () > 0);
 	}
 }
 }

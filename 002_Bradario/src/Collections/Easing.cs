@@ -70,5 +70,60 @@ namespace Collections
             float phase = t % 2f;
             return phase < 1f ? phase : 2f - phase;
         }
+
+        /// <summary>
+        /// 0 up to from, 1 from to on, and a straight line between.
+        /// </summary>
+        public static float Ramp(float from, float to, float t)
+        {
+            return t <= from ? 0f : t >= to ? 1f : (t - from) / (to - from);
+        }
+
+        /// <summary>
+        /// Rises to 1 and bounces on it, as a dropped ball does.
+        /// </summary>
+        public static float Bounce(float t)
+        {
+            if (t < 1f / 2.75f)
+            {
+                return 7.5625f * t * t;
+            }
+            if (t < 2f / 2.75f)
+            {
+                t -= 1.5f / 2.75f;
+                return 7.5625f * t * t + 0.75f;
+            }
+            if (t < 2.5f / 2.75f)
+            {
+                t -= 2.25f / 2.75f;
+                return 7.5625f * t * t + 0.9375f;
+            }
+            t -= 2.625f / 2.75f;
+            return 7.5625f * t * t + 0.984375f;
+        }
+
+        /// <summary>
+        /// Speeds up then slows down, in the fourth power.
+        /// </summary>
+        public static float InOutQuart(float t)
+        {
+            return t < 0.5f ? 8f * t * t * t * t : 1f - (float)System.Math.Pow(-2f * t + 2f, 4) / 2f;
+        }
+
+        /// <summary>
+        /// Eases in and out: t * t * (3 - 2 * t).
+        /// </summary>
+        public static float SmoothStep(float t)
+        {
+            return t * t * (3f - 2f * t);
+        }
+
+        /// <summary>
+        /// A sine wave of the phase, moved onto 0 to 1.
+        /// </summary>
+        public static float Sin(float phase)
+        {
+            return ((float)System.Math.Sin(phase) + 1f) * 0.5f;
+        }
     }
 }

@@ -24,13 +24,16 @@ namespace Errors
 
         private readonly double value;
 
-        public u(int id, StatusLevel status, int level, CoinAmount price, double value)
+        private readonly string name;
+
+        public u(int id, StatusLevel status, int level, CoinAmount price, double value, string name)
         {
             this.buq = id;
             this.buu = status;
             this.buv = level;
             this.buw = price;
             this.value = value;
+            this.name = name;
         }
 
         /// <summary>
@@ -39,6 +42,11 @@ namespace Errors
         public u a()
         {
             return AgreementFactory.A(this.buu, this.buv + 1);
+        }
+
+        public string GetName()
+        {
+            return this.name;
         }
 
         public float B()

@@ -32,7 +32,7 @@ namespace Bradario.PotionMaker
             canvas = GetComponentInParent<Canvas>();
             worldCamera = canvas.worldCamera;
             canvasTransform = canvas.transform;
-            pool = CardPool.a(transform, prefab, 2);
+            pool = CardPool.Create(transform, prefab, 2);
             playing = new Queue<ParticleSystem>();
         }
 
@@ -46,7 +46,7 @@ namespace Bradario.PotionMaker
                 ParticleSystem particle = playing.Peek();
                 if (particle.isPlaying == false)
                 {
-                    pool.A(particle.gameObject);
+                    pool.Recycle(particle.gameObject);
                     playing.Dequeue();
                 }
             }
@@ -68,7 +68,7 @@ namespace Bradario.PotionMaker
             Vector3 p = worldCamera.ScreenToWorldPoint(screenPosition);
             p = canvasTransform.worldToLocalMatrix * p;
 
-            GameObject clone = pool.A();
+            GameObject clone = pool.Use();
             // z is set to zero so the effect sits on the canvas plane.
             clone.transform.localPosition = new Vector3(p.x, p.y, 0f);
 

@@ -18,7 +18,7 @@ namespace App.Engine.Events
         private static u[] defaults = new u[0];
 
         /// <summary>
-        /// Reads records such as {"id": 1, "status": "Idle", "level": 1, "price": 0, "value": 1}.
+        /// Reads records such as {"id": 1, "status": "Idle", "level": 1, "price": 0, "value": 1, "name": "…"}.
         /// </summary>
         public static void A(Stream input)
         {
@@ -27,7 +27,7 @@ namespace App.Engine.Events
             var firsts = new List<u>();
             foreach (JsonValue record in Datasheet.Records(input))
             {
-                var agreement = new u(record["id"], Datasheet.Member<StatusLevel>(record["status"]), record["level"], record["price"].ToLong(), record["value"]);
+                var agreement = new u(record["id"], Datasheet.Member<StatusLevel>(record["status"]), record["level"], record["price"].ToLong(), record["value"], record["name"]);
                 ids.Add(agreement.buq, agreement);
                 levels.Add(Key(agreement.buu, agreement.buv), agreement);
                 if (agreement.buv == 1)

@@ -36,11 +36,11 @@ namespace Bradario.PotionMaker.GUI
 			// keeps its authored colour.
 			if (null != pm.Transport)
 			{
-				this.contentImage.color = GetBrewColor(pm.Transport.Source().Tier);
+				this.contentImage.color = GetBrewColor(pm.Transport.Source().bve);
 				EffectUtility.SetColor(this.particle, this.contentImage.color, true);
 			}
 
-			pm.OnPotionChange(new DataCallback<Assignment>(OnPotionChanged));
+			pm.TransportChanged += new DataCallback<Assignment>(OnPotionChanged);
 			Dialogs.DialogOpened += OnDialogChanged;
 			Dialogs.DialogClosed += OnDialogChanged;
 			Settings.AddHintsChangedListener(OnUIMasterChange);
@@ -60,13 +60,13 @@ namespace Bradario.PotionMaker.GUI
 
 		void OnPotionChanged(object sender, EventArgsBox<Assignment> arg)
 		{
-			var overPotion = arg.Get;
+			var overPotion = arg.NewValue;
 
 			// Clearing the potion fades the contents back to white.
 			var targetColor = Color.white;
 			if (null != overPotion)
 			{
-				targetColor = GetBrewColor(overPotion.Source().Tier);
+				targetColor = GetBrewColor(overPotion.Source().bve);
 			}
 			else
 				targetColor = Color.white;
@@ -103,9 +103,9 @@ namespace Bradario.PotionMaker.GUI
 
 			var begin = this.contentImage.color;
 
-			while (c.Continue())
+			while (c.IsRunning())
 			{
-				this.contentImage.color = Color.Lerp(begin, targetColor, c.Progress);
+				this.contentImage.color = Color.Lerp(begin, targetColor, c.GetProgress());
 				EffectUtility.SetColor(this.particle, this.contentImage.color, true);
 				yield return null;
 			}

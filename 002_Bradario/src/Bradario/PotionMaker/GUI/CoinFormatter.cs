@@ -43,5 +43,13 @@ namespace Bradario.PotionMaker.GUI
             }
             return string.Format(CultureInfo.InvariantCulture, "{0}:{1:00}", time.Minutes, time.Seconds);
         }
+
+        /// <summary>
+        /// A multiplier in at most two decimals: 2 gives "2", and 1.5 gives "1.5".
+        /// </summary>
+        public static string FormatMultiplier(double multiplier)
+        {
+            return multiplier.ToString("0.##", CultureInfo.InvariantCulture);
+        }
     }
 }

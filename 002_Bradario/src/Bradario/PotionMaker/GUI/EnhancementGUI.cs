@@ -70,20 +70,20 @@ public sealed class EnhancementGUI : MonoBehaviour
 	{
 		if (potion != null)
 		{
-			potion.RemoveAmountChangedHandler(new EventHandler<AmountChangedEventArgs>(OnAmountChanged));
-			potion.RemoveEnhancedHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
-			potion.RemoveEnhanceFailedHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
-			potion.RemoveSoldHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
+			potion.RemoveContributedHandler(new EventHandler<p>(OnAmountChanged));
+			potion.RemoveTransferredHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
+			potion.RemoveResultHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
+			potion.RemoveProducedHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
 		}
 
 		potion = assignment;
 
 		if (potion != null)
 		{
-			potion.AddAmountChangedHandler(new EventHandler<AmountChangedEventArgs>(OnAmountChanged));
-			potion.AddEnhancedHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
-			potion.AddEnhanceFailedHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
-			potion.AddSoldHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
+			potion.AddContributedHandler(new EventHandler<p>(OnAmountChanged));
+			potion.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
+			potion.AddResultHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
+			potion.AddProducedHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
 		}
 
 		UpdateView();
@@ -97,15 +97,15 @@ public sealed class EnhancementGUI : MonoBehaviour
 	{
 		if (potion != null)
 		{
-			Equipment p = potion.Source;
-			potionSlot.Display(p, !p.CanEnhance());
-			if (p.CanEnhance())
+			Equipment p = potion.Source();
+			potionSlot.Display(p, !p.a());
+			if (p.a())
 			{
-				StockCollection t = potion.Cell.Policies;
-				double r = t.BoostByLevel(p.GetInfo().baseRate, SlotIndex.Alias5, p.level);
+				StockCollection t = potion.Cell().Policies;
+				double r = t.BoostByLevel(p.B().bvh, SlotIndex.Alias5, p.bvd);
 				string rs = Palette.WrapYellow(r.ToString(StringTable.GetCachedString551()));
 				enhancementDescriptionText.text = Localizer.Format(StringTable.GetCachedString552(), new object[] { rs });
-				enhancementSuccessRate.SetText(potion.NextPrice.Format(2));
+				enhancementSuccessRate.SetText(potion.NextPrice().Format(2));
 				enhancementSuccessRateView.SetActive(true);
 				maxLevelObject.SetActive(false);
 				SetEnhanceButtonActive(true);
@@ -117,16 +117,16 @@ public sealed class EnhancementGUI : MonoBehaviour
 				SetEnhanceButtonActive(false);
 			}
 
-			CoinAmount sr = potion.Amount;
+			CoinAmount sr = potion.Amount();
 			// Stage 1 resets the animated price to the new amount. Later stages only move its
 			// target, and Update animates the text toward it.
-			if (p.stage == 1)
+			if (p.bvd == 1)
 			{
-				sellingPrice.ResetTarget(sr);
+				sellingPrice.Reset(sr);
 			}
 			else
 			{
-				sellingPrice.Target = sr;
+				sellingPrice.SetValue(sr);
 			}
 
 			// A zero amount leaves nothing to sell, so the disabled button shows. The glow appears
@@ -134,7 +134,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 			if (sr > 0L)
 			{
 				SetSellButtonActive(true);
-				sellButtonGlowObject.SetActive(!p.CanEnhance());
+				sellButtonGlowObject.SetActive(!p.a());
 			}
 			else
 			{
@@ -143,7 +143,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 		}
 		else
 		{
-			sellingPrice.ResetTarget(CoinAmount.Zero);
+			sellingPrice.Reset(CoinAmount.Default());
 			enhancementSuccessRateView.SetActive(false);
 			maxLevelObject.SetActive(false);
 			potionSlot.ShowItem(null);
@@ -166,12 +166,12 @@ public sealed class EnhancementGUI : MonoBehaviour
 	/// </summary>
 	private void UpdateSendToQuestClientButton()
 	{
-		CityModel city = SessionManager.Instance.State;
+		CityModel city = SessionManager.Instance().State();
 		if (potion != null &&
 			city.ActiveMission != null &&
 			StateExtensions.IsUnset(city.ActiveMission.GetState()) &&
-			BundleCatalog.IsLoaded(city.ActiveMission.GetRequiredCostume().kind) &&
-			city.ActiveMission.IsQualified(potion.Source, potion.Amount))
+			BundleCatalog.IsLoaded(city.ActiveMission.Template().bzv) &&
+			city.ActiveMission.IsQualified(potion.Source(), potion.Amount()))
 		{
 			sendToQuestClientButton.gameObject.SetActive(true);
 		}
@@ -240,22 +240,22 @@ public sealed class EnhancementGUI : MonoBehaviour
 		enhanceGauge.gameObject.SetActive(true);
 		enhanceGauge.alpha = 1.0f;
 		enhanceGaugeFill.fillAmount = 0.0f;
-		if (potion.Cell.IsStaffed)
+		if (potion.Cell().IsStaffed)
 			enhanceGaugeFill.color = new Color(1.0f, 0.0f, 0.0f);
 		else
 			enhanceGaugeFill.color = new Color(0.0f, 1.0f, 1.0f);
 
 		// The duration depends on the success chance and the potion level; see
 		// CalculateMaxEnhanceSucessRateAnimationTime.
-		Timer ch = new Timer(CalculateMaxEnhanceSucessRateAnimationTime(potion.NextPrice));
+		Timer ch = new Timer(CalculateMaxEnhanceSucessRateAnimationTime(potion.NextPrice()));
 		if (!Settings.IsHintsEnabled())
 			enhancingFx.Play();
 		if (Settings.IsSfxEnabled())
 			enhancingAudioSource.Play();
 
-		while (ch.IsRunning)
+		while (ch.IsRunning())
 		{
-			float gaugeProgress = ch.Ratio;
+			float gaugeProgress = ch.GetProgress();
 			enhanceGaugeFill.fillAmount = gaugeProgress;
 			// The meter follows the fill linearly. At progress 0.5 it sits at x = (-190 + 215) / 2
 			// = 12.5.
@@ -295,9 +295,9 @@ public sealed class EnhancementGUI : MonoBehaviour
 	private IEnumerator FadeoutEnhanceGauge()
 	{
 		Timer fadeTimer = new Timer(0.3f);
-		while (fadeTimer.IsRunning)
+		while (fadeTimer.IsRunning())
 		{
-			enhanceGauge.alpha = 1.0f - fadeTimer.Ratio;
+			enhanceGauge.alpha = 1.0f - fadeTimer.GetProgress();
 			yield return null;
 		}
 
@@ -315,15 +315,15 @@ public sealed class EnhancementGUI : MonoBehaviour
 		maxEnhanceMeterPos = 215.0f;
 		enhancementSuccessRateView = enhancementSuccessRate.gameObject;
 
-		CityModel city = SessionManager.Instance.State;
+		CityModel city = SessionManager.Instance().State();
 		// Shows the current transport before subscribing, so the panel is filled from the first
 		// frame.
 		this.OnAssignmentChanged(city.Transport);
-		city.AddTransportChangedHandler(new DataCallback<Assignment>(OnAssignmentChanged));
-		city.AddMissionChangedHandler(new EventHandler(OnMissionChanged));
-		city.AddItemChangedHandler(new EventHandler<ItemEventArgs>(OnItemChanged));
-		city.Policies.AddRestockedHandler(new EventHandler<StockEventArgs>(OnStockChanged));
-		city.Policies.AddDepletedHandler(new EventHandler<StockEventArgs>(OnStockChanged));
+		city.TransportChanged += new DataCallback<Assignment>(OnAssignmentChanged);
+		city.MissionStarted += new EventHandler(OnMissionChanged);
+		city.AgreementReplaced += new EventHandler<ItemEventArgs>(OnItemChanged);
+		city.Policies.Restocked += new EventHandler<StockEventArgs>(OnStockChanged);
+		city.Policies.Depleted += new EventHandler<StockEventArgs>(OnStockChanged);
 
 		potionSlot.GetComponent<Button>().onClick.AddListener(OnClickPotion);
 		enhanceButton.onClick.AddListener(OnClickEnhanceButton);
@@ -346,7 +346,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 	{
 		float dt = Time.deltaTime;
 		if (sellingPrice.Update(dt))
-			sellingPriceText.text = CoinFormatter.Format(sellingPrice.Value);
+			sellingPriceText.text = BinaryIO.Format(sellingPrice.GetValue());
 	}
 
 	/// <summary>
@@ -355,14 +355,14 @@ public sealed class EnhancementGUI : MonoBehaviour
 	/// </summary>
 	private float CalculateMaxEnhanceSucessRateAnimationTime(ChanceValue sr)
 	{
-		StockCollection policies = SessionManager.Instance.State.Policies;
+		StockCollection policies = SessionManager.Instance().State().Policies;
 		if (sr >= ChanceValue.From(50))
 		{
-			return policies.PreviewByLevel(2.0f, SlotIndex.Slot4, potion.Source.level);
+			return policies.PreviewByLevel(2.0f, SlotIndex.Slot4, potion.Source().bvd);
 		}
 		else
 		{
-			return policies.PreviewByLevel(3.0f, SlotIndex.Slot4, potion.Source.level);
+			return policies.PreviewByLevel(3.0f, SlotIndex.Slot4, potion.Source().bvd);
 		}
 	}
 
@@ -388,26 +388,26 @@ public sealed class EnhancementGUI : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.5f);
 
-		Sound2D.PlayOneShotAt(maxLevelPotionAudio);
+		Sound2D.Play(maxLevelPotionAudio);
 
 		Dialogs.ShowItemBook(resultPotion, true);
-		CityModel player = SessionManager.Instance.State;
-		int maxLevel = player.Clock.GetMaxLevel();
+		CityModel player = SessionManager.Instance().State();
+		int maxLevel = player.Clock.CountQualifying();
 		if (maxLevel > 0)
 		{
-			CostumeReward[] candidates = Goods.All();
+			CostumeReward[] candidates = Goods.A();
 			for (int index = 0; index < candidates.Length; index++)
 			{
 				CostumeReward candidate = candidates[index];
-				if (maxLevel != candidate.requiredLevel) continue;
+				if (maxLevel != candidate.bui) continue;
 				if (player.HasUnlockedGood(candidate)) continue;
 				// Button 0 opens the pet dialog when the candidate's event type matches the
 				// player's tier; otherwise it opens the equipment dialog.
-				if (player.Tier.eventType == candidate.eventType)
+				if (player.Tier.buq == candidate.bug)
 				{
 					Action<int> callback = res => { if (res == 0) Dialogs.ShowPetDialog(); };
 					Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), 
-						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.GetCharacter()).GetName() }), 
+						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.A()).GetName() }), 
 						Localizer.Get(StringTable.GetCachedString487()),
 						Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, callback);
 				}
@@ -415,7 +415,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 				{
 					Action<int> callback = res => { if (res == 0) Dialogs.ShowEquipmentDialog(); };
 					Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), 
-						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.GetCharacter()).GetName() }), 
+						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.A()).GetName() }), 
 						Localizer.Get(StringTable.GetCachedString489()),
 						Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, callback);
 				}
@@ -426,7 +426,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 
 	private void OnAssignmentChanged(object sender, EventArgsBox<Assignment> e)
 	{
-		OnAssignmentChanged(e.Value);
+		OnAssignmentChanged(e.NewValue);
 	}
 
 	private void OnMissionChanged(object sender, EventArgs e)
@@ -442,7 +442,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 		Contest contest = (Contest)sender;
 		// A mission detaches itself on a Forced switch, so it stops refreshing this panel after
 		// that.
-		if (e.Value == SwitchMode.Forced)
+		if (e.NewValue == SwitchMode.Forced)
 			contest.RemoveStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
 		UpdateView();
 	}
@@ -457,10 +457,10 @@ public sealed class EnhancementGUI : MonoBehaviour
 		UpdateView();
 	}
 
-	private void OnAmountChanged(object sender, AmountChangedEventArgs e)
+	private void OnAmountChanged(object sender, p e)
 	{
 		// An amount change touches only the price and the quest button, not the full view.
-		sellingPrice.Target = potion.Amount;
+		sellingPrice.SetValue(potion.Amount());
 		UpdateSendToQuestClientButton();
 	}
 
@@ -468,13 +468,13 @@ public sealed class EnhancementGUI : MonoBehaviour
 	{
 		// The reward sequence runs only for a potion that cannot be enhanced further and that
 		// Clock does not already contain.
-		if (!e.Source.CanEnhance() && !SessionManager.Instance.State.Clock.Contains(e.Source))
+		if (!e.Source.a() && !SessionManager.Instance().State().Clock.IsPageAvailable(e.Source))
 			OnEnhanced(e.Source);
 		// Only one of the success and failure effects is active at a time.
 		enhancedFx.gameObject.SetActive(true);
 		enhanceFailedFx.gameObject.SetActive(false);
 		enhancedFx.Play();
-		Sound2D.PlayOneShotAt(enhancedAudio);
+		Sound2D.Play(enhancedAudio);
 	}
 
 	private void OnEnhanceFailed(object sender, ResultEventArgs e)
@@ -482,12 +482,12 @@ public sealed class EnhancementGUI : MonoBehaviour
 		enhancedFx.gameObject.SetActive(false);
 		enhanceFailedFx.gameObject.SetActive(true);
 		enhanceFailedFx.Play();
-		Sound2D.PlayOneShotAt(enhanceFailedAudio);
+		Sound2D.Play(enhanceFailedAudio);
 	}
 
 	private void OnSoldOut(object sender, IntervalEventArgs e)
 	{
-		Sound2D.PlayOneShotAt(sellAudio);
+		Sound2D.Play(sellAudio);
 	}
 
 	private void OnClickPotion()
@@ -507,7 +507,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 		// it is off.
 		if (Settings.IsAutoSaveEnabled())
 		{
-			Sound2D.PlayOneShotAt(StandardButton.Click);
+			Sound2D.Play(StandardButton.Click);
 			Dialogs.ShowInboxDialog();
 		}
 		else

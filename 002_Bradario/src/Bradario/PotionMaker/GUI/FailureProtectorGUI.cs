@@ -39,7 +39,7 @@ namespace Bradario.PotionMaker.GUI
         {
             // Each Consumed event on this counter starts the shield animation through
             // OnShieldUsed.
-            get { return SessionManager.Instance.State.Jobs; }
+            get { return SessionManager.Instance().State().Jobs; }
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Bradario.PotionMaker.GUI
             trans = shieldObject.transform;
             // shieldObject needs a CanvasGroup, because Animate drives its alpha.
             shieldGroup = shieldObject.GetComponent<CanvasGroup>();
-            GetCounter.Consumed += OnShieldUsed;
+            GetCounter.AddDecrementedHandler(OnShieldUsed);
             timer = new CoroutineRunner(this);
         }
 
@@ -109,11 +109,11 @@ namespace Bradario.PotionMaker.GUI
             shieldGroup.alpha = 1f;
             yield return new WaitForSeconds(0.5f);
             Timer fade = new Timer(0.2f);
-            while (fade.Continues())
+            while (fade.IsRunning())
             {
-                float scale = Easing.Lerp(1f, 1.5f, Easing.Bounce(fade.Value * 1.5f));
+                float scale = Easing.Lerp(1f, 1.5f, Easing.Bounce(fade.GetProgress() * 1.5f));
                 trans.localScale = new Vector3(scale, scale, scale);
-                shieldGroup.alpha = 1f - fade.Value;
+                shieldGroup.alpha = 1f - fade.GetProgress();
                 yield return null;
             }
             shieldObject.SetActive(false);

@@ -76,8 +76,8 @@ namespace Bradario.PotionMaker.GUI
             timer = new CoroutineRunner(this);
 
             // 이벤트 설정
-            CityModel game = SessionManager.Instance.State;
-            game.MaterialSynthesized += OnMaterialSynthesized;
+            CityModel game = SessionManager.Instance().State();
+            game.TransportChanged += OnMaterialSynthesized;
             // Hooks the current assignment at start by replaying a change from null to
             // game.Transport.
             OnMaterialSynthesized(game, new EventArgsBox<Assignment>(null, game.Transport));
@@ -104,11 +104,11 @@ namespace Bradario.PotionMaker.GUI
             // The old assignment is unhooked first, so its coins no longer raise this label.
             if (e.OldValue != null)
             {
-                e.OldValue.CoinSettled -= OnCoinGained;
+                e.OldValue.RemoveProducedHandler(OnCoinGained);
             }
             if (e.NewValue != null)
             {
-                e.NewValue.CoinSettled += OnCoinGained;
+                e.NewValue.AddProducedHandler(OnCoinGained);
             }
         }
 
@@ -127,22 +127,22 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         private IEnumerator ShowGainedCoin(CoinAmount baseCoin, CoinAmount bonusCoin)
         {
-            baseText.text = CoinFormatter.Stringify(baseCoin);
+            baseText.text = BinaryIO.Format(baseCoin);
             // The bonus row shows only for a nonzero bonus.
-            extra.SetActive(!bonusCoin.IsZero());
+            extra.SetActive(bonusCoin != CoinAmount.Default());
             if (extra.activeSelf)
             {
-                extraText.text = StringTable.GetCachedString574() + CoinFormatter.Stringify(bonusCoin);
+                extraText.text = StringTable.GetCachedString574() + BinaryIO.Format(bonusCoin);
             }
             rectTrans.anchoredPosition = firstPosition;
             group.alpha = 1f;
             Timer fade = new Timer(1.0f);
-            while (fade.Continues())
+            while (fade.IsRunning())
             {
-                rectTrans.anchoredPosition = EffectUtility.Snap(Vector2.Lerp(firstPosition, lastPosition, Easing.InverseSquare(fade.Value)));
+                rectTrans.anchoredPosition = EffectUtility.Snap(Vector2.Lerp(firstPosition, lastPosition, Easing.EaseOut(fade.GetProgress())));
                 // Stays opaque for the first half of the one-second run. Easing.Ramp(0.5, 0.8, …)
                 // places the fade between those points.
-                group.alpha = Easing.Lerp(1f, 0f, Easing.Ramp(0.5f, 0.8f, fade.Value));
+                group.alpha = Easing.Lerp(1f, 0f, Easing.Ramp(0.5f, 0.8f, fade.GetProgress()));
                 yield return null;
             }
             myself.SetActive(false);

@@ -47,10 +47,10 @@ namespace Bradario.PotionMaker.GUI
             bufferTransform = transform;
             buffer = CardPool.Create(bufferTransform, prefab, 2);
             list = new List<GainedPriceGUI>(64);
-            CityModel game = SessionManager.Instance.State;
+            CityModel game = SessionManager.Instance().State();
             // Hooks the current assignment now, and each later one through MaterialSynthesized.
             SetContext(game.Transport);
-            game.MaterialSynthesized += Game_MaterialSynthesized;
+            game.TransportChanged += Game_MaterialSynthesized;
         }
 
         /// <summary>
@@ -83,14 +83,14 @@ namespace Bradario.PotionMaker.GUI
             {
                 // The previous assignment is unhooked first, so a swap never leaves duplicate
                 // handlers.
-                context.CoinGained -= Context_CoinGained;
-                context.BonusCoinGained -= Context_BonusCoinGained;
+                context.RemoveContributedHandler(Context_CoinGained);
+                context.RemoveTransferredHandler(Context_BonusCoinGained);
             }
             context = value;
             if (context != null)
             {
-                context.CoinGained += Context_CoinGained;
-                context.BonusCoinGained += Context_BonusCoinGained;
+                context.AddContributedHandler(Context_CoinGained);
+                context.AddTransferredHandler(Context_BonusCoinGained);
             }
         }
 
@@ -105,11 +105,11 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// 이벤트 처리.
         /// </summary>
-        private void Context_CoinGained(object sender, ContextEventArgs e)
+        private void Context_CoinGained(object sender, p e)
         {
             // The base coin uses a plain number format, while the bonus coin goes through
             // CoinFormatter.
-            CreateLabel(e.Coin.Base.ToString(StringTable.GetString256()));
+            CreateLabel(e.Unit.B.ToString(StringTable.GetString256()));
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         private void Context_BonusCoinGained(object sender, TransferEventArgs e)
         {
-            CreateLabel(CoinFormatter.Stringify(e.Amount));
+            CreateLabel(BinaryIO.Format(e.Amount));
         }
 
         /// <summary>

@@ -93,7 +93,7 @@ namespace Bradario.PotionMaker.GUI
             RectTransform rectTrans = Rect;
             elapsed += deltaTime;
             rectTrans.anchoredPosition = Vector2.Lerp(firstPosition, lastPosition,
-                                                      Easing.InverseSquare(elapsed / fadeInTime));
+                                                      Easing.EaseOut(elapsed / fadeInTime));
             if (elapsed < 0.1f)
             {
                 float scale = Easing.Lerp(1f, 1.5f, Easing.Bounce(elapsed / 0.1f));
@@ -101,7 +101,7 @@ namespace Bradario.PotionMaker.GUI
             }
             else if (elapsed < 0.3f)
             {
-                float scale = Easing.Lerp(1.5f, 1f, Easing.InverseSquare((elapsed - 0.1f) / 0.2f));
+                float scale = Easing.Lerp(1.5f, 1f, Easing.EaseOut((elapsed - 0.1f) / 0.2f));
                 rectTrans.localScale = new Vector3(scale, scale, scale);
             }
             else

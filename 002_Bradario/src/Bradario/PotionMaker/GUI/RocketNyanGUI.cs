@@ -160,9 +160,9 @@ namespace Bradario.PotionMaker.GUI
                 this.rootRectTransform.localRotation = Quaternion.Euler(0.0f, 0.0f, -Mathf.Acos(Vector2.Dot(Vector2.up, direction)) * Mathf.Rad2Deg);
             }
 
-            while (basicTimer.Tick())
+            while (basicTimer.IsRunning())
             {
-                this.rootRectTransform.anchoredPosition = Vector2.Lerp(startPosition, destinationPosition, Easing.InOutQuart(basicTimer.Progress()));
+                this.rootRectTransform.anchoredPosition = Vector2.Lerp(startPosition, destinationPosition, Easing.InOutQuart(basicTimer.GetProgress()));
                 yield return null;
             }
 
@@ -225,7 +225,7 @@ namespace Bradario.PotionMaker.GUI
                 // playing.
                 this.deathFx.Stop();
                 this.deathFx.Play();
-                Sound2D.PlaySE(deathAudioClip);
+                Sound2D.Play(deathAudioClip);
                 // Stopping the motion here keeps the flight coroutine from calling CloseToInactive
                 // a second time.
                 this.CloseToInactive();

@@ -69,9 +69,9 @@ namespace Bradario.PotionMaker.GUI
 
             while (timer.IsRunning())
             {
-                var scale = Easing.Lerp(fullScale, targetScale, Easing.SmoothStep(timer.Normalized()));
+                var scale = Easing.Lerp(fullScale, targetScale, Easing.SmoothStep(timer.GetProgress()));
                 frameRectTransform.localScale = new Vector3(scale, scale, 1f);
-                canvasGroup.alpha = 1f - timer.Normalized();
+                canvasGroup.alpha = 1f - timer.GetProgress();
                 yield return null;
             }
 

@@ -92,7 +92,7 @@ namespace Bradario.PotionMaker.GUI
         {
             // ElapsedMs is in milliseconds, and whole seconds are passed on. For example, 90500
             // becomes 90.
-            return CoinFormatter.FormatDuration(timePlayed / 1000L);
+            return CoinFormatter.ToTimeSpanString((int)(timePlayed / 1000L));
         }
     }
 }

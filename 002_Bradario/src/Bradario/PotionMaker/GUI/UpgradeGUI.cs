@@ -1,6 +1,7 @@
 using System.Collections;
 using App.Engine.Events;
 using Bindings;
+using Callbacks;
 using Collections;
 using Errors;
 using Galvovia;
@@ -37,7 +38,7 @@ namespace Bradario.PotionMaker.GUI
             var city = SessionManager.Instance().State();
             // Added in Awake and removed in OnDestroy rather than on enable and disable, so item
             // changes refresh this row even while it is inactive.
-            city.AddItemChangeListener(this.OnPlayerItemChanged);
+            city.AgreementReplaced += this.OnPlayerItemChanged;
             this.upgradeButton.onClick.AddListener(this.Upgrade);
             this.delayedDoTutorial = new CoroutineRunner(this);
         }
@@ -52,7 +53,7 @@ namespace Bradario.PotionMaker.GUI
         private void OnDestroy()
         {
             var city = SessionManager.Instance().State();
-            city.RemoveItemChangeListener(this.OnPlayerItemChanged);
+            city.AgreementReplaced -= this.OnPlayerItemChanged;
         }
 
         public void Refresh()
@@ -60,7 +61,7 @@ namespace Bradario.PotionMaker.GUI
             var city = SessionManager.Instance().State();
             var current = city.FindAgreement(this.group);
             this.nameText.text = current.GetName();
-            var next = current.GetNextItem();
+            var next = current.a();
 
             // A null next item means the group is at its top level. The button is hidden, the max
             // graphic is shown and the price is cleared.
@@ -68,9 +69,9 @@ namespace Bradario.PotionMaker.GUI
             {
                 this.upgradeButton.gameObject.SetActive(true);
                 this.upgradeMaxGraphic.gameObject.SetActive(false);
-                this.priceText.text = BinaryIO.Format(next.price);
+                this.priceText.text = BinaryIO.Format(next.buw);
                 // Affordability is checked only when Refresh runs.
-                this.priceText.color = city.Funds >= next.price
+                this.priceText.color = city.Funds >= next.buw
                     ? this.priceTextColor
                     : Palette.Red;
             }
@@ -87,25 +88,25 @@ namespace Bradario.PotionMaker.GUI
             if (canvasGroup != null) { EffectUtility.Flash(canvasGroup); }
         }
 
-        private static string GetGradeString(UpgradeItem item)
+        private static string GetGradeString(u item)
         {
             // Warning, Timeout and Cancelled show a rate or multiplier. Every other group shows
             // its level.
-            switch (item.group)
+            switch (item.buu)
             {
                 case StatusLevel.Warning:
-                    return StringTable.GetCachedString574() + item.GetAutomationRate().ToUnitFormatString(3);
+                    return StringTable.GetCachedString574() + item.b().Format(3);
 
                 case StatusLevel.Timeout:
                     return StringTable.GetString236() +
-                           Localizer.Format(StringTable.GetCachedString593(), CoinFormatter.FormatMultiplier(item.GetDropsMultiplier()));
+                           Localizer.Format(StringTable.GetCachedString593(), CoinFormatter.FormatMultiplier(item.c()));
 
                 case StatusLevel.Cancelled:
                     return StringTable.GetCachedString574() +
-                           string.Format(StringTable.GetCachedString594(), item.GetCrownsMultiplier());
+                           string.Format(StringTable.GetCachedString594(), item.c());
 
                 default:
-                    return Localizer.Format(StringTable.GetCachedString595(), item.level);
+                    return Localizer.Format(StringTable.GetCachedString595(), item.buv);
             }
         }
 
@@ -114,7 +115,7 @@ namespace Bradario.PotionMaker.GUI
             this.Refresh();
             // Every item change refreshes the row. The tutorial runs only for this row's group and
             // when the filter allows it.
-            if (eventArgs.Item.group == this.group && AchievementFilter.ShouldNotify(this.group))
+            if (eventArgs.Item.buu == this.group && AchievementFilter.ShouldNotify(this.group))
             {
                 this.DoLockedItemAvailableTutorial();
             }
@@ -125,10 +126,10 @@ namespace Bradario.PotionMaker.GUI
             // Takes the first companion whose tier and level equal this group's required tier and
             // current level. Returns null when none match, and then no book is shown.
             var requiredTier = AchievementFilter.GetRequiredTier(this.group);
-            var requiredLevel = SessionManager.Instance().State().FindAgreement(this.group).level;
-            foreach (var companion in Catalog.GetCompanions())
+            var requiredLevel = SessionManager.Instance().State().FindAgreement(this.group).buv;
+            foreach (var companion in Catalog.A())
             {
-                if (companion.requiredTier == requiredTier && companion.requiredLevel == requiredLevel)
+                if (companion.bus == requiredTier && companion.a == requiredLevel)
                 {
                     return companion;
                 }
