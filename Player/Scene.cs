@@ -54,10 +54,13 @@ namespace Player
             game.strings = Languages(resources);
             GameObject canvasObject = Inactive("Canvas", null);
             game.mainCanvas = canvasObject.AddComponent<Canvas>();
+            game.tutorialPrefab = Tutorial(prefabs.transform);
             system.SetActive(true);
 
-            Inactive("Header", canvasObject.transform).AddComponent<HeaderGUI>().gameObject.SetActive(true);
-            SideboardGUI sideboard = Inactive("Sideboard", canvasObject.transform).AddComponent<SideboardGUI>();
+            HeaderGUI header = Inactive("Header", canvasObject.transform).AddComponent<HeaderGUI>();
+            PushcatTargets(header, canvasObject.transform);
+            header.gameObject.SetActive(true);
+            SideboardGUI sideboard = Inactive(StringTable.StringAt749(), canvasObject.transform).AddComponent<SideboardGUI>();
             AssetDictionary cardIcons = CardIcons();
             sideboard.cards = new CardGUI[4];
             for (int i = 0; i < sideboard.cards.Length; i++)
@@ -72,9 +75,10 @@ namespace Player
             host.AddComponent<Image>();
             Dialogs dialogs = host.AddComponent<Dialogs>();
             dialogs.dialogPrefabs = DialogPrefabs(prefabs.transform);
-            dialogs.upgradesPrefab = Prefab(typeof(UpgradesGUI), prefabs.transform);
+            dialogs.upgradesPrefab = Upgrades(prefabs.transform);
             dialogs.miscellaneousPrefab = Miscellaneous(prefabs.transform);
-            dialogs.statsPrefab = Prefab(typeof(BlankDialog), prefabs.transform);
+            dialogs.statsPrefab = Prefab(typeof(StatsGUI), prefabs.transform);
+            MainScreen(canvasObject.transform, prefabs.transform);
             canvasObject.SetActive(true);
 
             GameObject notifications = Inactive("NotificationSystem", null);
@@ -188,12 +192,12 @@ namespace Player
         {
             var screens = new Dictionary<string, Type>
             {
-                { StringTable.GetCachedString457(), typeof(BlankDialog) },
+                { StringTable.GetCachedString457(), typeof(CostumesGUI) },
                 { StringTable.GetCachedString458(), typeof(BlankDialog) },
                 { StringTable.GetCachedString510(), typeof(BlankDialog) },
                 { StringTable.GetCachedString511(), typeof(BlankDialog) },
                 { StringTable.GetCachedString512(), typeof(BlankDialog) },
-                { StringTable.GetCachedString513(), typeof(BlankDialog) },
+                { StringTable.GetCachedString513(), typeof(CharactersGUI) },
                 { StringTable.GetCachedString514(), typeof(BlankDialog) },
                 { StringTable.GetCachedString515(), typeof(MailGUI) },
                 { StringTable.GetCachedString516(), typeof(BlankDialog) },

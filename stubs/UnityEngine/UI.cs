@@ -130,6 +130,11 @@ namespace UnityEngine.EventSystems
     {
         public static EventSystem current { get; set; }
 
+        private void OnEnable()
+        {
+            current = this;
+        }
+
         /// <summary>
         /// Stand-in only: a tap on the object, as the input system would send it: pointer down,
         /// up and click to each of its handlers. A disabled event system takes no input.
