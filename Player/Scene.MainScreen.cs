@@ -4,13 +4,18 @@
 // tutorial's prefab. The objects the tutorial looks up by path from the canvas carry the names the
 // string table gives those paths.
 using System;
+using System.Collections.Generic;
+using App.Engine.Events;
 using Bindings;
 using Bradario.PotionMaker;
 using Bradario.PotionMaker.GUI;
+using Galvovia;
+using Model;
 using StringTables;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 namespace Player
 {
@@ -51,7 +56,7 @@ namespace Player
 
             // The panel's potion slot and buttons sit where the tutorial looks them up, and wake
             // before the panel, which fills them at once.
-            ItemSlotGUI potionSlot = Widget<ItemSlotGUI>(StringTable.GetString1159(), canvas);
+            ItemSlotGUI potionSlot = Slot(StringTable.GetString1159(), canvas);
             potionSlot.gameObject.AddComponent<Button>();
             Button enhance = Widget<Button>(StringTable.StringAt750(), canvas);
             Button sell = Widget<Button>(StringTable.StringAt751(), canvas);
@@ -92,6 +97,43 @@ namespace Player
             screen.tapToStart = Widget<Text>("tapToStart", splash.transform);
             screen.subtitle = Widget<Text>("subtitle", splash.transform);
             splash.SetActive(true);
+        }
+
+        /// <summary>Blank art under the key of each potion and companion, as the item slots' icon table holds it.</summary>
+        private static AssetDictionary ItemIcons()
+        {
+            var entries = new Dictionary<string, Object>();
+            foreach (Equipment potion in IdConverter.A())
+            {
+                entries[potion.Key] = new Sprite { name = potion.Key };
+            }
+            foreach (Companion companion in Catalog.A())
+            {
+                entries[companion.Key] = new Sprite { name = companion.Key };
+            }
+            return Assets(entries);
+        }
+
+        private static ItemSlotGUI Slot(string name, Transform parent)
+        {
+            ItemSlotGUI slot = Widget<ItemSlotGUI>(name, parent);
+            slot.icons = ItemIcons();
+            return slot;
+        }
+
+        /// <summary>The item book's prefab holds an item slot with the items' art.</summary>
+        private static void ItemBook(GameObject prefab)
+        {
+            prefab.GetComponent<ItemBookGUI>().itemSlot = Slot("itemSlot", prefab.transform);
+        }
+
+        /// <summary>The help dialog's prefab holds its topics, each a toggle over its description.</summary>
+        private static void Help(GameObject prefab)
+        {
+            for (int i = 1; i <= 3; i++)
+            {
+                Widget<HelpTopicGUI>("Topic" + i, prefab.transform);
+            }
         }
 
         /// <summary>The upgrades dialog's prefab: a row for each upgrade group.</summary>

@@ -237,6 +237,8 @@ namespace Player
             {
                 entries[pair.Key] = Prefab(pair.Value, holder);
             }
+            ItemBook((GameObject)entries[StringTable.GetCachedString536()]);
+            Help((GameObject)entries[StringTable.GetCachedString517()]);
             return Assets(entries);
         }
     }

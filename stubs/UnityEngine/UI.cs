@@ -21,7 +21,9 @@ namespace UnityEngine.Events
     [Serializable]
     public class UnityEvent : UnityEventBase
     {
-        private readonly List<UnityAction> listeners = new List<UnityAction>();
+        // Copied with the object, as the calls a prefab's button is wired to in the editor are.
+        [SerializeField]
+        private List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { this.listeners.Add(call); }
         public void RemoveListener(UnityAction call) { this.listeners.Remove(call); }
