@@ -192,12 +192,12 @@ namespace Player
         {
             var screens = new Dictionary<string, Type>
             {
-                { StringTable.GetCachedString457(), typeof(CostumesGUI) },
+                { StringTable.GetCachedString457(), typeof(BlankDialog) },
                 { StringTable.GetCachedString458(), typeof(BlankDialog) },
                 { StringTable.GetCachedString510(), typeof(BlankDialog) },
                 { StringTable.GetCachedString511(), typeof(BlankDialog) },
                 { StringTable.GetCachedString512(), typeof(BlankDialog) },
-                { StringTable.GetCachedString513(), typeof(CharactersGUI) },
+                { StringTable.GetCachedString513(), typeof(BlankDialog) },
                 { StringTable.GetCachedString514(), typeof(BlankDialog) },
                 { StringTable.GetCachedString515(), typeof(MailGUI) },
                 { StringTable.GetCachedString516(), typeof(BlankDialog) },
