@@ -40,9 +40,9 @@ namespace Player
             AssetDictionary costumes = Sprites(Goods.A().Select(reward => reward.thumbnailKey).Where(key => !string.IsNullOrEmpty(key)));
             Engine.SceneAssets[(typeof(CostumeRewardGUI), "pioCostumeSprites")] = costumes;
             Engine.SceneAssets[(typeof(CostumeRewardGUI), "tiaCostumeSprites")] = costumes;
-            Engine.SceneAssets[(typeof(AchievementsGUI), "achievementPrefab")] = Widget("achievement", typeof(AchievementGUI), holder);
-            Engine.SceneAssets[(typeof(ExplorableZonesGUI), "explorableZonePrefab")] = Widget("zone", typeof(ExplorableZoneGUI), holder);
-            GameObject explorationReward = Widget("explorationReward", typeof(ExplorationRewardGUI), holder);
+            Engine.SceneAssets[(typeof(AchievementsGUI), "achievementPrefab")] = WidgetPrefab("achievement", typeof(AchievementGUI), holder);
+            Engine.SceneAssets[(typeof(ExplorableZonesGUI), "explorableZonePrefab")] = WidgetPrefab("zone", typeof(ExplorableZoneGUI), holder);
+            GameObject explorationReward = WidgetPrefab("explorationReward", typeof(ExplorationRewardGUI), holder);
             Engine.SceneAssets[(typeof(ExplorationReadyGUI), "explorationRewardPrefab")] = explorationReward;
             Engine.SceneAssets[(typeof(ExplorationsGUI), "explorationRewardPrefab")] = explorationReward;
         }
@@ -91,16 +91,16 @@ namespace Player
                                            StringTable.GetCachedString442(), StringTable.GetCachedString561(), StringTable.GetCachedString456(),
                                            StringTable.GetCachedString450(), StringTable.GetCachedString451() })
             {
-                entries[key] = Widget(key, typeof(RewardGUI), holder);
+                entries[key] = WidgetPrefab(key, typeof(RewardGUI), holder);
             }
-            entries[StringTable.StringAt1068()] = Widget("costume", typeof(CostumeRewardGUI), holder);
-            entries[StringTable.GetCachedString562()] = Widget("fairy", typeof(FairyRewardGUI), holder);
-            entries[StringTable.GetCachedString563()] = Widget("unknownFairy", typeof(FairyRewardGUI), holder);
+            entries[StringTable.StringAt1068()] = WidgetPrefab("costume", typeof(CostumeRewardGUI), holder);
+            entries[StringTable.GetCachedString562()] = WidgetPrefab("fairy", typeof(FairyRewardGUI), holder);
+            entries[StringTable.GetCachedString563()] = WidgetPrefab("unknownFairy", typeof(FairyRewardGUI), holder);
             return Assets(entries);
         }
 
         /// <summary>A prefab of one widget, drawn with an image of its own.</summary>
-        private static GameObject Widget(string name, Type widget, Transform holder)
+        private static GameObject WidgetPrefab(string name, Type widget, Transform holder)
         {
             GameObject prefab = new GameObject(name);
             prefab.transform.SetParent(holder, false);

@@ -54,10 +54,13 @@ namespace Player
             game.strings = Languages(resources);
             GameObject canvasObject = Inactive("Canvas", null);
             game.mainCanvas = canvasObject.AddComponent<Canvas>();
+            game.tutorialPrefab = Tutorial(prefabs.transform);
             system.SetActive(true);
 
-            Inactive("Header", canvasObject.transform).AddComponent<HeaderGUI>().gameObject.SetActive(true);
-            SideboardGUI sideboard = Inactive("Sideboard", canvasObject.transform).AddComponent<SideboardGUI>();
+            HeaderGUI header = Inactive("Header", canvasObject.transform).AddComponent<HeaderGUI>();
+            PushcatTargets(header, canvasObject.transform);
+            header.gameObject.SetActive(true);
+            SideboardGUI sideboard = Inactive(StringTable.StringAt749(), canvasObject.transform).AddComponent<SideboardGUI>();
             AssetDictionary cardIcons = CardIcons();
             sideboard.cards = new CardGUI[4];
             for (int i = 0; i < sideboard.cards.Length; i++)
@@ -73,10 +76,11 @@ namespace Player
             Dialogs dialogs = host.AddComponent<Dialogs>();
             Art(prefabs.transform);
             dialogs.dialogPrefabs = DialogPrefabs(prefabs.transform);
-            dialogs.upgradesPrefab = Prefab(typeof(UpgradesGUI), prefabs.transform);
+            dialogs.upgradesPrefab = Upgrades(prefabs.transform);
             dialogs.miscellaneousPrefab = Miscellaneous(prefabs.transform);
-            dialogs.statsPrefab = Prefab(typeof(BlankDialog), prefabs.transform);
+            dialogs.statsPrefab = Prefab(typeof(StatsGUI), prefabs.transform);
             World(canvasObject.transform, dialogs, prefabs.transform);
+            MainScreen(canvasObject.transform, prefabs.transform);
             canvasObject.SetActive(true);
 
             GameObject notifications = Inactive("NotificationSystem", null);
@@ -237,6 +241,8 @@ namespace Player
                 entries[pair.Key] = Prefab(pair.Value, holder);
             }
             Explorations((GameObject)entries[StringTable.GetCachedString529()]);
+            ItemBook((GameObject)entries[StringTable.GetCachedString536()]);
+            Help((GameObject)entries[StringTable.GetCachedString517()]);
             return Assets(entries);
         }
     }

@@ -147,6 +147,11 @@ namespace UnityEngine.EventSystems
     {
         public static EventSystem current { get; set; }
 
+        private void OnEnable()
+        {
+            current = this;
+        }
+
         /// <summary>
         /// Stand-in only: a tap on the object, as the input system would send it: pointer down,
         /// up and click to each of its handlers. A disabled event system takes no input.
@@ -157,6 +162,7 @@ namespace UnityEngine.EventSystems
             {
                 return;
             }
+            Input.Touch(Vector2.zero);
             var data = new PointerEventData { pointerPress = target };
             foreach (IPointerDownHandler handler in target.GetComponents<IPointerDownHandler>())
             {
@@ -422,6 +428,8 @@ namespace UnityEngine
 
         public float time { get; set; }
 
+        public Color startColor { get; set; }
+
         public void Play() { this.isPlaying = true; }
         public void Stop() { this.isPlaying = false; }
         public void Pause() { this.isPlaying = false; }
@@ -434,6 +442,8 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
 
         public float time { get; set; }
+
+        public Color startColor { get; set; }
 
         public void Play() { this.isPlaying = true; }
         public void Stop() { this.isPlaying = false; }

@@ -51,5 +51,13 @@ namespace Bradario.PotionMaker.GUI
         {
             return date.ToLocalTime().ToString("yyyy/MM/dd HH:mm", CultureInfo.InvariantCulture);
         }
+
+        /// <summary>
+        /// A multiplier in at most two decimals: 2 gives "2", and 1.5 gives "1.5".
+        /// </summary>
+        public static string FormatMultiplier(double multiplier)
+        {
+            return multiplier.ToString("0.##", CultureInfo.InvariantCulture);
+        }
     }
 }
