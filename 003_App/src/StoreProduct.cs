@@ -1,3 +1,5 @@
+using App.Engine.Events;
+
 /// <summary>
 /// A product of the in-app store, as the product datasheet gives it.
 /// </summary>
@@ -7,13 +9,21 @@ public sealed class StoreProduct
     private readonly string title;
     private readonly string description;
     private readonly PurchaseType type;
+    private readonly string price;
+    private readonly bool package;
+    private readonly string content;
+    private readonly ExplorationResult gives;
 
-    public StoreProduct(string id, string title, string description, PurchaseType type)
+    public StoreProduct(string id, string title, string description, PurchaseType type, string price, bool package, string content, ExplorationResult gives)
     {
         this.id = id;
         this.title = title;
         this.description = description;
         this.type = type;
+        this.price = price;
+        this.package = package;
+        this.content = content;
+        this.gives = gives;
     }
 
     public PurchaseType B()
@@ -34,5 +44,53 @@ public sealed class StoreProduct
     public string g()
     {
         return this.id;
+    }
+
+    /// <summary>
+    /// The price the store lists.
+    /// </summary>
+    public string Price()
+    {
+        return this.price;
+    }
+
+    /// <summary>
+    /// A package gives several things and has a row of its own in the shop.
+    /// </summary>
+    public bool IsPackage()
+    {
+        return this.package;
+    }
+
+    /// <summary>
+    /// Whether the product has content to download.
+    /// </summary>
+    public bool f()
+    {
+        return !string.IsNullOrEmpty(this.content);
+    }
+
+    /// <summary>
+    /// The id the product's download is kept under.
+    /// </summary>
+    public string G()
+    {
+        return this.id;
+    }
+
+    /// <summary>
+    /// Where the product's content is downloaded from.
+    /// </summary>
+    public string H()
+    {
+        return this.content;
+    }
+
+    /// <summary>
+    /// What a purchase gives.
+    /// </summary>
+    public ExplorationResult Gives()
+    {
+        return this.gives;
     }
 }

@@ -4,7 +4,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using Unibill.Impl;
-using App.Resources;
+using StringTables;
 using App.Web;
 
 namespace App.Billing {
@@ -48,7 +48,7 @@ namespace App.Billing {
 				// it, when the next scene loads.
 				UnityEngine.Object.DontDestroyOnLoad(host);
 				UnityUtil util = host.AddComponent<UnityUtil>();
-				PurchaseManager manager = new PurchaseManager(new ConfigProvider(), new StorageDriver(), new LogSink(), new NativeStoreAdapter(context), context, util
+				PurchaseManager manager = new PurchaseManager(new ConfigProvider(), new LogSink(), new StorageDriver(), new NativeStoreAdapter(context), context, util
 				);
 				BillingFacade.flow = manager.CreatePurchaseFlow();
 				WireCallbacks(BillingFacade.flow, manager);
@@ -422,11 +422,11 @@ namespace App.Billing {
 			}
 			
 			/// <summary>
-			/// All of this, including creating the download manager, runs only if a setupCompleted
-			/// handler exists when the result arrives.
+			/// The download manager is created on success whether or not a setupCompleted handler
+			/// exists; only the reports need one.
 			/// </summary>
 			public void HandleSetupResult(bool succeeded) {
-				if (null != BillingFacade.setupCompleted) {
+				if (succeeded || null != BillingFacade.setupCompleted) {
 					if (succeeded) {
 						BillingFacade.downloads = builder.CreateSession(core);
 						var downloadManager = BillingFacade.downloads;
@@ -444,7 +444,7 @@ namespace App.Billing {
 						BillingFacade.downloads.AddProgressListener(BillingFacade.downloadProgress);
 						// First means the flow is still Connecting, Second means any other state.
 						// Failure reports Third.
-						BillingFacade.setupCompleted((core.b() == ConnectionState.Connecting) ? Mode.First : Mode.Second);
+						BillingFacade.setupCompleted?.Invoke((core.b() == ConnectionState.Connecting) ? Mode.First : Mode.Second);
 						return;
 					}
 					BillingFacade.setupCompleted(Mode.Third);

@@ -7,7 +7,8 @@ using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using UnityEngine;
 using Unibill.Impl;
-using App.Resources;
+using Collections;
+using StringTables;
 
 namespace App.Billing {
     public partial class DownloadManager {
@@ -54,7 +55,7 @@ namespace App.Billing {
             this.storeKey = storeKey;
 
             queue = LoadQueue();
-            dataPath = device.Model();
+            dataPath = Application.persistentDataPath;
 
             Thread writerThread = new Thread(WriterLoop);
             writerThread.IsBackground = true;
@@ -139,12 +140,12 @@ namespace App.Billing {
         }
 
         private List<string> LoadQueue() {
-            List<object> stored = O.A(store.GetString(StringTable.GetString37(), StringTable.GetString38()));
+            List<JsonValue> stored = JsonValue.Parse(store.GetString(StringTable.GetString37(), StringTable.GetString38())).ToList();
             List<string> ids = new List<string>();
 
             if (stored != null) {
-                foreach (object item in stored) {
-                    ids.Add(item.ToString());
+                foreach (JsonValue item in stored) {
+                    ids.Add(item.ToText());
                 }
             }
 
@@ -153,13 +154,13 @@ namespace App.Billing {
 
         // Salva la lista di attesa
         private void SaveQueue() {
-            List<object> items = new List<object>();
+            List<JsonValue> items = new List<JsonValue>();
 
             foreach (string id in queue) {
                 items.Add(id);
             }
 
-            store.SetString(StringTable.GetString37(), n.A(items));
+            store.SetString(StringTable.GetString37(), new JsonValue(items).ToJsonString());
         }
 
         private bool IsErrorResponse(IStoreData data) {
@@ -186,7 +187,7 @@ namespace App.Billing {
                 logger.Log(StringTable.GetString42());
                 if (!this.TestArchive(archivePath) || !this.EntriesStayInside(archivePath, this.GetExtractPath(id))) {
                     logger.LogError(StringTable.GetString43(), new object[0]);
-                    Directory.Delete(GetDownloadDirectory(id), true);
+                    this.NotifyFailure(id, StringTable.GetString43());
                     return;
                 }
                 logger.Log(StringTable.GetString44());

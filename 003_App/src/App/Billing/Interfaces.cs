@@ -12,10 +12,10 @@ namespace App.Billing {
         System.IO.TextReader OpenReader(String path);
     }
     public interface IStoreData {
-        System.Collections.Generic.Dictionary<string, string> Entries { get; }
-        Byte[] Payload { get; }
-        String Title { get; }
-        String Subtitle { get; }
+        System.Collections.Generic.Dictionary<string, string> Entries();
+        Byte[] Payload();
+        String Title();
+        String Subtitle();
     }
     public interface IDeviceInfo {
         T[] GetItems<T>() where T : class;
@@ -120,6 +120,6 @@ namespace App.Billing {
         /// <summary>
         /// Parameters are optional; an empty list tracks only the event name.
         /// </summary>
-        void Track(String eventName, params AnalyticsEvent[] parameters);
+        void Track(String eventName, params FormField[] parameters);
     }
 }

@@ -1,18 +1,19 @@
 using System;
 using System.Collections.Generic;
-using App.Resources;
+using Collections;
+using StringTables;
 
 namespace App.Billing {
     public class LocalizedStrings {
-        private Dictionary<String, Object> strings;
+        private JsonValue strings;
 
         public LocalizedStrings(string json) {
-            strings = (Dictionary<String, Object>)n.A(json);
+            strings = JsonValue.Parse(json);
         }
 
         public string Localize(ChoiceKind kind) {
             String fallback = String.Format(StringTable.GetString57(), kind);
-            return String.Format(StringTable.GetString58(), strings[kind.ToString()], fallback);
+            return String.Format(StringTable.GetString58(), strings[kind.ToString()].ToText(), fallback);
         }
     }
 

@@ -4,6 +4,7 @@ namespace App.Billing
 	using System.Linq;
 	using unibill;
 	using unibill.Dummy;
+	using App.Web;
 
 	/// <summary>
 	/// Builds the store-specific purchase pipeline for the current platform. History, ownership
@@ -28,7 +29,7 @@ namespace App.Billing
 
 		private PurchaseHistory history;
 
-		private ProductConfig productConfig;
+		private LocalizedStrings productConfig;
 
 		private OwnershipTracker ownershipTracker;
 
@@ -54,12 +55,12 @@ namespace App.Billing
 			return flow;
 		}
 
-		public PurchaseSession CreateSession(PurchaseFlow flow)
+		public DownloadManager CreateSession(PurchaseFlow flow)
 		{
-			PurchaseSession session = new PurchaseSession(this.deviceInfo, this.store, new RequestFetcher(), this.logger, flow.a().A(), flow.a().F(), flow.a().e());
+			DownloadManager session = new DownloadManager(this.deviceInfo, this.store, new WebRequestClient(), this.logger, flow.a().A(), flow.a().F(), flow.a().e());
 			// The session is returned right away while its coroutine keeps running on the device's
 			// behaviour, so callers get it before the work is done.
-			this.deviceInfo.StartCoroutine(session.a());
+			this.deviceInfo.StartCoroutine(session.RunDownloadLoop());
 			return session;
 		}
 
@@ -142,11 +143,11 @@ namespace App.Billing
 			return this.store;
 		}
 
-		private ProductConfig GetProductConfig()
+		private LocalizedStrings GetProductConfig()
 		{
 			if (this.productConfig == null)
 			{
-				this.productConfig = new ProductConfig(this.resourceReader.OpenReader(StringTables.StringTable.GetString34()).ReadToEnd());
+				this.productConfig = new LocalizedStrings(this.resourceReader.OpenReader(StringTables.StringTable.GetString34()).ReadToEnd());
 			}
 			return this.productConfig;
 		}

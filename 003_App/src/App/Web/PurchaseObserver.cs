@@ -1,18 +1,18 @@
 using System;
 using App.Billing;
-using App.Resources;
+using StringTables;
 
 namespace App.Web {
     public class PurchaseObserver : IMessageChannel {
         private IAlertSink alertSink;
-        private P products;
+        private BillingContext products;
         public bool restoreOnStart;
         public bool disableAutoRestore = false;
         public bool hasPurchased = false;
         public bool restored = false;
         private System.Collections.Generic.List<String> nonConsumables = new System.Collections.Generic.List<String>();
 
-        public PurchaseObserver(P products) {
+        public PurchaseObserver(BillingContext products) {
             this.products = products;
         }
 
@@ -26,7 +26,7 @@ namespace App.Web {
 
         public void Post(string id, string receipt) {
             hasPurchased = true;
-            if (products.A(id).B() == PurchaseType.NonConsumable) {
+            if (products.d(id).B() == PurchaseType.NonConsumable) {
                 nonConsumables.Add(id);
             }
             alertSink.Rename(id, StringTable.GetString223());

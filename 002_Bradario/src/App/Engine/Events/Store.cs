@@ -13,14 +13,16 @@ namespace App.Engine.Events
 
         /// <summary>
         /// Reads records such as {"id": "…", "title": "…", "description": "…", "type":
-        /// "Consumable"}.
+        /// "Consumable", "price": "…", "package": false, "content": "…", "gives": {"rubies": 10}};
+        /// content (where the product's download is) may be left out.
         /// </summary>
         public static void A(Stream input)
         {
             var all = new List<StoreProduct>();
             foreach (JsonValue record in Datasheet.Records(input))
             {
-                all.Add(new StoreProduct(record["id"], record["title"], record["description"], Datasheet.Member<PurchaseType>(record["type"])));
+                all.Add(new StoreProduct(record["id"], record["title"], record["description"], Datasheet.Member<PurchaseType>(record["type"]),
+                                         record["price"], record["package"], record["content"], new ExplorationResult(record["gives"])));
             }
             products = all.ToArray();
         }
