@@ -75,6 +75,7 @@ namespace Player
             dialogs.upgradesPrefab = Prefab(typeof(UpgradesGUI), prefabs.transform);
             dialogs.miscellaneousPrefab = Miscellaneous(prefabs.transform);
             dialogs.statsPrefab = Prefab(typeof(BlankDialog), prefabs.transform);
+            Billing(resources, dialogs, prefabs.transform);
             canvasObject.SetActive(true);
 
             GameObject notifications = Inactive("NotificationSystem", null);
@@ -192,7 +193,7 @@ namespace Player
                 { StringTable.GetCachedString458(), typeof(BlankDialog) },
                 { StringTable.GetCachedString510(), typeof(BlankDialog) },
                 { StringTable.GetCachedString511(), typeof(BlankDialog) },
-                { StringTable.GetCachedString512(), typeof(BlankDialog) },
+                { StringTable.GetCachedString512(), typeof(InAppProductsGUI) },
                 { StringTable.GetCachedString513(), typeof(BlankDialog) },
                 { StringTable.GetCachedString514(), typeof(BlankDialog) },
                 { StringTable.GetCachedString515(), typeof(MailGUI) },

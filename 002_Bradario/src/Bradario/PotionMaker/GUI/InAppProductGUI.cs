@@ -3,8 +3,13 @@ using UnityEngine.UI;
 
 namespace Bradario.PotionMaker.GUI
 {
+    using App.Billing;
+    using App.Engine.Events;
     using App.Engine.Model;
     using Bindings;
+    using Callbacks;
+    using Collections;
+    using StringTables;
 
 	public sealed class InAppProductGUI : MonoBehaviour
 	{
@@ -27,6 +32,35 @@ namespace Bradario.PotionMaker.GUI
 		public Button purchaseButton;
 
 		private StoreProduct product;
+
+		[Lifecycle]
+		private void Awake()
+		{
+			this.purchaseButton.onClick.AddListener(this.OnPurchaseClicked);
+		}
+
+		/// <summary>
+		/// Shows the product's name, its price while the store is ready, an icon for each currency
+		/// it gives and a line for each kind of item it gives.
+		/// </summary>
+		public void SetProduct(StoreProduct product)
+		{
+			this.product = product;
+			ExplorationResult gives = product.Gives();
+			this.nameText.text = product.b();
+			this.SetPrice(product.Price(), BillingFacade.IsReady());
+			this.coinIcon.SetActive(gives.Coins > 0);
+			this.ticketIcon.SetActive(gives.Tickets > 0);
+			this.rubyIcon.SetActive(gives.Rubies > 0);
+			this.failureProtectorText.text = gives.SmallFailureProtector > 0 ? Localizer.Format(StringTable.StringAt1065(), new object[] { gives.SmallFailureProtector }) : string.Empty;
+			this.extraSuccessRateText.text = gives.SmallSuccessProtector > 0 ? Localizer.Format(StringTable.StringAt1064(), new object[] { gives.SmallSuccessProtector }) : string.Empty;
+			this.extraSellingPriceText.text = gives.LargeSuccessProtector > 0 ? Localizer.Format(StringTable.StringAt1066(), new object[] { gives.LargeSuccessProtector }) : string.Empty;
+		}
+
+		private void OnPurchaseClicked()
+		{
+			BillingFacade.RecordPurchase(this.product);
+		}
 
 		/// <summary>
 		/// Only a feasible price enables the purchase button, and an infeasible one turns the price

@@ -2,9 +2,11 @@ using UnityEngine;
 
 namespace Bradario.PotionMaker.GUI
 {
+    using App.Billing;
     using App.Engine.Events;
     using App.Engine.Model;
     using Bindings;
+    using Callbacks;
     using Collections;
     using StringTables;
 
@@ -41,7 +43,7 @@ namespace Bradario.PotionMaker.GUI
 		{
 			// Old rows are cleared first so reopening never duplicates products.
 			EffectUtility.DestroyChildren(this.itemContainerTransform);
-			if (BillingSystem.IsAvailable())
+			if (BillingFacade.IsReady())
 			{
 				float num = 0f;
 				foreach (StoreProduct inAppProduct in Store.GetProducts())
