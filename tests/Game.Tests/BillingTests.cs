@@ -1,0 +1,211 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using App.Billing;
+using App.Engine.Events;
+using Bradario.PotionMaker.GUI;
+using StringTables;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The in-app shop and the billing jobs, in the scene the Player builds; the stores answer unpaid
+    /// unless a test asks for a paid answer.
+    /// </summary>
+    public class BillingTests
+    {
+        /// <summary>A first start: billing is built anew, as in a new process.</summary>
+        private static void Start()
+        {
+            Fixtures.FreshEngine();
+            Fixtures.NewGame();
+            typeof(BillingFacade).GetField("flow", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Player.Scene.Build(Fixtures.Resources);
+            Engine.Step(Player.Program.Frame);
+        }
+
+        private static void Tap(string path)
+        {
+            Assert.Null(Player.Program.Run("tap " + path));
+        }
+
+        private static StoreProduct Product(string id)
+        {
+            return Store.GetProducts().First(product => product.g() == id);
+        }
+
+        [Fact]
+        public void TheHeaderOpensTheShopWithARowPerProduct()
+        {
+            Start();
+            Tap("Canvas/Header/summonPushcatButton");
+            Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
+
+            InAppProductsGUI shop = Object.FindObjectOfType<InAppProductsGUI>();
+            InAppProductGUI[] rows = shop.itemContainer.GetComponentsInChildren<InAppProductGUI>();
+            Assert.Equal(Store.GetProducts().Select(p => p.b()), rows.Select(row => row.nameText.text));
+            Assert.Equal(Store.GetProducts().Select(p => p.Price()), rows.Select(row => row.priceText.text));
+            Assert.Equal(new[] { "Item(Clone)", "Item(Clone)", "Package(Clone)" }, rows.Select(row => row.name));
+        }
+
+        [Fact]
+        public void TheShopClosesWhenBillingIsNotReady()
+        {
+            Start();
+            typeof(BillingFacade).GetField("flow", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Dialogs.ShowBattleDialog();
+            Engine.Step(Player.Program.Frame);
+            Assert.Empty(Object.FindObjectOfType<InAppProductsGUI>().itemContainer.GetComponentsInChildren<InAppProductGUI>());
+
+            Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
+            Assert.False(Dialogs.IsShowing());
+        }
+
+        [Fact]
+        public void BuyingIsUnpaidUnlessATestPays()
+        {
+            Start();
+            StoreProduct pouch = Product("rubies.small");
+            int cancelled = 0, recorded = 0;
+            Action<StoreProduct> onCancelled = product => cancelled++;
+            Action<ProductRecord> onRecorded = record => recorded++;
+            BillingFacade.SubscribeProductCancelled(onCancelled);
+            BillingFacade.SubscribeConnectionChanged(onRecorded);
+            try
+            {
+                Dialogs.ShowBattleDialog();
+                Engine.Step(Player.Program.Frame);
+                string row = "Canvas/Dialogs/InAppProductsGUI/Items/Item(Clone)/purchaseButton";
+                Tap(row);
+                Assert.Equal(1, cancelled);
+                Assert.Equal(0, BillingFacade.GetPurchaseCount(pouch.g()));
+                Assert.Equal(0m, BillingFacade.GetPrice("gems"));
+
+                PurchaseProcessor.AnswerNextPurchasePaid();
+                Tap(row);
+                Assert.Equal(1, recorded);
+                Assert.Equal(1, BillingFacade.GetPurchaseState(pouch));
+                Assert.Equal(10m, BillingFacade.GetPrice("gems"));
+                Assert.Equal(new[] { pouch }, BillingFacade.GetPurchasedProducts());
+            }
+            finally
+            {
+                BillingFacade.UnsubscribeProductCancelled(onCancelled);
+                BillingFacade.UnsubscribeConnectionChanged(onRecorded);
+            }
+        }
+
+        [Fact]
+        public void RestoreReloadAndTheWallet()
+        {
+            Start();
+            bool? restored = null;
+            Action<bool> onRestored = succeeded => restored = succeeded;
+            BillingFacade.SubscribeConnectionChanged(onRestored);
+            try
+            {
+                PurchaseProcessor.AnswerNextPurchasePaid();
+                BillingFacade.RecordEvent("starter.pack");
+                BillingFacade.RestorePurchases();
+                Assert.True(restored);
+                BillingFacade.ReloadPurchases();
+                Assert.True(BillingFacade.IsReady());
+                Assert.Equal(1, BillingFacade.GetPurchaseCount("starter.pack"));
+                Assert.Equal(0, BillingFacade.GetPurchaseCount("rubies.small"));
+
+                Assert.Equal(50m, BillingFacade.GetPrice("gems"));
+                BillingFacade.SetBalance("gems", 5m);
+                Assert.True(BillingFacade.TryConsume("gems", 55m));
+                Assert.False(BillingFacade.TryConsume("gems", 1m));
+                Assert.Equal(0m, BillingFacade.GetPrice("gems"));
+            }
+            finally
+            {
+                BillingFacade.UnsubscribeConnectionChanged(onRestored);
+            }
+        }
+
+        /// <summary>A content folder holding one archive, named by the setting the engine's web request reads.</summary>
+        private static string Content(string archive, string entry)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "game-content-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("PLAYER_CONTENT", folder);
+            using (ZipArchive zip = ZipFile.Open(Path.Combine(folder, archive), ZipArchiveMode.Create))
+            {
+                using (StreamWriter writer = new StreamWriter(zip.CreateEntry(entry).Open()))
+                {
+                    writer.Write("content");
+                }
+            }
+            return folder;
+        }
+
+        [Fact]
+        public void APurchasedProductsContentIsDownloadedFoundAndDeleted()
+        {
+            Start();
+            StoreProduct pack = Product("starter.pack");
+            Content(pack.H(), "readme.txt");
+            string refused = null, done = null;
+            Action<string, string> onFailed = (id, message) => refused = id;
+            Action<string, DirectoryInfo> onDone = (id, folder) => done = id;
+            BillingFacade.SubscribeErrorOccurred(onFailed);
+            BillingFacade.SubscribeConnectionChanged(onDone);
+            try
+            {
+                BillingFacade.SavePurchaseData(pack.g(), pack);
+                Assert.Equal(pack.g(), refused);
+                Assert.False(BillingFacade.ExistsInStorage(pack.g()));
+
+                PurchaseProcessor.AnswerNextPurchasePaid();
+                BillingFacade.RecordPurchase(pack);
+                BillingFacade.SavePurchaseData(pack.g(), pack);
+                Assert.True(BillingFacade.ExistsInStorage(pack.g()));
+                Engine.Run(0.5f, Player.Program.Frame);
+                Assert.Equal(pack.g(), done);
+                Assert.False(BillingFacade.ExistsInStorage(pack.g()));
+                Assert.True(BillingFacade.FileExists(pack.g()));
+                Assert.True(File.Exists(Path.Combine(BillingFacade.GetDownloadDirectory(pack).FullName, "readme.txt")));
+
+                BillingFacade.DeleteFile(pack.g());
+                Assert.False(BillingFacade.FileExists(pack.g()));
+            }
+            finally
+            {
+                BillingFacade.UnsubscribeErrorOccurred(onFailed);
+                BillingFacade.UnsubscribeConnectionChanged(onDone);
+            }
+        }
+
+        [Fact]
+        public void AnArchiveLeavingItsFolderIsRefused()
+        {
+            Start();
+            StoreProduct pack = Product("starter.pack");
+            string content = Content(pack.H(), "../../escaped.txt");
+            PurchaseProcessor.AnswerNextPurchasePaid();
+            BillingFacade.RecordPurchase(pack);
+            BillingFacade.SavePurchaseData(pack.g(), pack);
+            Engine.Run(0.5f, Player.Program.Frame);
+
+            Assert.False(BillingFacade.FileExists(pack.g()));
+            Assert.False(BillingFacade.ExistsInStorage(pack.g()));
+            Assert.False(Directory.Exists(BillingFacade.GetFilePath(pack.g())));
+            Assert.Empty(Directory.GetFiles(Application.persistentDataPath, "escaped.txt", SearchOption.AllDirectories));
+        }
+
+        [Fact]
+        public void AStoreErrorCodeHasItsText()
+        {
+            var strings = new LocalizedStrings(File.ReadAllText(Path.Combine(Fixtures.Resources, "billing-strings.json")));
+            string text = strings.Localize(ChoiceKind.Option5);
+            Assert.Equal(string.Format(StringTable.GetString58(), "The store reported error 5.", string.Format(StringTable.GetString57(), ChoiceKind.Option5)), text);
+        }
+    }
+}
