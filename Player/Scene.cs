@@ -80,6 +80,7 @@ namespace Player
             dialogs.statsPrefab = Prefab(typeof(StatsGUI), prefabs.transform);
             World(canvasObject.transform, dialogs, prefabs.transform);
             MainScreen(canvasObject.transform, prefabs.transform);
+            Billing(resources, dialogs, prefabs.transform);
             canvasObject.SetActive(true);
 
             GameObject notifications = Inactive("NotificationSystem", null);
@@ -198,7 +199,7 @@ namespace Player
                 { StringTable.GetCachedString458(), typeof(FairiesGUI) },
                 { StringTable.GetCachedString510(), typeof(BlankDialog) },
                 { StringTable.GetCachedString511(), typeof(BlankDialog) },
-                { StringTable.GetCachedString512(), typeof(BlankDialog) },
+                { StringTable.GetCachedString512(), typeof(InAppProductsGUI) },
                 { StringTable.GetCachedString513(), typeof(CharactersGUI) },
                 { StringTable.GetCachedString514(), typeof(BlankDialog) },
                 { StringTable.GetCachedString515(), typeof(MailGUI) },
