@@ -30,12 +30,13 @@ namespace Game.Tests
             return SessionManager.Instance().State();
         }
 
-        /// <summary>An empty scene and an empty preferences folder of its own.</summary>
+        /// <summary>An empty scene and an empty preferences folder of its own; billing starts anew, as in a new process.</summary>
         public static string FreshEngine()
         {
             string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("PLAYER_DATA", folder);
             Engine.Clear(false);
+            typeof(App.Billing.BillingFacade).GetField("flow", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             return folder;
         }
 
