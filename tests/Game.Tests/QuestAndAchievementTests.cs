@@ -1,4 +1,7 @@
+using System;
 using System.Linq;
+using System.Reflection;
+using App.Engine.Events;
 using App.Engine.Model;
 using Bindings;
 using Bradario.PotionMaker;
@@ -16,9 +19,10 @@ namespace Game.Tests
     /// </summary>
     public class QuestAndAchievementTests
     {
+        /// <summary>A new game past the tutorial, in the Player's scene.</summary>
         private static CityModel Start()
         {
-            Fixtures.NewGame();
+            Fixtures.NewGame().Clock.CountG = TutorialSystem.ResumeStepIndex;
             Player.Scene.Build(Fixtures.Resources);
             Engine.Step(Player.Program.Frame);
             return SessionManager.Instance().State();
@@ -32,10 +36,152 @@ namespace Game.Tests
             Tap(Dialogs.GetTopDialog().transform.Find(opener).GetComponent<UnityEngine.UI.Button>());
         }
 
+        private static void CloseAll()
+        {
+            while (Dialogs.IsShowing())
+            {
+                Dialogs.GetTopDialog().Close();
+                Engine.Step(Player.Program.Frame);
+            }
+        }
+
         private static void Tap(UnityEngine.UI.Button button)
         {
             button.OnPointerClick(null);
             Engine.Run(0.2f, Player.Program.Frame);
+        }
+
+        /// <summary>A quest of the kind asked for, once the shop has the level its templates require.</summary>
+        private static Contest Quest(CityModel city, EventKind kind)
+        {
+            city.AddFunds((CoinAmount)10000);
+            while (city.GetMaxRequirement() < 7)
+            {
+                city.ReplaceAgreement(StatusLevel.Idle);
+            }
+            typeof(CityModel).GetField("rng", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(city, new System.Random(0));
+            while (city.ActiveMission == null || city.ActiveMission.Prototype().Type != kind)
+            {
+                city.StartMission();
+            }
+            return city.ActiveMission;
+        }
+
+        /// <summary>Sends an explorer to the first zone listed, from the zones dialog on screen.</summary>
+        private static void SendToFirstZone()
+        {
+            Tap(Object.FindObjectOfType<ExplorableZoneGUI>().button);
+            Tap(Object.FindObjectOfType<ExplorationReadyGUI>().sendButton);
+        }
+
+        [Fact]
+        public void AQuestClientSentExploringProgressesAndEndsDelivered()
+        {
+            Fixtures.FreshEngine();
+            CityModel city = Start();
+            Contest quest = Quest(city, EventKind.Created);
+
+            Open("Quest");
+            Tap(Object.FindObjectOfType<QuestInformationGUI>().sendExplorationButton);
+            SendToFirstZone();
+            Assert.Equal(SwitchMode.Auto, quest.GetState());
+            CloseAll();
+            Open("Quest");
+            Assert.NotNull(Object.FindObjectOfType<QuestProgressingGUI>());
+
+            city.AddStorage(10);
+            city.Disasters.FindBySoil(quest.Sender()).Water(new WaterRequest(1, 1));
+            Engine.Run(1f, Player.Program.Frame);
+            Assert.Equal(SortOrder.Ascending, quest.Outcome);
+            Assert.Null(city.ActiveMission);
+            Assert.Equal(1, city.Clock.CountE);
+        }
+
+        [Fact]
+        public void APaidQuestTakesItsCoinsOrGivesTheNotice()
+        {
+            Fixtures.FreshEngine();
+            CityModel city = Start();
+            Contest quest = Quest(city, EventKind.Updated);
+            CoinAmount funds = city.Funds;
+            city.RemoveFunds(funds);
+
+            Open("Quest");
+            QuestInformationGUI information = Object.FindObjectOfType<QuestInformationGUI>();
+            Assert.True(information.payObject.activeSelf);
+            Tap(information.payButton);
+            Assert.NotNull(Object.FindObjectOfType<MessageBoxGUI>());
+            Assert.Same(quest, city.ActiveMission);
+
+            city.AddFunds(funds);
+            CoinAmount expected = funds - quest.Coin() + quest.AdjustedRewardCoin();
+            Tap(information.payButton);
+            Assert.Equal(SortOrder.Ascending, quest.Outcome);
+            Assert.Equal(expected, city.Funds);
+        }
+
+        [Fact]
+        public void AnExpeditionStartsIsBoostedAndPaysItsReward()
+        {
+            Fixtures.FreshEngine();
+            CityModel city = Start();
+            CoinAmount funds = city.Funds;
+            city.AddStorage(10);
+
+            Open("Explorations");
+            ExplorationsGUI panel = Object.FindObjectOfType<ExplorationsGUI>();
+            Tap(panel.sendExplorations[0].sendButton);
+            Assert.Single(Object.FindObjectOfType<ExplorableZonesGUI>().GetComponentsInChildren<ExplorableZoneGUI>());
+            SendToFirstZone();
+            Assert.Equal(1, city.Disasters.Count);
+            Assert.Equal(funds - (CoinAmount)50, city.Funds);
+            Tap(Object.FindObjectOfType<ExplorationStartGUI>().confirmButton);
+            Assert.Equal("10:00", panel.timeRemainingsText.text);
+
+            Tap(panel.explorationBoostings[0].boostButton);
+            Assert.Equal(9, city.StorageCapacity);
+            Tap(panel.receiveRewardButton);
+            Assert.Equal(0, city.Disasters.Count);
+            Assert.NotNull(Object.FindObjectOfType<GiftBoxGUI>());
+
+            // The next zone opens once the first is explored; without its price in coins, the
+            // start is refused with the notice.
+            CloseAll();
+            city.RemoveFunds(city.Funds);
+            Open("Explorations");
+            Tap(Object.FindObjectOfType<ExplorationsGUI>().sendExplorations[0].sendButton);
+            Tap(Object.FindObjectOfType<ExplorableZonesGUI>().GetComponentsInChildren<ExplorableZoneGUI>().Single(zone => zone.nameText.text == "Cave").button);
+            Tap(Object.FindObjectOfType<ExplorationReadyGUI>().sendButton);
+            Assert.Equal(0, city.Disasters.Count);
+            Assert.NotNull(Object.FindObjectOfType<MessageBoxGUI>());
+        }
+
+        [Fact]
+        public void AFairyFoundOnAnExpeditionJoinsTheBookAndTheCollection()
+        {
+            Fixtures.FreshEngine();
+            CityModel city = Start();
+            city.AddFunds((CoinAmount)1000);
+            city.AddStorage(10);
+            // The first two Meadow expeditions of a new game bring no fairy; the third does.
+            for (int i = 0; i < 2; i++)
+            {
+                Crop done = city.Disasters.Plant(city.Environment.GetOrCreate(T.A(1)), city.Districts[ExplorerCatalog.A(1)], ExplorationKind.Normal);
+                done.Water(new WaterRequest(1, 1));
+                city.Disasters.Harvest(done);
+            }
+            city.Disasters.Plant(city.Environment.GetOrCreate(T.A(1)), city.Districts[ExplorerCatalog.A(1)], ExplorationKind.Normal).Water(new WaterRequest(1, 1));
+
+            Open("Explorations");
+            Tap(Object.FindObjectOfType<ExplorationsGUI>().receiveRewardButton);
+            // The coins come first; the fairy book opens when the gift box closes.
+            Dialogs.GetTopDialog().Close();
+            Engine.Step(Player.Program.Frame);
+            Assert.NotNull(Object.FindObjectOfType<FairyBookGUI>());
+            Assert.Equal(1, city.Policies.Count);
+            CloseAll();
+            Open("Ranking");
+            Assert.True(Object.FindObjectOfType<FairiesGUI>().achievementRateSlider.value > 0f);
         }
 
         [Fact]
