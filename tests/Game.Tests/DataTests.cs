@@ -34,7 +34,7 @@ namespace Game.Tests
             u idle2 = AgreementFactory.A(StatusLevel.Idle, 2);
             Assert.Equal((CoinAmount)100, idle2.buw);
             Assert.Same(idle2, AgreementFactory.A(StatusLevel.Idle, 1).a());
-            Assert.Null(AgreementFactory.A(StatusLevel.Idle, 3).a());
+            Assert.Null(AgreementFactory.A(StatusLevel.Idle, 7).a());
             Assert.All(Enum.GetValues(typeof(StatusLevel)).Cast<StatusLevel>(), level => Assert.NotNull(AgreementFactory.A(level, 1)));
 
             Assert.Equal(5, Goods.A(2).C);
