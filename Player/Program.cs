@@ -88,6 +88,19 @@ namespace Player
                 EventSystem.Drag(dragged, new Vector2(10f, 0f), distance / 10);
                 Engine.Step(Frame);
                 return null;
+            case "type":
+                // type <path> <text>: the text typed into the input field at that path, then the end of editing.
+                string[] typeWords = argument.Split(new[] { ' ' }, 2);
+                GameObject typedInto = FindPath(typeWords[0]);
+                InputField field = typedInto == null || !typedInto.activeInHierarchy ? null : typedInto.GetComponent<InputField>();
+                if (field == null)
+                {
+                    return "No input field at " + typeWords[0];
+                }
+                field.text = typeWords.Length > 1 ? typeWords[1] : string.Empty;
+                field.onEndEdit.Invoke(field.text);
+                Engine.Step(Frame);
+                return null;
             case "frames":
                 int frames;
                 if (!int.TryParse(argument, out frames))
@@ -115,7 +128,7 @@ namespace Player
                 Engine.Step(Frame);
                 return null;
             default:
-                return "Commands: key <KeyCode>, tap <path>, drag <path> <distance>, frames <n>, wait <seconds>, pause, resume";
+                return "Commands: key <KeyCode>, tap <path>, drag <path> <distance>, type <path> <text>, frames <n>, wait <seconds>, pause, resume";
             }
         }
 
