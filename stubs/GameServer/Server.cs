@@ -45,7 +45,8 @@ namespace GameServer
                 foreach (JsonValue letter in json["mail"].Elements())
                 {
                     bool gift = letter["reward"].GetKind() != JsonValue.JsonType.Null;
-                    this.mail.Add(new MailItem(letter["id"], Enum.Parse<MailKind>(letter["kind"].ToText()), false, gift ? new ExplorationResult(letter["reward"]) : null));
+                    bool slotted = letter["slot"].GetKind() != JsonValue.JsonType.Null;
+                    this.mail.Add(new MailItem(letter["id"], Enum.Parse<MailKind>(letter["kind"].ToText()), false, gift ? new ExplorationResult(letter["reward"]) : null, slotted ? (int)letter["slot"] : -1, slotted ? letter["payload"].ToText() : string.Empty));
                 }
                 foreach (JsonValue coupon in json["coupons"].Elements())
                 {

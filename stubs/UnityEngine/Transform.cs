@@ -175,6 +175,12 @@ namespace UnityEngine
             set { this.localRotationValue = this.parentValue != null ? Quaternion.Inverse(this.parentValue.rotation) * value : value; }
         }
 
+        public Vector3 eulerAngles
+        {
+            get { return this.rotation.eulerAngles; }
+            set { this.rotation = Quaternion.Euler(value); }
+        }
+
         public Vector3 TransformPoint(Vector3 point)
         {
             return this.localToWorldMatrix.MultiplyPoint(point);

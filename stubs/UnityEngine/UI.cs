@@ -350,7 +350,15 @@ namespace UnityEngine.UI
         public float value
         {
             get { return this.m_Value; }
-            set { this.m_Value = Mathf.Clamp(value, this.minValue, this.maxValue); }
+            set { this.m_Value = Mathf.Clamp(this.wholeNumbers ? Mathf.Round(value) : value, this.minValue, this.maxValue); }
+        }
+
+        public bool wholeNumbers;
+
+        public float normalizedValue
+        {
+            get { return this.maxValue == this.minValue ? 0f : (this.value - this.minValue) / (this.maxValue - this.minValue); }
+            set { this.value = this.minValue + (this.maxValue - this.minValue) * value; }
         }
     }
 
@@ -425,6 +433,7 @@ namespace UnityEngine
         public void Play() { this.isPlaying = true; }
         public void Stop() { this.isPlaying = false; }
         public void Pause() { this.isPlaying = false; }
+        public void UnPause() { this.isPlaying = true; }
         public void PlayOneShot(AudioClip clip) { }
         public void PlayOneShot(AudioClip clip, float volumeScale) { }
     }
@@ -432,12 +441,14 @@ namespace UnityEngine
     public sealed class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
+        public bool isStopped { get { return !this.isPlaying && !this.isPaused; } }
+        public bool isPaused { get; private set; }
 
         public float time { get; set; }
 
-        public void Play() { this.isPlaying = true; }
-        public void Stop() { this.isPlaying = false; }
-        public void Pause() { this.isPlaying = false; }
+        public void Play() { this.isPlaying = true; this.isPaused = false; }
+        public void Stop() { this.isPlaying = false; this.isPaused = false; }
+        public void Pause() { this.isPlaying = false; this.isPaused = true; }
     }
 
     public struct Keyframe
@@ -486,13 +497,40 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// A bundle is a folder of files here; the Player's loader turns a folder's files into the
+    /// assets the bundle build would have made, keyed by asset name.
+    /// </summary>
     public sealed class AssetBundle : Object
     {
         private readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
+        /// <summary>Stand-in only: the assets of a bundle folder, set by the Player.</summary>
+        public static Func<string, IDictionary<string, Object>> Loader;
+
+        /// <summary>Null when the folder does not exist, as a bundle that cannot be read.</summary>
+        public static AssetBundle LoadFromFile(string path)
+        {
+            if (Loader == null || !System.IO.Directory.Exists(path))
+            {
+                return null;
+            }
+            var bundle = new AssetBundle { name = System.IO.Path.GetFileName(path) };
+            foreach (KeyValuePair<string, Object> asset in Loader(path))
+            {
+                bundle.assets[asset.Key] = asset.Value;
+            }
+            return bundle;
+        }
+
         public Object LoadAsset(string name, Type type)
         {
             return this.assets.TryGetValue(name, out Object asset) && type.IsInstanceOfType(asset) ? asset : null;
+        }
+
+        public T[] LoadAllAssets<T>() where T : Object
+        {
+            return this.assets.Values.OfType<T>().ToArray();
         }
 
         public void Unload(bool unloadAllLoadedObjects)

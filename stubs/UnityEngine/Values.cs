@@ -128,6 +128,24 @@ namespace UnityEngine
 
     public struct Quaternion
     {
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                float sinX = 2f * (this.w * this.x - this.y * this.z);
+                float ex = Math.Abs(sinX) >= 1f ? Math.Sign(sinX) * 90f : (float)Math.Asin(sinX) * Mathf.Rad2Deg;
+                float ey = (float)Math.Atan2(2f * (this.w * this.y + this.x * this.z), 1f - 2f * (this.x * this.x + this.y * this.y)) * Mathf.Rad2Deg;
+                float ez = (float)Math.Atan2(2f * (this.w * this.z + this.x * this.y), 1f - 2f * (this.x * this.x + this.z * this.z)) * Mathf.Rad2Deg;
+                return new Vector3(Repeat360(ex), Repeat360(ey), Repeat360(ez));
+            }
+        }
+
+        private static float Repeat360(float angle)
+        {
+            angle %= 360f;
+            return angle < 0f ? angle + 360f : angle;
+        }
+
         public float x;
         public float y;
         public float z;

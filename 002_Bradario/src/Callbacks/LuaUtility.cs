@@ -101,9 +101,9 @@ namespace Callbacks
                 // The second argument is optional. When it is nil, the single-argument overload
                 // runs; a number is narrowed to float.
                 if (args[1].IsNil())
-                    Galvovia.Sound2D.A(args[0].ToObject<AudioClip>());
+                    Galvovia.Sound2D.Play(args[0].ToObject<AudioClip>());
                 else
-                    Galvovia.Sound2D.A(args[0].ToObject<AudioClip>(), (float)args[1].Number);
+                    Galvovia.Sound2D.Play(args[0].ToObject<AudioClip>(), (float)args[1].Number);
                 return DynValue.Nil;
             }, null));
             result.Globals[StringTable.GetCachedString662()] = sound2d;
@@ -112,7 +112,7 @@ namespace Callbacks
             advertisement.Set(StringTable.GetCachedString663(), DynValue.NewCallback((context, args) =>
             {
                 // Returns false instead of failing when no AdvertisementSystem can be located.
-                return DynValue.NewBoolean(ServiceLocator<AdvertisementSystem>.A() != null && ServiceLocator<AdvertisementSystem>.A().IsAdAvailable());
+                return DynValue.NewBoolean(ServiceLocator<AdvertisementSystem>.Instance != null && ServiceLocator<AdvertisementSystem>.Instance.IsAdAvailable());
             }, null));
             advertisement.Set(StringTable.GetCachedString664(), DynValue.NewCallback((context, args) =>
             {
@@ -120,7 +120,7 @@ namespace Callbacks
                 // ShowAd's result calls it with one of two strings; with no ad system, it is never
                 // called.
                 var complete = args[0];
-                var advertisementSystemMB = ServiceLocator<AdvertisementSystem>.A();
+                var advertisementSystemMB = ServiceLocator<AdvertisementSystem>.Instance;
                 if (advertisementSystemMB != null)
                 {
                     advertisementSystemMB.ShowAd((isSucceeded) =>

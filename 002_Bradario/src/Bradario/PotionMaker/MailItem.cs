@@ -4,7 +4,8 @@ using App.Engine.Events;
 namespace Bradario.PotionMaker
 {
     /// <summary>
-    /// One letter of the mailbox. Reward is null for a letter that carries none.
+    /// One letter of the mailbox. Reward is null for a letter that carries none. A notice may
+    /// name an event bundle (Payload) for one event slot (Slot); Slot is -1 when it names none.
     /// </summary>
     public sealed class MailItem
     {
@@ -12,13 +13,17 @@ namespace Bradario.PotionMaker
         public readonly MailKind Kind;
         public readonly bool IsClaimed;
         public readonly ExplorationResult Reward;
+        public readonly int Slot;
+        public readonly string Payload;
 
-        public MailItem(int id, MailKind kind, bool isClaimed, ExplorationResult reward)
+        public MailItem(int id, MailKind kind, bool isClaimed, ExplorationResult reward, int slot, string payload)
         {
             this.Id = id;
             this.Kind = kind;
             this.IsClaimed = isClaimed;
             this.Reward = reward;
+            this.Slot = slot;
+            this.Payload = payload;
         }
 
         /// <summary>
@@ -30,6 +35,8 @@ namespace Bradario.PotionMaker
             this.Kind = (MailKind)reader.ReadByte();
             this.IsClaimed = reader.ReadBoolean();
             this.Reward = reader.ReadBoolean() ? new ExplorationResult(reader) : null;
+            this.Slot = reader.ReadInt32();
+            this.Payload = reader.ReadString();
         }
 
         /// <summary>
@@ -37,7 +44,7 @@ namespace Bradario.PotionMaker
         /// </summary>
         public MailItem MarkClaimed()
         {
-            return new MailItem(this.Id, this.Kind, true, this.Reward);
+            return new MailItem(this.Id, this.Kind, true, this.Reward, this.Slot, this.Payload);
         }
 
         public void Write(BinaryWriter writer)
@@ -50,6 +57,8 @@ namespace Bradario.PotionMaker
             {
                 this.Reward.Write(writer);
             }
+            writer.Write(this.Slot);
+            writer.Write(this.Payload);
         }
     }
 }

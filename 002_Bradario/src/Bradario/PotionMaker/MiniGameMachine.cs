@@ -120,7 +120,7 @@ namespace Bradario.PotionMaker
 			for(int i = 0; i < this.references.Length; i++)
 			{
 				// Scripts look up each reference by its object's name.
-				table.SetAsObject(this.references[i].name, this.references[i]);
+				table[this.references[i].name] = this.references[i];
 			}
 			this.referenceTable = M::DynValue.NewTable(table);
 			
@@ -181,9 +181,9 @@ namespace Bradario.PotionMaker
 				M::UserData.RegisterType<ScheduleBuilder>(new ReflectedDescriptor(ScheduleBindings.BuildScheduleDescriptor()));
 			}
 			this.scriptData = M::UserData.Create(this);
-			this.monthlyPlayCountId = (int) miniGame.Reward.Get(StringTable.GetCachedString693());
-			this.regionDateTimePlayId = (int) miniGame.Reward.Get(StringTable.GetCachedString694());
-			this.recoveryCost = (int) miniGame.Reward.Get(StringTable.GetCachedString695());
+			this.monthlyPlayCountId = (int) miniGame.Reward.GetValue(StringTable.GetCachedString693());
+			this.regionDateTimePlayId = (int) miniGame.Reward.GetValue(StringTable.GetCachedString694());
+			this.recoveryCost = (int) miniGame.Reward.GetValue(StringTable.GetCachedString695());
 			
 			// A counter of 0 means no time was stored, so a fixed UTC start date is used instead.
 			// Otherwise the value is the ToBinary form written by ConsumePlay and RecoverPlays.
@@ -201,9 +201,9 @@ namespace Bradario.PotionMaker
 			// RecoverPlays write back after a change.
 			this.playRestrictionData = new EnergyTimer(
 				(int) gameData.GetCounter(this.monthlyPlayCountId, 0L),
-				(int) miniGame.Reward.Get(StringTable.GetCachedString696()),
+				(int) miniGame.Reward.GetValue(StringTable.GetCachedString696()),
 				1,
-				(int) miniGame.Reward.Get(StringTable.GetCachedString697()),
+				(int) miniGame.Reward.GetValue(StringTable.GetCachedString697()),
 				lastRegionDateTimePlayed
 			);
 			// The reward data is set as a global before onAwake runs, so onAwake can read it.
@@ -648,7 +648,7 @@ namespace Bradario.PotionMaker
 				{
 					callback = null;
 				}
-				Dialogs.ShowMessageBox(Localizer.GetText(StringTable.GetString346()), args[1].String, null, () =>
+				Dialogs.ShowMessageBox(Localizer.Get(StringTable.GetString346()), args[1].String, null, () =>
 				{
 					if(callback != null)
 					{
@@ -670,7 +670,7 @@ namespace Bradario.PotionMaker
 					callback = null;
 				}
 				// The optional function receives the chosen button's index as a number.
-				Dialogs.ShowMessageBoxWithButtons(Localizer.GetText(StringTable.GetString346()), args[1].String, null, null, Direction.Up, Direction.Down, (int index) =>
+				Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetString346()), args[1].String, null, null, Direction.Up, Direction.Down, (int index) =>
 				{
 					if(callback != null)
 					{

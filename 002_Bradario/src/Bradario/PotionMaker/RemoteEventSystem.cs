@@ -115,7 +115,7 @@ namespace Bradario.PotionMaker
             string[] values = ReadSlots();
             bool anyChanged = false;
             foreach(MailItem item in mailbox.MailItems) {
-                if(item.Type == MailType.Notification)
+                if(item.Kind == MailKind.Notice)
                 {
                     int index = item.Slot;
                     if(0 <= index && index < values.Length)
@@ -140,8 +140,8 @@ namespace Bradario.PotionMaker
         /// </summary>
         private void OnCropChanged(object sender, CropEventArgs e)
         {
-            CityModel className = ((SlotCollection)sender).GetOwner();
-            int flowchartID = e.Crop.GetSpecies().GetDefinition().FlowchartId;
+            CityModel className = ((SlotCollection)sender).GetController();
+            int flowchartID = e.Crop.GetSpecies().Definition().Id;
             foreach(var item in OfferRegistry.GetAll())
             {
                 if(item.Kind == Category.General)
@@ -166,30 +166,30 @@ namespace Bradario.PotionMaker
             var data = JsonValue.Parse(Encoding.UTF8.GetString(json.bytes));
 
             return new TimedOffer(
-                (int)data.Get(StringTable.GetString296()),
-                (int)data.Get(StringTable.GetCachedString707()),
-                (Category)(int)data.Get(StringTable.GetCachedString708()),
-                ToIntArray(data.Get(StringTable.GetCachedString709())),
-                (int)data.Get(StringTable.GetCachedString710()),
-                (int)data.Get(StringTable.GetCachedString711()),
-                (int)data.Get(StringTable.GetCachedString712()),
-                (int)data.Get(StringTable.GetCachedString713()),
-                (int)data.Get(StringTable.GetCachedString714()),
-                DateTime.Parse((string)data.Get(StringTable.GetCachedString715())),
-                DateTime.Parse((string)data.Get(StringTable.GetCachedString716())),
-                (Tristate)(int)data.Get(StringTable.GetCachedString717()),
+                (int)data.GetValue(StringTable.GetString296()),
+                (int)data.GetValue(StringTable.GetCachedString707()),
+                (Category)(int)data.GetValue(StringTable.GetCachedString708()),
+                ToIntArray(data.GetValue(StringTable.GetCachedString709())),
+                (int)data.GetValue(StringTable.GetCachedString710()),
+                (int)data.GetValue(StringTable.GetCachedString711()),
+                (int)data.GetValue(StringTable.GetCachedString712()),
+                (int)data.GetValue(StringTable.GetCachedString713()),
+                (int)data.GetValue(StringTable.GetCachedString714()),
+                DateTime.Parse((string)data.GetValue(StringTable.GetCachedString715())),
+                DateTime.Parse((string)data.GetValue(StringTable.GetCachedString716())),
+                (Tristate)(int)data.GetValue(StringTable.GetCachedString717()),
                 assetBundle,
-                ToStringArray(data.Get(StringTable.GetCachedString718())),
-                ToStringArray(data.Get(StringTable.GetCachedString719())),
-                ToStringArray(data.Get(StringTable.GetCachedString720())),
-                ToStringArray(data.Get(StringTable.GetCachedString721())),
-                ToStringArray(data.Get(StringTable.GetCachedString722())),
-                ToStringArray(data.Get(StringTable.GetCachedString723())),
-                ToStringArray(data.Get(StringTable.GetCachedString724())),
-                ToStringArray(data.Get(StringTable.GetCachedString725())),
-                ToStringArray(data.Get(StringTable.GetCachedString726()), data.Get(StringTable.GetCachedString727()), StringTable.StringAt728()),
-                ToStringArray(data.Get(StringTable.StringAt729())),
-                ToStringArray(data.Get(StringTable.StringAt730())),
+                ToStringArray(data.GetValue(StringTable.GetCachedString718())),
+                ToStringArray(data.GetValue(StringTable.GetCachedString719())),
+                ToStringArray(data.GetValue(StringTable.GetCachedString720())),
+                ToStringArray(data.GetValue(StringTable.GetCachedString721())),
+                ToStringArray(data.GetValue(StringTable.GetCachedString722())),
+                ToStringArray(data.GetValue(StringTable.GetCachedString723())),
+                ToStringArray(data.GetValue(StringTable.GetCachedString724())),
+                ToStringArray(data.GetValue(StringTable.GetCachedString725())),
+                ToStringArray(data.GetValue(StringTable.GetCachedString726()), data.GetValue(StringTable.GetCachedString727()), StringTable.StringAt728()),
+                ToStringArray(data.GetValue(StringTable.StringAt729())),
+                ToStringArray(data.GetValue(StringTable.StringAt730())),
                 data
             );
         }
@@ -217,7 +217,7 @@ namespace Bradario.PotionMaker
         /// </summary>
         private static string[] ToStringArray(JsonValue primary, JsonValue secondary, string fallback)
         {
-            return primary.GetKind() != JsonValueType.Null ? ToStringArray(primary, fallback) : ToStringArray(secondary, fallback);
+            return primary.GetKind() != JsonValue.JsonType.Null ? ToStringArray(primary, fallback) : ToStringArray(secondary, fallback);
         }
         /// <summary>
         /// Null becomes an empty string, so the written JSON array never contains null.

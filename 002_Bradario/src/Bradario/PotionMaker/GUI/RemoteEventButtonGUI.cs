@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Bindings;
+using Callbacks;
 using Collections;
 using StringTables;
 
