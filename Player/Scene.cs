@@ -82,6 +82,7 @@ namespace Player
             notifications.AddComponent<NotificationSystem>();
             notifications.SetActive(true);
             Network();
+            Events(canvasObject.transform);
         }
 
         private static GameObject Inactive(string name, Transform parent)

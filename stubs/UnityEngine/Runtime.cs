@@ -311,6 +311,12 @@ namespace UnityEngine
             return one != null ? new T[] { one } : new T[0];
         }
 
+        /// <summary>MoonSharp's script loader reads the Lua files of the resources folder this way when it finds the engine.</summary>
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            return Array.FindAll(LoadAll<Object>(path), systemTypeInstance.IsInstanceOfType);
+        }
+
         public static void UnloadUnusedAssets()
         {
         }
