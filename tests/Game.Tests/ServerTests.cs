@@ -39,7 +39,7 @@ namespace Game.Tests
         }
 
         /// <summary>A new game on a device of its own, registered with the server.</summary>
-        private static CityModel Start()
+        internal static CityModel Start()
         {
             Fixtures.FreshEngine();
             Fixtures.NewGame();
@@ -49,7 +49,7 @@ namespace Game.Tests
         }
 
         /// <summary>Runs frames until the condition holds, as the replies come in on their own time.</summary>
-        private static void Until(Func<bool> condition)
+        internal static void Until(Func<bool> condition)
         {
             DateTime end = DateTime.UtcNow.AddSeconds(10);
             while (!condition())
@@ -60,7 +60,7 @@ namespace Game.Tests
             }
         }
 
-        private static void Tap(string path)
+        internal static void Tap(string path)
         {
             GameObject target = Player.Program.FindPath(path);
             Assert.True(target != null && target.activeInHierarchy, path);
