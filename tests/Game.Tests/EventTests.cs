@@ -83,6 +83,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnOpenedEventShowsAtTheNextStartWithoutAsking()
+        {
+            Open(Arrived());
+            Engine.Clear(false);
+            Fixtures.NewGame();
+            Player.Scene.Build(Fixtures.Resources);
+            Engine.Step(Player.Program.Frame);
+            RemoteEventButtonGUI button = Player.Program.FindPath("Canvas/Events/Event0").GetComponent<RemoteEventButtonGUI>();
+            Assert.NotNull(button.LoadedEvent);
+            Assert.Equal("button", button.image.sprite.name);
+        }
+
+        [Fact]
         public void MatchingCropsAdvanceTheEventAndEachThresholdGrantsItsCostumeOnce()
         {
             TimedOffer offer = Open(Arrived());
