@@ -345,6 +345,12 @@ namespace UnityEngine
             return one != null ? new T[] { one } : new T[0];
         }
 
+        /// <summary>MoonSharp's script loader reads the Lua files of the resources folder this way when it finds the engine.</summary>
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            return Array.FindAll(LoadAll<Object>(path), systemTypeInstance.IsInstanceOfType);
+        }
+
         public static void UnloadUnusedAssets()
         {
         }
@@ -422,6 +428,10 @@ namespace UnityEngine
     public sealed class AddComponentMenu : Attribute
     {
         public AddComponentMenu(string menuName)
+        {
+        }
+
+        public AddComponentMenu(string menuName, int order)
         {
         }
     }
