@@ -5,14 +5,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using App.Engine.Events;
+using App.Engine.Model;
 using Bindings;
-using Bradario.PotionMaker.Fairy;
 using Bradario.PotionMaker.GUI;
 using Galvovia;
-using App.Engine.Model;
-using UnityEngine.UI;
 using StringTables;
 using UnityEngine;
+using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
 namespace Player
@@ -37,9 +36,12 @@ namespace Player
             AssetDictionary fairySprites = Sprites(q.A().Select(fairy => fairy.AssetKey));
             Engine.SceneAssets[(typeof(ExplorationRewardGUI), "fairySprites")] = fairySprites;
             Engine.SceneAssets[(typeof(FairyRewardGUI), "fairySprites")] = fairySprites;
+            Engine.SceneAssets[(typeof(FairySlotGUI), "icons")] = fairySprites;
             AssetDictionary costumes = Sprites(Goods.A().Select(reward => reward.thumbnailKey).Where(key => !string.IsNullOrEmpty(key)));
             Engine.SceneAssets[(typeof(CostumeRewardGUI), "pioCostumeSprites")] = costumes;
             Engine.SceneAssets[(typeof(CostumeRewardGUI), "tiaCostumeSprites")] = costumes;
+            Engine.SceneAssets[(typeof(CostumeGUI), "pioThumbnails")] = costumes;
+            Engine.SceneAssets[(typeof(CostumeGUI), "tiaThumbnails")] = costumes;
             Engine.SceneAssets[(typeof(AchievementsGUI), "achievementPrefab")] = WidgetPrefab("achievement", typeof(AchievementGUI), holder);
             Engine.SceneAssets[(typeof(ExplorableZonesGUI), "explorableZonePrefab")] = WidgetPrefab("zone", typeof(ExplorableZoneGUI), holder);
             GameObject explorationReward = WidgetPrefab("explorationReward", typeof(ExplorationRewardGUI), holder);
@@ -54,22 +56,17 @@ namespace Player
             panel.explorationSlots = new ExplorationSlotGUI[CityModel.MaxSlots];
             for (int i = 0; i < panel.explorationSlots.Length; i++)
             {
-                GameObject slot = Inactive("Slot" + i, prefab.transform);
-                slot.AddComponent<Button>();
-                panel.explorationSlots[i] = slot.AddComponent<ExplorationSlotGUI>();
-                slot.SetActive(true);
+                panel.explorationSlots[i] = Widget<Button>("Slot" + i, prefab.transform).gameObject.AddComponent<ExplorationSlotGUI>();
             }
             panel.sendExplorations = new SendExplorationGUI[ExplorerCatalog.a().Count(template => template.CanExplore)];
             for (int i = 0; i < panel.sendExplorations.Length; i++)
             {
-                panel.sendExplorations[i] = Inactive("Send" + i, prefab.transform).AddComponent<SendExplorationGUI>();
-                panel.sendExplorations[i].gameObject.SetActive(true);
+                panel.sendExplorations[i] = Widget<SendExplorationGUI>("Send" + i, prefab.transform);
             }
             panel.explorationBoostings = new ExplorationBoostingGUI[3];
             for (int i = 0; i < panel.explorationBoostings.Length; i++)
             {
-                panel.explorationBoostings[i] = Inactive("Boost" + i, prefab.transform).AddComponent<ExplorationBoostingGUI>();
-                panel.explorationBoostings[i].gameObject.SetActive(true);
+                panel.explorationBoostings[i] = Widget<ExplorationBoostingGUI>("Boost" + i, prefab.transform);
             }
         }
 

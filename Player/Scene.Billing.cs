@@ -18,8 +18,8 @@ namespace Player
             InAppProductsGUI shop = ((GameObject)dialogs.dialogPrefabs[StringTable.GetCachedString512()]).GetComponent<InAppProductsGUI>();
             shop.itemContainer = Inactive("Items", shop.transform);
             shop.itemContainer.SetActive(true);
-            shop.itemPrefab = Row("Item", holder);
-            shop.packageItemPrefab = Row("Package", holder);
+            shop.itemPrefab = WidgetPrefab("Item", typeof(InAppProductGUI), holder);
+            shop.packageItemPrefab = WidgetPrefab("Package", typeof(InAppProductGUI), holder);
 
             string folder = Path.Combine(Application.persistentDataPath, "Resources");
             Directory.CreateDirectory(folder);
@@ -27,14 +27,6 @@ namespace Player
             File.Copy(Path.Combine(resources, "billing-strings.json"), Path.Combine(folder, StringTable.GetString34() + ".json"), true);
             Environment.SetEnvironmentVariable("PLAYER_RESOURCES", folder);
             BillingFacade.Initialize(Store.GetProducts().Select(product => new ProductDefinition(product)).ToList());
-        }
-
-        private static GameObject Row(string name, Transform holder)
-        {
-            GameObject row = new GameObject(name);
-            row.transform.SetParent(holder, false);
-            row.AddComponent<InAppProductGUI>();
-            return row;
         }
     }
 }

@@ -39,14 +39,6 @@ namespace Player
             header.pushcatFrame.SetActive(true);
         }
 
-        private static T Widget<T>(string name, Transform parent) where T : Component
-        {
-            GameObject go = Inactive(name, parent);
-            T widget = go.AddComponent<T>();
-            go.SetActive(true);
-            return widget;
-        }
-
         private static void MainScreen(Transform canvas, Transform holder)
         {
             Camera camera = Inactive("Camera", null).AddComponent<Camera>();

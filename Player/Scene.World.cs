@@ -1,10 +1,8 @@
-// The world behind the main screen, as the game's scene holds it: a camera, the world with its
-// background, the current character's prefab (a Live2D model), her touch zones, speech bubble and
+// The world behind the main screen, as the game's scene holds it: the world with its background, the current character's prefab (a Live2D model), her touch zones, speech bubble and
 // voice, and the fairies of the selected slots; and the prefabs and art the character, costume and
-// fairy screens ask for. Models, motions, textures and sprites are blank placeholders; a blank
+// fairy screens ask for (the main screen's file adds the camera). Models, motions, textures and sprites are blank placeholders; a blank
 // motion file holds only its name, which the Player shows for the motion that plays.
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using System.Text;
 using App.Engine.Events;
@@ -26,7 +24,6 @@ namespace Player
         /// <summary>The world under the canvas, and the prefabs of the character, costume and fairy screens.</summary>
         private static void World(Transform canvas, Dialogs dialogs, Transform holder)
         {
-            new GameObject("Main Camera").AddComponent<Camera>();
             AssetDictionary fairies = Fairies(holder);
 
             GameObject worldObject = Inactive("World", canvas);
@@ -60,11 +57,8 @@ namespace Player
             FairiesGUI fairyList = ((GameObject)dialogs.dialogPrefabs[StringTable.GetCachedString458()]).GetComponent<FairiesGUI>();
             fairyList.itemContainer = Inactive("Fairies", fairyList.transform);
             fairyList.itemContainer.SetActive(true);
-            fairyList.itemSlotPrefab = new GameObject("FairySlot");
-            fairyList.itemSlotPrefab.transform.SetParent(holder, false);
-            FairySlotGUI slot = fairyList.itemSlotPrefab.AddComponent<FairySlotGUI>();
-            slot.iconImage = slot.gameObject.AddComponent<Image>();
-            Engine.SceneAssets[(typeof(FairySlotGUI), "icons")] = Sprites(q.A().Select(fairy => fairy.AssetKey));
+            fairyList.itemSlotPrefab = WidgetPrefab("FairySlot", typeof(FairySlotGUI), holder);
+            fairyList.itemSlotPrefab.GetComponent<FairySlotGUI>().iconImage = fairyList.itemSlotPrefab.GetComponent<Image>();
             Engine.SceneAssets[(typeof(FairyBookGUI), "fairyPrefabs")] = fairies;
         }
 
@@ -156,14 +150,11 @@ namespace Player
             return step;
         }
 
-        /// <summary>The costume shop's cell: its thumbnail under each costume's thumbnail key.</summary>
+        /// <summary>The costume shop's cell, showing its costume's thumbnail.</summary>
         private static GameObject CostumeCell(Transform holder)
         {
-            GameObject prefab = new GameObject("Costume");
-            prefab.transform.SetParent(holder, false);
-            prefab.AddComponent<CostumeGUI>().thumbnailImage = prefab.AddComponent<Image>();
-            Engine.SceneAssets[(typeof(CostumeGUI), "pioThumbnails")] = Sprites(Goods.A().Select(costume => costume.thumbnailKey));
-            Engine.SceneAssets[(typeof(CostumeGUI), "tiaThumbnails")] = Engine.SceneAssets[(typeof(CostumeGUI), "pioThumbnails")];
+            GameObject prefab = WidgetPrefab("Costume", typeof(CostumeGUI), holder);
+            prefab.GetComponent<CostumeGUI>().thumbnailImage = prefab.GetComponent<Image>();
             return prefab;
         }
     }

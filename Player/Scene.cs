@@ -99,15 +99,22 @@ namespace Player
             return go;
         }
 
+        /// <summary>An active object under the parent, carrying one component.</summary>
+        private static T Widget<T>(string name, Transform parent) where T : Component
+        {
+            GameObject go = Inactive(name, parent);
+            T widget = go.AddComponent<T>();
+            go.SetActive(true);
+            return widget;
+        }
+
         /// <summary>
         /// A button that opens one screen, as the game's scene and prefabs wire the screens no code opens.
         /// </summary>
         private static Button Opener(Transform parent, string name, UnityEngine.Events.UnityAction open)
         {
-            GameObject go = Inactive(name, parent);
-            Button button = go.AddComponent<Button>();
+            Button button = Widget<Button>(name, parent);
             UnityEditor.Events.UnityEventTools.AddPersistentListener(button.onClick, open);
-            go.SetActive(true);
             return button;
         }
 
