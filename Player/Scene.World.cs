@@ -1,7 +1,9 @@
-// The world behind the main screen, as the game's scene holds it: the world with its background, the current character's prefab (a Live2D model), her touch zones, speech bubble and
-// voice, and the fairies of the selected slots; and the prefabs and art the character, costume and
-// fairy screens ask for (the main screen's file adds the camera). Models, motions, textures and sprites are blank placeholders; a blank
-// motion file holds only its name, which the Player shows for the motion that plays.
+// The world behind the main screen, as the game's scene holds it: the world with its background,
+// the current character's prefab (a Live2D model), her touch zones, speech bubble and voice, and
+// the fairies of the selected slots; and the prefabs and art the character, costume and fairy
+// screens ask for (the main screen's file adds the camera). Models, motions, textures and sprites
+// are blank placeholders; a blank motion file holds only its name, which the Player shows for the
+// motion that plays.
 using System.Collections.Generic;
 using System.Reflection;
 using System.Text;
