@@ -23,9 +23,8 @@ namespace Game.Tests
         private static void Start()
         {
             Fixtures.FreshEngine();
-            Fixtures.NewGame().Clock.CountG = Bradario.PotionMaker.TutorialSystem.ResumeStepIndex;
-            Player.Scene.Build(Fixtures.Resources);
-            Engine.Step(Player.Program.Frame);
+            Fixtures.NewGamePastTutorial();
+            Fixtures.BuildScene();
         }
 
         private static void Tap(string path)

@@ -88,8 +88,7 @@ namespace Game.Tests
             Open(Arrived());
             Engine.Clear(false);
             Fixtures.NewGame();
-            Player.Scene.Build(Fixtures.Resources);
-            Engine.Step(Player.Program.Frame);
+            Fixtures.BuildScene();
             RemoteEventButtonGUI button = Player.Program.FindPath("Canvas/Events/Event0").GetComponent<RemoteEventButtonGUI>();
             Assert.NotNull(button.LoadedEvent);
             Assert.Equal("button", button.image.sprite.name);

@@ -30,6 +30,21 @@ namespace Game.Tests
             return SessionManager.Instance().State();
         }
 
+        /// <summary>A new game past the tutorial, as after its last step.</summary>
+        public static CityModel NewGamePastTutorial()
+        {
+            CityModel city = NewGame();
+            city.Clock.CountG = Bradario.PotionMaker.TutorialSystem.ResumeStepIndex;
+            return city;
+        }
+
+        /// <summary>The Player's scene for the session, after its first frame.</summary>
+        public static void BuildScene()
+        {
+            Player.Scene.Build(Resources);
+            Engine.Step(Player.Program.Frame);
+        }
+
         /// <summary>An empty scene and an empty preferences folder of its own; billing starts anew, as in a new process.</summary>
         public static string FreshEngine()
         {

@@ -32,8 +32,7 @@ namespace Game.Tests
             {
                 city.Clock.SetStarted(DateTime.UtcNow.AddDays(1));
             }
-            Player.Scene.Build(Fixtures.Resources);
-            Engine.Step(Player.Program.Frame);
+            Fixtures.BuildScene();
             return city;
         }
 
@@ -186,8 +185,7 @@ namespace Game.Tests
 
             // The next start loads the save past the last step and makes no tutorial.
             Engine.Clear(false);
-            Player.Scene.Build(Fixtures.Resources);
-            Engine.Step(Player.Program.Frame);
+            Fixtures.BuildScene();
             Assert.Null(Find(StringTable.StringAt748()));
         }
 

@@ -25,8 +25,7 @@ namespace Game.Tests
         private static GameSystem Start()
         {
             Fixtures.NewGame();
-            Player.Scene.Build(Fixtures.Resources);
-            Engine.Step(Player.Program.Frame);
+            Fixtures.BuildScene();
             return GameSystem.GetInstance();
         }
 
@@ -104,8 +103,7 @@ namespace Game.Tests
         {
             Fixtures.FreshEngine();
             Fixtures.NewGame().Clock.SetStarted(DateTime.UtcNow.AddDays(1));
-            Player.Scene.Build(Fixtures.Resources);
-            Engine.Step(Player.Program.Frame);
+            Fixtures.BuildScene();
             Assert.True(SessionManager.Instance().State().IsStaffed);
             Assert.NotNull(MessageBox());
         }

@@ -22,9 +22,8 @@ namespace Game.Tests
         /// <summary>A new game past the tutorial, in the Player's scene.</summary>
         private static CityModel Start()
         {
-            Fixtures.NewGame().Clock.CountG = TutorialSystem.ResumeStepIndex;
-            Player.Scene.Build(Fixtures.Resources);
-            Engine.Step(Player.Program.Frame);
+            Fixtures.NewGamePastTutorial();
+            Fixtures.BuildScene();
             return SessionManager.Instance().State();
         }
 

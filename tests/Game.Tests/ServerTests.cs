@@ -207,8 +207,7 @@ namespace Game.Tests
             EventSystem.Tap(Object.FindObjectOfType<MessageBoxGUI>().firstButton.gameObject);
             Until(() => Engine.LevelRequested != null);
             Engine.Clear(true);
-            Player.Scene.Build(Fixtures.Resources);
-            Engine.Step(Player.Program.Frame);
+            Fixtures.BuildScene();
             Assert.Equal(firstId, SessionManager.Instance().State().Id);
         }
 
