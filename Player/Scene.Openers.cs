@@ -1,5 +1,6 @@
 // The screens no code opens are wired in the game's scene and prefabs; here each gets one button on
 // the miscellaneous dialog's prefab (the options screen itself is not part of the source).
+using App.Engine.Model;
 using Bindings;
 using Bradario.PotionMaker;
 using Bradario.PotionMaker.GUI;
@@ -24,7 +25,14 @@ namespace Player
             Opener(prefab.transform, "Tutorial", Dialogs.ShowTutorialDialog);
             Opener(prefab.transform, "Explorations", Dialogs.ShowExplorationsPanel);
             // The quest client shows only while a quest is active.
-            Opener(prefab.transform, "Quest", () => { if (SessionManager.Instance().State().ActiveMission != null) Dialogs.ShowQuestDialog(SessionManager.Instance().State().ActiveMission); });
+            Opener(prefab.transform, "Quest", () =>
+            {
+                Contest quest = SessionManager.Instance().State().ActiveMission;
+                if (quest != null)
+                {
+                    Dialogs.ShowQuestDialog(quest);
+                }
+            });
             NetworkOpeners(prefab.transform, holder);
             return prefab;
         }
