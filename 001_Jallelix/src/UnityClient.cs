@@ -12,9 +12,9 @@ namespace Jallelix
     /// <summary>
     /// A client of the game server. Each message goes in a packet of its own over TCP, preceded by
     /// the packet's length; the reply packet comes back the same way on the same connection. The
-    /// reply's messages are handed out on the main thread, in the next frame: to every callback
-    /// group, then its last message to the sender's handler. A connection that fails hands the
-    /// handler a FailureMessage.
+    /// reply's messages are handed out on the main thread, in the next frame: each message before
+    /// the last to every callback group, the last to the sender's handler. A connection that fails
+    /// hands the handler a FailureMessage.
     /// </summary>
     public abstract class UnityClient : MonoBehaviour
     {
@@ -106,9 +106,9 @@ namespace Jallelix
 
             this.Token = reply.SessionToken;
 
-            foreach (IMessage message in reply.Messages) {
+            for (int i = 0; i < reply.Messages.Length - 1; i++) {
                 foreach (MessageCallbackGroup group in this.groups) {
-                    group.Handle(message);
+                    group.Handle(reply.Messages[i]);
                 }
             }
 

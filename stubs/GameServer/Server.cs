@@ -29,6 +29,7 @@ namespace GameServer
         private readonly List<MailItem> mail = new List<MailItem>();
         private readonly Dictionary<string, ExplorationResult> coupons = new Dictionary<string, ExplorationResult>();
         private readonly HashSet<string> claimed = new HashSet<string>();
+        private readonly HashSet<string> used = new HashSet<string>();
         private readonly Dictionary<uint, byte[]> archives = new Dictionary<uint, byte[]>();
         private readonly Dictionary<uint, DateTime> archiveDates = new Dictionary<uint, DateTime>();
         private readonly HashSet<string> signedIn = new HashSet<string>();
@@ -165,7 +166,7 @@ namespace GameServer
                     {
                         return new ErrorMessage("Unknown coupon code.");
                     }
-                    if (!this.claimed.Add(member + ":" + coupon.Text))
+                    if (!this.used.Add(member + ":" + coupon.Text))
                     {
                         return new ErrorMessage("This coupon code has been used.");
                     }

@@ -71,13 +71,14 @@ namespace Game.Tests
         private static string TopMessage()
         {
             Until(() => Object.FindObjectOfType<MessageBoxGUI>() != null && !Object.FindObjectOfType<LoadingGUI>());
-            string message = null;
+            var messages = new System.Collections.Generic.List<string>();
             for (MessageBoxGUI box; (box = Object.FindObjectOfType<MessageBoxGUI>()) != null; Engine.Step(Player.Program.Frame))
             {
-                message = message ?? box.messageText.text;
+                messages.Add(box.messageText.text);
                 box.Close();
             }
-            return message;
+            Assert.Equal(messages.Distinct(), messages);
+            return messages[0];
         }
 
         private static ArchiveGUI OpenArchive()
