@@ -75,9 +75,16 @@ namespace Player
                 go.AddComponent(badge);
                 go.SetActive(true);
             }
-            // The upgrades dialog's close button, which the tutorial waits for; the dialog itself
-            // closes on a tap on its background.
-            Widget<Button>(StringTable.StringAt753(), canvas);
+            // The upgrades dialog's close button, which the tutorial waits for; a tap closes the
+            // dialog, as its own close button does.
+            Opener(canvas, StringTable.StringAt753(), () =>
+            {
+                UpgradesGUI dialog = Object.FindObjectOfType<UpgradesGUI>();
+                if (dialog != null)
+                {
+                    dialog.Close();
+                }
+            });
             EmitOnClick taps = Inactive("TapEffect", canvas).AddComponent<EmitOnClick>();
             taps.prefab = new GameObject("TapParticle", typeof(ParticleSystem));
             taps.prefab.transform.SetParent(holder, false);

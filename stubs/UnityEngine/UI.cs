@@ -479,6 +479,11 @@ namespace UnityEngine
     {
         public Keyframe[] keys;
 
+        public AnimationCurve()
+            : this(new Keyframe[0])
+        {
+        }
+
         public AnimationCurve(params Keyframe[] keys)
         {
             this.keys = keys;

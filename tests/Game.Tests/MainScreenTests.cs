@@ -46,6 +46,29 @@ namespace Game.Tests
             return Player.Program.FindPath("Canvas/" + path);
         }
 
+        /// <summary>Runs the job and gives the exceptions and errors the engine logged on the way.</summary>
+        private static List<string> ErrorsOf(Action job)
+        {
+            var errors = new List<string>();
+            Application.LogCallback log = (message, trace, type) =>
+            {
+                if (type == LogType.Exception || type == LogType.Error)
+                {
+                    errors.Add(message);
+                }
+            };
+            Application.logMessageReceived += log;
+            try
+            {
+                job();
+            }
+            finally
+            {
+                Application.logMessageReceived -= log;
+            }
+            return errors;
+        }
+
         [Fact]
         public void EnhanceRunsTheGaugeAndRaisesThePotion()
         {
@@ -132,6 +155,11 @@ namespace Game.Tests
             Tap("Dialogs/UpgradesGUI/Busy/upgradeButton");
             Assert.Equal(1, city.FindAgreement(StatusLevel.Busy).buv);
             Assert.NotNull(Object.FindObjectOfType<MessageBoxGUI>());
+
+            // The close button the tutorial waits for closes the dialog.
+            Tap(StringTable.StringAt753());
+            Engine.Step(Player.Program.Frame);
+            Assert.True(Object.FindObjectOfType<UpgradesGUI>() == null);
         }
 
         [Fact]
@@ -139,7 +167,8 @@ namespace Game.Tests
         {
             CityModel city = Start();
             city.Transport = new Assignment(IdConverter.A(Equipment.A(2, 1)));
-            Tap(StringTable.GetString1159());
+            // The tap also plays the slot's jingle.
+            Assert.Empty(ErrorsOf(() => Tap(StringTable.GetString1159())));
             Assert.Same(city.Transport.Source(), Object.FindObjectOfType<ItemBookGUI>().itemSlot.GetItem());
         }
 
@@ -192,16 +221,7 @@ namespace Game.Tests
         [Fact]
         public void TheTapEffectAndTheSplashScreenRunWithoutError()
         {
-            var errors = new List<string>();
-            Application.LogCallback log = (message, trace, type) =>
-            {
-                if (type == LogType.Exception || type == LogType.Error)
-                {
-                    errors.Add(message);
-                }
-            };
-            Application.logMessageReceived += log;
-            try
+            Assert.Empty(ErrorsOf(() =>
             {
                 Start();
                 Tap("Splashscreen");
@@ -209,12 +229,7 @@ namespace Game.Tests
                 Assert.Contains(Find("TapEffect").GetComponentsInChildren<ParticleSystem>(), particle => particle.isPlaying);
                 Engine.Run(1.5f, Player.Program.Frame);
                 Assert.Null(Find("Splashscreen"));
-            }
-            finally
-            {
-                Application.logMessageReceived -= log;
-            }
-            Assert.Empty(errors);
+            }));
         }
     }
 }
