@@ -100,8 +100,13 @@ namespace Native
             callback(true);
         }
 
+        /// <summary>Prints the achievements reported, with their progress, as the platform's screen shows them.</summary>
         public void ShowAchievementsUI()
         {
+            foreach (KeyValuePair<string, double> achievement in this.Achievements)
+            {
+                Console.Out.WriteLine("[achievement] " + achievement.Key + " " + achievement.Value + "%");
+            }
         }
     }
 }

@@ -94,6 +94,14 @@ namespace Game.Tests
             Assert.Equal(SortOrder.Ascending, quest.Outcome);
             Assert.Null(city.ActiveMission);
             Assert.Equal(1, city.Clock.CountE);
+
+            // The quest client shows the quest's end once, then has no quest.
+            CloseAll();
+            Open("Quest");
+            Assert.NotNull(Object.FindObjectOfType<QuestCompleteGUI>());
+            CloseAll();
+            Open("Quest");
+            Assert.IsType<Player.BlankDialog>(Dialogs.GetTopDialog());
         }
 
         [Fact]
@@ -198,6 +206,7 @@ namespace Game.Tests
             Assert.Equal(rubies, city.StorageCapacity);
             Assert.Null(Object.FindObjectOfType<GiftBoxGUI>());
             Tap(rich.receiveButton);
+            Assert.False(rich.receiveButton.gameObject.activeInHierarchy);
 
             Assert.Equal(rubies + 10, city.StorageCapacity);
             Assert.NotNull(Object.FindObjectOfType<GiftBoxGUI>());
@@ -210,7 +219,7 @@ namespace Game.Tests
         {
             Fixtures.FreshEngine();
             PlayerPrefs.SetInt(GameSystem.AutoSignInKey, 0);
-            Start();
+            Start().Clock.StartedAt = (CoinAmount)1000;
             Assert.False(Social.localUser.authenticated);
 
             Open("Achievements");
@@ -218,6 +227,7 @@ namespace Game.Tests
 
             Assert.True(Social.localUser.authenticated);
             Assert.Equal(100.0, CloudPlatform.Instance.Achievements["achievement.rich"]);
+            Assert.False(CloudPlatform.Instance.Achievements.ContainsKey("achievement.first_sale"));
         }
     }
 }

@@ -56,9 +56,13 @@ namespace App.Engine.Model
             }
         }
 
+        /// <summary>
+        /// The definitions of the entries that are reached: achieved or received.
+        /// </summary>
         public AchievementDefinition[] GetDefinitions()
         {
-            return v.A();
+            return this.entries.FindAll(entry => entry.GetState() == AchievementStatus.Achieved || entry.GetState() == AchievementStatus.Received)
+                .ConvertAll(entry => entry.GetIngredient()).ToArray();
         }
 
         public bool ContainsIndex(int id)

@@ -98,8 +98,8 @@ namespace Bradario.PotionMaker.GUI
 				if (!string.IsNullOrEmpty(text))
 				{
 					string achievementID = text;
-					// Every definition with a non-empty name is reported at 100 percent before the
-					// screen opens.
+					// Every reached definition with a non-empty name is reported at 100 percent
+					// before the screen opens.
 					Social.ReportProgress(achievementID, 100.0, OnProgressReported);
 				}
 			}
