@@ -25,7 +25,7 @@ namespace Game.Tests
             Assert.Equal(4, potion.A());
             Assert.Equal(Equipment.A(1, 3), potion.B().buq);
             Assert.Null(IdConverter.A(Equipment.A(1, 4)).B());
-            Assert.Equal(4, IdConverter.A().Length);
+            Assert.Equal(21, IdConverter.A().Length);
 
             Companion crystal = Catalog.A(3);
             Assert.Equal(Tier.Minimal, crystal.bus);

@@ -3,6 +3,7 @@ using App.Engine.Model;
 using Bindings;
 using Bradario.PotionMaker;
 using Bradario.PotionMaker.GUI;
+using Collections;
 using Errors;
 using StringTables;
 using UnityEngine;
@@ -65,8 +66,23 @@ namespace Game.Tests
             Assert.Equal(nameof(CharactersGUI), TopDialog());
             Assert.Equal(CharacterId.A().buq, city.Tier.buq);
 
-            city.SetResource(CharacterId.A(2));
+            // Each potion the card board brings, made and enhanced to its last level, till enough are mastered.
+            for (int draw = 0; !city.IsCongested(); draw++)
+            {
+                Assert.True(draw < 10000, "too few potions on the board");
+                if (city.SelectRoute() is OrderCommand order && !city.Clock.IsPageExpired(order.Unit.A()))
+                {
+                    order.Execute(city, Command.CommandKind.Primary);
+                    for (; city.Transport.Source().B() != null; city.Transport.Begin().Commit())
+                    {
+                        city.Transport.Price(ChanceValue.bfr);
+                    }
+                    city.Transport.Produce();
+                }
+            }
+            Tap("Canvas/Dialogs/CharactersGUI/tiaButton");
             Assert.Equal(CharacterId.A(2).bur + "(Clone)", Character().name);
+            Tap("Canvas/World/Characters");
             Tap("Canvas/Dialogs/CharactersGUI/pioButton");
             Assert.False(Dialogs.IsShowing());
             Assert.Equal(CharacterId.A().bur + "(Clone)", Character().name);
