@@ -24,13 +24,19 @@ namespace Player
             Opener(prefab.transform, "Ranking", Dialogs.ShowRankingDialog);
             Opener(prefab.transform, "Tutorial", Dialogs.ShowTutorialDialog);
             Opener(prefab.transform, "Explorations", Dialogs.ShowExplorationsPanel);
-            // The quest client shows only while a quest is active.
+            // The quest client shows only while a quest is active, and keeps the quest it was given
+            // until a tap has shown that quest's end.
+            Contest quest = null;
             Opener(prefab.transform, "Quest", () =>
             {
-                Contest quest = SessionManager.Instance().State().ActiveMission;
+                quest = quest ?? SessionManager.Instance().State().ActiveMission;
                 if (quest != null)
                 {
                     Dialogs.ShowQuestDialog(quest);
+                    if (quest.GetState() == SwitchMode.Forced)
+                    {
+                        quest = null;
+                    }
                 }
             });
             NetworkOpeners(prefab.transform, holder);
