@@ -42,11 +42,7 @@ namespace Player
             Engine.SceneAssets[(typeof(CostumeRewardGUI), "tiaCostumeSprites")] = costumes;
             Engine.SceneAssets[(typeof(CostumeGUI), "pioThumbnails")] = costumes;
             Engine.SceneAssets[(typeof(CostumeGUI), "tiaThumbnails")] = costumes;
-            // An achievement row's receive button sits in its receive object, which a claimed row hides.
-            AchievementGUI achievement = WidgetPrefab("achievement", typeof(AchievementGUI), holder).GetComponent<AchievementGUI>();
-            achievement.receiveObject = Inactive("receiveObject", achievement.transform);
-            achievement.receiveButton = Widget<Button>("receiveButton", achievement.receiveObject.transform);
-            Engine.SceneAssets[(typeof(AchievementsGUI), "achievementPrefab")] = achievement.gameObject;
+            Engine.SceneAssets[(typeof(AchievementsGUI), "achievementPrefab")] = WidgetPrefab("achievement", typeof(AchievementGUI), holder);
             Engine.SceneAssets[(typeof(ExplorableZonesGUI), "explorableZonePrefab")] = WidgetPrefab("zone", typeof(ExplorableZoneGUI), holder);
             GameObject explorationReward = WidgetPrefab("explorationReward", typeof(ExplorationRewardGUI), holder);
             Engine.SceneAssets[(typeof(ExplorationReadyGUI), "explorationRewardPrefab")] = explorationReward;

@@ -81,7 +81,10 @@ namespace Game.Tests
             Contest quest = Quest(city, EventKind.Created);
 
             Open("Quest");
-            Tap(Object.FindObjectOfType<QuestInformationGUI>().sendExplorationButton);
+            QuestInformationGUI information = Object.FindObjectOfType<QuestInformationGUI>();
+            // An ordinary quest can be neither abandoned nor paid.
+            Assert.False(information.abandonButton.gameObject.activeInHierarchy || information.payButton.gameObject.activeInHierarchy);
+            Tap(information.sendExplorationButton);
             SendToFirstZone();
             Assert.Equal(SwitchMode.Auto, quest.GetState());
             CloseAll();

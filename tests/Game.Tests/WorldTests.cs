@@ -60,7 +60,7 @@ namespace Game.Tests
             Assert.Equal(CharacterId.A().bur + "(Clone)", Character().name);
 
             Tap("Canvas/World/Characters");
-            Tap("Canvas/Dialogs/CharactersGUI/tiaButton");
+            Tap("Canvas/Dialogs/CharactersGUI/Tia/tiaButton");
             Assert.Equal(nameof(MessageBoxGUI), TopDialog());
             Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
             Assert.Equal(nameof(CharactersGUI), TopDialog());
@@ -80,7 +80,7 @@ namespace Game.Tests
                     city.Transport.Produce();
                 }
             }
-            Tap("Canvas/Dialogs/CharactersGUI/tiaButton");
+            Tap("Canvas/Dialogs/CharactersGUI/Tia/tiaButton");
             Assert.Equal(CharacterId.A(2).bur + "(Clone)", Character().name);
             Tap("Canvas/World/Characters");
             Tap("Canvas/Dialogs/CharactersGUI/pioButton");
