@@ -49,10 +49,19 @@ namespace Player
             Engine.SceneAssets[(typeof(ExplorationsGUI), "explorationRewardPrefab")] = explorationReward;
         }
 
-        /// <summary>The explorations panel's rows: a slot per exploration, a send panel per explorer, three boosts.</summary>
+        /// <summary>
+        /// The explorations panel's rows: a slot per exploration, a send panel per explorer, and the
+        /// selected exploration's page, whose boosts and time show while it runs and whose receive
+        /// button shows once it is done.
+        /// </summary>
         private static void Explorations(GameObject prefab)
         {
             ExplorationsGUI panel = prefab.GetComponent<ExplorationsGUI>();
+            panel.normalPageObject = Widget<RectTransform>(nameof(panel.normalPageObject), prefab.transform).gameObject;
+            panel.progressingObject = Widget<RectTransform>(nameof(panel.progressingObject), panel.normalPageObject.transform).gameObject;
+            panel.completeObject = Widget<RectTransform>(nameof(panel.completeObject), panel.normalPageObject.transform).gameObject;
+            panel.timeRemainingsText = Widget<Text>(nameof(panel.timeRemainingsText), panel.progressingObject.transform);
+            panel.receiveRewardButton = Widget<Button>(nameof(panel.receiveRewardButton), panel.completeObject.transform);
             panel.explorationSlots = new ExplorationSlotGUI[CityModel.MaxSlots];
             for (int i = 0; i < panel.explorationSlots.Length; i++)
             {
@@ -66,7 +75,7 @@ namespace Player
             panel.explorationBoostings = new ExplorationBoostingGUI[3];
             for (int i = 0; i < panel.explorationBoostings.Length; i++)
             {
-                panel.explorationBoostings[i] = Widget<ExplorationBoostingGUI>("Boost" + i, prefab.transform);
+                panel.explorationBoostings[i] = Widget<ExplorationBoostingGUI>("Boost" + i, panel.progressingObject.transform);
             }
         }
 

@@ -140,6 +140,7 @@ namespace Game.Tests
 
             Open("Explorations");
             ExplorationsGUI panel = Object.FindObjectOfType<ExplorationsGUI>();
+            Assert.DoesNotContain(panel.explorationBoostings, boost => boost.boostButton.gameObject.activeInHierarchy);
             Tap(panel.sendExplorations[0].sendButton);
             Assert.Single(Object.FindObjectOfType<ExplorableZonesGUI>().GetComponentsInChildren<ExplorableZoneGUI>());
             SendToFirstZone();
@@ -150,6 +151,8 @@ namespace Game.Tests
 
             Tap(panel.explorationBoostings[0].boostButton);
             Assert.Equal(9, city.StorageCapacity);
+            // The receive button shows once the boost's animation has run.
+            Engine.Run(1f, Player.Program.Frame);
             Tap(panel.receiveRewardButton);
             Assert.Equal(0, city.Disasters.Count);
             Assert.NotNull(Object.FindObjectOfType<GiftBoxGUI>());
