@@ -1084,10 +1084,9 @@ public class JCloudDocument : MonoBehaviour
             {
                 if (_overwrite)
                 {
-                    // A non-recursive delete throws IOException when the destination still has
-                    // contents, and that is reported as ERROR_NOACCESS. Overwriting therefore only
-                    // succeeds when the existing destination is empty.
-                    Directory.Delete(JCloudManager.s_DocumentsPath + _to);
+                    // The delete is recursive, so an existing destination with contents is
+                    // replaced too.
+                    Directory.Delete(JCloudManager.s_DocumentsPath + _to, true);
                 }
                 else
                 {

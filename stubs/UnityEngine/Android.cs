@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : System.IDisposable
     {
         /// <summary>Stand-in only: every call made through any Java object, in order.</summary>
         public static readonly List<string> Calls = new List<string>();
@@ -29,6 +29,11 @@ namespace UnityEngine
                 return (T)(object)new AndroidJavaObject(this.ClassName + "." + fieldName);
             }
             return default(T);
+        }
+
+        /// <summary>Releases the Java reference; there is none here.</summary>
+        public void Dispose()
+        {
         }
 
         private void Record(string member, object[] args)

@@ -91,6 +91,7 @@ namespace Game.Tests
             city.Transport = new Assignment(IdConverter.A(Equipment.A(1, 1)));
             city.Transport.Price(ChanceValue.bfr);
             city.Jobs.Add(1);
+            city.Services.Add(2);
 
             Tap(StringTable.StringAt750());
             Engine.Run(4f, Player.Program.Frame);
@@ -101,6 +102,7 @@ namespace Game.Tests
             Tap(StringTable.StringAt750());
             Engine.Run(4f, Player.Program.Frame);
             Assert.Null(city.Transport);
+            Assert.Equal(0, city.Services.Count());
         }
 
         [Fact]
@@ -219,14 +221,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheTutorialResumedAfterBuyingAnUpgradeOpensTheDialogItWaitsToClose()
+        {
+            Fixtures.FreshEngine();
+            CityModel city = Fixtures.NewGame();
+            city.Clock.CountG = 11;
+            Fixtures.BuildScene();
+            Engine.Step(Player.Program.Frame);
+            Tap("Dialogs/UpgradesGUI/closeButton");
+            Engine.Run(1f, Player.Program.Frame);
+            Assert.Equal(12, city.Clock.CountG);
+        }
+
+        [Fact]
         public void TheTapEffectAndTheSplashScreenRunWithoutError()
         {
             Assert.Empty(ErrorsOf(() =>
             {
                 Start();
+                // A canvas off the world origin: the effect sits where the touch falls on it.
+                Transform canvas = Player.Program.FindPath("Canvas").transform;
+                canvas.position = new Vector3(100f, 50f, 0f);
                 Tap("Splashscreen");
                 Engine.Step(Player.Program.Frame);
-                Assert.Contains(Find("TapEffect").GetComponentsInChildren<ParticleSystem>(), particle => particle.isPlaying);
+                ParticleSystem effect = Assert.Single(Find("TapEffect").GetComponentsInChildren<ParticleSystem>(), particle => particle.isPlaying);
+                Vector3 touched = canvas.InverseTransformPoint(canvas.GetComponent<Canvas>().worldCamera.ScreenToWorldPoint(Vector3.zero));
+                Assert.Equal(new Vector3(touched.x, touched.y, 0f), effect.transform.localPosition);
                 Engine.Run(1.5f, Player.Program.Frame);
                 Assert.Null(Find("Splashscreen"));
             }));

@@ -84,6 +84,12 @@ namespace Game.Tests
             Assert.Equal(city.Statistics.ReadAll().Count, loaded.Statistics.ReadAll().Count);
             Assert.Contains(loaded.Statistics.ReadAll(), entry => entry.Kind() == ErrorDomain.Planted);
 
+            // The loaded potion still counts the failures of its enhancing.
+            int alarms = loaded.PendingAlarms;
+            loaded.Transport.Price(new ChanceValue(-2 * ChanceValue.bfr.Raw));
+            loaded.Transport.Begin().Commit();
+            Assert.Equal(alarms + 1, loaded.PendingAlarms);
+
             // The backup leaves the potion out.
             Assert.Null(Fixtures.SaveAndLoad(true).Transport);
         }
@@ -188,6 +194,14 @@ namespace Game.Tests
 
             StartPotion(city, 1).Produce();
             Assert.Equal((CoinAmount)100, city.Funds);
+        }
+
+        [Fact]
+        public void EnergySpentAfterALongFullSpellRefillsOnlyWithTime()
+        {
+            var energy = new EnergyTimer(3, 3, 1, 300, DateTime.UtcNow.AddDays(-1));
+            Assert.True(energy.TryConsume(1));
+            Assert.Equal(2, energy.Current());
         }
 
         [Fact]

@@ -34,6 +34,27 @@ namespace Game.Tests
             var built = new JsonValue(new Dictionary<string, JsonValue> { { "k", "v\n" }, { "list", new JsonValue(new JsonValue[] { 1, true }) } });
             Assert.Equal("{\"k\":\"v\\n\",\"list\":[1,true]}", built.ToString());
             Assert.Equal("v\n", JsonValue.Parse(built.ToString())["k"].ToText());
+
+            // A null and a key that needs escaping are written back, numbers past a long are read,
+            // equal slices hash alike, another culture writes a point and a blank text is null.
+            JsonValue odd = JsonValue.Parse("{\"q\\\"k\": [null, 1234567890123456789.5]}");
+            Assert.Equal("{\"q\\\"k\":[null,1234567890123456789.5]}", odd.ToJsonString());
+            Assert.InRange(odd.Properties().Single().Value[1].ToDouble(), 1.2345678e18, 1.2345679e18);
+            Assert.Equal(new JsonValue(7).GetHashCode(), JsonValue.Parse("[7]")[0].GetHashCode());
+            Assert.Equal(string.Empty.GetHashCode(), JsonValue.Empty.GetHashCode());
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            var comma = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            System.Globalization.CultureInfo.CurrentCulture = comma;
+            try
+            {
+                Assert.Equal("2.5", new JsonValue(2.5).ToString());
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal(JsonValue.JsonType.Null, JsonValue.Parse(" , ").GetKind());
         }
 
         [Fact]

@@ -55,6 +55,18 @@ public abstract class ProjectileCounter : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The counter outlives the badge, so the badge's handlers leave it here.
+	/// </summary>
+	[Lifecycle]
+	protected virtual void OnDestroy()
+	{
+		var c = this.GetCounter;
+		c.RemoveResetHandler (this.OnChangedValue);
+		c.RemoveDecrementedHandler (this.OnChangedValue);
+		c.RemoveAddedHandler (this.OnIncreasedValue);
+	}
+
 	private void OnChangedValue(object sender, EventArgs e)
 	{
 		this.RefreshCounter ();

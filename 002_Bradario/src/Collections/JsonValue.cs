@@ -33,13 +33,13 @@ namespace Collections
         }
         public JsonValue(float value)
         {
-            text = value.ToString();
+            text = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             offset = 0;
             length = text.Length;
         }
         public JsonValue(double value)
         {
-            text = value.ToString();
+            text = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             offset = 0;
             length = text.Length;
         }
@@ -144,7 +144,7 @@ namespace Collections
         /// </summary>
         public JsonType GetKind()
         {
-            if(text == null || text.Length == 0) {
+            if(text == null || length == 0) {
                 return JsonType.Null;
             }
             switch(text[offset]) {
@@ -634,6 +634,9 @@ namespace Collections
                     Out(writer, json.Properties(), depth, indented);
                     break;
                 }
+            case JsonType.Null:
+                writer.Write("null");
+                break;
             default:
                 writer.Write(json.ToString());
                 break;
@@ -711,9 +714,7 @@ namespace Collections
                         Out4(writer, depth + 1);
                     }
 
-                    writer.Write('"');
-                    writer.Write(pair.Key);
-                    writer.Write('"');
+                    writer.Write(new JsonValue(pair.Key).ToString());
                     writer.Write(':');
 
                     if(indented) {
@@ -732,7 +733,7 @@ namespace Collections
         }
         public override int GetHashCode()
         {
-            return text.GetHashCode() + offset;
+            return ToString().GetHashCode();
         }
         public override bool Equals(object obj)
         {

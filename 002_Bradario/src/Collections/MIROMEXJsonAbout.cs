@@ -123,7 +123,7 @@ namespace Collections
         }
 
         /// <summary>
-        /// Integer and fraction digits go into one long, and tratio counts the fraction digits
+        /// Integer and fraction digits go into one double, and tratio counts the fraction digits
         /// minus the exponent. "1.25" gives 125 / 10^2 = 1.25; "12.5e1" gives 125 with tratio 0;
         /// "5e-2" gives 5 / 10^2.
         /// </summary>
@@ -134,7 +134,7 @@ namespace Collections
                 ++start;
             }
 
-            long value = 0;
+            double value = 0;
             int end = offset + length;
             for(; start < end; ++start) {
                 if('0' <= text[start] && text[start] <= '9') {
@@ -187,8 +187,9 @@ namespace Collections
         }
         static UnityEngine.AndroidJavaObject GetCurrentActivity()
         {
-            UnityEngine.AndroidJavaClass tmp = new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            return tmp.GetStatic<UnityEngine.AndroidJavaObject>("currentActivity");
+            using (UnityEngine.AndroidJavaClass tmp = new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
+                return tmp.GetStatic<UnityEngine.AndroidJavaObject>("currentActivity");
+            }
         }
 
         public static void Initialize()
@@ -210,14 +211,21 @@ namespace Collections
             System.TimeSpan sa = dateTime - System.DateTime.Now;
             long seconds = (long)sa.TotalSeconds;
             if(seconds >= 0) {
-                GetReceiverClass().CallStatic(
-                    "UAD", GetCurrentActivity(), id.ToString(), title.ToString(), message.ToString(), bigTitle, bigMessage, seconds.ToString());
+                // The Java references are released once the call is made.
+                using (UnityEngine.AndroidJavaClass receiver = GetReceiverClass())
+                using (UnityEngine.AndroidJavaObject activity = GetCurrentActivity()) {
+                    receiver.CallStatic(
+                        "UAD", activity, id.ToString(), title.ToString(), message.ToString(), bigTitle, bigMessage, seconds.ToString());
+                }
             }
         }
 
         public static void CancelNotification(int id)
         {
-            GetReceiverClass().CallStatic("UB", GetCurrentActivity(), id.ToString());
+            using (UnityEngine.AndroidJavaClass receiver = GetReceiverClass())
+            using (UnityEngine.AndroidJavaObject activity = GetCurrentActivity()) {
+                receiver.CallStatic("UB", activity, id.ToString());
+            }
         }
     }
     /// <summary>

@@ -136,16 +136,17 @@ namespace Galvovia
         }
         
         /// <summary>
-        /// Paths and asset names whose length differs from the keys are replaced with empty arrays,
-        /// which drops their contents.
+        /// Assets shorter than the keys are lengthened to them, keeping their contents. Paths and
+        /// asset names whose length differs are replaced with empty arrays, which drops their
+        /// contents.
         /// </summary>
         private void OnEnable()
         {
             if (this.keys == null)
                 this.keys = new string[0];
 
-            if (this.assets == null)
-                this.assets = new Object[this.keys.Length];
+            if (this.assets == null || this.assets.Length < this.keys.Length)
+                Array.Resize(ref this.assets, this.keys.Length);
 
             if (this.paths == null || this.paths.Length != this.keys.Length)
                 this.paths = new string[this.keys.Length];

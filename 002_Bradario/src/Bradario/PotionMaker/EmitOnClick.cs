@@ -66,7 +66,7 @@ namespace Bradario.PotionMaker
         void Emit(Vector2 screenPosition)
         {
             Vector3 p = worldCamera.ScreenToWorldPoint(screenPosition);
-            p = canvasTransform.worldToLocalMatrix * p;
+            p = canvasTransform.worldToLocalMatrix.MultiplyPoint(p);
 
             GameObject clone = pool.Use();
             // z is set to zero so the effect sits on the canvas plane.

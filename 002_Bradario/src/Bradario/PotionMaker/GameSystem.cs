@@ -131,6 +131,9 @@ namespace Bradario.PotionMaker
             Settings.RemoveHintsChangedListener(this.UpdateTargetFramerate);
             Settings.RemoveFullscreenChangedListener(this.ApplyFullScreenSettings);
             Settings.RemoveLanguageChangedListener(this.ChangeLanguage);
+            var city = SessionManager.Instance().State();
+            city.Superseded -= this.OnPlayerDataOnGameCenterFailure;
+            city.Staffed -= this.OnPlayerDataOnGameCenterSignedIn;
             SetInstance(null);
         }
 

@@ -218,7 +218,8 @@ namespace Bradario.PotionMaker
 		
 		public void Resume()
 		{
-			this.RunOnDisableHandler();
+			// OnDisable also clears the handler lists, so onAwake does not register them twice.
+			this.OnDisable();
 			this.RunOnAwakeHandler();
 			this.isAwaked = true;
 		}
@@ -295,7 +296,7 @@ namespace Bradario.PotionMaker
 			if(this.guiCamera != null && this.uiTransform != null)
 			{
 				position = this.guiCamera.ScreenToWorldPoint(position);
-				position = this.uiTransform.worldToLocalMatrix * position;
+				position = this.uiTransform.worldToLocalMatrix.MultiplyPoint(position);
 				return position;
 			}
 			return position;

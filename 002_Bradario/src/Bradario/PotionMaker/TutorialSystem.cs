@@ -253,6 +253,12 @@ namespace Bradario.PotionMaker
 					isSkipButtonActive = false;
 					break;
 				case 11:
+					// Resuming at this step opens the upgrades dialog again, so there is one to
+					// close.
+					if (!Dialogs.IsShowing()) {
+						Dialogs.ShowUpgradesDialog();
+					}
+
 					// DialogClosed is a shared event; the bridge keeps this handler inert after
 					// step 11.
 					Dialogs.DialogClosed += (EventHandler)Bridge(delegate {

@@ -121,6 +121,7 @@ namespace Bradario.PotionMaker
 
 		void Clear()
 		{
+			SessionManager.Instance().State().TierChanged -= SpeakerChanged;
 		}
 	}
 }

@@ -102,7 +102,9 @@ namespace App.Billing {
 
         public void QueueDownload(string id, string status) {
             if (IsDownloaded(id)) {
-                downloadFinished(id, this.GetContentPath(id));
+                if (downloadFinished != null) {
+                    downloadFinished(id, this.GetContentPath(id));
+                }
                 return;
             }
 
@@ -119,9 +121,8 @@ namespace App.Billing {
         }
 
         public IEnumerator EnumerateDownloads() {
-            for (int i = 0; i < queue.Count; i++) {
-                string anID = queue[i];
-
+            // A copy is walked, because each finished download leaves the queue.
+            foreach (string anID in queue.ToArray()) {
                 yield return device.StartCoroutine(DownloadArchive(anID.ToString()));
             }
         }

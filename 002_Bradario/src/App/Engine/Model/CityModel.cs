@@ -732,7 +732,12 @@ namespace App.Engine.Model
             {
                 goods = new Dictionary<int, CostumeReward>();
             }
-            transport?.Cell(this);
+            if (transport != null)
+            {
+                transport.Cell(this);
+                transport.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
+                transport.AddResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
+            }
             activeMission?.AddStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
             if (counters == null)
             {

@@ -76,13 +76,14 @@ namespace App.Engine.Model
 		}
 
 		/// <summary>
-		/// Unlike Decrement, a zero count is left as it is, with no exception and no reset event.
+		/// Clears the count to zero. Unlike Decrement, a zero count is left as it is, with no
+		/// exception and no reset event.
 		/// </summary>
 		public void Reset()
 		{
 			if (count > (Quantity)0)
 			{
-				count--;
+				count = (Quantity)0;
 				if (this.reset != null)
 				{
 					this.reset(this, EventArgs.Empty);

@@ -595,6 +595,11 @@ namespace Bindings
                     lastRegen = (BinaryDateTime)now.ToBinary();
                 }
             }
+            else
+            {
+                // While full the clock follows now, so the time spent full stores up no ticks.
+                lastRegen = (BinaryDateTime)DateTime.UtcNow.ToBinary();
+            }
         }
     }
 }

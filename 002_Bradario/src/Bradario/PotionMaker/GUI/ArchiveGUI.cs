@@ -296,14 +296,15 @@ public sealed class ArchiveGUI : DialogBase
 	}
 
 	/// <summary>
-	/// Zero gives an empty string. Other IDs are padded to nine digits and split into three groups:
-	/// 1234567 becomes "001", "234", "567" for the format string.
+	/// Zero gives an empty string. Other IDs are padded to nine digits and split into three groups,
+	/// the first taking any digits past nine: 1234567 becomes "001", "234", "567" for the format
+	/// string, and 1234567890 becomes "1234", "567", "890".
 	/// </summary>
 	public static string FormatGamerId(uint gamerId)
 	{
 		if (gamerId != 0) {
 			var idStr = gamerId.ToString ().PadLeft (9, '0');
-			return string.Format (StringTable.StringAt1028 (), idStr.Substring (0, 3), idStr.Substring (3, 3), idStr.Substring (6, 3));
+			return string.Format (StringTable.StringAt1028 (), idStr.Substring (0, idStr.Length - 6), idStr.Substring (idStr.Length - 6, 3), idStr.Substring (idStr.Length - 3, 3));
 		}
 		return string.Empty;
 	}

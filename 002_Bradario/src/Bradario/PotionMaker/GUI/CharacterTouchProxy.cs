@@ -37,6 +37,12 @@ namespace Bradario.PotionMaker.GUI
             this.MatchPosition(sm, System.EventArgs.Empty);
         }
 
+        [Lifecycle]
+        void OnDestroy()
+        {
+            SessionManager.Instance().State().TierChanged -= this.MatchPosition;
+        }
+
         #endregion
 
         void MatchPosition(object sender, System.EventArgs args)

@@ -216,12 +216,14 @@ namespace Bradario.PotionMaker.GUI
 
         private void TryParticipation()
         {
-            // Close only runs if Complete returns normally. On a GameException the panel stays
-            // open and the notice is shown.
+            // Close and the quest dialog only run if Complete returns normally. On a GameException
+            // the panel stays open and the notice is shown.
             try
             {
                 this.quest.Complete();
                 this.Close();
+
+                Dialogs.ShowQuestDialog(this.quest);
             }
             catch (GameException e)
             {
@@ -236,15 +238,11 @@ namespace Bradario.PotionMaker.GUI
 
         private void OnParticipateDialogEnded(int result)
         {
-            // Only result 0 proceeds. Any other result leaves the panel open and the quest
-            // untouched.
+            // Only result 0 proceeds, through the guarded participation. Any other result leaves
+            // the panel open and the quest untouched.
             if (result == 0)
             {
-                // Abandons the quest before closing, then opens the quest dialog for the same quest.
-                this.quest.Remove();
-                this.Close();
-
-                Dialogs.ShowQuestDialog(this.quest);
+                this.TryParticipation();
             }
         }
     }

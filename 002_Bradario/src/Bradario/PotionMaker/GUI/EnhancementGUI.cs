@@ -335,10 +335,29 @@ public sealed class EnhancementGUI : MonoBehaviour
 		Settings.AddLanguageChangedListener(new Settings.ChangeHandler(OnLanguageChanged));
 	}
 
+	/// <summary>
+	/// The city outlives the panel, so the handlers Awake and OnAssignmentChanged added leave it
+	/// and its potion here.
+	/// </summary>
 	[Lifecycle]
 	private void OnDestroy()
 	{
 		Settings.RemoveLanguageChangedListener(new Settings.ChangeHandler(OnLanguageChanged));
+
+		CityModel city = SessionManager.Instance().State();
+		city.TransportChanged -= new DataCallback<Assignment>(OnAssignmentChanged);
+		city.MissionStarted -= new EventHandler(OnMissionChanged);
+		city.AgreementReplaced -= new EventHandler<ItemEventArgs>(OnItemChanged);
+		city.Policies.Restocked -= new EventHandler<StockEventArgs>(OnStockChanged);
+		city.Policies.Depleted -= new EventHandler<StockEventArgs>(OnStockChanged);
+		city.ActiveMission?.RemoveStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
+		if (potion != null)
+		{
+			potion.RemoveContributedHandler(new EventHandler<p>(OnAmountChanged));
+			potion.RemoveTransferredHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
+			potion.RemoveResultHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
+			potion.RemoveProducedHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
+		}
 	}
 	
 	[Lifecycle]

@@ -357,10 +357,9 @@ namespace Bradario.PotionMaker.GUI
       var utcStartedAt = new DateTime(2015, 5, 17);
       var utcEndedAt = new DateTime(2015, 6, 1);
       var utcNow = DateTime.UtcNow;
-      // Offset of the device's local zone from UTC, taken from two separate clock reads, so it can
-      // be off by a few ticks. At UTC+9 it is 9 hours, and a start at midnight UTC shows as
-      // 09時00分00秒.
-      var localDiffTimeSpan = DateTime.Now - DateTime.UtcNow;
+      // Offset of the device's local zone from UTC, taken from one clock read. At UTC+9 it is 9
+      // hours, and a start at midnight UTC shows as 09時00分00秒.
+      var localDiffTimeSpan = utcNow.ToLocalTime() - utcNow;
 
       // The shifted values are for display only. Availability below is still decided on the UTC
       // values, so the device's time zone never moves the real window.

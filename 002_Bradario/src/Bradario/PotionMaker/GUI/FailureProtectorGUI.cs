@@ -78,6 +78,13 @@ namespace Bradario.PotionMaker.GUI
             shieldObject.SetActive(false);
         }
 
+        [Lifecycle]
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            GetCounter.RemoveDecrementedHandler(OnShieldUsed);
+        }
+
         /// <summary>
         /// 게임에 방어권을 사용했을 때 실행합니다.
         /// </summary>

@@ -92,6 +92,7 @@ namespace Bradario.PotionMaker.GUI
                 iconImage.color = Color.white;
                 if (levelText != null)
                 {
+                    levelText.gameObject.SetActive(true);
                     levelText.text = string.Format(StringTable.GetCachedString567(), fairyItem.GetCapacity());
                 }
             }

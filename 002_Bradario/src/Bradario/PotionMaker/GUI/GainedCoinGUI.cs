@@ -97,6 +97,18 @@ namespace Bradario.PotionMaker.GUI
         }
 
         /// <summary>
+        /// The session model outlives this label, so its handlers leave it here: a change from
+        /// game.Transport to null unhooks the current assignment.
+        /// </summary>
+        [Lifecycle]
+        private void OnDestroy()
+        {
+            CityModel game = SessionManager.Instance().State();
+            game.TransportChanged -= OnMaterialSynthesized;
+            OnMaterialSynthesized(game, new EventArgsBox<Assignment>(game.Transport, null));
+        }
+
+        /// <summary>
         /// 이벤트 설정.
         /// </summary>
         private void OnMaterialSynthesized(object sender, EventArgsBox<Assignment> e)

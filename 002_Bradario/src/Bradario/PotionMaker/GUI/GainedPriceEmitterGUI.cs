@@ -54,6 +54,16 @@ namespace Bradario.PotionMaker.GUI
         }
 
         /// <summary>
+        /// The session model outlives the emitter, so its handlers leave it here.
+        /// </summary>
+        [Lifecycle]
+        private void OnDestroy()
+        {
+            SessionManager.Instance().State().TransportChanged -= Game_MaterialSynthesized;
+            SetContext(null);
+        }
+
+        /// <summary>
         /// 인스펙터에서 Update를 실행합니다.
         /// </summary>
         [Lifecycle]

@@ -40,8 +40,8 @@ namespace Bradario.PotionMaker.GUI
 			}
 			else
 			{
-				// descriptionText is left as it was for items that are neither equipment nor
-				// companions.
+				// Items that are neither equipment nor companions show no description and no stats.
+				this.descriptionText.text = string.Empty;
 				this.statsText.text = string.Empty;
 			}
 			if (trace)

@@ -259,7 +259,7 @@ namespace Bradario.PotionMaker.GUI
 			switch( e.state ) {
 				// 완료
 				case QuestCompleteState.complete: {
-					this.Error();
+					this.Clear();
 
 					this._Quest!.Complete();
 					this._Quest.Cancel();
@@ -268,7 +268,7 @@ namespace Bradario.PotionMaker.GUI
 				// 취소
 				case QuestCompleteState.cancel: {
 					if( e.error == QuestCompleteState.none || e.error == QuestCompleteState.timeOver ) {
-						this.Clear();
+						this.Error();
 					}
 					break;
 				}

@@ -53,7 +53,7 @@ namespace Bradario.PotionMaker.GUI
                 prefixString = StringTable.GetString236();
             }
 
-            this.amountText.text = prefixString + Mathf.Abs(amount).ToString(StringTable.GetString256());
+            this.amountText.text = prefixString + System.Math.Abs(amount).ToString(StringTable.GetString256());
         }
 
         /// <summary>
