@@ -42,7 +42,7 @@ namespace Bradario.PotionMaker
 		[Lifecycle]
 		void Awake()
 		{
-			this.model.CurrentMotion = live2d.Live2DMotion.loadMotion(this.idleMotion.bytes);
+			this.model.IdleMotion = live2d.Live2DMotion.loadMotion(this.idleMotion.bytes);
 		}
 
 		public void Open()
@@ -55,7 +55,7 @@ namespace Bradario.PotionMaker
 			this.React(this.hover);
 			this.Pointing = true;
 			// Back to idle once the motion ends, and no longer pointing.
-			this.model.QueueMotion(this.model.CurrentMotion, () => this.Pointing = false);
+			this.model.QueueMotion(this.model.IdleMotion, () => this.Pointing = false);
 		}
 
 		public void Touch()

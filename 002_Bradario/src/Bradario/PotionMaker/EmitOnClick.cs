@@ -76,21 +76,21 @@ namespace Bradario.PotionMaker
             particle.Play();
             playing.Enqueue(particle);
 
-            Vector2 pp = new Vector2(p.x, p.y);
+            Vector2 tapPosition = new Vector2(p.x, p.y);
             // More than 20 repeats at the same point move the blocker there, which means on the
             // 22nd tap counting the first one. lastPosition starts at zero, so taps at the local
             // origin count as repeats from the very first tap.
-            if (Mathf.Approximately(pp.x, lastPosition.x) && Mathf.Approximately(pp.y, lastPosition.y))
+            if (Mathf.Approximately(tapPosition.x, lastPosition.x) && Mathf.Approximately(tapPosition.y, lastPosition.y))
             {
                 repeatCount++;
                 if (repeatCount > 20 && macroBlockerTransform != null)
                 {
-                    macroBlockerTransform.localPosition = pp;
+                    macroBlockerTransform.localPosition = tapPosition;
                 }
             }
             else
             {
-                lastPosition = pp;
+                lastPosition = tapPosition;
                 repeatCount = 0;
             }
         }

@@ -18,10 +18,10 @@ namespace Bradario.PotionMaker
         private live2d.Live2DModelUnity currentModel;
         private live2d.MotionQueueManager motionManager;
         private Matrix4x4 matrix;
-        private live2d.Live2DMotion mover;
-        private System.Action onMoverSwitch;
-        private live2d.Live2DMotion idler;
-        private int lightingMask;
+        private live2d.Live2DMotion queuedMotion;
+        private System.Action onQueuedMotionStart;
+        private live2d.Live2DMotion idleMotion;
+        private int layerMask;
 
         /// <summary>
         /// Shared by all instances. The first Acquire initialises the library and the last Release
@@ -32,10 +32,10 @@ namespace Bradario.PotionMaker
         /// <summary>
         /// The idle motion, replayed whenever the queue finishes with nothing queued.
         /// </summary>
-        public live2d.Live2DMotion CurrentMotion
+        public live2d.Live2DMotion IdleMotion
         {
-            get { return this.idler; }
-            set { this.idler = value; }
+            get { return this.idleMotion; }
+            set { this.idleMotion = value; }
         }
 
         public Texture2D[] Textures
@@ -64,8 +64,8 @@ namespace Bradario.PotionMaker
                 // Interrupts the current motion and drops any queued motion without calling its
                 // callback.
                 this.motionManager.startMotion(motion, false);
-                this.mover = null;
-                this.onMoverSwitch = null;
+                this.queuedMotion = null;
+                this.onQueuedMotionStart = null;
             }
         }
 
@@ -73,10 +73,10 @@ namespace Bradario.PotionMaker
         /// The queued motion starts only when the current one finishes. It replaces any earlier
         /// queued motion and callback.
         /// </summary>
-        public void QueueMotion(live2d.Live2DMotion motion, System.Action onMoverSwitch = null)
+        public void QueueMotion(live2d.Live2DMotion motion, System.Action onQueuedMotionStart = null)
         {
-            this.mover = motion;
-            this.onMoverSwitch = onMoverSwitch;
+            this.queuedMotion = motion;
+            this.onQueuedMotionStart = onQueuedMotionStart;
         }
 
         [Lifecycle]
@@ -103,13 +103,13 @@ namespace Bradario.PotionMaker
                 this.currentModel.setTexture(i, this.textures[i]);
             }
 
-            var clip = this.currentModel.getCanvasWidth();
+            var canvasWidth = this.currentModel.getCanvasWidth();
             // Maps canvas units with the y axis flipped, using the width for both axes. A width of
             // 800 maps an 800 by 800 area.
-            this.matrix = Matrix4x4.Ortho(0f, clip, clip, 0f, -50f, 50f);
+            this.matrix = Matrix4x4.Ortho(0f, canvasWidth, canvasWidth, 0f, -50f, 50f);
             // Bit for this object's layer; layer 8 gives 256. A camera must include this layer to
             // draw the model.
-            this.lightingMask = 1 << this.gameObject.layer;
+            this.layerMask = 1 << this.gameObject.layer;
             this.motionManager = new live2d.MotionQueueManager();
         }
 
@@ -123,16 +123,16 @@ namespace Bradario.PotionMaker
 
             if (this.motionManager.isFinished())
             {
-                var toPlay = this.mover;
-                if (toPlay == null) { toPlay = this.CurrentMotion; }
+                var toPlay = this.queuedMotion;
+                if (toPlay == null) { toPlay = this.IdleMotion; }
 
                 // The callback runs only when a queued motion is switched in, and it runs before
                 // that motion starts.
-                if (this.mover != null && this.onMoverSwitch != null) { this.onMoverSwitch(); }
+                if (this.queuedMotion != null && this.onQueuedMotionStart != null) { this.onQueuedMotionStart(); }
 
                 this.motionManager.startMotion(toPlay, false);
-                this.mover = null;
-                this.onMoverSwitch = null;
+                this.queuedMotion = null;
+                this.onQueuedMotionStart = null;
             }
 
             this.motionManager.updateParam(this.currentModel);
@@ -147,7 +147,7 @@ namespace Bradario.PotionMaker
             // Camera.current is whichever camera is rendering at the moment, so the layer check
             // runs per camera.
             var currentCamera = Camera.current;
-            if ((currentCamera.cullingMask & this.lightingMask) == 0) { return; }
+            if ((currentCamera.cullingMask & this.layerMask) == 0) { return; }
 
             this.currentModel.setMatrix(this.cachedTransform.localToWorldMatrix * this.matrix);
             this.currentModel.draw();

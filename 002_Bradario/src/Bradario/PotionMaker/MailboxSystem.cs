@@ -20,7 +20,7 @@ namespace Bradario.PotionMaker
     /// </summary>
     public sealed class MailboxSystem : ServiceLocator<MailboxSystem>
     {
-        private static readonly string playerPrefsKeyMailLetters = TextCodec.Decode(StringTable.GetCachedString692());
+        private static readonly string consumedMailIdsKey = TextCodec.Decode(StringTable.GetCachedString692());
 
         public static event EventHandler Loaded;
         public static event EventHandler ItemClaimed;
@@ -39,7 +39,7 @@ namespace Bradario.PotionMaker
         private List<MailItem> newMailLettersBuffer;
 
         private CoroutineRunner getMailLettersNetworkTask;
-        private CoroutineRunner eatMailLetterNetworkTask;
+        private CoroutineRunner claimMailLetterNetworkTask;
         private bool isLoading;
 
         public IList<MailItem> MailItems
@@ -64,12 +64,12 @@ namespace Bradario.PotionMaker
 
         public void Refresh()
         {
-            getMailLettersNetworkTask.Start(EventFlow());
+            getMailLettersNetworkTask.Start(GetMailLettersTask());
         }
 
         public void ClaimItem(CityModel player, MailItem mailLetter, Action<MailItem> onSuccess)
         {
-            eatMailLetterNetworkTask.Start(EatMailTask(player, mailLetter, onSuccess));
+            claimMailLetterNetworkTask.Start(ClaimMailTask(player, mailLetter, onSuccess));
         }
 
         public void RemoveItem(MailItem mailLetter)
@@ -100,7 +100,7 @@ namespace Bradario.PotionMaker
             base.Awake();
 
             getMailLettersNetworkTask = new CoroutineRunner(this);
-            eatMailLetterNetworkTask = new CoroutineRunner(this);
+            claimMailLetterNetworkTask = new CoroutineRunner(this);
         }
 
         [Lifecycle]
@@ -117,7 +117,7 @@ namespace Bradario.PotionMaker
             getMailLettersNetworkTask.Stop();
         }
 
-        IEnumerator EventFlow()
+        IEnumerator GetMailLettersTask()
         {
             yield return null;
 
@@ -128,7 +128,7 @@ namespace Bradario.PotionMaker
             network.Send(new MailboxRequest(network.CreateClientHeader()), OnGetMailLettersComplete);
         }
 
-        IEnumerator EatMailTask(CityModel player, MailItem mailLetter, Action<MailItem> onSuccess)
+        IEnumerator ClaimMailTask(CityModel player, MailItem mailLetter, Action<MailItem> onSuccess)
         {
             var reward = mailLetter.Reward;
             // A letter without a reward shows no dialog, sends no request and never calls
@@ -193,13 +193,13 @@ namespace Bradario.PotionMaker
             isLoading = false;
 
             MessageSwitch.Switch(message)
-                .Case<MailboxResponse>(t =>
+                .Case<MailboxResponse>(reply =>
                 {
                     // Get consumed mail ids from PlayerPrefs.
                     List<int> consumedMailIds;
                     // Stored as a JSON array of ints, e.g. "[3,7]". A missing or empty value means
                     // nothing has been removed.
-                    string mailIdsString = PlayerPrefs.GetString(playerPrefsKeyMailLetters, string.Empty);
+                    string mailIdsString = PlayerPrefs.GetString(consumedMailIdsKey, string.Empty);
                     if (false == string.IsNullOrEmpty(mailIdsString))
                     {
                         consumedMailIds = JsonValue
@@ -219,7 +219,7 @@ namespace Bradario.PotionMaker
                     // buffer holds letter 5 and the saved list becomes [3].
                     this.consumedMailIds = new List<int>(16);
 
-                    foreach (var mailLetter in t.Items)
+                    foreach (var mailLetter in reply.Items)
                     {
                         if (false == consumedMailIds.Contains(mailLetter.Id))
                         {
@@ -247,7 +247,7 @@ namespace Bradario.PotionMaker
 
         void SaveConsumedMailIds()
         {
-            PlayerPrefs.SetString(playerPrefsKeyMailLetters, new JsonValue(consumedMailIds.Select(v => new JsonValue(v))).ToString ());
+            PlayerPrefs.SetString(consumedMailIdsKey, new JsonValue(consumedMailIds.Select(v => new JsonValue(v))).ToString ());
             PlayerPrefs.Save();
         }
     }

@@ -26,7 +26,7 @@ namespace Bradario.PotionMaker
 	{
 		#region 変数定義
 		
-		private static bool allRegisteted = false;
+		private static bool allRegistered = false;
 		
 		//ソースコード
 		public TextAsset[] sourceCodes;
@@ -54,7 +54,7 @@ namespace Bradario.PotionMaker
 		private List<M::Closure> onPointerDown;
 		private List<M::Closure> onPointerUp;
 		private List<M::Closure> onDrag;
-		private List<M::Closure> onDestory;
+		private List<M::Closure> onDestroy;
 		
 		#endregion
 		
@@ -63,8 +63,8 @@ namespace Bradario.PotionMaker
 		//ゲームで必要なデータ
 		
 		private TimedOffer miniGame;
-		private int regionDateTimePlayId;
-		private int monthlyPlayCountId;
+		private int playTimeCounterId;
+		private int playCountCounterId;
 		private int recoveryCost;
 		private EnergyTimer playRestrictionData;
 		
@@ -109,10 +109,10 @@ namespace Bradario.PotionMaker
 			// ones.
 			for(int i = 0; i < this.sourceCodes.Length; i++)
 			{
-				M::DynValue fc = this.script.LoadString(System.Text.Encoding.UTF8.GetString(this.sourceCodes[i].bytes), null, this.sourceCodes[i].name);
-				if(fc != null)
+				M::DynValue chunk = this.script.LoadString(System.Text.Encoding.UTF8.GetString(this.sourceCodes[i].bytes), null, this.sourceCodes[i].name);
+				if(chunk != null)
 				{
-					LuaRuntime.InvokeClosure(fc.Function);
+					LuaRuntime.InvokeClosure(chunk.Function);
 				}
 			}
 			
@@ -124,7 +124,7 @@ namespace Bradario.PotionMaker
 			}
 			this.referenceTable = M::DynValue.NewTable(table);
 			
-			this.onDestory = new List<M::Closure>();
+			this.onDestroy = new List<M::Closure>();
 			this.onUpdate = new List<M::Closure>();
 			this.onPointerDown = new List<M::Closure>();
 			this.onPointerUp = new List<M::Closure>();
@@ -171,9 +171,9 @@ namespace Bradario.PotionMaker
 			//データ設定
 			this.miniGame = miniGame;
 			//ユーザーデータ型を登録
-			if(!MiniGameMachine.allRegisteted)
+			if(!MiniGameMachine.allRegistered)
 			{
-				MiniGameMachine.allRegisteted = true;
+				MiniGameMachine.allRegistered = true;
 				
 				//ユーザーデータ型を登録する
 				M::UserData.RegisterType<MiniGameMachine>(new ReflectedDescriptor(MiniGameBindings.BuildBindings()));
@@ -181,30 +181,30 @@ namespace Bradario.PotionMaker
 				M::UserData.RegisterType<ScheduleBuilder>(new ReflectedDescriptor(ScheduleBindings.BuildScheduleDescriptor()));
 			}
 			this.scriptData = M::UserData.Create(this);
-			this.monthlyPlayCountId = (int) miniGame.Reward.GetValue(StringTable.GetCachedString693());
-			this.regionDateTimePlayId = (int) miniGame.Reward.GetValue(StringTable.GetCachedString694());
+			this.playCountCounterId = (int) miniGame.Reward.GetValue(StringTable.GetCachedString693());
+			this.playTimeCounterId = (int) miniGame.Reward.GetValue(StringTable.GetCachedString694());
 			this.recoveryCost = (int) miniGame.Reward.GetValue(StringTable.GetCachedString695());
 			
 			// A counter of 0 means no time was stored, so a fixed UTC start date is used instead.
 			// Otherwise the value is the ToBinary form written by ConsumePlay and RecoverPlays.
-			long regionDateTimePlayed = gameData.GetCounter(this.regionDateTimePlayId, 0L);
-			DateTime lastRegionDateTimePlayed = DateTime.MinValue;
-			if(regionDateTimePlayed != 0L)
+			long storedPlayTime = gameData.GetCounter(this.playTimeCounterId, 0L);
+			DateTime lastPlayTime = DateTime.MinValue;
+			if(storedPlayTime != 0L)
 			{
-				lastRegionDateTimePlayed = DateTime.FromBinary(regionDateTimePlayed).ToUniversalTime();
+				lastPlayTime = DateTime.FromBinary(storedPlayTime).ToUniversalTime();
 			}
 			else
 			{
-				lastRegionDateTimePlayed = new DateTime(2015, 10, 1, 0, 0, 0, DateTimeKind.Utc);
+				lastPlayTime = new DateTime(2015, 10, 1, 0, 0, 0, DateTimeKind.Utc);
 			}
 			// The stored count and the last regen time read here are the values ConsumePlay and
 			// RecoverPlays write back after a change.
 			this.playRestrictionData = new EnergyTimer(
-				(int) gameData.GetCounter(this.monthlyPlayCountId, 0L),
+				(int) gameData.GetCounter(this.playCountCounterId, 0L),
 				(int) miniGame.Reward.GetValue(StringTable.GetCachedString696()),
 				1,
 				(int) miniGame.Reward.GetValue(StringTable.GetCachedString697()),
-				lastRegionDateTimePlayed
+				lastPlayTime
 			);
 			// The reward data is set as a global before onAwake runs, so onAwake can read it.
 			this.script.Globals.Set(StringTable.GetCachedString698(), LuaConverter.ToDynValue(this.script, miniGame.Reward));
@@ -236,7 +236,7 @@ namespace Bradario.PotionMaker
 			this.onPointerDown.Clear();
 			this.onPointerUp.Clear();
 			this.onDrag.Clear();
-			this.onDestory.Clear();
+			this.onDestroy.Clear();
 			this.isAwaked = false;
 		}
 		
@@ -251,7 +251,7 @@ namespace Bradario.PotionMaker
 			this.onPointerDown.Clear();
 			this.onPointerUp.Clear();
 			this.onDrag.Clear();
-			this.onDestory.Clear();
+			this.onDestroy.Clear();
 			
 			//メモリ開放
 			Resources.UnloadUnusedAssets();
@@ -326,7 +326,7 @@ namespace Bradario.PotionMaker
 		
 		private void RunOnDisableHandler()
 		{
-			this.RunHandlers(this.onDestory);
+			this.RunHandlers(this.onDestroy);
 		}
 		
 		private void RunOnPointerDownHandler(Vector2 position)
@@ -334,14 +334,14 @@ namespace Bradario.PotionMaker
 			this.RunHandlers(this.onPointerDown, DynValue.NewNumber(position.x), DynValue.NewNumber(position.y));
 		}
 		
-		private void RunOnPointerUpHandler(Vector2 position1, Vector2 position2)
+		private void RunOnPointerUpHandler(Vector2 position, Vector2 pressPosition)
 		{
 			this.RunHandlers(
 				this.onPointerUp,
-				DynValue.NewNumber(position1.x),
-				DynValue.NewNumber(position1.y),
-				DynValue.NewNumber(position2.x),
-				DynValue.NewNumber(position2.y)
+				DynValue.NewNumber(position.x),
+				DynValue.NewNumber(position.y),
+				DynValue.NewNumber(pressPosition.x),
+				DynValue.NewNumber(pressPosition.y)
 			);
 		}
 		
@@ -417,10 +417,10 @@ namespace Bradario.PotionMaker
 					}
 					else
 					{
-						float ts = (float) yieldValue.Number;
-						if(ts > 0)
+						float seconds = (float) yieldValue.Number;
+						if(seconds > 0)
 						{
-							yield return new WaitForSeconds(ts);
+							yield return new WaitForSeconds(seconds);
 						}
 						else
 						{
@@ -475,7 +475,7 @@ namespace Bradario.PotionMaker
 				.AddBoolProperty(StringTable.GetString1139(), ShowMessage)
 				.AddBoolProperty(StringTable.GetCachedString539(), ShowConfirm)
 				.AddBoolProperty(StringTable.GetString1140(), ShowBattle)
-				.AddBoolProperty(StringTable.GetCachedString654(), AddScriptToOnDestory)
+				.AddBoolProperty(StringTable.GetCachedString654(), AddScriptToOnDestroy)
 				.AddBoolProperty(StringTable.GetString1141(), AddScriptToOnUpdate)
 				.AddBoolProperty(StringTable.GetString1142(), AddScriptToOnPointerDown)
 				.AddBoolProperty(StringTable.GetString1143(), AddScriptToOnDrag)
@@ -484,7 +484,7 @@ namespace Bradario.PotionMaker
 				.AddBoolProperty(StringTable.GetString1146(), StopScheduledCoroutine)
 				.AddBoolProperty(StringTable.GetString1147(), GetTimestamp)
 				.AddAction(StringTable.GetString1148(), Save)
-				.AddAction(StringTable.GetString1149(), Abord);
+				.AddAction(StringTable.GetString1149(), Abort);
 			}
 			
 			//データ
@@ -603,8 +603,8 @@ namespace Bradario.PotionMaker
 				if(x.playRestrictionData.TryConsume((int) args[1].Number))
 				{
 					CityModel gameData = SessionManager.Instance().State();
-					gameData.SetCounter(x.regionDateTimePlayId, x.playRestrictionData.LastRegenTime().ToBinary());
-					gameData.SetCounter(x.monthlyPlayCountId, x.playRestrictionData.Current());
+					gameData.SetCounter(x.playTimeCounterId, x.playRestrictionData.LastRegenTime().ToBinary());
+					gameData.SetCounter(x.playCountCounterId, x.playRestrictionData.Current());
 					GameSystem.GetInstance().SaveNow();
 					return DynValue.NewBoolean(true);
 				}
@@ -621,8 +621,8 @@ namespace Bradario.PotionMaker
 				{
 					gameData.ReleaseStorage(x.recoveryCost);
 					x.playRestrictionData.Add(x.playRestrictionData.Maximum());
-					gameData.SetCounter(x.regionDateTimePlayId, x.playRestrictionData.LastRegenTime().ToBinary());
-					gameData.SetCounter(x.monthlyPlayCountId, x.playRestrictionData.Current());
+					gameData.SetCounter(x.playTimeCounterId, x.playRestrictionData.LastRegenTime().ToBinary());
+					gameData.SetCounter(x.playCountCounterId, x.playRestrictionData.Current());
 					var param = new Dictionary<string, JsonValue>
 					{
 						{StringTable.GetString1150(), (JsonValue) gameData.StorageCapacity},
@@ -687,10 +687,10 @@ namespace Bradario.PotionMaker
 				return DynValue.Nil;
 			}
 			
-			private static DynValue AddScriptToOnDestory(MiniGameMachine x, CallbackArguments args)
+			private static DynValue AddScriptToOnDestroy(MiniGameMachine x, CallbackArguments args)
 			{
 				args[1].CheckType(StringTable.GetCachedString654(), DataType.Function, -1, TypeValidationFlags.Default);
-				x.onDestory.Add(args[1].Function);
+				x.onDestroy.Add(args[1].Function);
 				return DynValue.Nil;
 			}
 			
@@ -768,7 +768,7 @@ namespace Bradario.PotionMaker
 				GameSystem.GetInstance().SaveGame();
 			}
 			
-			private static void Abord(MiniGameMachine x, CallbackArguments args)
+			private static void Abort(MiniGameMachine x, CallbackArguments args)
 			{
 			}
 			
@@ -786,7 +786,7 @@ namespace Bradario.PotionMaker
 			private MonoBehaviour monoBehaviour;
 			
 			//コルーチンリスト
-			private List<TimedStep> waitList;
+			private List<TimedStep> steps;
 			
 			#endregion
 			
@@ -795,7 +795,7 @@ namespace Bradario.PotionMaker
 			public ScheduleBuilder(MonoBehaviour monoBehaviour)
 			{
 				this.monoBehaviour = monoBehaviour;
-				this.waitList = new List<TimedStep>(4);
+				this.steps = new List<TimedStep>(4);
 			}
 			
 			//メソッド
@@ -803,51 +803,51 @@ namespace Bradario.PotionMaker
 			public void AddTimedStep(float wait, float pause, DynValue function)
 			{
 				function.CheckType(StringTable.GetCachedString611(), DataType.Function, -1, TypeValidationFlags.Default);
-				this.waitList.Add(new TimedStep(wait, pause, function));
+				this.steps.Add(new TimedStep(wait, pause, function));
 			}
 			
 			public void AddIntervalStep(float wait, DynValue function)
 			{
 				function.CheckType(StringTable.GetCachedString611(), DataType.Function, -1, TypeValidationFlags.Default);
-				this.waitList.Add(new TimedStep(wait, 0f, function));
+				this.steps.Add(new TimedStep(wait, 0f, function));
 			}
 			
 			public void AddStep(DynValue function)
 			{
 				function.CheckType(StringTable.GetString1152(), DataType.Function, -1, TypeValidationFlags.Default);
-				this.waitList.Add(new TimedStep(0f, 0f, function));
+				this.steps.Add(new TimedStep(0f, 0f, function));
 			}
 			
 			public void AddDelay(float wait)
 			{
-				this.waitList.Add(new TimedStep(wait, 0f, null));
+				this.steps.Add(new TimedStep(wait, 0f, null));
 			}
 			
 			/// <summary>
 			/// The enumerator that is started is the one returned. StopCoroutine only stops that
 			/// same instance, which Run hands to scripts as userdata.
 			/// </summary>
-			public System.Collections.IEnumerator RunSequence(DynValue The)
+			public System.Collections.IEnumerator RunSequence(DynValue value)
 			{
-				System.Collections.IEnumerator enumerator = this.DoBegin(The);
+				System.Collections.IEnumerator enumerator = this.DoBegin(value);
 				this.monoBehaviour.StartCoroutine(enumerator);
 				return enumerator;
 			}
 			
 			[System.Diagnostics.DebuggerHidden]
-			private System.Collections.IEnumerator DoBegin(DynValue The)
+			private System.Collections.IEnumerator DoBegin(DynValue value)
 			{
 				int step = 0;
 				float startTime;
 				float currentTime;
-				TimedStep wait;
-				while(step < this.waitList.Count)
+				TimedStep timedStep;
+				while(step < this.steps.Count)
 				{
-					wait = this.waitList[step];
+					timedStep = this.steps[step];
 					
-					if(wait.callback != null)
+					if(timedStep.Callback != null)
 					{
-						if(wait.Duration > 0)
+						if(timedStep.Duration > 0)
 						{
 							startTime = Time.time;
 							currentTime = startTime;
@@ -859,11 +859,11 @@ namespace Bradario.PotionMaker
 								// and 0.5 s elapsed it gets 0.25. The loop runs until elapsed time
 								// passes Duration, so the last call inside it can be slightly
 								// above 1.
-								The = Custimize(LuaRuntime.InvokeClosure(wait.callback.Function, new DynValue[] { The, DynValue.NewNumber((currentTime - startTime) / wait.Duration) }), The);
+								value = ResultOrPrevious(LuaRuntime.InvokeClosure(timedStep.Callback.Function, new DynValue[] { value, DynValue.NewNumber((currentTime - startTime) / timedStep.Duration) }), value);
 								
-								if(wait.Pause > 0)
+								if(timedStep.Pause > 0)
 								{
-									yield return new WaitForSeconds(wait.Pause);
+									yield return new WaitForSeconds(timedStep.Pause);
 								}
 								else
 								{
@@ -871,23 +871,23 @@ namespace Bradario.PotionMaker
 								}
 								currentTime = Time.time;
 							}
-							while(currentTime - startTime <= wait.Duration);
+							while(currentTime - startTime <= timedStep.Duration);
 							
 							// After the timed loop the function is always called once more with
 							// exactly 1, so a script can rely on seeing the end state.
-							The = Custimize(LuaRuntime.InvokeClosure(wait.callback.Function, new DynValue[] { The, DynValue.NewNumber(1) }), The);
+							value = ResultOrPrevious(LuaRuntime.InvokeClosure(timedStep.Callback.Function, new DynValue[] { value, DynValue.NewNumber(1) }), value);
 						}
 						else
 						{
 							// With a Duration of zero or less the function runs once, with only
 							// the threaded value and no progress argument.
-							The = Custimize(LuaRuntime.InvokeClosure(wait.callback.Function, new DynValue[] { The }), The);
+							value = ResultOrPrevious(LuaRuntime.InvokeClosure(timedStep.Callback.Function, new DynValue[] { value }), value);
 						}
 					}
 					else
 					{
 						// A step with no function is a pure delay of Duration seconds.
-						yield return new WaitForSeconds(wait.Duration);
+						yield return new WaitForSeconds(timedStep.Duration);
 					}
 					
 					step++;
@@ -898,9 +898,9 @@ namespace Bradario.PotionMaker
 			/// A step that returns nil keeps the previous value, so a function with no return does
 			/// not wipe the value passed along the sequence.
 			/// </summary>
-			private static DynValue Custimize(DynValue dynValue, DynValue The)
+			private static DynValue ResultOrPrevious(DynValue result, DynValue previous)
 			{
-				return dynValue.IsNotNil() ? dynValue : The;
+				return result.IsNotNil() ? result : previous;
 			}
 			
 			#endregion
@@ -918,13 +918,13 @@ namespace Bradario.PotionMaker
 				/// </summary>
 				public readonly float Duration;
 				public readonly float Pause;
-				public readonly DynValue callback;
+				public readonly DynValue Callback;
 				
 				public TimedStep(float duration, float pause, DynValue function)
 				{
 					this.Duration = duration;
 					this.Pause = pause;
-					this.callback = function;
+					this.Callback = function;
 				}
 			}
 			
@@ -976,8 +976,8 @@ namespace Bradario.PotionMaker
 			
 			private static DynValue Run(ScheduleBuilder x, CallbackArguments args)
 			{
-				System.Collections.IEnumerator Enumerator = x.RunSequence(args[1]);
-				return UserData.Create(Enumerator, new NamedUserDataDescriptor(StringTable.GetString1155(), Enumerator.GetType()));
+				System.Collections.IEnumerator enumerator = x.RunSequence(args[1]);
+				return UserData.Create(enumerator, new NamedUserDataDescriptor(StringTable.GetString1155(), enumerator.GetType()));
 			}
 			
 			#endregion

@@ -72,12 +72,12 @@ namespace Bradario.PotionMaker
         /// </summary>
         public void HandleMessage(Jallelix.IMessage response)
         {
-            Callbacks.ErrorMessage responseMessage = response as Callbacks.ErrorMessage;
-            if(responseMessage != null)
+            Callbacks.ErrorMessage errorMessage = response as Callbacks.ErrorMessage;
+            if(errorMessage != null)
             {
                 Bradario.PotionMaker.GUI.Dialogs.ShowMessageBox(
                     Callbacks.Localizer.Get(StringTable.GetString346()),
-                    Callbacks.Localizer.Get(responseMessage.Message),
+                    Callbacks.Localizer.Get(errorMessage.Message),
                     null,
                     null
                 );

@@ -13,7 +13,7 @@ namespace Bradario.PotionMaker
         /// Scheduling and cancelling share this single id, so Reset cancels whatever ScheduleNext
         /// set.
         /// </summary>
-        private static readonly int kID = 100;
+        private static readonly int notificationId = 100;
         
         private static NotificationSystem instance;
         public static NotificationSystem Instance() { return instance; }
@@ -49,7 +49,7 @@ namespace Bradario.PotionMaker
         public void Reset()
         {
             AndroidNotifier.Initialize();
-            AndroidNotifier.CancelNotification(kID);
+            AndroidNotifier.CancelNotification(notificationId);
         }
         /// <summary>
         /// Runs only while IsShadowsEnabled is on. Among crops not yet ready it picks the one with
@@ -60,21 +60,21 @@ namespace Bradario.PotionMaker
         {
             if(Callbacks.Settings.IsShadowsEnabled())
             {
-                var className = Bindings.SessionManager.Instance().State();
-                Crop minute = null;
-                foreach(Crop item in className.Disasters)
+                var city = Bindings.SessionManager.Instance().State();
+                Crop nextCrop = null;
+                foreach(Crop crop in city.Disasters)
                 {
-                    if(!item.IsReady())
+                    if(!crop.IsReady())
                     {
-                        if(minute == null || minute.GetPlantTime() > item.GetPlantTime())
+                        if(nextCrop == null || nextCrop.GetPlantTime() > crop.GetPlantTime())
                         {
-                            minute = item;
+                            nextCrop = crop;
                         }
                     }
                 }
-                if(minute != null)
+                if(nextCrop != null)
                 {
-                    AndroidNotifier.ScheduleNotificationDetailed(kID, Callbacks.Localizer.Get(StringTable.GetCachedString700()), Callbacks.Localizer.Get(StringTable.GetCachedString701()), StringTable.GetCachedString702(), StringTable.GetCachedString703(), DateTime.Now.AddSeconds(minute.SecondsToReady()));
+                    AndroidNotifier.ScheduleNotificationDetailed(notificationId, Callbacks.Localizer.Get(StringTable.GetCachedString700()), Callbacks.Localizer.Get(StringTable.GetCachedString701()), StringTable.GetCachedString702(), StringTable.GetCachedString703(), DateTime.Now.AddSeconds(nextCrop.SecondsToReady()));
                 }
             }
         }

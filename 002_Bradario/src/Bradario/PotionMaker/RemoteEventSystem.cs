@@ -16,11 +16,11 @@ namespace Bradario.PotionMaker
         /// <summary>
         /// PlayerPrefs key holding a JSON array of the slot strings taken from notification mail.
         /// </summary>
-        private readonly static string NewMailKey = TextCodec.Decode(StringTable.GetCachedString704());
+        private readonly static string SlotsKey = TextCodec.Decode(StringTable.GetCachedString704());
         /// <summary>
         /// Number of slots. It also sets eventFiles' initial capacity.
         /// </summary>
-        private readonly static int ReadDataCount = 4;
+        private readonly static int SlotCount = 4;
 
         /// <summary>
         /// Always returns ReadDataCount entries. An empty or missing pref gives all nulls, and a
@@ -29,12 +29,12 @@ namespace Bradario.PotionMaker
         /// </summary>
         private static string[] ReadSlots()
         {
-            var results = new string[ReadDataCount];
-            var entry = PlayerPrefs.GetString(NewMailKey);
-            if(!string.IsNullOrEmpty(entry))
+            var results = new string[SlotCount];
+            var json = PlayerPrefs.GetString(SlotsKey);
+            if(!string.IsNullOrEmpty(json))
             {
                 int index = 0;
-                foreach(JsonValue item in JsonValue.Parse(entry).Elements())
+                foreach(JsonValue item in JsonValue.Parse(json).Elements())
                 {
                     results[index++] = (string)item;
                 }
@@ -45,16 +45,16 @@ namespace Bradario.PotionMaker
         /// Null entries are written as empty strings, so reading back gives empty strings, not
         /// nulls. A null array removes the key. The change is saved right away.
         /// </summary>
-        private static void WriteSlots(string[] value)
+        private static void WriteSlots(string[] slots)
         {
-            if(value != null)
+            if(slots != null)
             {
-                var replaced = new JsonValue(from i in value select ToJsonValue(i)).ToString();
-                PlayerPrefs.SetString(NewMailKey, replaced);
+                var json = new JsonValue(from i in slots select ToJsonValue(i)).ToString();
+                PlayerPrefs.SetString(SlotsKey, json);
             }
             else
             {
-                PlayerPrefs.DeleteKey(NewMailKey);
+                PlayerPrefs.DeleteKey(SlotsKey);
             }
             PlayerPrefs.Save();
         }
@@ -63,19 +63,19 @@ namespace Bradario.PotionMaker
         public void RemoveChangedListener(EventHandler value) { changed -= value; }
         
         private Dictionary<string, AssetBundle> eventFiles;
-        private CoroutineRunner httpClient;
+        private CoroutineRunner bundleLoader;
         private EventHandler changed;
 
         [Lifecycle]
         protected override void Awake()
         {
             base.Awake();
-            eventFiles = new Dictionary<string, AssetBundle>(ReadDataCount);
-            httpClient = new CoroutineRunner(this);
+            eventFiles = new Dictionary<string, AssetBundle>(SlotCount);
+            bundleLoader = new CoroutineRunner(this);
             // Paired with the removal in OnDestroy, and the same holds for the crop handler below.
             MailboxSystem.Loaded += OnMailboxLoaded;
-            var className = SessionManager.Instance().State();
-            className.Environment.Changed(OnCropChanged);
+            var city = SessionManager.Instance().State();
+            city.Environment.Changed(OnCropChanged);
         }
         [Lifecycle]
         private void Start()
@@ -86,19 +86,19 @@ namespace Bradario.PotionMaker
         protected override void OnDestroy()
         {
             base.OnDestroy();
-            foreach(var item in eventFiles.Values)
+            foreach(var bundle in eventFiles.Values)
             {
                 // Unload(true) also destroys assets already loaded from the bundle, including any
                 // a TimedOffer still holds.
-                item.Unload(true);
+                bundle.Unload(true);
             }
-            httpClient.Stop();
+            bundleLoader.Stop();
             MailboxSystem.Loaded -= OnMailboxLoaded;
-            var className = SessionManager.Instance().State();
-            className.Environment.RemoveChanged(OnCropChanged);
+            var city = SessionManager.Instance().State();
+            city.Environment.RemoveChanged(OnCropChanged);
         }
 
-        public void Refresh() { httpClient.Start(LoadBundles()); }
+        public void Refresh() { bundleLoader.Start(LoadBundles()); }
         public static string FormatLabel(string signature, out int databaseID)
         {
             databaseID = 15;
@@ -112,17 +112,17 @@ namespace Bradario.PotionMaker
         private void OnMailboxLoaded(object sender, EventArgs e)
         {
             MailboxSystem mailbox = (MailboxSystem)sender;
-            string[] values = ReadSlots();
+            string[] slots = ReadSlots();
             bool anyChanged = false;
             foreach(MailItem item in mailbox.MailItems) {
                 if(item.Kind == MailKind.Notice)
                 {
                     int index = item.Slot;
-                    if(0 <= index && index < values.Length)
+                    if(0 <= index && index < slots.Length)
                     {
-                        string value = item.Payload;
-                        if(string.CompareOrdinal(values[index] ?? string.Empty, value) != 0) {
-                            values[index] = value;
+                        string payload = item.Payload;
+                        if(string.CompareOrdinal(slots[index] ?? string.Empty, payload) != 0) {
+                            slots[index] = payload;
                             anyChanged = true;
                         }
                     }
@@ -130,7 +130,7 @@ namespace Bradario.PotionMaker
             }
             if(anyChanged)
             {
-                WriteSlots(values);
+                WriteSlots(slots);
                 Refresh();
             }
         }
@@ -140,17 +140,17 @@ namespace Bradario.PotionMaker
         /// </summary>
         private void OnCropChanged(object sender, CropEventArgs e)
         {
-            CityModel className = ((SlotCollection)sender).GetController();
-            int flowchartID = e.Crop.GetSpecies().Definition().Id;
-            foreach(var item in OfferRegistry.GetAll())
+            CityModel city = ((SlotCollection)sender).GetController();
+            int definitionId = e.Crop.GetSpecies().Definition().Id;
+            foreach(var offer in OfferRegistry.GetAll())
             {
-                if(item.Kind == Category.General)
+                if(offer.Kind == Category.General)
                 {
-                    for(int i = 0; i < item.Quantities.Length; i++)
+                    for(int i = 0; i < offer.Quantities.Length; i++)
                     {
-                        if(item.Quantities[i] == flowchartID && item.IsAvailable(className))
+                        if(offer.Quantities[i] == definitionId && offer.IsAvailable(city))
                         {
-                            item.Advance(className, 1);
+                            offer.Advance(city, 1);
                         }
                     }
                 }
@@ -222,9 +222,9 @@ namespace Bradario.PotionMaker
         /// <summary>
         /// Null becomes an empty string, so the written JSON array never contains null.
         /// </summary>
-        private static JsonValue ToJsonValue(string init)
+        private static JsonValue ToJsonValue(string value)
         {
-            return new JsonValue(init ?? string.Empty);
+            return new JsonValue(value ?? string.Empty);
         }
     }
 }

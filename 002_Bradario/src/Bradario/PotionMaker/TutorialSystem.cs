@@ -46,11 +46,11 @@ namespace Bradario.PotionMaker
 		Transform canvasTransform;
 		RectTransform focusRectTransform;
 		int tutorialIndex;
-		int molishTabCount;
+		int cardTapCount;
 		IEnumerator transitionCoroutine;
 		IEnumerator animationCoroutine;
 
-		IEnumerator routineCoroutine;
+		IEnumerator messageAnimationCoroutine;
 		CoroutineRunner coroutineRunner;
 
 		[Lifecycle]
@@ -86,12 +86,12 @@ namespace Bradario.PotionMaker
 			UpdateTutorial();
 		}
 
-		void Transition(int _tutorialIndex, float delay = 0)
+		void Transition(int step, float delay = 0)
 		{
 			// Stops a pending transition, so an earlier delayed step cannot fire after a newer
 			// one.
 			if(transitionCoroutine != null) StopCoroutine(transitionCoroutine);
-			transitionCoroutine = Transitioning(_tutorialIndex, delay);
+			transitionCoroutine = Transitioning(step, delay);
 			StartCoroutine(transitionCoroutine);
 		}
 
@@ -143,9 +143,9 @@ namespace Bradario.PotionMaker
 			switch (tutorialIndex) {
 				case 0:
 					game.Transport = null;
-					SetRootRectTransform(GetIndexText(tutorialIndex));
+					SetFocus(GetIndexText(tutorialIndex));
 
-					GetRootRectTransform<Button>(StringTable.StringAt748())
+					GetRootComponent<Button>(StringTable.StringAt748())
 						.onClick.AddListener(Bridge(delegate {
 						Transition();
 					}));
@@ -153,51 +153,51 @@ namespace Bradario.PotionMaker
 					isSkipButtonActive = false;
 					break;
 				case 1:
-					SetRootRectTransform(0, 478, 552, 202, GetIndexText(tutorialIndex));
+					SetFocus(0, 478, 552, 202, GetIndexText(tutorialIndex));
 					game.TransportChanged += ((Callbacks.DataCallback<Assignment>)Bridge(delegate {
 						Transition();
 					}));
 					break;
 				case 2:
-					SetRootRectTransformWithBlocker(0, -496, 234, 254, GetIndexText(tutorialIndex));
+					SetFocusWithBlocker(0, -496, 234, 254, GetIndexText(tutorialIndex));
 
-					GetRootRectTransform<Button>(StringTable.StringAt748())
+					GetRootComponent<Button>(StringTable.StringAt748())
 						.onClick.AddListener(Bridge(delegate {
 						Transition();
 					}));
 
-					ShowMessageAndSkip(0.5f, delegate {
-						GetRootRectTransform<ItemSlotGUI>(StringTable.GetString1159()).PlayJingle();
+					RunAfterDelay(0.5f, delegate {
+						GetRootComponent<ItemSlotGUI>(StringTable.GetString1159()).PlayJingle();
 					});
 					break;
 				case 3:
-					SetRootRectTransformWithBlocker(-231, -540, 158, 45, GetIndexText(tutorialIndex));
+					SetFocusWithBlocker(-231, -540, 158, 45, GetIndexText(tutorialIndex));
 
-					GetRootRectTransform<Button>(StringTable.StringAt748())
+					GetRootComponent<Button>(StringTable.StringAt748())
 						.onClick.AddListener(Bridge(delegate {
 						Transition();
 					}));
 
 					break;
 				case 4:
-					SetRootRectTransform(0, 478, 552, 202, GetIndexText(tutorialIndex));
-					GetRootRectTransform<SideboardGUI>(StringTable.StringAt749())
+					SetFocus(0, 478, 552, 202, GetIndexText(tutorialIndex));
+					GetRootComponent<SideboardGUI>(StringTable.StringAt749())
 						.AddCardsChangedListener((EventHandler)Bridge(delegate {
-						molishTabCount++;
+						cardTapCount++;
 						// Advances after five sideboard changes and rewrites the message with the
 						// running count. molishTabCount is never reset in this class.
 						int requiredCount = 5;
-						string message = GetIndexText(tutorialIndex) + string.Format(StringTable.GetCachedString581(), molishTabCount, requiredCount);
+						string message = GetIndexText(tutorialIndex) + string.Format(StringTable.GetCachedString581(), cardTapCount, requiredCount);
 						godMessageText.text = message;
-						if (molishTabCount >= requiredCount) {
+						if (cardTapCount >= requiredCount) {
 							Transition();
 						}
 					}));
 					break;
 				case 5:
-					SetRootRectTransformWithBlocker(-231, -540, 158, 45, GetIndexText(tutorialIndex));
+					SetFocusWithBlocker(-231, -540, 158, 45, GetIndexText(tutorialIndex));
 
-					GetRootRectTransform<Button>(StringTable.StringAt748())
+					GetRootComponent<Button>(StringTable.StringAt748())
 						.onClick.AddListener(Bridge(delegate {
 						Transition();
 					}));
@@ -205,34 +205,34 @@ namespace Bradario.PotionMaker
 					break;
 				case 6:
 					game.Transport.Price(ChanceValue.bfr);
-					SetRootRectTransform(227, -563, 239, 131, GetIndexText(tutorialIndex));
+					SetFocus(227, -563, 239, 131, GetIndexText(tutorialIndex));
 
-					GetRootRectTransform<Button>(StringTable.StringAt750())
+					GetRootComponent<Button>(StringTable.StringAt750())
 						.onClick.AddListener(Bridge(delegate {
 						Transition(2f);
 					}));
 					break;
 				case 7:
-					SetRootRectTransformWithBlocker(-231, -540, 158, 45, GetIndexText(tutorialIndex));
+					SetFocusWithBlocker(-231, -540, 158, 45, GetIndexText(tutorialIndex));
 
-					GetRootRectTransform<Button>(StringTable.StringAt748())
+					GetRootComponent<Button>(StringTable.StringAt748())
 						.onClick.AddListener(Bridge(delegate {
 						Transition();
 					}));
 
 					break;
 				case 8:
-					SetRootRectTransform(-232, -557, 239, 131, GetIndexText(tutorialIndex));
+					SetFocus(-232, -557, 239, 131, GetIndexText(tutorialIndex));
 
-					GetRootRectTransform<Button>(StringTable.StringAt751())
+					GetRootComponent<Button>(StringTable.StringAt751())
 						.onClick.AddListener(Bridge(delegate {
 						Transition(1f);
 					}));
 					break;
 				case 9:
-					SetRootRectTransform(-231, -434, 239, 130, GetIndexText(tutorialIndex));
+					SetFocus(-231, -434, 239, 130, GetIndexText(tutorialIndex));
 
-					GetRootRectTransform<Button>(StringTable.StringAt752())
+					GetRootComponent<Button>(StringTable.StringAt752())
 						.onClick.AddListener(Bridge(delegate {
 						Transition();
 					}));
@@ -244,7 +244,7 @@ namespace Bradario.PotionMaker
 						Dialogs.ShowUpgradesDialog();
 					}
 
-					SetRootRectTransform(-3, 223, 559, 304, GetIndexText(tutorialIndex));
+					SetFocus(-3, 223, 559, 304, GetIndexText(tutorialIndex));
 
 					game.AgreementReplaced += ((EventHandler<ItemEventArgs>)Bridge(delegate {
 						Transition(0.5f);
@@ -272,9 +272,9 @@ namespace Bradario.PotionMaker
 						Dialogs.ShowUpgradesDialog();
 					}
 
-					SetRootRectTransform(251, 420, 117, 111, GetIndexText(tutorialIndex));
+					SetFocus(251, 420, 117, 111, GetIndexText(tutorialIndex));
 
-					GetRootRectTransform<Button>(StringTable.StringAt753())
+					GetRootComponent<Button>(StringTable.StringAt753())
 						.onClick.AddListener(Bridge(delegate {
 						Transition();
 					}));
@@ -282,9 +282,9 @@ namespace Bradario.PotionMaker
 					isSkipButtonActive = false;
 					break;
 				case 13:
-					SetRootRectTransform(GetIndexText(tutorialIndex));
+					SetFocus(GetIndexText(tutorialIndex));
 
-					GetRootRectTransform<Button>(StringTable.StringAt748())
+					GetRootComponent<Button>(StringTable.StringAt748())
 						.onClick.AddListener(Bridge(delegate {
 						Transition();
 					}));
@@ -292,7 +292,7 @@ namespace Bradario.PotionMaker
 					isSkipButtonActive = false;
 					break;
 				case 14:
-					GetRootRectTransform<SideboardGUI>(StringTable.StringAt749())
+					GetRootComponent<SideboardGUI>(StringTable.StringAt749())
 						.AddCardsChangedListener((EventHandler)Bridge(delegate {
 						if (game.Capacity > 0) {
 							Transition(0.8f);
@@ -308,17 +308,17 @@ namespace Bradario.PotionMaker
 					Transition(0f);
 					break;
 				case 16:
-					SetRootRectTransform(275, 29, 150, 215, GetIndexText(tutorialIndex), Speaker.Pushcat);
+					SetFocus(275, 29, 150, 215, GetIndexText(tutorialIndex), Speaker.Pushcat);
 
-					GetRootRectTransform<Button>(StringTable.StringAt754())
+					GetRootComponent<Button>(StringTable.StringAt754())
 						.onClick.AddListener(Bridge(delegate {
 						Transition();
 					}));
 					break;
 				case 17:
-					SetRootRectTransformWithBlocker(0, 478, 552, 202, GetIndexText(tutorialIndex), Speaker.Pushcat);
+					SetFocusWithBlocker(0, 478, 552, 202, GetIndexText(tutorialIndex), Speaker.Pushcat);
 
-					GetRootRectTransform<Button>(StringTable.StringAt748())
+					GetRootComponent<Button>(StringTable.StringAt748())
 						.onClick.AddListener(Bridge(delegate {
 						Transition();
 					}));
@@ -342,44 +342,44 @@ namespace Bradario.PotionMaker
 		/// <summary>
 		/// フォーカスを外し、テキストを表示する
 		/// </summary>
-		void SetRootRectTransform(string text, Speaker messageBubbleType = Speaker.God)
+		void SetFocus(string text, Speaker speaker = Speaker.God)
 		{
 			// Text only: a zero-size focus, which also skips the tween. It goes through the
 			// WithBlocker variant, so the blocker is on.
-			SetRootRectTransformWithBlocker(0, DisplayConfig.Height, 0, 0, text, messageBubbleType);
+			SetFocusWithBlocker(0, DisplayConfig.Height, 0, 0, text, speaker);
 		}
 
-		void SetRootRectTransform(int x, int y, int width, int height, string text, Speaker messageBubbleType = Speaker.God)
+		void SetFocus(int x, int y, int width, int height, string text, Speaker speaker = Speaker.God)
 		{
-			SetRootRectTransform(x, y, width, height, text, messageBubbleType, true);
+			SetFocus(x, y, width, height, text, speaker, true);
 		}
 
-		void SetRootRectTransformWithBlocker(int x, int y, int width, int height, string text, Speaker messageBubbleType = Speaker.God)
+		void SetFocusWithBlocker(int x, int y, int width, int height, string text, Speaker speaker = Speaker.God)
 		{
-			SetRootRectTransform(x, y, width, height, text, messageBubbleType, false);
+			SetFocus(x, y, width, height, text, speaker, false);
 		}
 
 		/// <summary>
 		/// isBlocking true turns the blocker off and false turns it on, because the blocker is set
 		/// to !blockInput.
 		/// </summary>
-		void SetRootRectTransform(int x, int y, int width, int height, string text, Speaker messageBubbleType, bool isBlocking)
+		void SetFocus(int x, int y, int width, int height, string text, Speaker speaker, bool hideBlocker)
 		{
 			// 時間中に追加更新された場合はそれをキャンセルする
 			if(animationCoroutine != null) StopCoroutine(animationCoroutine);
 
-			animationCoroutine = SetRootRectTransformAnimation(x, y, width, height, text, messageBubbleType, isBlocking);
+			animationCoroutine = AnimateFocus(x, y, width, height, text, speaker, hideBlocker);
 			StartCoroutine(animationCoroutine);
 		}
 
-		IEnumerator SetRootRectTransformAnimation(float targetPosX, float targetPosY, float targetSizeX, float targetSizeY, string message, Speaker speaker, bool blockInput)
+		IEnumerator AnimateFocus(float targetPosX, float targetPosY, float targetSizeX, float targetSizeY, string message, Speaker speaker, bool hideBlocker)
 		{
 			Vector2 startAnchor = focusRectTransform.anchoredPosition;
 			Vector2 startSize = focusRectTransform.sizeDelta;
 			Vector2 targetPosition = new Vector2(targetPosX, targetPosY);
 			Vector2 targetSize = new Vector2(targetSizeX, targetSizeY);
 
-			blocker.SetActive(!blockInput);
+			blocker.SetActive(!hideBlocker);
 			focus.SetActive(true);
 			HideBubbleMessages();
 
@@ -426,19 +426,19 @@ namespace Bradario.PotionMaker
 			pushcatMessageText.gameObject.SetActive(false);
 
 			// Stops the running fade, so a hidden message is never animated afterwards.
-			if(routineCoroutine != null) StopCoroutine(routineCoroutine);
+			if(messageAnimationCoroutine != null) StopCoroutine(messageAnimationCoroutine);
 		}
 
 		/// <summary>
 		/// メッセージ欄にテキストをアニメーション表示する
 		/// </summary>
-		void ShowBubbleMessage(string text, Speaker messageBubbleType)
+		void ShowBubbleMessage(string text, Speaker speaker)
 		{
 			HideBubbleMessages();
 
 			Text targetText = null;
 			Text targetAnimatedText = null;
-			switch (messageBubbleType) {
+			switch (speaker) {
 				case Speaker.God:
 					targetText = godMessageText;
 					targetAnimatedText = godAnimatedMessageText;
@@ -457,8 +457,8 @@ namespace Bradario.PotionMaker
 
 			//テキストを表示したらアニメーション実行
 			if (!string.IsNullOrEmpty(text)) {
-				routineCoroutine = MessageAnimation(targetText, targetAnimatedText);
-				StartCoroutine(routineCoroutine);
+				messageAnimationCoroutine = MessageAnimation(targetText, targetAnimatedText);
+				StartCoroutine(messageAnimationCoroutine);
 			}
 		}
 
@@ -498,11 +498,11 @@ namespace Bradario.PotionMaker
 		/// <summary>
 		/// 指定時間後にアクションを実行する
 		/// </summary>
-		void ShowMessageAndSkip(float delay, Action animationEndAction)
+		void RunAfterDelay(float delay, Action action)
 		{
 			// Not wrapped by Bridge, so the callback runs after the delay even if the step has
 			// already advanced.
-			coroutineRunner.Start(DelayedActionTask(delay, animationEndAction));
+			coroutineRunner.Start(DelayedActionTask(delay, action));
 		}
 
 		IEnumerator DelayedActionTask(float seconds, Action callback)
@@ -519,7 +519,7 @@ namespace Bradario.PotionMaker
 
 		GameObject GetRootGameObject(string path)
 		{
-			var transform = GetRootRectTransform<Transform>(path);
+			var transform = GetRootComponent<Transform>(path);
 			if(transform != null) {
 				return transform.gameObject;
 			}
@@ -531,7 +531,7 @@ namespace Bradario.PotionMaker
 		/// The path is '/'-separated and relative to the canvas. Each segment matches a direct
 		/// child by exact name, and the first match wins.
 		/// </summary>
-		T GetRootRectTransform<T>(string path) where T : Component
+		T GetRootComponent<T>(string path) where T : Component
 		{
 			var result = canvasTransform;
 
@@ -560,9 +560,9 @@ namespace Bradario.PotionMaker
 			return Localizer.Get(string.Format(StringTable.StringAt756(), tutorialIndex));
 		}
 
-		StepEventBridge Bridge(Action<EventArgs> funcion)
+		StepEventBridge Bridge(Action<EventArgs> action)
 		{
-			return new StepEventBridge(this, funcion);
+			return new StepEventBridge(this, action);
 		}
 
 		/// <summary>
@@ -571,53 +571,53 @@ namespace Bradario.PotionMaker
 		/// </summary>
 		sealed class StepEventBridge
 		{
-			readonly TutorialSystem ss;
+			readonly TutorialSystem tutorial;
 			readonly int initTutorialIndex;
-			readonly Action<EventArgs> funcion;
+			readonly Action<EventArgs> action;
 
-			public StepEventBridge(TutorialSystem ss, Action<EventArgs> funcion)
+			public StepEventBridge(TutorialSystem tutorial, Action<EventArgs> action)
 			{
-				this.ss = ss;
-				this.initTutorialIndex = ss.tutorialIndex;
-				this.funcion = funcion;
+				this.tutorial = tutorial;
+				this.initTutorialIndex = tutorial.tutorialIndex;
+				this.action = action;
 			}
 
 			/// <summary>
 			/// These conversions let one bridge serve each event type. Every one except
 			/// DataCallback passes EventArgs.Empty.
 			/// </summary>
-			public static implicit operator EventHandler(StepEventBridge ss)
+			public static implicit operator EventHandler(StepEventBridge bridge)
 			{
 				return delegate(object sender, EventArgs e) { 
-					if(ss.initTutorialIndex == ss.ss.tutorialIndex) ss.funcion(EventArgs.Empty);
+					if(bridge.initTutorialIndex == bridge.tutorial.tutorialIndex) bridge.action(EventArgs.Empty);
 				};
 			}
 
-			public static implicit operator EventHandler<ItemEventArgs>(StepEventBridge ss)
+			public static implicit operator EventHandler<ItemEventArgs>(StepEventBridge bridge)
 			{
 				return delegate(object sender, ItemEventArgs e) {
-					if(ss.initTutorialIndex == ss.ss.tutorialIndex) ss.funcion(EventArgs.Empty);
+					if(bridge.initTutorialIndex == bridge.tutorial.tutorialIndex) bridge.action(EventArgs.Empty);
 				};
 			}
 
-			public static implicit operator Action(StepEventBridge ss)
+			public static implicit operator Action(StepEventBridge bridge)
 			{
 				return delegate {
-					if(ss.initTutorialIndex == ss.ss.tutorialIndex) ss.funcion(EventArgs.Empty);
+					if(bridge.initTutorialIndex == bridge.tutorial.tutorialIndex) bridge.action(EventArgs.Empty);
 				};
 			}
 
-			public static implicit operator UnityEngine.Events.UnityAction(StepEventBridge ss)
+			public static implicit operator UnityEngine.Events.UnityAction(StepEventBridge bridge)
 			{
 				return delegate {
-					if(ss.initTutorialIndex == ss.ss.tutorialIndex) ss.funcion(EventArgs.Empty);
+					if(bridge.initTutorialIndex == bridge.tutorial.tutorialIndex) bridge.action(EventArgs.Empty);
 				};
 			}
 
-			public static implicit operator Callbacks.DataCallback<Assignment>(StepEventBridge ss)
+			public static implicit operator Callbacks.DataCallback<Assignment>(StepEventBridge bridge)
 			{
 				return delegate(object sender, EventArgsBox<Assignment> e) {
-					if(ss.initTutorialIndex == ss.ss.tutorialIndex) ss.funcion(e);
+					if(bridge.initTutorialIndex == bridge.tutorial.tutorialIndex) bridge.action(e);
 				};
 			}
 		}

@@ -47,8 +47,8 @@ namespace Bradario.PotionMaker
 		[Lifecycle]
 		void Start()
 		{
-			var gc = SessionManager.Instance().State();
-			gc.TierChanged += SpeakerChanged;
+			var city = SessionManager.Instance().State();
+			city.TierChanged += SpeakerChanged;
 			SpeakerChanged(this, EventArgs.Empty);
 		}
 
@@ -69,8 +69,8 @@ namespace Bradario.PotionMaker
 				Destroy(currentCharacter.gameObject);
 			}
 
-			var gc = SessionManager.Instance().State();
-			var assetObject = characters[gc.Tier.bur];
+			var city = SessionManager.Instance().State();
+			var assetObject = characters[city.Tier.bur];
 			var instance = (GameObject)Instantiate(assetObject);
 			var instanceTransform = instance.transform;
 			// false keeps the prefab's local position, rotation and scale under this transform.

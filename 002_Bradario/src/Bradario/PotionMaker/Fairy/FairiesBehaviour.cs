@@ -54,31 +54,31 @@ namespace Bradario.PotionMaker.Fairy
 
         void AddFairy(StockSlot slot)
         {
-            var fabFairyBehaviour = fairyPrefabs[slot.GetItem().AssetKey];
+            var prefab = fairyPrefabs[slot.GetItem().AssetKey];
 
-            var obj = (GameObject)Object.Instantiate(fabFairyBehaviour);
+            var obj = (GameObject)Object.Instantiate(prefab);
             var behaviour = obj.GetComponent<FairyBehaviour>();
-            behaviour.A(new Vector2(267f, -212f));
-            behaviour.a(slot);
+            behaviour.SetPosition(new Vector2(267f, -212f));
+            behaviour.SetSlot(slot);
 
             RectTransform rectTransform = obj.GetComponent<RectTransform>();
             // false keeps the prefab's local layout instead of preserving its world position.
             rectTransform.SetParent(this.root, false);
             this.fairies.Add(behaviour);
-            behaviour.b();
+            behaviour.PlayAnimations();
         }
 
         void RemoveFairy(StockSlot slot)
         {
             for (int i = 0; i < this.fairies.Count; ++i)
             {
-                var cur = this.fairies[i];
+                var fairy = this.fairies[i];
                 // Matches by reference and removes only the first fairy for the slot. An unknown
                 // slot changes nothing. The fairy leaves the list before C is called on it.
-                if (ReferenceEquals(cur.A(), slot))
+                if (ReferenceEquals(fairy.GetSlot(), slot))
                 {
                     this.fairies.RemoveAt(i);
-                    cur.C();
+                    fairy.Remove();
                     break;
                 }
             }

@@ -13,17 +13,17 @@ namespace Bradario.PotionMaker.Fairy
         /// <summary>
         /// Places the fairy at a position of the world's fairy layer.
         /// </summary>
-        public void A(Vector2 position)
+        public void SetPosition(Vector2 position)
         {
             this.GetComponent<RectTransform>().anchoredPosition = position;
         }
 
-        public void a(StockSlot slot)
+        public void SetSlot(StockSlot slot)
         {
             this.slot = slot;
         }
 
-        public StockSlot A()
+        public StockSlot GetSlot()
         {
             return this.slot;
         }
@@ -31,7 +31,7 @@ namespace Bradario.PotionMaker.Fairy
         /// <summary>
         /// Plays the fairy's animation steps, which rest disabled on the prefab.
         /// </summary>
-        public void b()
+        public void PlayAnimations()
         {
             foreach (AnimationBase step in this.GetComponentsInChildren<AnimationBase>(true))
             {
@@ -42,7 +42,7 @@ namespace Bradario.PotionMaker.Fairy
         /// <summary>
         /// Takes the fairy out of the world.
         /// </summary>
-        public void C()
+        public void Remove()
         {
             Destroy(this.gameObject);
         }

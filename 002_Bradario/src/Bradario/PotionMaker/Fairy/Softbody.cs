@@ -6,7 +6,7 @@ namespace Bradario.PotionMaker.Fairy
 	public sealed class Softbody : MonoBehaviour
 	{
 		private Collections.CoroutineRunner
-			_Coroutine;
+			coroutine;
 
 		public AnimationCurve scaleXCurve;
 		public AnimationCurve scaleYCurve;
@@ -21,17 +21,17 @@ namespace Bradario.PotionMaker.Fairy
 		#region MonoBehaviour Events
 
 		[Collections.Lifecycle]
-		private void Awake() => this._Coroutine = new(this);
+		private void Awake() => this.coroutine = new(this);
 
 		[Collections.Lifecycle]
-		private void OnEnable() => this._Coroutine.Start(this.this_Coroutine());
+		private void OnEnable() => this.coroutine.Start(this.AnimateScale());
 
 		[Collections.Lifecycle]
-		private void OnDisable() => this._Coroutine.Stop();
+		private void OnDisable() => this.coroutine.Stop();
 
 		#endregion
 
-		private IEnumerator this_Coroutine()
+		private IEnumerator AnimateScale()
 		{
 			yield return null;
 
@@ -40,19 +40,19 @@ namespace Bradario.PotionMaker.Fairy
 
 			float
 				startTime = Time.time,
-				d;
+				phase;
 
 			while( true ) {
 				// Phase d wraps into [0,1) every 1/speed seconds. For example, with speed 2 and
 				// 0.7 s elapsed, 1.4 % 1 gives 0.4.
-				d = ((Time.time - startTime) * this.speed) % 1.0f;
+				phase = ((Time.time - startTime) * this.speed) % 1.0f;
 
 				// Each axis is minScale plus the curve value times scaleSize, so a curve value of
 				// 1 with the defaults gives 0.9 + 0.1 = 1.0. Z stays at 1.
 				transform.localScale =
 					new Vector3(
-						this.minScale.x + (this.scaleXCurve.Evaluate(d) * this.scaleSize.x),
-						this.minScale.y + (this.scaleYCurve.Evaluate(d) * this.scaleSize.y),
+						this.minScale.x + (this.scaleXCurve.Evaluate(phase) * this.scaleSize.x),
+						this.minScale.y + (this.scaleYCurve.Evaluate(phase) * this.scaleSize.y),
 						1f
 						);
 
