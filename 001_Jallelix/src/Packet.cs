@@ -33,7 +33,7 @@ namespace Jallelix
         public void Write(BinaryWriter writer)
         {
             writer.Write(this.Id);
-            writer.Write((IBinarySerializable)this.SessionToken);
+            writer.Write(this.SessionToken);
             writer.WriteArray<IMessage>(this.Messages, IMessageExtension.Serialize);
         }
     }

@@ -16,7 +16,7 @@ namespace Jallelix
 
             using (MemoryStream stream = new MemoryStream(1024))
             using (BinaryWriter writer = new BinaryWriter(stream)) {
-                writer.Write((IBinarySerializable)input);
+                writer.Write(input);
 
                 // Length of the uncompressed serialized packet, stored ahead of the compressed
                 // data so Decode can size its buffer.

@@ -41,12 +41,12 @@ namespace Jallelix
         /// Sets the server's address as host:port; the setting GAME_SERVER names another server
         /// instead.
         /// </summary>
-        protected void A(string address)
+        protected void SetAddress(string address)
         {
             this.address = Environment.GetEnvironmentVariable("GAME_SERVER") ?? address;
         }
 
-        protected List<MessageCallbackGroup> B()
+        protected List<MessageCallbackGroup> GetCallbackGroups()
         {
             return this.groups;
         }

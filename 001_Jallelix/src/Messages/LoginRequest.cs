@@ -18,7 +18,7 @@ namespace Jallelix.Messages
         /// the holder of the matching private key can read the token.
         /// </summary>
         private LoginRequest(AuthenticatorTypeId authenticator, PublicKey key, IDictionary<string, JsonValue> body, bool registerIfNotExist)
-            : this(authenticator, RSA.Encrypt(key, Encoding.UTF8.GetBytes(new JsonValue((IEnumerable<KeyValuePair<string, JsonValue>>)body).ToString())), registerIfNotExist)
+            : this(authenticator, RSA.Encrypt(key, Encoding.UTF8.GetBytes(new JsonValue(body).ToString())), registerIfNotExist)
         {
         }
 

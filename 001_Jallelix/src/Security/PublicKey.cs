@@ -9,13 +9,13 @@ namespace Jallelix.Security
         private readonly string source;
         private readonly RSAParameters parameters;
 
-        public PublicKey(string s)
+        public PublicKey(string base64)
         {
             // The key is base64 of a raw 128-byte modulus followed by a 3-byte exponent, that is a
             // 1024-bit key.
-            using (var stream = new MemoryStream(Convert.FromBase64String(s), false)) {
+            using (var stream = new MemoryStream(Convert.FromBase64String(base64), false)) {
                 using (var reader = new BinaryReader(stream)) {
-                    this.source = s;
+                    this.source = base64;
                     this.parameters = new RSAParameters();
                     // ReadBytes returns fewer bytes rather than throwing if the data is short.
                     this.parameters.Modulus = reader.ReadBytes(0x80);

@@ -20,15 +20,15 @@ namespace Jallelix.Security
                 }
 
                 // Number of blocks, rounded up; for example 250 bytes at 117 each give 3 blocks.
-                int blockLength = source.Length / maxLength;
+                int blockCount = source.Length / maxLength;
 
                 if ((source.Length % maxLength) > 0) {
-                    blockLength++;
+                    blockCount++;
                 }
 
                 // Each block encrypts to exactly keySize bytes, so the output is blocks times
                 // keySize.
-                byte[] result = new byte[blockLength * keySize];
+                byte[] result = new byte[blockCount * keySize];
 
                 byte[] buffer = new byte[maxLength];
 

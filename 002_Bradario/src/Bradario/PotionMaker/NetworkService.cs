@@ -38,8 +38,8 @@ namespace Bradario.PotionMaker
             // The first instance wins. A later one still runs, but Instance() keeps returning the
             // first.
             if(instance == null) { instance = this; }
-            A(StringTable.GetString1157());
-            B().Add(new Jallelix.MessageCallbackGroup.Builder().Catch<Callbacks.ErrorMessage>((response) => {
+            SetAddress(StringTable.GetString1157());
+            GetCallbackGroups().Add(new Jallelix.MessageCallbackGroup.Builder().Catch<Callbacks.ErrorMessage>((response) => {
                 Bradario.PotionMaker.GUI.Dialogs.ShowMessageBox(
                     Callbacks.Localizer.Get(StringTable.GetString346()),
                     Callbacks.Localizer.Get(response.Message),
