@@ -57,7 +57,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// 애니메이션 실행기.
         /// </summary>
-        private CoroutineRunner timer;
+        private CoroutineRunner animationRunner;
 
         /// <summary>
         /// 인스펙터에서 초기화합니다. (한 번만 호출됨)
@@ -73,14 +73,14 @@ namespace Bradario.PotionMaker.GUI
             firstPosition = rectTrans.anchoredPosition;
             // Positions come from the inspector layout, and the label rises 200 units from there.
             lastPosition = firstPosition + new Vector2(0, 200);
-            timer = new CoroutineRunner(this);
+            animationRunner = new CoroutineRunner(this);
 
             // 이벤트 설정
             CityModel game = SessionManager.Instance().State();
-            game.TransportChanged += OnMaterialSynthesized;
+            game.TransportChanged += OnAssignmentChanged;
             // Hooks the current assignment at start by replaying a change from null to
             // game.Transport.
-            OnMaterialSynthesized(game, new EventArgsBox<Assignment>(null, game.Transport));
+            OnAssignmentChanged(game, new EventArgsBox<Assignment>(null, game.Transport));
 
             // 초기화
             myself.SetActive(false);
@@ -104,14 +104,14 @@ namespace Bradario.PotionMaker.GUI
         private void OnDestroy()
         {
             CityModel game = SessionManager.Instance().State();
-            game.TransportChanged -= OnMaterialSynthesized;
-            OnMaterialSynthesized(game, new EventArgsBox<Assignment>(game.Transport, null));
+            game.TransportChanged -= OnAssignmentChanged;
+            OnAssignmentChanged(game, new EventArgsBox<Assignment>(game.Transport, null));
         }
 
         /// <summary>
         /// 이벤트 설정.
         /// </summary>
-        private void OnMaterialSynthesized(object sender, EventArgsBox<Assignment> e)
+        private void OnAssignmentChanged(object sender, EventArgsBox<Assignment> e)
         {
             // The old assignment is unhooked first, so its coins no longer raise this label.
             if (e.OldValue != null)
@@ -131,7 +131,7 @@ namespace Bradario.PotionMaker.GUI
         {
             myself.SetActive(true);
             // e.Start is shown as the base amount and e.Length as the bonus.
-            timer.Start(ShowGainedCoin(e.Start, e.Length));
+            animationRunner.Start(ShowGainedCoin(e.Start, e.Length));
         }
 
         /// <summary>

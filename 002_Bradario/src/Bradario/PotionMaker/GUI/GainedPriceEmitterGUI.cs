@@ -36,7 +36,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// 표시 중인 Gained Price.
         /// </summary>
-        private List<GainedPriceGUI> list;
+        private List<GainedPriceGUI> activeLabels;
 
         /// <summary>
         /// 인스펙터에서 초기화합니다. (한 번만 호출됨)
@@ -46,11 +46,11 @@ namespace Bradario.PotionMaker.GUI
         {
             bufferTransform = transform;
             buffer = CardPool.Create(bufferTransform, prefab, 2);
-            list = new List<GainedPriceGUI>(64);
+            activeLabels = new List<GainedPriceGUI>(64);
             CityModel game = SessionManager.Instance().State();
             // Hooks the current assignment now, and each later one through MaterialSynthesized.
             SetContext(game.Transport);
-            game.TransportChanged += Game_MaterialSynthesized;
+            game.TransportChanged += Game_AssignmentChanged;
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Bradario.PotionMaker.GUI
         [Lifecycle]
         private void OnDestroy()
         {
-            SessionManager.Instance().State().TransportChanged -= Game_MaterialSynthesized;
+            SessionManager.Instance().State().TransportChanged -= Game_AssignmentChanged;
             SetContext(null);
         }
 
@@ -70,14 +70,14 @@ namespace Bradario.PotionMaker.GUI
         private void Update()
         {
             float dt = Time.deltaTime;
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < activeLabels.Count; i++)
             {
-                GainedPriceGUI gain = list[i];
+                GainedPriceGUI gain = activeLabels[i];
                 if (gain.Advance(dt)) continue;
 
                 // Removing at i shifts the next label into index i, so --i keeps it from being
                 // skipped.
-                list.RemoveAt(i);
+                activeLabels.RemoveAt(i);
                 --i;
                 // A label goes back to the pool once Advance reports false.
                 buffer.Recycle(gain.gameObject);
@@ -107,7 +107,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// 이벤트 처리.
         /// </summary>
-        private void Game_MaterialSynthesized(object sender, EventArgsBox<Assignment> e)
+        private void Game_AssignmentChanged(object sender, EventArgsBox<Assignment> e)
         {
             SetContext(e.NewValue);
         }
@@ -140,7 +140,7 @@ namespace Bradario.PotionMaker.GUI
             gain.Show(text);
             // The newest label draws on top of older ones.
             gain.Rect.SetAsLastSibling();
-            list.Add(gain);
+            activeLabels.Add(gain);
         }
     }
 }

@@ -89,11 +89,11 @@ namespace Bradario.PotionMaker.GUI
         {
             // A label lives one second. It rises 100 units, grows to 1.5 within 0.1 s, settles to
             // 1 by 0.3 s, and fades between 0.4 s and 0.7 s.
-            float fadeInTime = 1.0f;
+            float lifetime = 1.0f;
             RectTransform rectTrans = Rect;
             elapsed += deltaTime;
             rectTrans.anchoredPosition = Vector2.Lerp(firstPosition, lastPosition,
-                                                      Easing.EaseOut(elapsed / fadeInTime));
+                                                      Easing.EaseOut(elapsed / lifetime));
             if (elapsed < 0.1f)
             {
                 float scale = Easing.Lerp(1f, 1.5f, Easing.Bounce(elapsed / 0.1f));
@@ -119,7 +119,7 @@ namespace Bradario.PotionMaker.GUI
             }
             // Returns false once a full second has passed, and the emitter then recycles the
             // label.
-            return elapsed < fadeInTime;
+            return elapsed < lifetime;
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// 시간 초기값.
         /// </summary>
-        private float firstTime;
+        private float shownTime;
 
         /// <summary>
         /// 내용을 설정합니다.
@@ -41,7 +41,7 @@ namespace Bradario.PotionMaker.GUI
         {
             base.OnEnable();
             // The start time is taken on every enable, so each showing gets its own delay.
-            firstTime = Time.time;
+            shownTime = Time.time;
             Sound2D.Play(showAudioClip);
         }
 
@@ -50,9 +50,9 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         public override void OnPointerClick(PointerEventData eventData)
         {
-            float deltaTime = Time.time - firstTime;
+            float elapsed = Time.time - shownTime;
             // Clicks within 2 s of showing are ignored. Time.time follows Time.timeScale.
-            if (deltaTime > 2f)
+            if (elapsed > 2f)
             {
                 Close();
             }

@@ -110,7 +110,7 @@ namespace Bradario.PotionMaker.GUI
 
                 // The first pass parents each icon and sums the slot widths. Each slot is Margin +
                 // width + Margin, so two 100-wide icons give x = 220.
-                List<RectTransform> instantiatedRewardTransformes = new List<RectTransform>(instantiatedRewards.Count);
+                List<RectTransform> instantiatedRewardTransforms = new List<RectTransform>(instantiatedRewards.Count);
 
                 foreach (GameObject instantiatedReward in instantiatedRewards)
                 {
@@ -118,14 +118,14 @@ namespace Bradario.PotionMaker.GUI
                     instantiatedRewardTransform.SetParent(this.iconsTransform, false);
 
                     x += Margin + instantiatedRewardTransform.sizeDelta.x + Margin;
-                    instantiatedRewardTransformes.Add(instantiatedRewardTransform);
+                    instantiatedRewardTransforms.Add(instantiatedRewardTransform);
                 }
 
                 // The row is centred on the parent. For x = 220 the start is -110, and icon
                 // centres land at -55 and 55.
                 float rewardX = -x * 0.5f;
 
-                foreach (RectTransform instantiatedRewardTransform in instantiatedRewardTransformes)
+                foreach (RectTransform instantiatedRewardTransform in instantiatedRewardTransforms)
                 {
                     float slotWidth = Margin + instantiatedRewardTransform.sizeDelta.x + Margin;
                     instantiatedRewardTransform.anchoredPosition = new Vector2(rewardX + slotWidth * 0.5f, 0.0f);
@@ -158,8 +158,8 @@ namespace Bradario.PotionMaker.GUI
         {
             if (show)
             {
-                RectTransform t = text.rectTransform;
-                t.anchoredPosition = new Vector2(t.anchoredPosition.x, y);
+                RectTransform lineTransform = text.rectTransform;
+                lineTransform.anchoredPosition = new Vector2(lineTransform.anchoredPosition.x, y);
                 text.gameObject.SetActive(show);
                 text.text = value;
                 y -= 35.0f;

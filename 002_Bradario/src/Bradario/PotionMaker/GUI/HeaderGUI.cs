@@ -61,7 +61,7 @@ namespace Bradario.PotionMaker.GUI
             city.StorageIncreased += this.OnUserUpdated;
             city.StorageDecreased += this.OnUserUpdated;
             city.Roads.Summoned += this.OnPushcatSummoned;
-            city.Roads.Dismissed += this.HandlePushcatDemissed;
+            city.Roads.Dismissed += this.OnPushcatDismissed;
 
             // Cached because RefreshPushcatButton toggles this object's active state.
             this.summonPushcatButtonObject = this.summonPushcatButton.gameObject;
@@ -181,16 +181,16 @@ namespace Bradario.PotionMaker.GUI
             Galvovia.Sound2D.Play(this.summonPushcatAudioClip);
         }
 
-        private void HandlePushcatDemissed(object sender, EventArgs e)
+        private void OnPushcatDismissed(object sender, EventArgs e)
         {
             this.RefreshPushcatButton();
         }
 
         private void RefreshPushcatButton()
         {
-            bool check = SessionManager.Instance().State().Roads.Count < GameLimits.MaxPushcats;
-            this.summonPushcatButtonObject.SetActive(check);
-            this.disabledSummonPushcatButtonObject.SetActive(!check);
+            bool canSummon = SessionManager.Instance().State().Roads.Count < GameLimits.MaxPushcats;
+            this.summonPushcatButtonObject.SetActive(canSummon);
+            this.disabledSummonPushcatButtonObject.SetActive(!canSummon);
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace Bradario.PotionMaker.GUI
             this.layoutPending = false;
         }
 
-        public new void Manager()
+        public void CollapseAll()
         {
             foreach (HelpTopicGUI helpTopicGUI in this.topics)
             {

@@ -69,14 +69,14 @@ namespace Bradario.PotionMaker.GUI
 		/// </summary>
 		public int GetHeight()
 		{
-			int num = 45;
+			int height = 45;
 			if (this.IsExpanded())
 			{
-				num += 10;
+				height += 10;
 				Bounds bounds = RectTransformUtility.CalculateRelativeRectTransformBounds(this.descriptionTransform);
-				num += (int)(bounds.extents.y * 2f);
+				height += (int)(bounds.extents.y * 2f);
 			}
-			return num;
+			return height;
 		}
 
 		public bool IsExpanded()

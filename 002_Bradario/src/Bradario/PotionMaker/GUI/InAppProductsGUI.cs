@@ -45,24 +45,24 @@ namespace Bradario.PotionMaker.GUI
 			EffectUtility.DestroyChildren(this.itemContainerTransform);
 			if (BillingFacade.IsReady())
 			{
-				float num = 0f;
+				float rowY = 0f;
 				foreach (StoreProduct inAppProduct in Store.GetProducts())
 				{
-					GameObject gameObject = null;
+					GameObject row = null;
 					if (inAppProduct.IsPackage())
 					{
-						gameObject = Object.Instantiate<GameObject>(this.packageItemPrefab);
+						row = Object.Instantiate<GameObject>(this.packageItemPrefab);
 					}
 					else
 					{
-						gameObject = Object.Instantiate<GameObject>(this.itemPrefab);
+						row = Object.Instantiate<GameObject>(this.itemPrefab);
 					}
-					RectTransform rectTransform = (RectTransform)gameObject.transform;
+					RectTransform rectTransform = (RectTransform)row.transform;
 					rectTransform.SetParent(this.itemContainerTransform, false);
 					// Rows stack downward, each offset by the height of the rows above it.
-					rectTransform.anchoredPosition = new Vector2(0.0f, num);
-					gameObject.GetComponent<InAppProductGUI>().SetProduct(inAppProduct);
-					num -= rectTransform.sizeDelta.y;
+					rectTransform.anchoredPosition = new Vector2(0.0f, rowY);
+					row.GetComponent<InAppProductGUI>().SetProduct(inAppProduct);
+					rowY -= rectTransform.sizeDelta.y;
 				}
 				return;
 			}

@@ -22,7 +22,7 @@ namespace Bradario.PotionMaker.GUI
 		/// Equipment shows its description and stats, companions show stats only, and other items
 		/// clear the stats. Passing trace plays the congratulation.
 		/// </summary>
-		public void ShowItem(IPotionItem item, bool trace)
+		public void ShowItem(IPotionItem item, bool showCongratulation)
 		{
 			this.itemSlot.ShowItem(item);
 			CityModel city = SessionManager.Instance().State();
@@ -44,7 +44,7 @@ namespace Bradario.PotionMaker.GUI
 				this.descriptionText.text = string.Empty;
 				this.statsText.text = string.Empty;
 			}
-			if (trace)
+			if (showCongratulation)
 			{
 				this.ShowCongratulation();
 			}

@@ -39,14 +39,14 @@ namespace Bradario.PotionMaker.GUI
             this.headerText.text = header;
             this.messageText.text = message;
             this.firstButtonText.text = firstLabel;
-            this.firstButtonArrow.localRotation = Arrow(firstDirection);
+            this.firstButtonArrow.localRotation = ArrowRotation(firstDirection);
             this.secondButton.gameObject.SetActive(secondLabel != null);
             this.secondButtonText.text = secondLabel;
-            this.secondButtonArrow.localRotation = Arrow(secondDirection);
+            this.secondButtonArrow.localRotation = ArrowRotation(secondDirection);
             this.closed = callback;
         }
 
-        private static Quaternion Arrow(Direction direction)
+        private static Quaternion ArrowRotation(Direction direction)
         {
             switch (direction)
             {

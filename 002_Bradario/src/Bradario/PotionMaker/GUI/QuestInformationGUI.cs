@@ -74,11 +74,11 @@ namespace Bradario.PotionMaker.GUI
             if (goal != null)
             {
                 var goalFormat = string.Format(StringTable.StringAt1034(), quest.GetQuantity(), goal.GetName());
-                var targetHintFormat = goal.GetSummary();
+                var targetHint = goal.GetSummary();
 
                 // The goal text is wrapped in orange before being placed into the generated
                 // speech.
-                this.speechText.text = quest.Sender().GetDefinition().PickAndGenerate(player.Tier, quest.Prototype().Label, Palette.WrapOrange(goalFormat), targetHintFormat);
+                this.speechText.text = quest.Sender().GetDefinition().PickAndGenerate(player.Tier, quest.Prototype().Label, Palette.WrapOrange(goalFormat), targetHint);
             }
             else
             {
@@ -152,7 +152,7 @@ namespace Bradario.PotionMaker.GUI
             
             // Filled once here so the dialog is complete before the first timer tick or
             // dialog-closed event.
-            this.UpdateSpeechDependencyElements();
+            this.UpdateExplorationElements();
             this.UpdateTimeRemainingsText();
         }
 
@@ -234,7 +234,7 @@ namespace Bradario.PotionMaker.GUI
         /// sendExplorationObject is assigned, explorationsObject, explorationsText and
         /// explorationsIcon must be assigned too.
         /// </summary>
-        private void UpdateSpeechDependencyElements()
+        private void UpdateExplorationElements()
         {
             // 탐사 상태 갱신
             if (this.sendExplorationObject != null)
@@ -242,15 +242,15 @@ namespace Bradario.PotionMaker.GUI
                 if (this.quest.Sender().GetDefinition().CanExplore)
                 {
                     var player = SessionManager.Instance().State();
-                    var statusManager = player.Disasters;
-                    var status = statusManager.FindBySoil(this.quest.Sender());
+                    var explorations = player.Disasters;
+                    var exploration = explorations.FindBySoil(this.quest.Sender());
 
-                    if (status != null)
+                    if (exploration != null)
                     {
                         this.sendExplorationObject.SetActive(false);
                         this.explorationsObject.SetActive(true);
 
-                        if (status.IsReady())
+                        if (exploration.IsReady())
                         {
                             this.explorationsText.text = Localizer.Get(StringTable.StringAt1038());
                             this.explorationsIcon.sprite = this.positiveIconSprite;
@@ -265,7 +265,7 @@ namespace Bradario.PotionMaker.GUI
                             this.explorationsIcon.SetNativeSize();
                         }
                     }
-                    else if (statusManager.Count >= statusManager.Capacity())
+                    else if (explorations.Count >= explorations.Capacity())
                     {
                         // Every exploration slot is taken, so a notice with the negative icon
                         // replaces the send option.
@@ -362,7 +362,7 @@ namespace Bradario.PotionMaker.GUI
 
         private void HandleDialogClosed(object sender, EventArgs e)
         {
-            this.UpdateSpeechDependencyElements();
+            this.UpdateExplorationElements();
         }
     }
 }

@@ -22,7 +22,7 @@ public sealed partial class RemoteEventButtonGUI : ResultPopupBase
 	public Image image;
 	public Sprite newEventSprite;
 	public ParticleSystem loadedFx;
-	private TimedOffer fevt;
+	private TimedOffer loadedEvent;
 	private string newEventName;
 	private CoroutineRunner showPopupChecker;
 
@@ -48,24 +48,24 @@ public sealed partial class RemoteEventButtonGUI : ResultPopupBase
 	{
 		get
 		{
-			return this.fevt;
+			return this.loadedEvent;
 		}
 		// Detaches from the old offer before attaching to the new one. Null hides the button.
 		// Otherwise the sprite is loaded from the offer's bundle.
 		set
 		{
-			if (this.fevt != null)
+			if (this.loadedEvent != null)
 			{
-				this.fevt.RemoveChanged(new EventHandler(OnPointGained));
+				this.loadedEvent.RemoveChanged(new EventHandler(OnPointGained));
 			}
 
-			this.fevt = value;
+			this.loadedEvent = value;
 
-			if (this.fevt != null)
+			if (this.loadedEvent != null)
 			{
-				this.fevt.AddChanged(new EventHandler(OnPointGained));
-				AssetBundle ab = (AssetBundle)this.fevt.Bundle;
-				this.image.sprite = (Sprite)ab.LoadAsset(StringTable.StringAt1045(), typeof(Sprite));
+				this.loadedEvent.AddChanged(new EventHandler(OnPointGained));
+				AssetBundle bundle = (AssetBundle)this.loadedEvent.Bundle;
+				this.image.sprite = (Sprite)bundle.LoadAsset(StringTable.StringAt1045(), typeof(Sprite));
 				this.image.SetNativeSize();
 				gameObject.SetActive(true);
 			}
@@ -78,7 +78,7 @@ public sealed partial class RemoteEventButtonGUI : ResultPopupBase
 
 	protected override bool ShouldBeVisible
 	{
-		get { return this.fevt != null && this.fevt.IsWithinWindow(); }
+		get { return this.loadedEvent != null && this.loadedEvent.IsWithinWindow(); }
 	}
 
 	/// <summary>
@@ -99,13 +99,13 @@ public sealed partial class RemoteEventButtonGUI : ResultPopupBase
 	/// <summary>
 	/// Matches the offer's Revision against slot.
 	/// </summary>
-	public static void UpdateSlot(TimedOffer fevt)
+	public static void UpdateSlot(TimedOffer offer)
 	{
 		for (int i = 0; i < instances.Count; i++)
 		{
-			if (instances[i].slot == fevt.Revision)
+			if (instances[i].slot == offer.Revision)
 			{
-				instances[i].LoadEvent(fevt);
+				instances[i].LoadEvent(offer);
 				break;
 			}
 		}
@@ -121,9 +121,9 @@ public sealed partial class RemoteEventButtonGUI : ResultPopupBase
 		gameObject.SetActive(true);
 	}
 
-	private void LoadEvent(TimedOffer fevt)
+	private void LoadEvent(TimedOffer offer)
 	{
-		this.LoadedEvent = fevt;
+		this.LoadedEvent = offer;
 		this.newEventName = null;
 	}
 
@@ -145,9 +145,9 @@ public sealed partial class RemoteEventButtonGUI : ResultPopupBase
 
 	public override void OnPointerClick(PointerEventData eventData)
 	{
-		if (this.fevt != null)
+		if (this.loadedEvent != null)
 		{
-			Dialogs.ShowRemoteEvent(this.fevt);
+			Dialogs.ShowRemoteEvent(this.loadedEvent);
 		}
 		else
 		{

@@ -67,7 +67,7 @@ namespace Bradario.PotionMaker.GUI
                 this.gameObject.SetActive(true);
                 // The flying root stays hidden until the scheduled launch.
                 this.rootObject.SetActive(false);
-                this.ScheduleTask();
+                this.ScheduleLaunch();
             }
             else
             {
@@ -75,7 +75,7 @@ namespace Bradario.PotionMaker.GUI
             }
         }
 
-        private void StartDestroy()
+        private void Launch()
         {
             // Checked again because conditions may change during the scheduling delay.
             if (this.CanStart == false)
@@ -110,33 +110,33 @@ namespace Bradario.PotionMaker.GUI
 
             if (this.CanStart == true)
             {
-                this.ScheduleTask();
+                this.ScheduleLaunch();
             }
         }
 
-        private void ScheduleTask()
+        private void ScheduleLaunch()
         {
             var now = System.DateTime.Now;
             // The next launch is the last close time plus 60 s; with no stored time it counts from
             // now. For example, a close 20 s ago gives a wait of 40 s.
             var scheduledTime = PlayerPrefsDate.GetDateOrDefault(StringTable.GetCachedString586(), System.DateTime.Now) + System.TimeSpan.FromSeconds(60.0);
-            var span = (float)(scheduledTime - now).TotalSeconds;
+            var delay = (float)(scheduledTime - now).TotalSeconds;
 
-            if (span < 0.0)
+            if (delay < 0.0)
             {
                 // More than 60 s have already passed, so the launch follows after a short random
                 // 5–8 s.
-                span = UnityEngine.Random.Range(5.0f, 8.0f);
+                delay = UnityEngine.Random.Range(5.0f, 8.0f);
             }
 
-            this.scheduleTasks.Start(this.Delay(span));
+            this.scheduleTasks.Start(this.LaunchAfter(delay));
         }
 
         // Coroutines
-        private IEnumerator Delay(float time)
+        private IEnumerator LaunchAfter(float seconds)
         {
-            yield return new WaitForSeconds(time);
-            this.StartDestroy();
+            yield return new WaitForSeconds(seconds);
+            this.Launch();
         }
 
         private IEnumerator WaitForRocketMotion()

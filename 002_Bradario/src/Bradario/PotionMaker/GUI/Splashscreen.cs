@@ -38,8 +38,8 @@ namespace Bradario.PotionMaker.GUI
             this.elapsed += Time.deltaTime;
             var color = this.tapToStart.color;
             // The phase advances five units per second of scaled time.
-            var a = Easing.Sin(this.elapsed * 5f);
-            this.tapToStart.color = new Color(color.r, color.g, color.b, a);
+            var alpha = Easing.Sin(this.elapsed * 5f);
+            this.tapToStart.color = new Color(color.r, color.g, color.b, alpha);
         }
 
         public void OnPointerDown(PointerEventData eventData)

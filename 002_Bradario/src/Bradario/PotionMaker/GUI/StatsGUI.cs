@@ -31,7 +31,7 @@ namespace Bradario.PotionMaker.GUI
             base.OnEnable();
             // Started in OnEnable and stopped in OnDisable, so each reopening starts a fresh
             // refresh loop.
-            this.attachedUpdate.Start(this.UpdatePlayMinutes());
+            this.attachedUpdate.Start(this.Tick());
         }
 
         [Lifecycle]
@@ -41,7 +41,7 @@ namespace Bradario.PotionMaker.GUI
             this.attachedUpdate.Stop();
         }
 
-        private IEnumerator UpdatePlayMinutes()
+        private IEnumerator Tick()
         {
             // The first rebuild happens one frame after enabling, then once every second.
             yield return null;
