@@ -23,7 +23,7 @@ namespace Player
         {
             AssetDictionary items = Sprites(IdConverter.A().Select(potion => potion.Key).Concat(App.Engine.Events.Catalog.A().Select(companion => companion.Key)).Distinct());
             Engine.SceneAssets[(typeof(ItemSlotGUI), "icons")] = items;
-            AssetDictionary explorers = Sprites(ExplorerCatalog.a().Select(template => template.A()));
+            AssetDictionary explorers = Sprites(ExplorerCatalog.GetTemplates().Select(template => template.GetName()));
             Engine.SceneAssets[(typeof(QuestClientGUI), "clientSprites")] = explorers;
             Engine.SceneAssets[(typeof(ExplorationSlotGUI), "explorerSprites")] = explorers;
             Engine.SceneAssets[(typeof(ExplorationsGUI), "explorerSprites")] = explorers;
@@ -67,7 +67,7 @@ namespace Player
             {
                 panel.explorationSlots[i] = Widget<Button>("Slot" + i, prefab.transform).gameObject.AddComponent<ExplorationSlotGUI>();
             }
-            panel.sendExplorations = new SendExplorationGUI[ExplorerCatalog.a().Count(template => template.CanExplore)];
+            panel.sendExplorations = new SendExplorationGUI[ExplorerCatalog.GetTemplates().Count(template => template.CanExplore)];
             for (int i = 0; i < panel.sendExplorations.Length; i++)
             {
                 panel.sendExplorations[i] = Widget<SendExplorationGUI>("Send" + i, prefab.transform);

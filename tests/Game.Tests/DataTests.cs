@@ -58,10 +58,10 @@ namespace Game.Tests
             Assert.Equal(3, v.A().Length);
 
             // Built in code once the sheets are read.
-            Assert.Equal(60000, b.GetStages()[0].durationMs);
-            Assert.Equal(11, e.A(EventKind.Created).Length);
-            Assert.Equal(15, ExplorerCatalog.a().Length);
-            Assert.Equal(2, ExplorerCatalog.A(1).A(500).btv);
+            Assert.Equal(60000, PushcatCatalog.GetStages()[0].durationMs);
+            Assert.Equal(11, ContestOptionCatalog.FindByKind(EventKind.Created).Length);
+            Assert.Equal(15, ExplorerCatalog.GetTemplates().Length);
+            Assert.Equal(2, ExplorerCatalog.FindById(1).GetBand(500).btv);
         }
 
         [Fact]

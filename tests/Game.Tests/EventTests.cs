@@ -106,7 +106,7 @@ namespace Game.Tests
             {
                 CloseDialogs();
                 PlayerPrefs.DeleteKey(GameSystem.SaveDataKey);
-                Crop crop = city.Disasters.Plant(meadow, city.Districts[ExplorerCatalog.A(1)], ExplorationKind.Normal);
+                Crop crop = city.Disasters.Plant(meadow, city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
                 crop.Water(new WaterRequest(1, 1));
                 System.Threading.Thread.Sleep(20);
                 city.Disasters.Harvest(crop);
@@ -116,8 +116,8 @@ namespace Game.Tests
                 Assert.Equal(round <= 2, Object.FindObjectOfType<MessageBoxGUI>() != null);
                 Assert.Equal(round <= 2, PlayerPrefs.HasKey(GameSystem.SaveDataKey));
             }
-            Assert.True(city.HasUnlockedId(offer.FirstState));
-            Assert.True(city.HasUnlockedId(offer.FinalState));
+            Assert.True(city.HasUnlockedId(offer.FirstRewardId));
+            Assert.True(city.HasUnlockedId(offer.FinalRewardId));
         }
 
         [Fact]

@@ -47,7 +47,7 @@ namespace Game.Tests
             city.Jobs.Add(2);
             city.Policies.AddItem(q.A(2));
             city.Policies.Select(city.Policies.FindByItem(q.A(2)));
-            ItemSlot explorer = city.Districts[ExplorerCatalog.A(1)];
+            ItemSlot explorer = city.Districts[ExplorerCatalog.FindById(1)];
             explorer.Advance(40);
             city.Disasters.Plant(city.Environment.GetOrCreate(T.A(1)), explorer, ExplorationKind.Normal);
             city.SetCounter(5, 42L);
@@ -72,7 +72,7 @@ namespace Game.Tests
             Assert.Equal(potion.Amount(), loaded.Transport.Amount());
             Assert.Equal(potion.Source().buq, loaded.Transport.Source().buq);
             Assert.Equal(2, loaded.Policies.GetSelected().GetItem().Id);
-            Assert.Equal(40, loaded.Districts[ExplorerCatalog.A(1)].GetStage());
+            Assert.Equal(40, loaded.Districts[ExplorerCatalog.FindById(1)].GetStage());
             Assert.Equal(1, loaded.Disasters[0].GetSpecies().Definition().Id);
             Assert.Equal(42L, loaded.GetCounter(5, 0L));
             Assert.Equal(city.ActiveMission.GetEquipment().buq, loaded.ActiveMission.GetEquipment().buq);
@@ -166,7 +166,7 @@ namespace Game.Tests
             int ripened = 0;
             city.Disasters.Ripened += (sender, e) => ripened++;
             city.AddStorage(5);
-            Crop crop = city.Disasters.Plant(city.Environment.GetOrCreate(T.A(1)), city.Districts[ExplorerCatalog.A(1)], ExplorationKind.Normal);
+            Crop crop = city.Disasters.Plant(city.Environment.GetOrCreate(T.A(1)), city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
             city.Tick(1.1f);
             Assert.Equal(0, ripened);
             crop.Water(new WaterRequest(5, 1));
@@ -292,7 +292,7 @@ namespace Game.Tests
         {
             CityModel city = Fixtures.NewGame();
             SlotState meadow = city.Environment.GetOrCreate(T.A(1));
-            ItemSlot explorer = city.Districts[ExplorerCatalog.A(1)];
+            ItemSlot explorer = city.Districts[ExplorerCatalog.FindById(1)];
             Crop crop = city.Disasters.Plant(meadow, explorer, ExplorationKind.Normal);
             Assert.Equal((CoinAmount)50, city.Funds);
             Assert.Throws<StateException>(() => city.Disasters.Plant(meadow, explorer, ExplorationKind.Normal));

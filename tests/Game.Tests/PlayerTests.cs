@@ -56,7 +56,7 @@ namespace Game.Tests
             Fixtures.FreshEngine();
             Start();
             SessionManager.Instance().State().Disasters.Plant(SessionManager.Instance().State().Environment.GetOrCreate(T.A(1)),
-                                                             SessionManager.Instance().State().Districts[ExplorerCatalog.A(1)], ExplorationKind.Normal);
+                                                             SessionManager.Instance().State().Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
 
             Dialogs.ShowMessageBox("header", "message");
             Input.PressKey(KeyCode.Escape);

@@ -54,9 +54,9 @@ namespace Achievements
 			this.achievementRateText.text = string.Format(StringTable.GetCachedString594(), (int)(rate * 100.0f));
 		}
 
-		protected abstract float OnCloseClicked { get; }
+		protected abstract float AchievementRate { get; }
 
-		protected abstract IEnumerable<GameObject> Manager();
+		protected abstract IEnumerable<GameObject> GetItems();
 
 		protected GameObject CreateItemObject()
 		{

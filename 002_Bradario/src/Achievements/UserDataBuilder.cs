@@ -153,7 +153,7 @@ namespace Achievements
         /// Callbacks are called with colon syntax, so args[0] is the receiver and the script's own
         /// arguments start at index 1.
         /// </summary>
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, CallbackArguments, DynValue> func)
+        public UserDataBuilder<T0> AddFunction(string name, Func<T0, CallbackArguments, DynValue> func)
         {
             constants[name] = DynValue.NewCallback((context, args) => func(args[0].ToObject<T0>(), args), name);
             return this;

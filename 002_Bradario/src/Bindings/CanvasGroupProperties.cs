@@ -18,16 +18,16 @@ namespace Bindings
 		public static BindingRegistry CreateBinding ()
 		{
 			return new UserDataBuilder<CanvasGroup> (StringTable.GetCachedString624 (), ComponentProperties.CreateBinding ())
-                .AddBoolProperty (StringTable.GetCachedString625 (), GetFloat, SetFloat)
+                .AddBoolProperty (StringTable.GetCachedString625 (), GetAlpha, SetAlpha)
 				;
 		}
 
-		private static float GetFloat (CanvasGroup source)
+		private static float GetAlpha (CanvasGroup source)
 		{
 			return source.alpha;
 		}
 
-		private static void SetFloat (CanvasGroup source, float value)
+		private static void SetAlpha (CanvasGroup source, float value)
 		{
 			source.alpha = value;
 		}

@@ -115,8 +115,8 @@ namespace Bindings
 				this.canvasGroup.alpha = Easing.EaseOut(-0.3f, 1f, timer.GetProgress());
 				// Pop scales all three axes up from 0.7. Grow scales x and y up from 0 and keeps z
 				// at 1.
-				float heightScale = Easing.EaseOut(0.7f, 1f, Easing.EaseIn(timer.GetProgress()));
-				this.myTransform.localScale = new Vector3(heightScale, heightScale, heightScale);
+				float scale = Easing.EaseOut(0.7f, 1f, Easing.EaseIn(timer.GetProgress()));
+				this.myTransform.localScale = new Vector3(scale, scale, scale);
 				yield return null;
 			}
 			this.canvasGroup.alpha = 1f;
@@ -130,8 +130,8 @@ namespace Bindings
 			while (timer.IsRunning())
 			{
 				this.canvasGroup.alpha = Easing.EaseOut(-0.3f, 1f, timer.GetProgress());
-				float heightScale = Easing.EaseOut(0f, 1f, Easing.EaseIn(timer.GetProgress()));
-				this.myTransform.localScale = new Vector3(heightScale, heightScale, 1f);
+				float scale = Easing.EaseOut(0f, 1f, Easing.EaseIn(timer.GetProgress()));
+				this.myTransform.localScale = new Vector3(scale, scale, 1f);
 				yield return null;
 			}
 			this.canvasGroup.alpha = 1f;

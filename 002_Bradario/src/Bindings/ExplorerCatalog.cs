@@ -10,7 +10,7 @@ namespace Bindings
     {
         private static MissionTemplate[] templates = new MissionTemplate[0];
 
-        public static void A(MissionTemplate[] value)
+        public static void SetTemplates(MissionTemplate[] value)
         {
             templates = value;
         }
@@ -18,7 +18,7 @@ namespace Bindings
         /// <summary>
         /// The client with the id, or null.
         /// </summary>
-        public static MissionTemplate A(int id)
+        public static MissionTemplate FindById(int id)
         {
             foreach (MissionTemplate template in templates)
             {
@@ -30,7 +30,7 @@ namespace Bindings
             return null;
         }
 
-        public static MissionTemplate[] a()
+        public static MissionTemplate[] GetTemplates()
         {
             return templates;
         }

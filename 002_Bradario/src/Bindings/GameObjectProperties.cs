@@ -39,11 +39,11 @@ namespace Bindings
                 //使用Transform
                 .AddBoolProperty<Transform> (StringTable.GetCachedString639 (), GetParent)
                 //函数
-                .AddBoolProperty (StringTable.GetCachedString640 (), AddComponentByName)
-                .AddBoolProperty (StringTable.GetCachedString641 (), Clone)
-                .AddBoolProperty (StringTable.GetCachedString642 (), GetChildWithoutRecursive)
-				.AddBoolProperty (StringTable.GetCachedString643 (), FindChild)
-				.AddBoolProperty (StringTable.GetCachedString644 (), FindChildRecursive)
+                .AddFunction (StringTable.GetCachedString640 (), AddComponentByName)
+                .AddFunction (StringTable.GetCachedString641 (), Clone)
+                .AddFunction (StringTable.GetCachedString642 (), GetChildWithoutRecursive)
+				.AddFunction (StringTable.GetCachedString643 (), FindChild)
+				.AddFunction (StringTable.GetCachedString644 (), FindChildRecursive)
 				;
 		}
 
@@ -64,7 +64,7 @@ namespace Bindings
 		/// one with the same name. With more set, subtrees are then searched depth-first in child
 		/// order. Returns null when nothing matches.
 		/// </summary>
-		private static Transform FindChildByName (Transform parent, string name, bool more)
+		private static Transform FindChildByName (Transform parent, string name, bool recursive)
 		{
 			Transform result;
 			for (int i = 0; i < parent.childCount; i++)
@@ -75,7 +75,7 @@ namespace Bindings
 					return result;
 				}
 			}
-			if (more)
+			if (recursive)
 			{
 				for (int i = 0; i < parent.childCount; i++)
 				{

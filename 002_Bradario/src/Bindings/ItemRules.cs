@@ -8,7 +8,7 @@ namespace Bindings
         /// True for the tiers orders are drawn from (Unset to Standard); false for the untiered
         /// and the highest.
         /// </summary>
-        public static bool A(Tier tier)
+        public static bool IsRegularTier(Tier tier)
         {
             return tier < Tier.Extended;
         }

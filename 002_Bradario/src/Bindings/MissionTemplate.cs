@@ -11,12 +11,12 @@ namespace Bindings
         /// <summary>
         /// The weight of the client in the draw of the next contest.
         /// </summary>
-        public readonly int bzm;
+        public readonly int Weight;
 
         /// <summary>
         /// The upgrade level the client needs before they come.
         /// </summary>
-        public readonly int bzn;
+        public readonly int RequiredLevel;
 
         public readonly int RewardCoin;
 
@@ -30,12 +30,12 @@ namespace Bindings
 
         public readonly int RewardMoney2;
 
-        public readonly global::Errors.s[] bzu;
+        public readonly global::Errors.s[] LevelBands;
 
         /// <summary>
         /// The kind of contest options the client draws from.
         /// </summary>
-        public readonly EventKind bzv;
+        public readonly EventKind Kind;
 
         /// <summary>
         /// True for explorers, who can be sent to zones.
@@ -48,20 +48,20 @@ namespace Bindings
         {
             this.Id = id;
             this.name = name;
-            this.bzm = weight;
-            this.bzn = requirement;
+            this.Weight = weight;
+            this.RequiredLevel = requirement;
             this.RewardCoin = rewardCoin;
             this.RewardPowerStone = rewardPowerStone;
             this.RewardMagicStone = rewardMagicStone;
             this.RewardMysteryStone = rewardMysteryStone;
             this.RewardMoney1 = rewardMoney1;
             this.RewardMoney2 = rewardMoney2;
-            this.bzu = bands;
-            this.bzv = kind;
+            this.LevelBands = bands;
+            this.Kind = kind;
             this.CanExplore = canExplore;
         }
 
-        public string A()
+        public string GetName()
         {
             return this.name;
         }
@@ -70,7 +70,7 @@ namespace Bindings
         /// The client's speech for a contest: the option's line in the current language, filled
         /// with the goal text, the hint and the names of the character served and of the client.
         /// </summary>
-        public string PickAndGenerate(global::Errors.t character, string line, string goal, string hint)
+        public string FormatSpeech(global::Errors.t character, string line, string goal, string hint)
         {
             return global::Callbacks.Localizer.Format(line, goal, hint, character.GetName(), this.name);
         }
@@ -78,16 +78,16 @@ namespace Bindings
         /// <summary>
         /// The band a stage falls in; stages past the last band stay in it.
         /// </summary>
-        public global::Errors.s A(int stage)
+        public global::Errors.s GetBand(int stage)
         {
-            foreach (global::Errors.s band in this.bzu)
+            foreach (global::Errors.s band in this.LevelBands)
             {
                 if (stage < band.B)
                 {
                     return band;
                 }
             }
-            return this.bzu[this.bzu.Length - 1];
+            return this.LevelBands[this.LevelBands.Length - 1];
         }
     }
 }

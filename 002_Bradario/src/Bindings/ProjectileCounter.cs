@@ -32,14 +32,14 @@ public abstract class ProjectileCounter : MonoBehaviour
 		this.graphic = base.GetComponent<Graphic> ();
 		this.ownsTextTransform = this.ownsText.transform;
 		this.ownsText.text = this.GetCounter.Count ().ToString ();
-		var c = this.GetCounter;
+		var counter = this.GetCounter;
 		// Changes and decreases share the text refresh. Increases take the projectile path when a
 		// prefab is set.
-		c.AddResetHandler (this.OnChangedValue);
-		c.AddDecrementedHandler (this.OnChangedValue);
-		c.AddAddedHandler (this.OnIncreasedValue);
+		counter.AddResetHandler (this.OnChangedValue);
+		counter.AddDecrementedHandler (this.OnChangedValue);
+		counter.AddAddedHandler (this.OnIncreasedValue);
 		updateOwnsTextCoroutine = new CoroutineRunner (this);
-		this.cachedGameObject.SetActive (c.Count () > 0);
+		this.cachedGameObject.SetActive (counter.Count () > 0);
 	}
 
 	[Lifecycle]
@@ -61,10 +61,10 @@ public abstract class ProjectileCounter : MonoBehaviour
 	[Lifecycle]
 	protected virtual void OnDestroy()
 	{
-		var c = this.GetCounter;
-		c.RemoveResetHandler (this.OnChangedValue);
-		c.RemoveDecrementedHandler (this.OnChangedValue);
-		c.RemoveAddedHandler (this.OnIncreasedValue);
+		var counter = this.GetCounter;
+		counter.RemoveResetHandler (this.OnChangedValue);
+		counter.RemoveDecrementedHandler (this.OnChangedValue);
+		counter.RemoveAddedHandler (this.OnIncreasedValue);
 	}
 
 	private void OnChangedValue(object sender, EventArgs e)
@@ -140,13 +140,13 @@ public abstract class ProjectileCounter : MonoBehaviour
 			this.graphic.color = color;
 			this.ownsText.color = color;
 		}
-		var grapeTransform = base.transform;
+		var badgeTransform = base.transform;
 		var projectile = GameObject.Instantiate (this.projectilePrefab);
 		var projectileTransform = projectile.transform;
 		// The projectile is parented to the badge's parent, so it stays visible if the badge
 		// deactivates.
-		projectileTransform.SetParent (grapeTransform.parent, false);
-		EffectUtility.CopyTransform (projectileTransform, grapeTransform);
+		projectileTransform.SetParent (badgeTransform.parent, false);
+		EffectUtility.CopyTransform (projectileTransform, badgeTransform);
 		if (null == this.instacesOfProjectiles) {
 			this.instacesOfProjectiles = new List<GameObject> (1) {
 				projectile

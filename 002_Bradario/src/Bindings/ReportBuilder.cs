@@ -23,9 +23,9 @@ namespace Bindings
             this.sb.AppendLine();
         }
 
-        public void Add(string s)
+        public void Add(string line)
         {
-            this.sb.AppendLine(s);
+            this.sb.AppendLine(line);
         }
 
         public void Add(string name, int i)

@@ -19,12 +19,12 @@ namespace Bindings
         public readonly int OfferId;
         public readonly int Revision;
         public readonly Category Kind;
-        public readonly int[] Quantities;
-        public readonly int Initial;
+        public readonly int[] TargetIds;
+        public readonly int CounterId;
         public readonly int FirstThreshold;
         public readonly int FinalThreshold;
-        public readonly int FirstState;
-        public readonly int FinalState;
+        public readonly int FirstRewardId;
+        public readonly int FinalRewardId;
         public readonly DateTime WindowStart;
         public readonly DateTime WindowEnd;
         public readonly Tristate Category;
@@ -44,17 +44,17 @@ namespace Bindings
         public readonly Command View;
         private EventHandler changed;
 
-        public TimedOffer(int offerId, int revision, Category kind, int[] quantities, int initial, int firstThreshold, int finalThreshold, int firstState, int finalState, DateTime windowStart, DateTime windowEnd, Tristate category, object bundle, string[] titleLines, string[] bodyLines, string[] buttonLabels, string[] footerLines, string[] extraLines, string[] alternateLines, string[] noticeLines, string[] reminderLines, string[] headingLines, string[] detailLines, string[] summaryLines, JsonValue reward)
+        public TimedOffer(int offerId, int revision, Category kind, int[] targetIds, int counterId, int firstThreshold, int finalThreshold, int firstRewardId, int finalRewardId, DateTime windowStart, DateTime windowEnd, Tristate category, object bundle, string[] titleLines, string[] bodyLines, string[] buttonLabels, string[] footerLines, string[] extraLines, string[] alternateLines, string[] noticeLines, string[] reminderLines, string[] headingLines, string[] detailLines, string[] summaryLines, JsonValue reward)
         {
             this.OfferId = offerId;
             this.Revision = revision;
             this.Kind = kind;
-            this.Quantities = quantities;
-            this.Initial = initial;
+            this.TargetIds = targetIds;
+            this.CounterId = counterId;
             this.FirstThreshold = firstThreshold;
             this.FinalThreshold = finalThreshold;
-            this.FirstState = firstState;
-            this.FinalState = finalState;
+            this.FirstRewardId = firstRewardId;
+            this.FinalRewardId = finalRewardId;
             // Both ends are kept in UTC so IsWithinWindow can compare them directly with
             // DateTime.UtcNow.
             this.WindowStart = windowStart.ToUniversalTime();
@@ -110,12 +110,12 @@ namespace Bindings
         public int GetProgress(CityModel city)
         {
             // Progress defaults to 0 when the counter has never been set.
-            return (int) SessionManager.Instance().State().GetCounter(this.Initial, 0L);
+            return (int) SessionManager.Instance().State().GetCounter(this.CounterId, 0L);
         }
 
         public void SetProgress(CityModel city, int progress)
         {
-            SessionManager.Instance().State().SetCounter(this.Initial, progress);
+            SessionManager.Instance().State().SetCounter(this.CounterId, progress);
         }
 
         public void Advance(CityModel city, int amount = 1)
@@ -127,11 +127,11 @@ namespace Bindings
             // threshold do not grant twice.
             if (progress >= this.FirstThreshold)
             {
-                this.GrantCostume(city, Goods.A(this.FirstState));
+                this.GrantCostume(city, Goods.A(this.FirstRewardId));
             }
             if (progress >= this.FinalThreshold)
             {
-                this.GrantCostume(city, Goods.A(this.FinalState));
+                this.GrantCostume(city, Goods.A(this.FinalRewardId));
             }
             // Clamping comes after the grants. With FinalThreshold 10 and progress 9 + 3 = 12,
             // both rewards are granted and 10 is stored.
@@ -186,7 +186,7 @@ namespace Bindings
         {
             // The offer stays available while its window is open and at least one of the two
             // rewards is still locked.
-            return (!city.HasUnlockedId(this.FirstState) || !city.HasUnlockedId(this.FinalState)) && this.IsWithinWindow();
+            return (!city.HasUnlockedId(this.FirstRewardId) || !city.HasUnlockedId(this.FinalRewardId)) && this.IsWithinWindow();
         }
     }
 }

@@ -29,7 +29,7 @@ namespace Callbacks
 				.AddBoolProperty<Vector2>(StringTable.GetCachedString687(), GetOffsetMin, SetOffsetMin)
 				.AddBoolProperty<Vector2>(StringTable.GetCachedString688(), GetOffsetMax, SetOffsetMax)
 				.AddBoolProperty<Vector2>(StringTable.GetCachedString689(), GetPivot, SetPivot)
-				.AddBoolProperty(StringTable.GetCachedString690(), GetRect);
+				.AddFunction(StringTable.GetCachedString690(), GetRect);
 		}
 
 		static Vector2 GetAnchoredPosition(RectTransform transform)

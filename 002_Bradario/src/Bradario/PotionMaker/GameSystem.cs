@@ -286,7 +286,7 @@ namespace Bradario.PotionMaker
                 // Converts milliseconds to whole minutes with integer division. For example,
                 // 1,500,000 gives 25 and 90,000 gives 1. These variables are also recomputed on
                 // every language change.
-                var minutes = global::Bindings.b.GetStages()[0].durationMs / 1000 / 60;
+                var minutes = global::Bindings.PushcatCatalog.GetStages()[0].durationMs / 1000 / 60;
                 Localizer.Variables[StringTable.GetCachedString602()] = GameLimits.MaxPushcats.ToString();
                 Localizer.Variables[StringTable.GetCachedString436()] = minutes.ToString();
                 Localizer.Variables[StringTable.GetCachedString603()] = BinaryIO.Format(Array.Find(IdConverter.A(), potion => potion.bve == Tier.Maximum).bvg);

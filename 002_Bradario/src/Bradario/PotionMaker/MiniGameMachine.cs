@@ -470,19 +470,19 @@ namespace Bradario.PotionMaker
 				
 				.AddAction(StringTable.GetString1135(), Advance)
 				.AddAction(StringTable.GetString1136(), ApplyResult)
-				.AddBoolProperty(StringTable.GetString1137(), ConsumePlay)
-				.AddBoolProperty(StringTable.GetString1138(), RecoverPlays)
-				.AddBoolProperty(StringTable.GetString1139(), ShowMessage)
-				.AddBoolProperty(StringTable.GetCachedString539(), ShowConfirm)
-				.AddBoolProperty(StringTable.GetString1140(), ShowBattle)
-				.AddBoolProperty(StringTable.GetCachedString654(), AddScriptToOnDestroy)
-				.AddBoolProperty(StringTable.GetString1141(), AddScriptToOnUpdate)
-				.AddBoolProperty(StringTable.GetString1142(), AddScriptToOnPointerDown)
-				.AddBoolProperty(StringTable.GetString1143(), AddScriptToOnDrag)
-				.AddBoolProperty(StringTable.GetString1144(), AddScriptToOnPointerUp)
-				.AddBoolProperty(StringTable.GetString1145(), CreateSchedule)
-				.AddBoolProperty(StringTable.GetString1146(), StopScheduledCoroutine)
-				.AddBoolProperty(StringTable.GetString1147(), GetTimestamp)
+				.AddFunction(StringTable.GetString1137(), ConsumePlay)
+				.AddFunction(StringTable.GetString1138(), RecoverPlays)
+				.AddFunction(StringTable.GetString1139(), ShowMessage)
+				.AddFunction(StringTable.GetCachedString539(), ShowConfirm)
+				.AddFunction(StringTable.GetString1140(), ShowBattle)
+				.AddFunction(StringTable.GetCachedString654(), AddScriptToOnDestroy)
+				.AddFunction(StringTable.GetString1141(), AddScriptToOnUpdate)
+				.AddFunction(StringTable.GetString1142(), AddScriptToOnPointerDown)
+				.AddFunction(StringTable.GetString1143(), AddScriptToOnDrag)
+				.AddFunction(StringTable.GetString1144(), AddScriptToOnPointerUp)
+				.AddFunction(StringTable.GetString1145(), CreateSchedule)
+				.AddFunction(StringTable.GetString1146(), StopScheduledCoroutine)
+				.AddFunction(StringTable.GetString1147(), GetTimestamp)
 				.AddAction(StringTable.GetString1148(), Save)
 				.AddAction(StringTable.GetString1149(), Abort);
 			}
@@ -945,7 +945,7 @@ namespace Bradario.PotionMaker
 				.AddChainableAction(StringTable.GetCachedString611(), WaitSecond)
 				.AddChainableAction(StringTable.GetString1152(), WaitCallback)
 				.AddChainableAction(StringTable.GetString1153(), WaitUntil)
-				.AddBoolProperty(StringTable.GetString1154(), Run);
+				.AddFunction(StringTable.GetString1154(), Run);
 			}
 			
 			//メソッド

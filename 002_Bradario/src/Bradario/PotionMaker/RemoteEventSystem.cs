@@ -146,9 +146,9 @@ namespace Bradario.PotionMaker
             {
                 if(offer.Kind == Category.General)
                 {
-                    for(int i = 0; i < offer.Quantities.Length; i++)
+                    for(int i = 0; i < offer.TargetIds.Length; i++)
                     {
-                        if(offer.Quantities[i] == definitionId && offer.IsAvailable(city))
+                        if(offer.TargetIds[i] == definitionId && offer.IsAvailable(city))
                         {
                             offer.Advance(city, 1);
                         }

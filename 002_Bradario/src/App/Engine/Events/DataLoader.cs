@@ -94,11 +94,11 @@ namespace App.Engine.Events
 				num2 = 100 - num4;
 				num3 = num4;
 			}
-			global::Bindings.b.A(new global::Bindings.a[]
+			global::Bindings.PushcatCatalog.SetStages(new global::Bindings.PushcatKind[]
 			{
-				new global::Bindings.a(1, StringTable.GetString359(), global::Bindings.A.A, 1, 5, num),
-				new global::Bindings.a(2, StringTable.GetString360(), global::Bindings.A.a, 0.1f, 5, num),
-				new global::Bindings.a(11, StringTable.GetString361(), global::Bindings.A.A, 1, 5, num)
+				new global::Bindings.PushcatKind(1, StringTable.GetString359(), global::Bindings.PushcatValueKind.Amount, 1, 5, num),
+				new global::Bindings.PushcatKind(2, StringTable.GetString360(), global::Bindings.PushcatValueKind.Rate, 0.1f, 5, num),
+				new global::Bindings.PushcatKind(11, StringTable.GetString361(), global::Bindings.PushcatValueKind.Amount, 1, 5, num)
 			}, num2, num3);
 		}
 
@@ -121,27 +121,27 @@ namespace App.Engine.Events
 			int num3 = 60;
 			// Entries 12-15 share one label and differ only by kind. They use 600 in place of 120
 			// and set the flag to true.
-			global::Bindings.e.A(new global::Bindings.d[]
+			global::Bindings.ContestOptionCatalog.SetOptions(new global::Bindings.ContestOption[]
 			{
-				new global::Bindings.d(1, StringTable.GetString362(), EventKind.Created, num, num3, false, 0),
-				new global::Bindings.d(2, StringTable.GetString363(), EventKind.Created, num, num3, false, 0),
-				new global::Bindings.d(3, StringTable.GetCachedString364(), EventKind.Created, num, num3, false, 0),
-				new global::Bindings.d(4, StringTable.GetCachedString365(), EventKind.Created, num, num3, false, 0),
-				new global::Bindings.d(5, StringTable.GetCachedString366(), EventKind.Created, num, num3, false, 0),
-				new global::Bindings.d(6, StringTable.GetCachedString367(), EventKind.Created, num, num3, false, 0),
-				new global::Bindings.d(7, StringTable.GetCachedString368(), EventKind.Created, num, num3, false, 0),
-				new global::Bindings.d(8, StringTable.GetCachedString369(), EventKind.Created, num, num3, false, 0),
-				new global::Bindings.d(9, StringTable.GetCachedString370(), EventKind.Created, num, num3, false, 0),
-				new global::Bindings.d(10, StringTable.GetCachedString371(), EventKind.Created, num, num3, false, 0),
-				new global::Bindings.d(11, StringTable.GetCachedString372(), EventKind.Created, num, num3, false, 0),
-				new global::Bindings.d(12, StringTable.GetCachedString373(), EventKind.Deleted, num2, num3, true, 0),
-				new global::Bindings.d(13, StringTable.GetCachedString373(), EventKind.Updated, num2, num3, true, 0),
-				new global::Bindings.d(14, StringTable.GetCachedString373(), EventKind.Moved, num2, num3, true, 0),
-				new global::Bindings.d(15, StringTable.GetCachedString373(), EventKind.Renamed, num2, num3, true, 0),
-				new global::Bindings.d(101, StringTable.GetCachedString374(), array[0], array4[0], num3, false, array2[0]),
-				new global::Bindings.d(102, StringTable.GetCachedString375(), array[1], array4[1], num3, false, array2[1]),
-				new global::Bindings.d(103, StringTable.GetCachedString376(), array[2], array4[2], num3, false, array2[2]),
-				new global::Bindings.d(104, StringTable.GetCachedString377(), array[3], array4[3], num3, false, array2[3])
+				new global::Bindings.ContestOption(1, StringTable.GetString362(), EventKind.Created, num, num3, false, 0),
+				new global::Bindings.ContestOption(2, StringTable.GetString363(), EventKind.Created, num, num3, false, 0),
+				new global::Bindings.ContestOption(3, StringTable.GetCachedString364(), EventKind.Created, num, num3, false, 0),
+				new global::Bindings.ContestOption(4, StringTable.GetCachedString365(), EventKind.Created, num, num3, false, 0),
+				new global::Bindings.ContestOption(5, StringTable.GetCachedString366(), EventKind.Created, num, num3, false, 0),
+				new global::Bindings.ContestOption(6, StringTable.GetCachedString367(), EventKind.Created, num, num3, false, 0),
+				new global::Bindings.ContestOption(7, StringTable.GetCachedString368(), EventKind.Created, num, num3, false, 0),
+				new global::Bindings.ContestOption(8, StringTable.GetCachedString369(), EventKind.Created, num, num3, false, 0),
+				new global::Bindings.ContestOption(9, StringTable.GetCachedString370(), EventKind.Created, num, num3, false, 0),
+				new global::Bindings.ContestOption(10, StringTable.GetCachedString371(), EventKind.Created, num, num3, false, 0),
+				new global::Bindings.ContestOption(11, StringTable.GetCachedString372(), EventKind.Created, num, num3, false, 0),
+				new global::Bindings.ContestOption(12, StringTable.GetCachedString373(), EventKind.Deleted, num2, num3, true, 0),
+				new global::Bindings.ContestOption(13, StringTable.GetCachedString373(), EventKind.Updated, num2, num3, true, 0),
+				new global::Bindings.ContestOption(14, StringTable.GetCachedString373(), EventKind.Moved, num2, num3, true, 0),
+				new global::Bindings.ContestOption(15, StringTable.GetCachedString373(), EventKind.Renamed, num2, num3, true, 0),
+				new global::Bindings.ContestOption(101, StringTable.GetCachedString374(), array[0], array4[0], num3, false, array2[0]),
+				new global::Bindings.ContestOption(102, StringTable.GetCachedString375(), array[1], array4[1], num3, false, array2[1]),
+				new global::Bindings.ContestOption(103, StringTable.GetCachedString376(), array[2], array4[2], num3, false, array2[2]),
+				new global::Bindings.ContestOption(104, StringTable.GetCachedString377(), array[3], array4[3], num3, false, array2[3])
 			});
 			// Twelve back-to-back bands, each starting where the previous one ends; band 3 covers
 			// 800 to 1800. The last band has both ends equal.
@@ -162,7 +162,7 @@ namespace App.Engine.Events
 			};
 			// Empty band list for the templates that use none.
 			global::Errors.s[] autodrop = new global::Errors.s[0];
-			ExplorerCatalog.A(new MissionTemplate[]
+			ExplorerCatalog.SetTemplates(new MissionTemplate[]
 			{
 				new MissionTemplate(1, StringTable.GetCachedString378(), 100, 1, 0, 0, 0, 5, 0, 0, array5, EventKind.Created, true),
 				new MissionTemplate(2, StringTable.GetCachedString379(), 100, 1, 0, 0, 10, 0, 0, 0, array5, EventKind.Created, true),

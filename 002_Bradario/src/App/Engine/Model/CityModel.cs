@@ -1369,8 +1369,8 @@ namespace App.Engine.Model
                 return;
             }
             MissionTemplate template = PickMission();
-            global::Bindings.d[] options = global::Bindings.e.A(template.bzv);
-            global::Bindings.d option = options[rng.Next(options.Length)];
+            global::Bindings.ContestOption[] options = global::Bindings.ContestOptionCatalog.FindByKind(template.Kind);
+            global::Bindings.ContestOption option = options[rng.Next(options.Length)];
             activeMission = new Contest(this, option, template);
             activeMission.AddStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
             // long.MaxValue stops Tick from starting another mission. Only the mission's end
@@ -1388,8 +1388,8 @@ namespace App.Engine.Model
         {
             StockCollection stockPolicies = Policies;
             int maxRequirement = GetMaxRequirement();
-            IEnumerable<MissionTemplate> eligible = ExplorerCatalog.a().Where(template => maxRequirement >= template.bzn);
-            return Dictionaries.A(eligible, rng, template => stockPolicies.BoostByTier(template.bzm, SlotIndex.Alias19, (global::App.Engine.Events.Tier) template.Id));
+            IEnumerable<MissionTemplate> eligible = ExplorerCatalog.GetTemplates().Where(template => maxRequirement >= template.RequiredLevel);
+            return Dictionaries.A(eligible, rng, template => stockPolicies.BoostByTier(template.Weight, SlotIndex.Alias19, (global::App.Engine.Events.Tier) template.Id));
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace App.Engine.Model
     {
         private readonly CityModel city;
 
-        private readonly d option;
+        private readonly ContestOption option;
 
         private readonly MissionTemplate template;
 
@@ -39,12 +39,12 @@ namespace App.Engine.Model
         /// A new request for a potion drawn from those orders are drawn from; it must carry at
         /// least that potion's starting amount.
         /// </summary>
-        public Contest(CityModel city, d option, MissionTemplate template)
+        public Contest(CityModel city, ContestOption option, MissionTemplate template)
         {
             this.city = city;
             this.option = option;
             this.template = template;
-            Equipment[] potions = Array.FindAll(IdConverter.A(), potion => ItemRules.A(potion.bve));
+            Equipment[] potions = Array.FindAll(IdConverter.A(), potion => ItemRules.IsRegularTier(potion.bve));
             this.equipment = potions[city.Rng.Next(potions.Length)];
             this.coin = this.equipment.bvg;
             this.remaining = option.TimeLimit;
@@ -59,8 +59,8 @@ namespace App.Engine.Model
         public Contest(CityModel city, BinaryReader reader, SecondTier tier)
         {
             this.city = city;
-            this.option = e.A(reader.ReadInt32());
-            this.template = ExplorerCatalog.A(reader.ReadInt32());
+            this.option = ContestOptionCatalog.FindById(reader.ReadInt32());
+            this.template = ExplorerCatalog.FindById(reader.ReadInt32());
             this.equipment = IdConverter.A(reader.ReadInt32());
             this.coin = BinaryIO.A(reader);
             this.remaining = reader.ReadSingle();
@@ -68,7 +68,7 @@ namespace App.Engine.Model
             this.outcome = (SortOrder)reader.ReadInt32();
         }
 
-        public d Prototype()
+        public ContestOption Prototype()
         {
             return this.option != null && this.template != null && this.equipment != null ? this.option : null;
         }

@@ -71,7 +71,7 @@ namespace App.Engine.Model
             // The read order must match WriteTo: species id, soil id, way as int, then time as
             // long.
             good = profile.Environment.Find(T.A(reader.ReadInt32()));
-            item = profile.Districts[ExplorerCatalog.A(reader.ReadInt32())];
+            item = profile.Districts[ExplorerCatalog.FindById(reader.ReadInt32())];
             way = (ExplorationKind)reader.ReadInt32();
             beginAt = (BinaryDateTime)reader.ReadInt64();
         }

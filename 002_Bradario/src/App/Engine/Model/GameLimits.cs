@@ -62,7 +62,7 @@ namespace App.Engine.Model
         /// </summary>
         public void Summon()
         {
-            a stage = this.Draw();
+            PushcatKind stage = this.Draw();
             if (this.city.Capacity < stage.Cost)
             {
                 throw new IntRangeException(this.city.Capacity, stage.Cost);
@@ -79,16 +79,16 @@ namespace App.Engine.Model
             this.Add(this.Draw());
         }
 
-        private a Draw()
+        private PushcatKind Draw()
         {
             if (this.Count >= MaxPushcats)
             {
                 throw new InvalidOperationException();
             }
-            return Dictionaries.A(b.GetStages(), this.city.Rng, b.Weight);
+            return Dictionaries.A(PushcatCatalog.GetStages(), this.city.Rng, PushcatCatalog.Weight);
         }
 
-        private void Add(a stage)
+        private void Add(PushcatKind stage)
         {
             this.pushcats.Add(new ZenvevikState(stage, this.city.Clock.ElapsedMs + stage.durationMs));
             this.Summoned?.Invoke(this, EventArgs.Empty);

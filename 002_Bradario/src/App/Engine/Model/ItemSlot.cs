@@ -28,7 +28,7 @@ namespace App.Engine.Model
         /// </summary>
         public ItemSlot(System.IO.BinaryReader reader, ThirdTier tier)
         {
-            this.definition = ExplorerCatalog.A(reader.ReadInt32());
+            this.definition = ExplorerCatalog.FindById(reader.ReadInt32());
             this.stage = (Quantity) reader.ReadInt32();
         }
 
@@ -83,9 +83,9 @@ namespace App.Engine.Model
         {
             // Stays null when the definition has no bzu entries, and is retried on every call in
             // that case.
-            if ((this.stageInfo == null) && (this.definition.bzu.Length > 0))
+            if ((this.stageInfo == null) && (this.definition.LevelBands.Length > 0))
             {
-                this.stageInfo = this.definition.A((int) this.stage);
+                this.stageInfo = this.definition.GetBand((int) this.stage);
             }
             return this.stageInfo;
         }
@@ -107,9 +107,9 @@ namespace App.Engine.Model
             // returned.
             if (this.HasRecord())
             {
-                return string.Format(StringTables.StringTable.StringAt1025(), new object[] { this.definition.A(), this.GetMaxValue(), this.GetRelativeStage(), this.GetRange() });
+                return string.Format(StringTables.StringTable.StringAt1025(), new object[] { this.definition.GetName(), this.GetMaxValue(), this.GetRelativeStage(), this.GetRange() });
             }
-            return this.definition.A();
+            return this.definition.GetName();
         }
     }
 }

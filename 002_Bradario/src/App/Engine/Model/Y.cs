@@ -307,7 +307,7 @@ namespace App.Engine.Model
             foreach (var key in equipmentStats.Keys)
             {
                 var equipment = IdConverter.A(Equipment.A(key, 1));
-                if (equipment != null && ItemRules.A(equipment.bve))
+                if (equipment != null && ItemRules.IsRegularTier(equipment.bve))
                 {
                     count++;
                 }
@@ -316,7 +316,7 @@ namespace App.Engine.Model
             foreach (var key in companionStats.Keys)
             {
                 var companion = Catalog.A(key);
-                if (companion != null && ItemRules.A(companion.bus))
+                if (companion != null && ItemRules.IsRegularTier(companion.bus))
                 {
                     count++;
                 }

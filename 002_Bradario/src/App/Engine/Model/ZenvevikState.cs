@@ -9,11 +9,11 @@ namespace App.Engine.Model
     /// </summary>
     public sealed class ZenvevikState : IBinaryWritable
     {
-        public readonly a Stage;
+        public readonly PushcatKind Stage;
 
         public readonly long LeavesAt;
 
-        public ZenvevikState(a stage, long leavesAt)
+        public ZenvevikState(PushcatKind stage, long leavesAt)
         {
             this.Stage = stage;
             this.LeavesAt = leavesAt;
@@ -22,7 +22,7 @@ namespace App.Engine.Model
         public ZenvevikState(CityModel city, BinaryReader reader, SecondTier tier)
         {
             int id = reader.ReadInt32();
-            foreach (a stage in b.GetStages())
+            foreach (PushcatKind stage in PushcatCatalog.GetStages())
             {
                 if (stage.Id == id)
                 {

@@ -37,8 +37,8 @@ namespace Bradario.PotionMaker.GUI
             this.alreadyPurchasedCostable = new HashSet<int>();
             foreach (TimedOffer costables in OfferRegistry.GetAll())
             {
-                this.alreadyPurchasedCostable.Add(costables.FirstState);
-                this.alreadyPurchasedCostable.Add(costables.FinalState);
+                this.alreadyPurchasedCostable.Add(costables.FirstRewardId);
+                this.alreadyPurchasedCostable.Add(costables.FinalRewardId);
             }
             base.StartCoroutine(this.Populate());
         }

@@ -170,7 +170,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 		if (potion != null &&
 			city.ActiveMission != null &&
 			StateExtensions.IsUnset(city.ActiveMission.GetState()) &&
-			BundleCatalog.IsLoaded(city.ActiveMission.Template().bzv) &&
+			BundleCatalog.IsLoaded(city.ActiveMission.Template().Kind) &&
 			city.ActiveMission.IsQualified(potion.Source(), potion.Amount()))
 		{
 			sendToQuestClientButton.gameObject.SetActive(true);

@@ -41,7 +41,7 @@ namespace Bradario.PotionMaker.GUI
         {
             foreach (TimedOffer offer in OfferRegistry.GetAll())
             {
-                if (Array.IndexOf(offer.Quantities, definition.Id) >= 0)
+                if (Array.IndexOf(offer.TargetIds, definition.Id) >= 0)
                 {
                     return offer;
                 }

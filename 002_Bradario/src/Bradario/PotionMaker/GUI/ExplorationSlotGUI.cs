@@ -58,7 +58,7 @@ namespace Bradario.PotionMaker.GUI
                 // The font size is reset to 18 on every Show so an earlier shrink does not carry
                 // over. It drops to 12 when the name is wider than the text rect.
                 nameText.fontSize = 18;
-                explorerImage.sprite = explorerSprites[exploration.GetSoil().GetDefinition().A()] as Sprite;
+                explorerImage.sprite = explorerSprites[exploration.GetSoil().GetDefinition().GetName()] as Sprite;
                 if (nameText.preferredWidth > ((Graphic)nameText).rectTransform.sizeDelta.x)
                 {
                     nameText.fontSize = 12;

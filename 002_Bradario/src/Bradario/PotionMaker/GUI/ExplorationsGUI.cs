@@ -90,7 +90,7 @@ namespace Bradario.PotionMaker.GUI
             // Send panels are filled in catalog order with the clients that can explore. Filling
             // stops when the panels run out, and unused panels are hidden.
             int sendSlotIndex = 0;
-            foreach (MissionTemplate explorationZone in ExplorerCatalog.a())
+            foreach (MissionTemplate explorationZone in ExplorerCatalog.GetTemplates())
             {
                 if (explorationZone.CanExplore)
                 {
@@ -242,7 +242,7 @@ namespace Bradario.PotionMaker.GUI
                 // Rendering starts at the plant time, and ShowExploration animates it from there.
                 renderingTime = selectedExploration.GetPlantTime();
 
-                explorerImage.sprite = explorerSprites[selectedExploration.GetSoil().GetDefinition().A()] as Sprite;
+                explorerImage.sprite = explorerSprites[selectedExploration.GetSoil().GetDefinition().GetName()] as Sprite;
                 nameText.text = selectedExploration.GetSpecies().Definition().GetName();
 
                 // The three boosting panels are wired by fixed index, from the smallest boost to

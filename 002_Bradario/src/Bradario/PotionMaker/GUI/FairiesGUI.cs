@@ -22,7 +22,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// 0과 1 사이의 슬라이더 값.
         /// </summary>
-        protected override float OnCloseClicked
+        protected override float AchievementRate
         {
             // Divides game.Policies.Count by the number of non-hidden fairies, and hidden ones are
             // left out of the denominator. For example, 6 over 12 visible gives 0.5.
@@ -44,7 +44,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// 아이템 슬롯을 나열합니다.
         /// </summary>
-        protected override IEnumerable<GameObject> Manager()
+        protected override IEnumerable<GameObject> GetItems()
         {
             // These are the Ids of fairies that registered offers can still reward. Hidden fairies
             // outside this list are skipped below.
@@ -82,7 +82,7 @@ namespace Bradario.PotionMaker.GUI
             foreach (TimedOffer offer in OfferRegistry.GetAll())
             {
                 // 그 제안에 속한 직업을 찾습니다.
-                foreach (int jobID in offer.Quantities)
+                foreach (int jobID in offer.TargetIds)
                 {
                     r job = T.A(jobID);
                     // Offer quantities can name jobs that T.A does not resolve, and those

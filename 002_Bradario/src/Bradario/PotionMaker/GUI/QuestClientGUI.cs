@@ -29,8 +29,8 @@ namespace Bradario.PotionMaker.GUI
         {
             var template = client.GetDefinition();
             // The portrait is keyed by the client's name.
-            this.clientImage.sprite = (Sprite)this.clientSprites[template.A()];
-            this.nameText.text = template.A();
+            this.clientImage.sprite = (Sprite)this.clientSprites[template.GetName()];
+            this.nameText.text = template.GetName();
 
             // Only explorers have levels; other clients hide the level and the gauge.
             this.levelObject.SetActive(client.HasRecord());

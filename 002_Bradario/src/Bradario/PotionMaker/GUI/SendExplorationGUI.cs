@@ -28,7 +28,7 @@ namespace Bradario.PotionMaker.GUI
         public void Show(ItemSlot explorer)
         {
             this.explorer = explorer;
-            explorerImage.sprite = explorerSprites[explorer.GetDefinition().A()] as Sprite;
+            explorerImage.sprite = explorerSprites[explorer.GetDefinition().GetName()] as Sprite;
         }
 
         private void OnSendButtonClicked()

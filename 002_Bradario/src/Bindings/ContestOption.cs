@@ -4,7 +4,7 @@ namespace Bindings
     /// A contest option: how long the contest runs, the experience it gives, and whether it can
     /// be abandoned. Options 101 to 104 belong to timed offers, named by SenderItemID.
     /// </summary>
-    public sealed class d
+    public sealed class ContestOption
     {
         public readonly int Id;
 
@@ -26,7 +26,7 @@ namespace Bindings
 
         public readonly int SenderItemID;
 
-        public d(int id, string label, EventKind type, int timeLimit, int experience, bool canAbandon, int senderItemId)
+        public ContestOption(int id, string label, EventKind type, int timeLimit, int experience, bool canAbandon, int senderItemId)
         {
             this.Id = id;
             this.Label = label;

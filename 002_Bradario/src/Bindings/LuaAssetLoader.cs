@@ -13,26 +13,26 @@ namespace Bindings
         /// <summary>
         /// Assigned lazily on first use and kept for all later calls.
         /// </summary>
-        private static Func<AssetDictionary, CallbackArguments, DynValue> theChoosener;
+        private static Func<AssetDictionary, CallbackArguments, DynValue> assetPicker;
 
         public static BindingRegistry GetLuaAssetLoader()
         {
             var builder = new UserDataBuilder<AssetDictionary>(StringTable.GetCachedString607());
             var functionName = StringTable.GetCachedString608();
-            if (theChoosener == null)
+            if (assetPicker == null)
             {
-                theChoosener = BuiltinAssetPick;
+                assetPicker = BuiltinAssetPick;
             }
 
-            return builder.AddBoolProperty(functionName, theChoosener);
+            return builder.AddFunction(functionName, assetPicker);
         }
 
-        private static DynValue BuiltinAssetPick(AssetDictionary d, CallbackArguments a)
+        private static DynValue BuiltinAssetPick(AssetDictionary assets, CallbackArguments args)
         {
             UnityEngine.Object result;
             // Argument index 1 is used as the key. A missing key returns nil rather than raising
             // an error.
-            if (d.TryGetValue(a[1].String, out result))
+            if (assets.TryGetValue(args[1].String, out result))
             {
                 return UserData.Create(result);
             }

@@ -11,8 +11,8 @@ namespace Achievements
 		/// </summary>
 		IEnumerator CreateItems()
 		{
-			this.SetAchievementRate(this.OnCloseClicked);
-			foreach (GameObject item in this.Manager())
+			this.SetAchievementRate(this.AchievementRate);
+			foreach (GameObject item in this.GetItems())
 			{
 				item.transform.SetParent(this.itemRoot, false);
 				yield return null;

@@ -4,22 +4,22 @@ namespace Bindings
     /// The pushcat kinds, built in code by DataLoader.ConfigureLimits, with the weights a summon
     /// draws a whole-amount kind (A) or a rate kind (a) by.
     /// </summary>
-    public static class b
+    public static class PushcatCatalog
     {
-        private static a[] stages = new a[0];
+        private static PushcatKind[] stages = new PushcatKind[0];
 
         private static int amountWeight;
 
         private static int rateWeight;
 
-        public static void A(a[] value, int amountKindWeight, int rateKindWeight)
+        public static void SetStages(PushcatKind[] value, int amountKindWeight, int rateKindWeight)
         {
             stages = value;
             amountWeight = amountKindWeight;
             rateWeight = rateKindWeight;
         }
 
-        public static a[] GetStages()
+        public static PushcatKind[] GetStages()
         {
             return stages;
         }
@@ -27,17 +27,17 @@ namespace Bindings
         /// <summary>
         /// The weight of the kind in a draw: its share of its group's weight.
         /// </summary>
-        public static int Weight(a stage)
+        public static int Weight(PushcatKind stage)
         {
             int count = 0;
-            foreach (a other in stages)
+            foreach (PushcatKind other in stages)
             {
                 if (other.Kind == stage.Kind)
                 {
                     count++;
                 }
             }
-            return (stage.Kind == global::Bindings.A.A ? amountWeight : rateWeight) * 100 / count;
+            return (stage.Kind == global::Bindings.PushcatValueKind.Amount ? amountWeight : rateWeight) * 100 / count;
         }
     }
 }

@@ -3,9 +3,9 @@ namespace Bindings
     /// <summary>
     /// How a pushcat's value counts: A as a whole amount, a as a rate.
     /// </summary>
-    public enum A
+    public enum PushcatValueKind
     {
-        A,
-        a,
+        Amount,
+        Rate,
     }
 }

@@ -4,13 +4,13 @@ namespace Bindings
     /// A kind of pushcat: what it is worth, what summoning it costs in tickets, and how long it
     /// stays, in milliseconds of game time.
     /// </summary>
-    public sealed class a
+    public sealed class PushcatKind
     {
         public readonly int Id;
 
         public readonly string Label;
 
-        public readonly A Kind;
+        public readonly PushcatValueKind Kind;
 
         public readonly float Value;
 
@@ -18,7 +18,7 @@ namespace Bindings
 
         public readonly int durationMs;
 
-        public a(int id, string label, A kind, float value, int cost, int duration)
+        public PushcatKind(int id, string label, PushcatValueKind kind, float value, int cost, int duration)
         {
             this.Id = id;
             this.Label = label;

@@ -5,11 +5,11 @@ namespace Bindings
     /// <summary>
     /// The contest options, built in code by DataLoader.BuildTables.
     /// </summary>
-    public static class e
+    public static class ContestOptionCatalog
     {
-        private static d[] options = new d[0];
+        private static ContestOption[] options = new ContestOption[0];
 
-        public static void A(d[] value)
+        public static void SetOptions(ContestOption[] value)
         {
             options = value;
         }
@@ -17,10 +17,10 @@ namespace Bindings
         /// <summary>
         /// The options of one kind.
         /// </summary>
-        public static d[] A(EventKind kind)
+        public static ContestOption[] FindByKind(EventKind kind)
         {
-            var found = new List<d>();
-            foreach (d option in options)
+            var found = new List<ContestOption>();
+            foreach (ContestOption option in options)
             {
                 if (option.Type == kind)
                 {
@@ -33,9 +33,9 @@ namespace Bindings
         /// <summary>
         /// The option with the id, or null.
         /// </summary>
-        public static d A(int id)
+        public static ContestOption FindById(int id)
         {
-            foreach (d option in options)
+            foreach (ContestOption option in options)
             {
                 if (option.Id == id)
                 {
