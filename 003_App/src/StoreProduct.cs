@@ -26,22 +26,22 @@ public sealed class StoreProduct
         this.gives = gives;
     }
 
-    public PurchaseType B()
+    public PurchaseType Type()
     {
         return this.type;
     }
 
-    public string b()
+    public string Title()
     {
         return this.title;
     }
 
-    public string C()
+    public string Description()
     {
         return this.description;
     }
 
-    public string g()
+    public string Id()
     {
         return this.id;
     }
@@ -65,7 +65,7 @@ public sealed class StoreProduct
     /// <summary>
     /// Whether the product has content to download.
     /// </summary>
-    public bool f()
+    public bool HasContent()
     {
         return !string.IsNullOrEmpty(this.content);
     }
@@ -73,7 +73,7 @@ public sealed class StoreProduct
     /// <summary>
     /// The id the product's download is kept under.
     /// </summary>
-    public string G()
+    public string DownloadId()
     {
         return this.id;
     }
@@ -81,7 +81,7 @@ public sealed class StoreProduct
     /// <summary>
     /// Where the product's content is downloaded from.
     /// </summary>
-    public string H()
+    public string ContentUrl()
     {
         return this.content;
     }

@@ -70,7 +70,7 @@ namespace App.Billing
 
 		public StoreProduct d(string id)
 		{
-			return this.products.Find(product => product.g() == id);
+			return this.products.Find(product => product.Id() == id);
 		}
 
 		/// <summary>
@@ -78,7 +78,7 @@ namespace App.Billing
 		/// </summary>
 		public List<StoreProduct> i()
 		{
-			return this.products.FindAll(product => this.history.GetCount(product.g()) > 0);
+			return this.products.FindAll(product => this.history.GetCount(product.Id()) > 0);
 		}
 
 		/// <summary>

@@ -10,10 +10,10 @@ namespace App.Billing {
     public partial class DownloadManager {
 
         private IEnumerator DownloadArchive(string id) {
-            yield return requestHandler.Send(ReadStatus(id), new Dictionary<string, string>());
-            IStoreData data = requestHandler.GetStoreData();
-            if (!string.IsNullOrEmpty(data.Subtitle()) || IsErrorResponse(data)) {
-                NotifyFailure(id, data.Subtitle());
+            yield return requestHandler.Send(ReadUrl(id), new Dictionary<string, string>());
+            IStoreData data = requestHandler.GetLastResponse();
+            if (!string.IsNullOrEmpty(data.Error()) || IsErrorResponse(data)) {
+                NotifyFailure(id, data.Error());
                 yield break;
             }
             File.WriteAllBytes(GetArchivePath(id), data.Payload());

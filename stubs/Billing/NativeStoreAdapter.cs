@@ -31,7 +31,7 @@ namespace App.Billing
 			return null;
 		}
 
-		public IDeferredRunner GetHandler()
+		public IDeferredRunner GetDeferredRunner()
 		{
 			return null;
 		}

@@ -104,7 +104,7 @@ namespace App.Billing
 
 		public int A(StoreProduct product)
 		{
-			return this.history.GetCount(product.g());
+			return this.history.GetCount(product.Id());
 		}
 
 		public int D(string id)
@@ -186,15 +186,15 @@ namespace App.Billing
 		/// </summary>
 		internal void OnPurchased(StoreProduct product)
 		{
-			this.history.Record(product.g());
-			this.wallet.ApplyKeyFromEntries(product.g());
+			this.history.Record(product.Id());
+			this.wallet.CreditProduct(product.Id());
 			this.purchased?.Invoke(product);
-			this.recorded?.Invoke(new ProductRecord(product, product.g()));
+			this.recorded?.Invoke(new ProductRecord(product, product.Id()));
 		}
 
 		internal void OnCancelled(StoreProduct product)
 		{
-			this.logger.Log("Purchase cancelled: " + product.g());
+			this.logger.Log("Purchase cancelled: " + product.Id());
 			this.cancelled?.Invoke(product);
 		}
 

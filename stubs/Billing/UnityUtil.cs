@@ -70,7 +70,7 @@ namespace App.Billing
 		/// <summary>
 		/// A wait of the given number of seconds, for a coroutine to yield.
 		/// </summary>
-		public object ReadValue(int index)
+		public object GetWaitForSeconds(int index)
 		{
 			return new WaitForSeconds(index);
 		}

@@ -34,7 +34,7 @@ namespace Game.Tests
 
         private static StoreProduct Product(string id)
         {
-            return Store.GetProducts().First(product => product.g() == id);
+            return Store.GetProducts().First(product => product.Id() == id);
         }
 
         [Fact]
@@ -46,7 +46,7 @@ namespace Game.Tests
 
             InAppProductsGUI shop = Object.FindObjectOfType<InAppProductsGUI>();
             InAppProductGUI[] rows = shop.itemContainer.GetComponentsInChildren<InAppProductGUI>();
-            Assert.Equal(Store.GetProducts().Select(p => p.b()), rows.Select(row => row.nameText.text));
+            Assert.Equal(Store.GetProducts().Select(p => p.Title()), rows.Select(row => row.nameText.text));
             Assert.Equal(Store.GetProducts().Select(p => p.Price()), rows.Select(row => row.priceText.text));
             Assert.Equal(new[] { "Item(Clone)", "Item(Clone)", "Package(Clone)" }, rows.Select(row => row.name));
         }
@@ -73,7 +73,7 @@ namespace Game.Tests
             Action<StoreProduct> onCancelled = product => cancelled++;
             Action<ProductRecord> onRecorded = record => recorded++;
             BillingFacade.SubscribeProductCancelled(onCancelled);
-            BillingFacade.SubscribeConnectionChanged(onRecorded);
+            BillingFacade.SubscribePurchaseRecorded(onRecorded);
             try
             {
                 Dialogs.ShowBattleDialog();
@@ -81,20 +81,20 @@ namespace Game.Tests
                 string row = "Canvas/Dialogs/InAppProductsGUI/Items/Item(Clone)/purchaseButton";
                 Tap(row);
                 Assert.Equal(1, cancelled);
-                Assert.Equal(0, BillingFacade.GetPurchaseCount(pouch.g()));
-                Assert.Equal(0m, BillingFacade.GetPrice("gems"));
+                Assert.Equal(0, BillingFacade.GetPurchaseCount(pouch.Id()));
+                Assert.Equal(0m, BillingFacade.GetBalance("gems"));
 
                 PurchaseProcessor.AnswerNextPurchasePaid();
                 Tap(row);
                 Assert.Equal(1, recorded);
-                Assert.Equal(1, BillingFacade.GetPurchaseState(pouch));
-                Assert.Equal(10m, BillingFacade.GetPrice("gems"));
+                Assert.Equal(1, BillingFacade.GetPurchaseCount(pouch));
+                Assert.Equal(10m, BillingFacade.GetBalance("gems"));
                 Assert.Equal(new[] { pouch }, BillingFacade.GetPurchasedProducts());
             }
             finally
             {
                 BillingFacade.UnsubscribeProductCancelled(onCancelled);
-                BillingFacade.UnsubscribeConnectionChanged(onRecorded);
+                BillingFacade.UnsubscribePurchaseRecorded(onRecorded);
             }
         }
 
@@ -104,11 +104,11 @@ namespace Game.Tests
             Start();
             bool? restored = null;
             Action<bool> onRestored = succeeded => restored = succeeded;
-            BillingFacade.SubscribeConnectionChanged(onRestored);
+            BillingFacade.SubscribeTransactionsRestored(onRestored);
             try
             {
                 PurchaseProcessor.AnswerNextPurchasePaid();
-                BillingFacade.RecordEvent("starter.pack");
+                BillingFacade.InitiatePurchase("starter.pack");
                 BillingFacade.RestorePurchases();
                 Assert.True(restored);
                 BillingFacade.ReloadPurchases();
@@ -116,15 +116,15 @@ namespace Game.Tests
                 Assert.Equal(1, BillingFacade.GetPurchaseCount("starter.pack"));
                 Assert.Equal(0, BillingFacade.GetPurchaseCount("rubies.small"));
 
-                Assert.Equal(50m, BillingFacade.GetPrice("gems"));
-                BillingFacade.SetBalance("gems", 5m);
+                Assert.Equal(50m, BillingFacade.GetBalance("gems"));
+                BillingFacade.AddBalance("gems", 5m);
                 Assert.True(BillingFacade.TryConsume("gems", 55m));
                 Assert.False(BillingFacade.TryConsume("gems", 1m));
-                Assert.Equal(0m, BillingFacade.GetPrice("gems"));
+                Assert.Equal(0m, BillingFacade.GetBalance("gems"));
             }
             finally
             {
-                BillingFacade.UnsubscribeConnectionChanged(onRestored);
+                BillingFacade.UnsubscribeTransactionsRestored(onRestored);
             }
         }
 
@@ -149,35 +149,35 @@ namespace Game.Tests
         {
             Start();
             StoreProduct pack = Product("starter.pack");
-            Content(pack.H(), "readme.txt");
+            Content(pack.ContentUrl(), "readme.txt");
             string refused = null, done = null;
             Action<string, string> onFailed = (id, message) => refused = id;
             Action<string, DirectoryInfo> onDone = (id, folder) => done = id;
-            BillingFacade.SubscribeErrorOccurred(onFailed);
-            BillingFacade.SubscribeConnectionChanged(onDone);
+            BillingFacade.SubscribeDownloadFailed(onFailed);
+            BillingFacade.SubscribeDownloadCompleted(onDone);
             try
             {
-                BillingFacade.SavePurchaseData(pack.g(), pack);
-                Assert.Equal(pack.g(), refused);
-                Assert.False(BillingFacade.ExistsInStorage(pack.g()));
+                BillingFacade.QueueDownload(pack.Id(), pack);
+                Assert.Equal(pack.Id(), refused);
+                Assert.False(BillingFacade.IsDownloadQueued(pack.Id()));
 
                 PurchaseProcessor.AnswerNextPurchasePaid();
-                BillingFacade.RecordPurchase(pack);
-                BillingFacade.SavePurchaseData(pack.g(), pack);
-                Assert.True(BillingFacade.ExistsInStorage(pack.g()));
+                BillingFacade.InitiatePurchase(pack);
+                BillingFacade.QueueDownload(pack.Id(), pack);
+                Assert.True(BillingFacade.IsDownloadQueued(pack.Id()));
                 Engine.Run(0.5f, Player.Program.Frame);
-                Assert.Equal(pack.g(), done);
-                Assert.False(BillingFacade.ExistsInStorage(pack.g()));
-                Assert.True(BillingFacade.FileExists(pack.g()));
+                Assert.Equal(pack.Id(), done);
+                Assert.False(BillingFacade.IsDownloadQueued(pack.Id()));
+                Assert.True(BillingFacade.IsDownloaded(pack.Id()));
                 Assert.True(File.Exists(Path.Combine(BillingFacade.GetDownloadDirectory(pack).FullName, "readme.txt")));
 
-                BillingFacade.DeleteFile(pack.g());
-                Assert.False(BillingFacade.FileExists(pack.g()));
+                BillingFacade.DeleteDownload(pack.Id());
+                Assert.False(BillingFacade.IsDownloaded(pack.Id()));
             }
             finally
             {
-                BillingFacade.UnsubscribeErrorOccurred(onFailed);
-                BillingFacade.UnsubscribeConnectionChanged(onDone);
+                BillingFacade.UnsubscribeDownloadFailed(onFailed);
+                BillingFacade.UnsubscribeDownloadCompleted(onDone);
             }
         }
 
@@ -186,15 +186,15 @@ namespace Game.Tests
         {
             Start();
             StoreProduct pack = Product("starter.pack");
-            string content = Content(pack.H(), "../../escaped.txt");
+            string content = Content(pack.ContentUrl(), "../../escaped.txt");
             PurchaseProcessor.AnswerNextPurchasePaid();
-            BillingFacade.RecordPurchase(pack);
-            BillingFacade.SavePurchaseData(pack.g(), pack);
+            BillingFacade.InitiatePurchase(pack);
+            BillingFacade.QueueDownload(pack.Id(), pack);
             Engine.Run(0.5f, Player.Program.Frame);
 
-            Assert.False(BillingFacade.FileExists(pack.g()));
-            Assert.False(BillingFacade.ExistsInStorage(pack.g()));
-            Assert.False(Directory.Exists(BillingFacade.GetFilePath(pack.g())));
+            Assert.False(BillingFacade.IsDownloaded(pack.Id()));
+            Assert.False(BillingFacade.IsDownloadQueued(pack.Id()));
+            Assert.False(Directory.Exists(BillingFacade.GetContentPath(pack.Id())));
             Assert.Empty(Directory.GetFiles(Application.persistentDataPath, "escaped.txt", SearchOption.AllDirectories));
         }
 

@@ -54,7 +54,7 @@ namespace Game.Tests
             Assert.Equal(2, sprout.GetLevel(150).Capacity);
             Assert.Equal(0.5f, sprout.GetLevel(150).Ratio(100));
 
-            Assert.Equal("rubies.small", Store.GetProducts()[0].g());
+            Assert.Equal("rubies.small", Store.GetProducts()[0].Id());
             Assert.Equal(3, v.A().Length);
 
             // Built in code once the sheets are read.

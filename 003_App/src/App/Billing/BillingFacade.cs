@@ -56,7 +56,7 @@ namespace App.Billing {
 			BillingFacade.flow.d();
 		}
 		
-		public static ChoiceKind[] GetTransactions() {
+		public static ChoiceKind[] GetErrors() {
 			if (flow != null) {
 				return flow.C().ToArray();
 			}
@@ -94,19 +94,19 @@ namespace App.Billing {
 			return null;
 		}
 		
-		public static void RecordPurchase(StoreProduct product, string developerPayload = "") {
+		public static void InitiatePurchase(StoreProduct product, string developerPayload = "") {
 			if (flow != null) {
 				flow.A(product, developerPayload);
 			}
 		}
 		
-		public static void RecordEvent(string id, string developerPayload = "") {
+		public static void InitiatePurchase(string id, string developerPayload = "") {
 			if (flow != null) {
 				flow.B(id, developerPayload);
 			}
 		}
 		
-		public static int GetPurchaseState(StoreProduct product) {
+		public static int GetPurchaseCount(StoreProduct product) {
 			if (flow != null) {
 				return flow.A(product);
 			}
@@ -120,14 +120,14 @@ namespace App.Billing {
 			return 0;
 		}
 		
-		public static decimal GetPrice(string currencyId) {
+		public static decimal GetBalance(string currencyId) {
 			if (flow != null) {
 				return flow.d(currencyId);
 			}
 			return new decimal(0);
 		}
 		
-		public static void SetBalance(string currencyId, decimal amount) {
+		public static void AddBalance(string currencyId, decimal amount) {
 			if (flow != null) {
 				flow.A(currencyId, amount);
 			}
@@ -156,15 +156,15 @@ namespace App.Billing {
 		/// A null product queues the id with an empty URL. A product whose purchase state is 0 goes
 		/// to downloadFailed instead.
 		/// </summary>
-		public static void SavePurchaseData(string id, StoreProduct product = null) {
+		public static void QueueDownload(string id, StoreProduct product = null) {
 			if (downloads != null) {
 				var contentUrl = string.Empty;
 				if (product != null) {
-					if (GetPurchaseState(product) == 0 && BillingFacade.downloadFailed != null) {
+					if (GetPurchaseCount(product) == 0 && BillingFacade.downloadFailed != null) {
 						BillingFacade.downloadFailed(id, StringTable.GetString122());
 						return;
 					}
-					contentUrl = product.H();
+					contentUrl = product.ContentUrl();
 				}
 				downloads.QueueDownload(id, contentUrl);
 			}
@@ -175,28 +175,28 @@ namespace App.Billing {
 		/// read once downloads exists.
 		/// </summary>
 		public static DirectoryInfo GetDownloadDirectory(StoreProduct product) {
-			if (downloads != null && product.f()) {
-				return new DirectoryInfo(BillingFacade.downloads.GetContentPath(product.G()));
+			if (downloads != null && product.HasContent()) {
+				return new DirectoryInfo(BillingFacade.downloads.GetContentPath(product.DownloadId()));
 			}
 			return null;
 		}
 		
-		public static string GetFilePath(string id) {
+		public static string GetContentPath(string id) {
 			if (downloads != null) {
 				return BillingFacade.downloads.GetContentPath(id);
 			}
 			return null;
 		}
 		
-		public static bool FileExists(string id) {
+		public static bool IsDownloaded(string id) {
 			return downloads != null && downloads.IsDownloaded(id);
 		}
 		
-		public static bool ExistsInStorage(string id) {
+		public static bool IsDownloadQueued(string id) {
 			return downloads != null && downloads.IsQueued(id);
 		}
 		
-		public static void DeleteFile(string id) {
+		public static void DeleteDownload(string id) {
 			if (downloads != null) {
 				downloads.DeleteDownload(id);
 			}
@@ -208,15 +208,15 @@ namespace App.Billing {
 		/// </summary>
 		public static void WireCallbacks(PurchaseFlow purchaseFlow, PurchaseManager manager) {
 			SetupHandler handler = new SetupHandler();
-			handler.builder = manager;
-			handler.core = purchaseFlow;
-			handler.core.A(new Action<bool>(handler.HandleSetupResult));
-			handler.core.A(new Action<StoreProduct>(OnProductPurchased));
-			handler.core.A(new Action<ProductRecord>(OnPurchaseRecorded));
-			handler.core.C(new Action<StoreProduct>(OnProductRefunded));
-			handler.core.D(new Action<StoreProduct>(OnProductCancelled));
-			handler.core.B(new Action<StoreProduct>(OnProductUnavailable));
-			handler.core.C(new Action<bool>(BillingFacade.OnTransactionsRestored));
+			handler.manager = manager;
+			handler.purchaseFlow = purchaseFlow;
+			handler.purchaseFlow.A(new Action<bool>(handler.HandleSetupResult));
+			handler.purchaseFlow.A(new Action<StoreProduct>(OnProductPurchased));
+			handler.purchaseFlow.A(new Action<ProductRecord>(OnPurchaseRecorded));
+			handler.purchaseFlow.C(new Action<StoreProduct>(OnProductRefunded));
+			handler.purchaseFlow.D(new Action<StoreProduct>(OnProductCancelled));
+			handler.purchaseFlow.B(new Action<StoreProduct>(OnPurchaseFailed));
+			handler.purchaseFlow.C(new Action<bool>(BillingFacade.OnTransactionsRestored));
 		}
 		
 		private static void OnProductPurchased(StoreProduct product) {
@@ -249,9 +249,9 @@ namespace App.Billing {
 			}
 		}
 		
-		private static void OnProductUnavailable(StoreProduct product) {
-			if (null != productUnavailable) {
-				productUnavailable.Invoke(product);
+		private static void OnPurchaseFailed(StoreProduct product) {
+			if (null != purchaseFailed) {
+				purchaseFailed.Invoke(product);
 			}
 		}
 		
@@ -267,42 +267,42 @@ namespace App.Billing {
 		/// handler's type.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void SubscribeConnectionChanged(Action<Mode> handler) {
+		public static void SubscribeSetupCompleted(Action<Mode> handler) {
 			setupCompleted += handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void UnsubscribeConnectionChanged(Action<Mode> handler) {
+		public static void UnsubscribeSetupCompleted(Action<Mode> handler) {
 			setupCompleted -= handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void SubscribeConnectionChanged(Action<StoreProduct> handler) {
+		public static void SubscribeProductPurchased(Action<StoreProduct> handler) {
 			productPurchased += handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void UnsubscribeConnectionChanged(Action<StoreProduct> handler) {
+		public static void UnsubscribeProductPurchased(Action<StoreProduct> handler) {
 			productPurchased -= handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void SubscribeConnectionChanged(Action<ProductRecord> handler) {
+		public static void SubscribePurchaseRecorded(Action<ProductRecord> handler) {
 			purchaseRecorded += handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void UnsubscribeConnectionChanged(Action<ProductRecord> handler) {
+		public static void UnsubscribePurchaseRecorded(Action<ProductRecord> handler) {
 			purchaseRecorded -= handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void SubscribeErrorOccurred(Action<StoreProduct> handler) {
+		public static void SubscribePurchaseSucceeded(Action<StoreProduct> handler) {
 			purchaseSucceeded += handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void UnsubscribeErrorOccurred(Action<StoreProduct> handler) {
+		public static void UnsubscribePurchaseSucceeded(Action<StoreProduct> handler) {
 			purchaseSucceeded -= handler;
 		}
 		
@@ -327,62 +327,62 @@ namespace App.Billing {
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void SubscribeProductUnavailable(Action<StoreProduct> handler) {
-			productUnavailable += handler;
+		public static void SubscribePurchaseFailed(Action<StoreProduct> handler) {
+			purchaseFailed += handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void UnsubscribeProductUnavailable(Action<StoreProduct> handler) {
-			productUnavailable -= handler;
+		public static void UnsubscribePurchaseFailed(Action<StoreProduct> handler) {
+			purchaseFailed -= handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void SubscribeConnectionChanged(Action<string, DirectoryInfo> handler) {
+		public static void SubscribeDownloadCompleted(Action<string, DirectoryInfo> handler) {
 			downloadCompleted += handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void UnsubscribeConnectionChanged(Action<string, DirectoryInfo> handler) {
+		public static void UnsubscribeDownloadCompleted(Action<string, DirectoryInfo> handler) {
 			downloadCompleted -= handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void SubscribeConnectionChanged(Action<string, string> handler) {
-			downloadUpdated += handler;
+		public static void SubscribeDownloadFinished(Action<string, string> handler) {
+			downloadFinished += handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void UnsubscribeConnectionChanged(Action<string, string> handler) {
-			downloadUpdated -= handler;
+		public static void UnsubscribeDownloadFinished(Action<string, string> handler) {
+			downloadFinished -= handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void SubscribeConnectionChanged(Action<string, int> handler) {
+		public static void SubscribeDownloadProgress(Action<string, int> handler) {
 			downloadProgress += handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void UnsubscribeConnectionChanged(Action<string, int> handler) {
+		public static void UnsubscribeDownloadProgress(Action<string, int> handler) {
 			downloadProgress -= handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void SubscribeErrorOccurred(Action<string, string> handler) {
+		public static void SubscribeDownloadFailed(Action<string, string> handler) {
 			downloadFailed += handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void UnsubscribeErrorOccurred(Action<string, string> handler) {
+		public static void UnsubscribeDownloadFailed(Action<string, string> handler) {
 			downloadFailed -= handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void SubscribeConnectionChanged(Action<bool> handler) {
+		public static void SubscribeTransactionsRestored(Action<bool> handler) {
 			transactionsRestored += handler;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public static void UnsubscribeConnectionChanged(Action<bool> handler) {
+		public static void UnsubscribeTransactionsRestored(Action<bool> handler) {
 			transactionsRestored -= handler;
 		}
 		
@@ -403,11 +403,11 @@ namespace App.Billing {
 		
 		private static Action<StoreProduct> productCancelled;
 		
-		private static Action<StoreProduct> productUnavailable;
+		private static Action<StoreProduct> purchaseFailed;
 		
 		private static Action<string, DirectoryInfo> downloadCompleted;
 		
-		private static Action<string, string> downloadUpdated;
+		private static Action<string, string> downloadFinished;
 		
 		private static Action<string, int> downloadProgress;
 		
@@ -428,23 +428,23 @@ namespace App.Billing {
 			public void HandleSetupResult(bool succeeded) {
 				if (succeeded || null != BillingFacade.setupCompleted) {
 					if (succeeded) {
-						BillingFacade.downloads = builder.CreateSession(core);
+						BillingFacade.downloads = manager.CreateDownloadManager(purchaseFlow);
 						var downloadManager = BillingFacade.downloads;
 						// The cached delegate is reused, so later setups pass the same instance to
 						// AddProgressListener.
 						if (completedHandler == null) {
 							completedHandler = new Action<string, string>(BillingFacade.SetupHandler.OnDownloadCompleted);
 						}
-						downloadManager.AddProgressListener(completedHandler);
+						downloadManager.AddFinishedListener(completedHandler);
 						// Delegates are immutable, so these pass the handlers subscribed at this
 						// moment. Handlers added to the facade afterwards never reach the download
 						// manager.
-						BillingFacade.downloads.AddProgressListener(BillingFacade.downloadUpdated);
+						BillingFacade.downloads.AddFinishedListener(BillingFacade.downloadFinished);
 						BillingFacade.downloads.AddFailedListener(BillingFacade.downloadFailed);
 						BillingFacade.downloads.AddProgressListener(BillingFacade.downloadProgress);
 						// First means the flow is still Connecting, Second means any other state.
 						// Failure reports Third.
-						BillingFacade.setupCompleted?.Invoke((core.b() == ConnectionState.Connecting) ? Mode.First : Mode.Second);
+						BillingFacade.setupCompleted?.Invoke((purchaseFlow.b() == ConnectionState.Connecting) ? Mode.First : Mode.Second);
 						return;
 					}
 					BillingFacade.setupCompleted(Mode.Third);
@@ -462,9 +462,9 @@ namespace App.Billing {
 			}
 			
 			
-			internal PurchaseManager builder;
+			internal PurchaseManager manager;
 			
-			internal PurchaseFlow core;
+			internal PurchaseFlow purchaseFlow;
 			
 			private static Action<string, string> completedHandler;
 		}

@@ -13,24 +13,24 @@ namespace App.Billing
 
 		private BillingContext context;
 
-		private string[] productIds;
+		private string[] currencyIds;
 
 		public CurrencyWallet(BillingContext context, IKeyValueStore store)
 		{
 			this.store = store;
 			this.context = context;
-			this.ProductIds = context.lo.Select<CurrencyEntry, string>(new System.Func<CurrencyEntry, string>(CurrencyWallet.GetCurrencyId)).ToArray<string>();
+			this.CurrencyIds = context.lo.Select<CurrencyEntry, string>(new System.Func<CurrencyEntry, string>(CurrencyWallet.GetCurrencyId)).ToArray<string>();
 		}
 
-		public string[] ProductIds
+		public string[] CurrencyIds
 		{
 			get
 			{
-				return this.productIds;
+				return this.currencyIds;
 			}
 			private set
 			{
-				this.productIds = value;
+				this.currencyIds = value;
 			}
 		}
 
@@ -38,13 +38,13 @@ namespace App.Billing
 		/// Adds the value mapped to the key in every currency entry that has it. Entries without
 		/// the key are left unchanged.
 		/// </summary>
-		public void ApplyKeyFromEntries(string key)
+		public void CreditProduct(string productId)
 		{
 			foreach (CurrencyEntry entry in this.context.lo)
 			{
-				if (entry.a().ContainsKey(key))
+				if (entry.a().ContainsKey(productId))
 				{
-					this.AddBalance(entry.A(), entry.a()[key]);
+					this.AddBalance(entry.A(), entry.a()[productId]);
 				}
 			}
 		}
@@ -72,12 +72,12 @@ namespace App.Billing
 		/// </summary>
 		public bool TrySpend(string currencyId, decimal amount)
 		{
-			decimal num = this.GetBalance(currencyId);
+			decimal balance = this.GetBalance(currencyId);
 			bool result;
-			bool flag = num - amount >= 0m;
+			bool flag = balance - amount >= 0m;
 			if (flag)
 			{
-				this.store.SetInt(this.GetKey(currencyId), (int)(num - amount));
+				this.store.SetInt(this.GetKey(currencyId), (int)(balance - amount));
 				result = true;
 			}
 			else

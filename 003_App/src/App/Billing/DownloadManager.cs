@@ -65,12 +65,12 @@ namespace App.Billing {
         #region events
 
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public void AddProgressListener(Action<string, string> listener) {
+        public void AddFinishedListener(Action<string, string> listener) {
             downloadFinished += listener;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
-        public void RemoveProgressListener(Action<string, string> listener) {
+        public void RemoveFinishedListener(Action<string, string> listener) {
             downloadFinished -= listener;
         }
 
@@ -100,7 +100,7 @@ namespace App.Billing {
             chunkSize = size;
         }
 
-        public void QueueDownload(string id, string status) {
+        public void QueueDownload(string id, string url) {
             if (IsDownloaded(id)) {
                 if (downloadFinished != null) {
                     downloadFinished(id, this.GetContentPath(id));
@@ -110,7 +110,7 @@ namespace App.Billing {
 
             if (!queue.Contains(id)) {
                 CreateDownloadDirectory(id);
-                WriteStatus(id, status);
+                WriteUrl(id, url);
                 queue.Add(id);
                 SaveQueue();
             }
@@ -122,8 +122,8 @@ namespace App.Billing {
 
         public IEnumerator EnumerateDownloads() {
             // A copy is walked, because each finished download leaves the queue.
-            foreach (string anID in queue.ToArray()) {
-                yield return device.StartCoroutine(DownloadArchive(anID.ToString()));
+            foreach (string id in queue.ToArray()) {
+                yield return device.StartCoroutine(DownloadArchive(id.ToString()));
             }
         }
 
@@ -165,14 +165,14 @@ namespace App.Billing {
         }
 
         private bool IsErrorResponse(IStoreData data) {
-            foreach (KeyValuePair<string, string> entry in data.Entries()) {
+            foreach (KeyValuePair<string, string> entry in data.Headers()) {
                 if (entry.Value.ToUpper().Contains(StringTable.GetString39())) {
                     return true;
                 }
             }
 
-            if (data.Subtitle() != null) {
-                return data.Subtitle().Contains(StringTable.GetString40());
+            if (data.Error() != null) {
+                return data.Error().Contains(StringTable.GetString40());
             }
             return false;
         }
@@ -309,8 +309,8 @@ namespace App.Billing {
             return Path.Combine(GetDownloadDirectory(id), StringTable.GetString50());
         }
 
-        private void WriteOffset(string anID, string value) {
-            TextFile.WriteAllText(GetOffsetPath(anID), value);
+        private void WriteOffset(string id, string value) {
+            TextFile.WriteAllText(GetOffsetPath(id), value);
         }
 
         private string ReadOffset(string id) {
@@ -325,15 +325,15 @@ namespace App.Billing {
             return StringTable.GetString51();
         }
 
-        private void WriteStatus(string id, string status) {
-            File.WriteAllText(this.GetStatusPath(id), status);
+        private void WriteUrl(string id, string url) {
+            File.WriteAllText(this.GetUrlPath(id), url);
         }
 
-        private string ReadStatus(string id) {
-            return File.ReadAllText(this.GetStatusPath(id));
+        private string ReadUrl(string id) {
+            return File.ReadAllText(this.GetUrlPath(id));
         }
 
-        private string GetStatusPath(string id) {
+        private string GetUrlPath(string id) {
             return Path.Combine(GetDownloadDirectory(id), StringTable.GetString29());
         }
 
@@ -375,7 +375,7 @@ namespace App.Billing {
         private object RandomDelay() {
             int delay = 30 + random.Next(30);
             logger.LogFormat(StringTable.GetString56(), new object[] { delay });
-            return device.ReadValue(delay);
+            return device.GetWaitForSeconds(delay);
         }
     }
 }

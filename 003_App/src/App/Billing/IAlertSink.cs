@@ -30,8 +30,8 @@ namespace App.Billing
         /// With params, a call with no extra arguments passes an empty array, while an explicit
         /// null passes null.
         /// </summary>
-        void Dispatch(ChoiceKind kind, params object[] args);
+        void ReportError(ChoiceKind error, params object[] args);
 
-        void DispatchOne(ChoiceKind kind);
+        void ReportError(ChoiceKind error);
     }
 }

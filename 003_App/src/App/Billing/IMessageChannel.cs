@@ -2,11 +2,11 @@ namespace App.Billing
 {
     public interface IMessageChannel
     {
-        void Send(IAlertSink sink);
+        void Initialize(IAlertSink callback);
 
-        void Post(string key, string value);
+        void Purchase(string key, string value);
 
-        void Flush();
+        void RestorePurchases();
 
         bool Contains(string key);
 

@@ -12,10 +12,10 @@ namespace App.Billing {
         System.IO.TextReader OpenReader(String path);
     }
     public interface IStoreData {
-        System.Collections.Generic.Dictionary<string, string> Entries();
+        System.Collections.Generic.Dictionary<string, string> Headers();
         Byte[] Payload();
-        String Title();
-        String Subtitle();
+        String Text();
+        String Error();
     }
     public interface IDeviceInfo {
         T[] GetItems<T>() where T : class;
@@ -32,7 +32,7 @@ namespace App.Billing {
         /// <summary>
         /// Returns object, so callers must cast and check the result themselves.
         /// </summary>
-        object ReadValue(Int32 index);
+        object GetWaitForSeconds(Int32 seconds);
         /// <summary>
         /// The delay is an Int32 whose unit is set by the implementation, not by this contract.
         /// </summary>
@@ -53,7 +53,7 @@ namespace App.Billing {
         IRestoreCallbacks GetRestoreCallbacks();
         IPurchaseService GetPurchaseService();
         IPurchaseListener GetPurchaseListener();
-        IDeferredRunner GetHandler();
+        IDeferredRunner GetDeferredRunner();
         IAnalyticsSink CreateAnalytics(IDeviceInfo device);
     }
     public interface ILogger {
@@ -77,9 +77,9 @@ namespace App.Billing {
         void SetString(String key, String value);
     }
     public interface IRequestHandler {
-        object Send(String url, Dictionary<String, String> parameters);
-        object Post(String url, Dictionary<String, String> parameters);
-        IStoreData GetStoreData();
+        object Send(String url, Dictionary<String, String> headers);
+        object Post(String url, Dictionary<String, String> fields);
+        IStoreData GetLastResponse();
     }
     /// <summary>
     /// A restore may report purchasers, product ids or an error, and OnRestoreComplete ends the
@@ -120,6 +120,6 @@ namespace App.Billing {
         /// <summary>
         /// Parameters are optional; an empty list tracks only the event name.
         /// </summary>
-        void Track(String eventName, params FormField[] parameters);
+        void Post(String url, params FormField[] parameters);
     }
 }

@@ -11,9 +11,9 @@ namespace App.Billing {
             strings = JsonValue.Parse(json);
         }
 
-        public string Localize(ChoiceKind kind) {
-            String fallback = String.Format(StringTable.GetString57(), kind);
-            return String.Format(StringTable.GetString58(), strings[kind.ToString()].ToText(), fallback);
+        public string Localize(ChoiceKind error) {
+            String fallback = String.Format(StringTable.GetString57(), error);
+            return String.Format(StringTable.GetString58(), strings[error.ToString()].ToText(), fallback);
         }
     }
 

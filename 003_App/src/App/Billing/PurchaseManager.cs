@@ -29,7 +29,7 @@ namespace App.Billing
 
 		private PurchaseHistory history;
 
-		private LocalizedStrings productConfig;
+		private LocalizedStrings errorStrings;
 
 		private OwnershipTracker ownershipTracker;
 
@@ -48,20 +48,20 @@ namespace App.Billing
 			PurchaseProcessor purchaser = this.CreatePurchaser();
 			// The wallet, history and tracker passed here are the same cached objects the
 			// purchaser received, keeping flow and purchaser in agreement about ownership.
-			PurchaseFlow flow = new PurchaseFlow(this.context, this.GetHistory(), purchaser, this.GetLogger(), this.GetProductConfig(), this.GetOwnershipTracker(), this.GetWallet());
+			PurchaseFlow flow = new PurchaseFlow(this.context, this.GetHistory(), purchaser, this.GetLogger(), this.GetErrorStrings(), this.GetOwnershipTracker(), this.GetWallet());
 			// Reporting is wired up on every new flow, but only when the context value checked in
 			// ReportPurchase is non-empty.
 			this.ReportPurchase(flow);
 			return flow;
 		}
 
-		public DownloadManager CreateSession(PurchaseFlow flow)
+		public DownloadManager CreateDownloadManager(PurchaseFlow flow)
 		{
-			DownloadManager session = new DownloadManager(this.deviceInfo, this.store, new WebRequestClient(), this.logger, flow.a().A(), flow.a().F(), flow.a().e());
+			DownloadManager downloadManager = new DownloadManager(this.deviceInfo, this.store, new WebRequestClient(), this.logger, flow.a().A(), flow.a().F(), flow.a().e());
 			// The session is returned right away while its coroutine keeps running on the device's
 			// behaviour, so callers get it before the work is done.
-			this.deviceInfo.StartCoroutine(session.RunDownloadLoop());
-			return session;
+			this.deviceInfo.StartCoroutine(downloadManager.RunDownloadLoop());
+			return downloadManager;
 		}
 
 		public void ReportPurchase(PurchaseFlow flow)
@@ -70,7 +70,7 @@ namespace App.Billing
 			// stays alive only through whatever it hooks into.
 			if (!string.IsNullOrEmpty(this.context.e()))
 			{
-				new PurchaseReporter(flow, this.context, this.billingModule.CreateAnalytics(this.deviceInfo), this.GetStore(), this.deviceInfo, this.billingModule.GetHandler());
+				new PurchaseReporter(flow, this.context, this.billingModule.CreateAnalytics(this.deviceInfo), this.GetStore(), this.deviceInfo, this.billingModule.GetDeferredRunner());
 			}
 		}
 
@@ -143,13 +143,13 @@ namespace App.Billing
 			return this.store;
 		}
 
-		private LocalizedStrings GetProductConfig()
+		private LocalizedStrings GetErrorStrings()
 		{
-			if (this.productConfig == null)
+			if (this.errorStrings == null)
 			{
-				this.productConfig = new LocalizedStrings(this.resourceReader.OpenReader(StringTables.StringTable.GetString34()).ReadToEnd());
+				this.errorStrings = new LocalizedStrings(this.resourceReader.OpenReader(StringTables.StringTable.GetString34()).ReadToEnd());
 			}
-			return this.productConfig;
+			return this.errorStrings;
 		}
 
 		private OwnershipTracker GetOwnershipTracker()
@@ -173,20 +173,20 @@ namespace App.Billing
 
 		private static bool IsNotSubscription(StoreProduct product)
 		{
-			return !(product.B() == PurchaseType.Subscription);
+			return !(product.Type() == PurchaseType.Subscription);
 		}
 
 		private static Product ToDummyProduct(StoreProduct product)
 		{
-			Product unityProduct = new Product();
-			unityProduct.Consumable = product.B() == PurchaseType.Consumable;
-			unityProduct.Description = product.C();
-			unityProduct.Id = product.g();
-			unityProduct.Price = StringTables.StringTable.GetString35();
+			Product dummyProduct = new Product();
+			dummyProduct.Consumable = product.Type() == PurchaseType.Consumable;
+			dummyProduct.Description = product.Description();
+			dummyProduct.Id = product.Id();
+			dummyProduct.Price = StringTables.StringTable.GetString35();
 			// The scale of 2 makes this decimal 123.45.
-			unityProduct.PriceDecimal = new decimal(12345, 0, 0, false, 2);
-			unityProduct.Title = product.b();
-			return unityProduct;
+			dummyProduct.PriceDecimal = new decimal(12345, 0, 0, false, 2);
+			dummyProduct.Title = product.Title();
+			return dummyProduct;
 		}
 	}
 }

@@ -22,19 +22,19 @@ namespace App.Billing {
 				string name = nextEntry.Name;
 				// Combining with targetDirectory rather than root still matches, because
 				// GetFullPath resolves both against the current directory.
-				string text = Path.Combine(targetDirectory, name);
-				if (!ZipExtractor.IsWithin(root, text)) {
+				string targetPath = Path.Combine(targetDirectory, name);
+				if (!ZipExtractor.IsWithin(root, targetPath)) {
 					nextEntry = zipInputStream.GetNextEntry();
 					continue;
 				}
-				string directoryName = Path.GetDirectoryName(text);
+				string directoryName = Path.GetDirectoryName(targetPath);
 				// This also creates the directory for directory entries, whose names end in a
 				// separator.
 				if (directoryName.Length > 0) {
 					Directory.CreateDirectory(directoryName);
 				}
 				if (!nextEntry.IsDirectory) {
-					using (Stream stream = File.Create(text)) {
+					using (Stream stream = File.Create(targetPath)) {
 						ZipExtractor.CopyStream(zipInputStream, stream, buffer);
 					}
 				}
@@ -48,16 +48,16 @@ namespace App.Billing {
 		}
 
 		private static void CopyStream(Stream input, Stream output, byte[] buffer) {
-			bool flag = true;
-			while (flag) {
+			bool copying = true;
+			while (copying) {
 				// ZipInputStream returns 0 at the end of the current entry, not the whole archive.
 				// The shared 4096-byte buffer is reused for every entry.
-				int num = input.Read(buffer, 0, buffer.Length);
-				if (num > 0) {
-					output.Write(buffer, 0, num);
+				int bytesRead = input.Read(buffer, 0, buffer.Length);
+				if (bytesRead > 0) {
+					output.Write(buffer, 0, bytesRead);
 				} else {
 					output.Flush();
-					flag = false;
+					copying = false;
 				}
 			}
 		}

@@ -4,41 +4,41 @@ using StringTables;
 
 namespace App.Web {
     public class PurchaseObserver : IMessageChannel {
-        private IAlertSink alertSink;
-        private BillingContext products;
+        private IAlertSink callback;
+        private BillingContext context;
         public bool restoreOnStart;
         public bool disableAutoRestore = false;
         public bool hasPurchased = false;
         public bool restored = false;
         private System.Collections.Generic.List<String> nonConsumables = new System.Collections.Generic.List<String>();
 
-        public PurchaseObserver(BillingContext products) {
-            this.products = products;
+        public PurchaseObserver(BillingContext context) {
+            this.context = context;
         }
 
-        public void Send(IAlertSink sink) {
-            alertSink = sink;
+        public void Initialize(IAlertSink callback) {
+            callback = callback;
             if (restoreOnStart) {
-                sink.DispatchOne(ChoiceKind.Option13);
+                callback.ReportError(ChoiceKind.Option13);
             }
-            sink.SetEnabled(!disableAutoRestore);
+            callback.SetEnabled(!disableAutoRestore);
         }
 
-        public void Post(string id, string receipt) {
+        public void Purchase(string id, string receipt) {
             hasPurchased = true;
-            if (products.d(id).B() == PurchaseType.NonConsumable) {
+            if (context.d(id).Type() == PurchaseType.NonConsumable) {
                 nonConsumables.Add(id);
             }
-            alertSink.Rename(id, StringTable.GetString223());
-            alertSink.Register(id, StringTable.GetString224());
+            callback.Rename(id, StringTable.GetString223());
+            callback.Register(id, StringTable.GetString224());
         }
 
-        public void Flush() {
+        public void RestorePurchases() {
             restored = true;
             foreach (string id in nonConsumables) {
-                alertSink.Register(id, StringTable.GetString224());
+                callback.Register(id, StringTable.GetString224());
             }
-            alertSink.Reset();
+            callback.Reset();
         }
 
         public bool Contains(string id) {
@@ -58,7 +58,7 @@ namespace App.Web {
             device.StartCoroutine(this.ProcessQueue());
         }
 
-        public void Track(string url, params FormField[] parameters) {
+        public void Post(string url, params FormField[] parameters) {
             queue.Enqueue(new QueuedRequest(url, parameters));
         }
 
@@ -69,8 +69,8 @@ namespace App.Web {
 
                     UnityEngine.WWWForm form = new UnityEngine.WWWForm();
 
-                    for (int i = 0; i < request.fields.Length; i++) {
-                        form.AddField(request.fields[i].GetName(), request.fields[i].GetValue());
+                    for (int i = 0; i < request.Fields.Length; i++) {
+                        form.AddField(request.Fields[i].GetName(), request.Fields[i].GetValue());
                     }
 
                     UnityEngine.WWW www = new UnityEngine.WWW(request.Url, form);
@@ -88,11 +88,11 @@ namespace App.Web {
 
         private class QueuedRequest {
             public string Url;
-            public FormField[] fields;
+            public FormField[] Fields;
 
             public QueuedRequest(string url, params FormField[] parameters) {
                 Url = url;
-                fields = parameters;
+                Fields = parameters;
             }
         }
     }

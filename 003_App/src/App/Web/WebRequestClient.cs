@@ -28,7 +28,7 @@ namespace App.Web {
 		/// <summary>
 		/// Null until the first request is made.
 		/// </summary>
-		public IStoreData GetStoreData() {
+		public IStoreData GetLastResponse() {
 			return this.lastResponse;
 		}
 

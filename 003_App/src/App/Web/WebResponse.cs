@@ -13,7 +13,7 @@ namespace App.Web {
 			this.request = www;
 		}
 
-		public Dictionary<string, string> Entries() {
+		public Dictionary<string, string> Headers() {
 			return this.request.responseHeaders;
 		}
 
@@ -21,11 +21,11 @@ namespace App.Web {
 			return this.request.bytes;
 		}
 
-		public string Title() {
+		public string Text() {
 			return this.request.text;
 		}
 
-		public string Subtitle() {
+		public string Error() {
 			return this.request.error;
 		}
 

@@ -47,7 +47,7 @@ namespace Bradario.PotionMaker.GUI
 		{
 			this.product = product;
 			ExplorationResult gives = product.Gives();
-			this.nameText.text = product.b();
+			this.nameText.text = product.Title();
 			this.SetPrice(product.Price(), BillingFacade.IsReady());
 			this.coinIcon.SetActive(gives.Coins > 0);
 			this.ticketIcon.SetActive(gives.Tickets > 0);
@@ -59,7 +59,7 @@ namespace Bradario.PotionMaker.GUI
 
 		private void OnPurchaseClicked()
 		{
-			BillingFacade.RecordPurchase(this.product);
+			BillingFacade.InitiatePurchase(this.product);
 		}
 
 		/// <summary>
