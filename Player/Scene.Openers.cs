@@ -21,7 +21,7 @@ namespace Player
             Opener(prefab.transform, "News", Dialogs.ShowNewsDialog);
             Opener(prefab.transform, "Friend", Dialogs.ShowFriendDialog);
             Opener(prefab.transform, "Skill", Dialogs.ShowSkillDialog);
-            Opener(prefab.transform, "Ranking", Dialogs.ShowRankingDialog);
+            Opener(prefab.transform, "Ranking", Dialogs.ShowFairiesDialog);
             Opener(prefab.transform, "Tutorial", Dialogs.ShowTutorialDialog);
             Opener(prefab.transform, "Explorations", Dialogs.ShowExplorationsPanel);
             // The quest client shows only while a quest is active, and keeps the quest it was given

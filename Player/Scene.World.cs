@@ -42,8 +42,8 @@ namespace Player
             fairiesObject.AddComponent<FairiesBehaviour>().fairyPrefabs = fairies;
             fairiesObject.SetActive(true);
             // The character and costume screens open from prompts in the code; the scene wires a button to each.
-            Opener(worldObject.transform, "Characters", Dialogs.ShowEquipmentDialog);
-            Opener(worldObject.transform, "Costumes", Dialogs.ShowPetDialog);
+            Opener(worldObject.transform, "Characters", Dialogs.ShowCharactersDialog);
+            Opener(worldObject.transform, "Costumes", Dialogs.ShowCostumesDialog);
             worldObject.SetActive(true);
 
             CharactersGUI characters = ((GameObject)dialogs.dialogPrefabs[StringTable.GetCachedString513()]).GetComponent<CharactersGUI>();

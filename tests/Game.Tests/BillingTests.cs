@@ -56,7 +56,7 @@ namespace Game.Tests
         {
             Start();
             typeof(BillingFacade).GetField("flow", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            Dialogs.ShowBattleDialog();
+            Dialogs.ShowInAppProductsDialog();
             Engine.Step(Player.Program.Frame);
             Assert.Empty(Object.FindObjectOfType<InAppProductsGUI>().itemContainer.GetComponentsInChildren<InAppProductGUI>());
 
@@ -76,7 +76,7 @@ namespace Game.Tests
             BillingFacade.SubscribePurchaseRecorded(onRecorded);
             try
             {
-                Dialogs.ShowBattleDialog();
+                Dialogs.ShowInAppProductsDialog();
                 Engine.Step(Player.Program.Frame);
                 string row = "Canvas/Dialogs/InAppProductsGUI/Items/Item(Clone)/purchaseButton";
                 Tap(row);

@@ -178,7 +178,7 @@ namespace Game.Tests
             Upload(archive);
             Engine.Step(Player.Program.Frame);
             Assert.NotEqual(string.Empty, archive.commentText.text);
-            Assert.False(ArchiveGUI.Manager);
+            Assert.False(ArchiveGUI.NotSavedToday);
         }
 
         [Fact]
@@ -191,7 +191,7 @@ namespace Game.Tests
 
             CityModel second = Start();
             Assert.NotEqual(firstId, second.Id);
-            Dialogs.ShowRewardDialog();
+            Dialogs.ShowArchiveLoaderDialog();
             Engine.Step(Player.Program.Frame);
             ArchiveLoaderGUI loader = Object.FindObjectOfType<ArchiveLoaderGUI>();
             loader.gamerIdInput.text = "999";

@@ -165,7 +165,7 @@ namespace Bindings
                     {
                         if (result == 0)
                         {
-                            Bradario.PotionMaker.GUI.Dialogs.ShowPetDialog();
+                            Bradario.PotionMaker.GUI.Dialogs.ShowCostumesDialog();
                         }
                     });
                 }
@@ -175,7 +175,7 @@ namespace Bindings
                     {
                         if (result == 0)
                         {
-                            Bradario.PotionMaker.GUI.Dialogs.ShowEquipmentDialog();
+                            Bradario.PotionMaker.GUI.Dialogs.ShowCharactersDialog();
                         }
                     });
                 }

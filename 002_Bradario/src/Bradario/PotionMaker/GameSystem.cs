@@ -367,7 +367,7 @@ namespace Bradario.PotionMaker
                 Localizer.Get(StringTable.GetString346()),
                 string.Format(StringTable.GetCachedString606()),
                 Localizer.Get(StringTable.GetCachedString530()),
-                Dialogs.ShowCalendarDialog);
+                Dialogs.ShowArchiveDialog);
         }
 
         private void QuitOptionFinished(int selected)

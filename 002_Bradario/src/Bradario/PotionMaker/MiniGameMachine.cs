@@ -683,7 +683,7 @@ namespace Bradario.PotionMaker
 			
 			private static DynValue ShowBattle(MiniGameMachine x, CallbackArguments args)
 			{
-				Dialogs.ShowBattleDialog();
+				Dialogs.ShowInAppProductsDialog();
 				return DynValue.Nil;
 			}
 			

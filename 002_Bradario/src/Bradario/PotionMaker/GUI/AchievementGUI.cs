@@ -194,7 +194,7 @@ namespace Bradario.PotionMaker.GUI
 			// reached 260, i 25, giving 0.25.
 			if (current < target)
 			{
-				float num = 0f;
+				float ratio = 0f;
 				CoinAmount step = target / (CoinAmount)100;
 				if (current >= step)
 				{
@@ -206,11 +206,11 @@ namespace Bradario.PotionMaker.GUI
 							reached += step;
 							continue;
 						}
-						num = i / 100f;
+						ratio = i / 100f;
 						break;
 					}
 				}
-				ShowProgress(BinaryIO.Format(current), num);
+				ShowProgress(BinaryIO.Format(current), ratio);
 			}
 			else
 			{

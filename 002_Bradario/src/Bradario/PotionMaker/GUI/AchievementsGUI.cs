@@ -128,24 +128,24 @@ namespace Bradario.PotionMaker.GUI
 			// Order: RubyOnly, Achieved, Locked, Received in million bands, then by type, then Id.
 			// Example: Achieved, type 2, Id 15 gives 1,020,015. Bands stay apart only while Id is
 			// below 10000 and type below 100.
-			int num = entry.GetIngredient().Id;
+			int sortKey = entry.GetIngredient().Id;
 			switch (entry.GetState())
 			{
 			case AchievementStatus.Locked:
-				num += 2000000;
+				sortKey += 2000000;
 				break;
 			case AchievementStatus.Achieved:
-				num += 1000000;
+				sortKey += 1000000;
 				break;
 			case AchievementStatus.RubyOnly:
-				num += 0;
+				sortKey += 0;
 				break;
 			case AchievementStatus.Received:
-				num += 3000000;
+				sortKey += 3000000;
 				break;
 			}
-			num += (int)entry.GetIngredient().Type * 10000;
-			return num;
+			sortKey += (int)entry.GetIngredient().Type * 10000;
+			return sortKey;
 		}
 
 		private static void OnProgressReported(bool success)

@@ -49,11 +49,11 @@ public sealed class ArchiveGUI : DialogBase
 	/// True when the stored date falls on a different UTC calendar day than now. Only year, month
 	/// and day are compared, so a date from earlier today gives false.
 	/// </summary>
-	public static new bool Manager {
+	public static bool NotSavedToday {
 		get {
-			var loginTime = PlayerPrefsDate.GetDate (StringTable.StringAt1029 ());
+			var lastSaveDate = PlayerPrefsDate.GetDate (StringTable.StringAt1029 ());
 			var now = System.DateTime.UtcNow;
-			return loginTime.Year != now.Year || loginTime.Month != now.Month || loginTime.Day != now.Day;
+			return lastSaveDate.Year != now.Year || lastSaveDate.Month != now.Month || lastSaveDate.Day != now.Day;
 		}
 	}
 
@@ -75,14 +75,14 @@ public sealed class ArchiveGUI : DialogBase
 		var service = NetworkService.Instance ();
 		service.Send (new GamerStatusRequest (service.CreateClientHeader ()), (message) => {
 			Dialogs.CloseLoadingDialogs ();
-			MessageSwitch.Switch (message).Case<GamerStatus> (this.ApplyArchive).Default ((failure) => {
+			MessageSwitch.Switch (message).Case<GamerStatus> (this.ApplyGamerStatus).Default ((failure) => {
 				this.Close ();
 				service.HandleMessage (failure);
 			});
 		});
 	}
 
-	private void ApplyArchive(GamerStatus status)
+	private void ApplyGamerStatus(GamerStatus status)
 	{
 		this.gamerStatus = status;
 		this.UpdateInformation ();
@@ -129,12 +129,12 @@ public sealed class ArchiveGUI : DialogBase
 		}
 	}
 
-	private void BroadcastArchibveLoadRequest()
+	private void UploadArchive()
 	{
-		StartCoroutine (BroadcastArchibveLoadRequestCo ());
+		StartCoroutine (UploadArchiveCo ());
 	}
 
-	private System.Collections.IEnumerator BroadcastArchibveLoadRequestCo()
+	private System.Collections.IEnumerator UploadArchiveCo()
 	{
 		Dialogs.ShowLoadingDialog ();
 		// Serialization starts a frame after the loading dialog opens.
@@ -166,7 +166,7 @@ public sealed class ArchiveGUI : DialogBase
 		case SessionGrantMessage.GrantKind.Secondary:
 			// A Secondary grant starts another upload, and the remaining steps below still run for
 			// this reply.
-			this.BroadcastArchibveLoadRequest ();
+			this.UploadArchive ();
 			break;
 		}
 		GameSystem.GetInstance ().SaveNow ();
@@ -177,8 +177,8 @@ public sealed class ArchiveGUI : DialogBase
 		// The link prompt appears at most once per device. The flag is written before the dialog
 		// opens, so declining still counts as shown.
 		if (this.gamerStatus.LinkedAccount == ThirdPartyAccount.None && preferredAccount != ThirdPartyAccount.None) {
-			var mightAlreadyPlayed = UnityEngine.PlayerPrefs.GetInt (StringTable.GetString1236 (), 0) != 0;
-			if (!mightAlreadyPlayed) {
+			var linkPromptShown = UnityEngine.PlayerPrefs.GetInt (StringTable.GetString1236 (), 0) != 0;
+			if (!linkPromptShown) {
 				string accountName;
 				Action onOk;
 				UnityEngine.PlayerPrefs.SetInt (StringTable.GetString1236 (), 1);
@@ -208,7 +208,7 @@ public sealed class ArchiveGUI : DialogBase
 
 	private void OnClickedSave()
 	{
-		this.BroadcastArchibveLoadRequest ();
+		this.UploadArchive ();
 	}
 
 	private void OnClickedConnectWithGoogle()
@@ -220,7 +220,7 @@ public sealed class ArchiveGUI : DialogBase
 		OpenFacebookLogin (this.ConnectWithFacebook);
 	}
 
-	private void OnClickedConnectToThirdParty(ThirdPartyAccount account)
+	private void ConnectToThirdParty(ThirdPartyAccount account)
 	{
 		Dialogs.ShowLoadingDialog ();
 		var service = NetworkService.Instance ();
@@ -247,7 +247,7 @@ public sealed class ArchiveGUI : DialogBase
 
 	private void OnClickedLoadAnotherAccount()
 	{
-		Dialogs.ShowRewardDialog ();
+		Dialogs.ShowArchiveLoaderDialog ();
 	}
 
 	public static void Authenticate(System.Action onLoggedIn)
@@ -311,12 +311,12 @@ public sealed class ArchiveGUI : DialogBase
 
 	private void ConnectWithGoogle()
 	{
-		this.OnClickedConnectToThirdParty (Bradario.PotionMaker.Messages.ThirdPartyAccount.Google);
+		this.ConnectToThirdParty (Bradario.PotionMaker.Messages.ThirdPartyAccount.Google);
 	}
 
 	private void ConnectWithFacebook()
 	{
-		this.OnClickedConnectToThirdParty (Bradario.PotionMaker.Messages.ThirdPartyAccount.Facebook);
+		this.ConnectToThirdParty (Bradario.PotionMaker.Messages.ThirdPartyAccount.Facebook);
 	}
 }
 }

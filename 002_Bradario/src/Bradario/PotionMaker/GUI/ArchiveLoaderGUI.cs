@@ -51,7 +51,7 @@ public sealed class ArchiveLoaderGUI : DialogBase
 		}
 	}
 
-	private void BroadcastArchibveLoadRequest(uint gamerId)
+	private void SendArchiveLoadRequest(uint gamerId)
 	{
 		Dialogs.ShowLoadingDialog ();
 		var service = NetworkService.Instance ();
@@ -116,31 +116,31 @@ public sealed class ArchiveLoaderGUI : DialogBase
 
 	private void OnClickedGoogleButton()
 	{
-		ArchiveGUI.Authenticate (this.OnLoggedInWithLoadingPlayerPrefData);
+		ArchiveGUI.Authenticate (this.OnLoggedInWithGoogle);
 	}
 
 	private void OnClickedFacebookButton()
 	{
-		ArchiveGUI.OpenFacebookLogin (this.OnLoggedInDueToNoPlayerPrefData);
+		ArchiveGUI.OpenFacebookLogin (this.OnLoggedInWithFacebook);
 	}
 
 	private void OnSelectedLoadOrCancel(int buttonIndex)
 	{
 		// Index 0 loads and any other index cancels. A zero ID is sent unchanged.
 		if (buttonIndex == 0) {
-			this.BroadcastArchibveLoadRequest (this._inputGamerId);
+			this.SendArchiveLoadRequest (this._inputGamerId);
 		}
 	}
 
-	private void OnLoggedInWithLoadingPlayerPrefData()
+	private void OnLoggedInWithGoogle()
 	{
 		// Requests with gamer ID 0, the same value an empty or invalid input produces.
-		this.BroadcastArchibveLoadRequest (0u);
+		this.SendArchiveLoadRequest (0u);
 	}
 
-	private void OnLoggedInDueToNoPlayerPrefData()
+	private void OnLoggedInWithFacebook()
 	{
-		this.BroadcastArchibveLoadRequest (0u);
+		this.SendArchiveLoadRequest (0u);
 	}
 }
 }

@@ -30,20 +30,20 @@ namespace Bradario.PotionMaker.GUI
 			this.particle = this.boilingObject.GetComponent<ParticleSystem>();
 			this.changer = new CoroutineRunner(this);
 
-			var pm = SessionManager.Instance().State();
+			var city = SessionManager.Instance().State();
 
 			// The initial tint is applied at once, without a fade. With no transport the image
 			// keeps its authored colour.
-			if (null != pm.Transport)
+			if (null != city.Transport)
 			{
-				this.contentImage.color = GetBrewColor(pm.Transport.Source().bve);
+				this.contentImage.color = GetBrewColor(city.Transport.Source().bve);
 				EffectUtility.SetColor(this.particle, this.contentImage.color, true);
 			}
 
-			pm.TransportChanged += new DataCallback<Assignment>(OnPotionChanged);
+			city.TransportChanged += new DataCallback<Assignment>(OnPotionChanged);
 			Dialogs.DialogOpened += OnDialogChanged;
 			Dialogs.DialogClosed += OnDialogChanged;
-			Settings.AddHintsChangedListener(OnUIMasterChange);
+			Settings.AddHintsChangedListener(OnHintsChanged);
 		}
 
 		[Lifecycle]
@@ -51,7 +51,7 @@ namespace Bradario.PotionMaker.GUI
 		{
 			Dialogs.DialogOpened -= OnDialogChanged;
 			Dialogs.DialogClosed -= OnDialogChanged;
-			Settings.RemoveHintsChangedListener(OnUIMasterChange);
+			Settings.RemoveHintsChangedListener(OnHintsChanged);
 		}
 
 		#endregion
@@ -60,23 +60,23 @@ namespace Bradario.PotionMaker.GUI
 
 		void OnPotionChanged(object sender, EventArgsBox<Assignment> arg)
 		{
-			var overPotion = arg.NewValue;
+			var potion = arg.NewValue;
 
 			// Clearing the potion fades the contents back to white.
 			var targetColor = Color.white;
-			if (null != overPotion)
+			if (null != potion)
 			{
-				targetColor = GetBrewColor(overPotion.Source().bve);
+				targetColor = GetBrewColor(potion.Source().bve);
 			}
 			else
 				targetColor = Color.white;
 
 			// The fade starts from whatever colour is showing now, so a new change mid-fade
 			// continues from the current tint.
-			this.changer.Start(this.Change(targetColor));
+			this.changer.Start(this.FadeToColor(targetColor));
 		}
 
-		void StopDisplay()
+		void UpdateBoilingVisibility()
 		{
 			if (null != this.boilingObject)
 				this.boilingObject.SetActive(false == Dialogs.IsShowing() && false == Settings.IsHintsEnabled());
@@ -84,28 +84,28 @@ namespace Bradario.PotionMaker.GUI
 
 		void OnDialogChanged(object sender, System.EventArgs args)
 		{
-			this.StopDisplay();
+			this.UpdateBoilingVisibility();
 		}
 
-		void OnUIMasterChange()
+		void OnHintsChanged()
 		{
-			this.StopDisplay();
+			this.UpdateBoilingVisibility();
 		}
 
 		#endregion
 
 		#region "Color changer"
 
-		IEnumerator Change(Color targetColor)
+		IEnumerator FadeToColor(Color targetColor)
 		{
 			// 0.6 s linear fade. begin is captured once, so progress maps straight to colour.
-			var c = new Timer(0.6f);
+			var timer = new Timer(0.6f);
 
 			var begin = this.contentImage.color;
 
-			while (c.IsRunning())
+			while (timer.IsRunning())
 			{
-				this.contentImage.color = Color.Lerp(begin, targetColor, c.GetProgress());
+				this.contentImage.color = Color.Lerp(begin, targetColor, timer.GetProgress());
 				EffectUtility.SetColor(this.particle, this.contentImage.color, true);
 				yield return null;
 			}
@@ -123,9 +123,9 @@ namespace Bradario.PotionMaker.GUI
 		public static readonly Color yellowColor = new Color32(255, 250, 86, 255);
 		public static readonly Color pinkColor = new Color32(255, 71, 255, 255);
 
-		public static Color GetBrewColor(Tier colorId)
+		public static Color GetBrewColor(Tier tier)
 		{
-			switch (colorId)
+			switch (tier)
 			{
 			// Unset and Extended share red. Any tier not listed falls back to neutral grey.
 			default: return neutralColor;

@@ -30,11 +30,11 @@ namespace Bradario.PotionMaker.GUI
         [Lifecycle]
         void Start()
         {
-            var sm = SessionManager.Instance().State();
+            var city = SessionManager.Instance().State();
             // Zones are re-fitted after every scenario, and once now so the first layout matches
             // the current expression.
-            sm.TierChanged += this.MatchPosition;
-            this.MatchPosition(sm, System.EventArgs.Empty);
+            city.TierChanged += this.MatchPosition;
+            this.MatchPosition(city, System.EventArgs.Empty);
         }
 
         [Lifecycle]
@@ -47,8 +47,8 @@ namespace Bradario.PotionMaker.GUI
 
         void MatchPosition(object sender, System.EventArgs args)
         {
-            var sm = SessionManager.Instance().State();
-            var expression = sm.Tier.bur;
+            var city = SessionManager.Instance().State();
+            var expression = city.Tier.bur;
 
             if (null == expression)
                 return;

@@ -45,11 +45,11 @@ namespace Bradario.PotionMaker.GUI
 		{
 			base.OnEnable();
 
-			var appStatus = SessionManager.Instance().State();
+			var city = SessionManager.Instance().State();
 			// The counting animation replays on every open and is stopped in OnDisable.
-			this.likesRunner.Start(this.SetLikeTexts(appStatus.GetStock(CharacterId.A()), appStatus.GetStock(CharacterId.A(2))));
+			this.likesRunner.Start(this.SetLikeTexts(city.GetStock(CharacterId.A()), city.GetStock(CharacterId.A(2))));
 
-			var tiaOpened = appStatus.IsCongested();
+			var tiaOpened = city.IsCongested();
 			this.tiaRequirementObject.SetActive(false == tiaOpened);
 
 			if (tiaOpened)
@@ -65,7 +65,7 @@ namespace Bradario.PotionMaker.GUI
 			}
 
 			// The replay button is shown only when IsSewered is set.
-			this.replayScenarioButton.gameObject.SetActive(appStatus.IsSewered);
+			this.replayScenarioButton.gameObject.SetActive(city.IsSewered);
 		}
 
 		[Lifecycle]
@@ -79,24 +79,24 @@ namespace Bradario.PotionMaker.GUI
 
 		IEnumerator SetLikeTexts(int pioLikes, int tiaLikes)
 		{
-			var maxLiks = CityModel.MaxStock.ToString();
+			var maxLikes = CityModel.MaxStock.ToString();
 			// The counter runs to twice the larger count over 1 s. Both counts are reached by the
 			// halfway point and then hold. For example, with Pio 10 and Tia 4, the limit is 20; at
 			// 0.25 Pio shows 5 and Tia 4.
 			var limit = Mathf.Max(pioLikes * 2, tiaLikes * 2);
-			var c = new Timer(1.0f);
+			var timer = new Timer(1.0f);
 
-			while (c.IsRunning())
+			while (timer.IsRunning())
 			{
-				var likes = Mathf.FloorToInt(limit * c.GetProgress());
-				this.pioLikesText.text = string.Format(StringTable.GetString44(), Mathf.Min(likes, pioLikes), maxLiks);
-				this.tiaLikesText.text = string.Format(StringTable.GetString44(), Mathf.Min(likes, tiaLikes), maxLiks);
+				var likes = Mathf.FloorToInt(limit * timer.GetProgress());
+				this.pioLikesText.text = string.Format(StringTable.GetString44(), Mathf.Min(likes, pioLikes), maxLikes);
+				this.tiaLikesText.text = string.Format(StringTable.GetString44(), Mathf.Min(likes, tiaLikes), maxLikes);
 				yield return null;
 			}
 
 			// Sets the exact values in case the last frame fell short.
-			this.pioLikesText.text = string.Format(StringTable.GetString44(), pioLikes, maxLiks);
-			this.tiaLikesText.text = string.Format(StringTable.GetString44(), tiaLikes, maxLiks);
+			this.pioLikesText.text = string.Format(StringTable.GetString44(), pioLikes, maxLikes);
+			this.tiaLikesText.text = string.Format(StringTable.GetString44(), tiaLikes, maxLikes);
 		}
 
 		void OnClickPio()
@@ -107,11 +107,11 @@ namespace Bradario.PotionMaker.GUI
 
 		void OnClickTia()
 		{
-			var appStatus = SessionManager.Instance().State();
+			var city = SessionManager.Instance().State();
 
 			// The lock is checked again on click. A locked Tia shows a message and keeps this
 			// dialog open.
-			if (false == appStatus.IsCongested())
+			if (false == city.IsCongested())
 			{
 				Dialogs.ShowMessageBox(Localizer.Get(StringTable.StringAt1032()),
 				  Localizer.Get(StringTable.StringAt1033()), null, null);
@@ -125,7 +125,7 @@ namespace Bradario.PotionMaker.GUI
 
 		void OnClickReplay()
 		{
-			Dialogs.ShowScenario(DefaultKind.Standard, Dialogs.ShowEquipmentDialog);
+			Dialogs.ShowScenario(DefaultKind.Standard, Dialogs.ShowCharactersDialog);
 		}
 	}
 }

@@ -47,18 +47,18 @@ namespace Bradario.PotionMaker.GUI
             this.quest = quest;
             this.client.SetClient(quest.Sender(), null, 0);
 
-            var character = SessionManager.Instance().State();
+            var city = SessionManager.Instance().State();
             var equipment = quest.GetEquipment();
             // Without equipment, the potion text and the speech are both passed as empty strings.
             if (equipment != null)
             {
                 var potionName = string.Format(StringTable.StringAt1034(), quest.GetQuantity(), ((Costume)equipment).GetName());
                 var speech = equipment.GetSummary();
-                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(character.Tier, quest.Prototype().Label, Palette.WrapOrange(potionName), speech);
+                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(city.Tier, quest.Prototype().Label, Palette.WrapOrange(potionName), speech);
             }
             else
             {
-                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(character.Tier, quest.Prototype().Label, string.Empty, string.Empty);
+                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(city.Tier, quest.Prototype().Label, string.Empty, string.Empty);
             }
 
             // The optional text and slot fields are null-checked so layouts without them still
@@ -87,7 +87,7 @@ namespace Bradario.PotionMaker.GUI
 
             this.reward.ShowReward(quest);
             this.UpdateExplorationView();
-            this.UpdateTimeRemainig();
+            this.UpdateTimeRemaining();
         }
 
         protected override void Awake()
@@ -131,12 +131,12 @@ namespace Bradario.PotionMaker.GUI
         {
             while (true)
             {
-                this.UpdateTimeRemainig();
+                this.UpdateTimeRemaining();
                 yield return new WaitForSeconds(1.0f);
             }
         }
 
-        private void UpdateTimeRemainig()
+        private void UpdateTimeRemaining()
         {
             if (this.timeRemainingsText != null && this.quest != null)
             {
@@ -156,14 +156,14 @@ namespace Bradario.PotionMaker.GUI
             {
                 if (this.quest.Sender().GetDefinition().CanExplore)
                 {
-                    var character = SessionManager.Instance().State();
-                    var explorations = character.Disasters;
-                    var explorationResult = explorations.FindBySoil(this.quest.Sender());
-                    if (explorationResult != null)
+                    var city = SessionManager.Instance().State();
+                    var explorations = city.Disasters;
+                    var exploration = explorations.FindBySoil(this.quest.Sender());
+                    if (exploration != null)
                     {
                         this.sendExplorationObject.SetActive(false);
                         this.explorationsObject.SetActive(true);
-                        if (explorationResult.IsReady())
+                        if (exploration.IsReady())
                         {
                             this.explorationsText.text = Localizer.Get(StringTable.StringAt1038());
                             this.explorationsIcon.sprite = this.positiveIconSprite;

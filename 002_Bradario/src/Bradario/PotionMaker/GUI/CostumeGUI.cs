@@ -56,13 +56,13 @@ namespace Bradario.PotionMaker.GUI
             this.thumbnailImage.sprite = (Sprite)thumbnails[this.Costume.thumbnailKey];
             this.nameText.text = ((Costume)this.Costume).GetName();
 
-            var character = SessionManager.Instance().State();
+            var city = SessionManager.Instance().State();
             // Worn means the current good is this same CostumeReward.
-            var worn = (character.CurrentGood == this.Costume);
+            var worn = (city.CurrentGood == this.Costume);
             this.wornImageObject.gameObject.SetActive(worn);
             this.wornTextObject.gameObject.SetActive(worn);
 
-            if (character.CanUseGood(this.Costume))
+            if (city.CanUseGood(this.Costume))
             {
                 this.thumbnailImage.color = Color.white;
                 this.requirement1Object.SetActive(false);
@@ -77,7 +77,7 @@ namespace Bradario.PotionMaker.GUI
                 // The layout depends on whether the star requirement is met. costIconImage and
                 // costText are pointed at the active block, so the price below always lands in the
                 // visible one.
-                if (this.Costume.bui <= character.Clock.CountQualifying())
+                if (this.Costume.bui <= city.Clock.CountQualifying())
                 {
                     this.requirement1Object.SetActive(true);
                     this.requirement2Object.SetActive(false);
@@ -115,7 +115,7 @@ namespace Bradario.PotionMaker.GUI
 
                 // Capacity is checked as the ticket balance and StorageCapacity as the ruby
                 // balance. A zero cost always passes, so only a short balance turns the text red.
-                if (character.Capacity >= this.Costume.buj && character.StorageCapacity >= this.Costume.C)
+                if (city.Capacity >= this.Costume.buj && city.StorageCapacity >= this.Costume.C)
                 {
                     this.costText1.color = Palette.White;
                     this.costText2.color = Palette.White;
@@ -130,26 +130,26 @@ namespace Bradario.PotionMaker.GUI
 
         public void OnPointerClick(UnityEngine.EventSystems.PointerEventData data)
         {
-            var character = SessionManager.Instance().State();
+            var city = SessionManager.Instance().State();
             // A usable costume is simply equipped, and all costume dialogs close.
-            if (character.CanUseGood(this.Costume))
+            if (city.CanUseGood(this.Costume))
             {
-                character.SetGood(this.Costume);
+                city.SetGood(this.Costume);
                 Dialogs.CloseCostumesDialogs();
             }
             else
             {
                 // These checks raise the same exception types that Purchase catches, so a short
                 // balance gets the same prompt before or after confirming.
-                if (character.Capacity < this.Costume.buj)
+                if (city.Capacity < this.Costume.buj)
                 {
-                    this.PurchaseFailedByTicket(character, new IntRangeException(character.Capacity, this.Costume.buj));
+                    this.PurchaseFailedByTicket(city, new IntRangeException(city.Capacity, this.Costume.buj));
                     return;
                 }
                 
-                if (character.StorageCapacity < this.Costume.C)
+                if (city.StorageCapacity < this.Costume.C)
                 {
-                    this.PurchaseFailedByRuby(character, new CountException(character.StorageCapacity, this.Costume.C));
+                    this.PurchaseFailedByRuby(city, new CountException(city.StorageCapacity, this.Costume.C));
                     return;
                 }
 
@@ -174,23 +174,23 @@ namespace Bradario.PotionMaker.GUI
 
         private void Purchase()
         {
-            var character = SessionManager.Instance().State();
+            var city = SessionManager.Instance().State();
             // The view refresh, sound and save only happen if AddGood does not throw. The ticket
             // and ruby failures are caught ahead of the general GameException handler.
             try
             {
-                character.AddGood(this.Costume);
+                city.AddGood(this.Costume);
                 this.UpdateView();
                 Sound2D.Play(this.purchasedAudioClip);
                 GameSystem.GetInstance().SaveNow();
             }
             catch (IntRangeException e1)
             {
-                this.PurchaseFailedByTicket(character, e1);
+                this.PurchaseFailedByTicket(city, e1);
             }
             catch (CountException e2)
             {
-                this.PurchaseFailedByRuby(character, e2);
+                this.PurchaseFailedByRuby(city, e2);
             }
             catch (GameException e)
             {
@@ -198,12 +198,12 @@ namespace Bradario.PotionMaker.GUI
             }
         }
 
-        private void PurchaseFailedByTicket(CityModel character, IntRangeException exception)
+        private void PurchaseFailedByTicket(CityModel city, IntRangeException exception)
         {
             Action<int> action;
             // The prompt wording depends on whether the star requirement is already met. Both
             // branches use the same buttons.
-            if (this.Costume.bui <= character.Clock.CountQualifying())
+            if (this.Costume.bui <= city.Clock.CountQualifying())
             {
                 action = OnPurchaseFailedDialogEnded1;
                 Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString501()), Localizer.Get(StringTable.GetCachedString502()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
@@ -215,10 +215,10 @@ namespace Bradario.PotionMaker.GUI
             }
         }
 
-        private void PurchaseFailedByRuby(CityModel character, CountException exception)
+        private void PurchaseFailedByRuby(CityModel city, CountException exception)
         {
             Action<int> action;
-            if (this.Costume.bui <= character.Clock.CountQualifying())
+            if (this.Costume.bui <= city.Clock.CountQualifying())
             {
                 action = OnPurchaseFailedDialogEnded3;
                 Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString506()), Localizer.Get(StringTable.GetCachedString507()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
@@ -260,7 +260,7 @@ namespace Bradario.PotionMaker.GUI
         {
             if (result == 0)
             {
-                Dialogs.ShowBattleDialog();
+                Dialogs.ShowInAppProductsDialog();
             }
         }
 
@@ -268,7 +268,7 @@ namespace Bradario.PotionMaker.GUI
         {
             if (result == 0)
             {
-                Dialogs.ShowBattleDialog();
+                Dialogs.ShowInAppProductsDialog();
             }
         }
 
@@ -276,7 +276,7 @@ namespace Bradario.PotionMaker.GUI
         {
             if (result == 0)
             {
-                Dialogs.ShowBattleDialog();
+                Dialogs.ShowInAppProductsDialog();
             }
         }
 
@@ -284,7 +284,7 @@ namespace Bradario.PotionMaker.GUI
         {
             if (result == 0)
             {
-                Dialogs.ShowBattleDialog();
+                Dialogs.ShowInAppProductsDialog();
             }
         }
     }

@@ -19,26 +19,26 @@ namespace Bradario.PotionMaker.GUI
 
         private AnimatedValue ticketNumberChanger;
         private AnimatedValue rubyNumberChanger;
-        private HashSet<int> alreadyPurchasedCostable;
+        private HashSet<int> offerCostumeIds;
 
         [Lifecycle]
         protected override void OnEnable()
         {
             base.OnEnable();
 
-            var character = SessionManager.Instance().State();
-            character.CapacityIncreased += this.OnTicketCountChanged;
-            character.CapacityDecreased += this.OnTicketCountChanged;
-            character.StorageIncreased += this.OnRubyCountChanged;
-            character.StorageDecreased += this.OnRubyCountChanged;
+            var city = SessionManager.Instance().State();
+            city.CapacityIncreased += this.OnTicketCountChanged;
+            city.CapacityDecreased += this.OnTicketCountChanged;
+            city.StorageIncreased += this.OnRubyCountChanged;
+            city.StorageDecreased += this.OnRubyCountChanged;
 
             // Rebuilt on every enable from all timed offers. Both the first and final state ids of
             // each offer are recorded.
-            this.alreadyPurchasedCostable = new HashSet<int>();
-            foreach (TimedOffer costables in OfferRegistry.GetAll())
+            this.offerCostumeIds = new HashSet<int>();
+            foreach (TimedOffer offer in OfferRegistry.GetAll())
             {
-                this.alreadyPurchasedCostable.Add(costables.FirstRewardId);
-                this.alreadyPurchasedCostable.Add(costables.FinalRewardId);
+                this.offerCostumeIds.Add(offer.FirstRewardId);
+                this.offerCostumeIds.Add(offer.FinalRewardId);
             }
             base.StartCoroutine(this.Populate());
         }
@@ -50,11 +50,11 @@ namespace Bradario.PotionMaker.GUI
 
             // Removes the handlers added in OnEnable. The cells are destroyed so the next enable
             // starts from an empty container.
-            var character = SessionManager.Instance().State();
-            character.StorageIncreased -= this.OnRubyCountChanged;
-            character.StorageDecreased -= this.OnRubyCountChanged;
-            character.CapacityIncreased -= this.OnTicketCountChanged;
-            character.CapacityDecreased -= this.OnTicketCountChanged;
+            var city = SessionManager.Instance().State();
+            city.StorageIncreased -= this.OnRubyCountChanged;
+            city.StorageDecreased -= this.OnRubyCountChanged;
+            city.CapacityIncreased -= this.OnTicketCountChanged;
+            city.CapacityDecreased -= this.OnTicketCountChanged;
 
             EffectUtility.DestroyChildren(this.containerTransform);
         }
@@ -91,7 +91,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         private int GetSortKey(CostumeReward costume)
         {
-            if (this.alreadyPurchasedCostable.Contains(costume.buq))
+            if (this.offerCostumeIds.Contains(costume.buq))
             {
                 return -costume.sortOrder;
             }

@@ -33,7 +33,7 @@ namespace Bradario.PotionMaker.GUI
             if (SessionManager.Instance().State().Id == 0)
             {
                 Dialogs.ShowMessageBox(Localizer.Get(StringTable.GetString346()), Localizer.Get(StringTable.StringAt1042()), Localizer.Get(StringTable.GetCachedString530()),
-                    () => { this.Close(); Dialogs.ShowCalendarDialog(); }
+                    () => { this.Close(); Dialogs.ShowArchiveDialog(); }
                 );
                 this.confirmButton.GetComponent<Graphic>().color = Color.gray;
                 this.confirmButton.enabled = false;
@@ -52,7 +52,7 @@ namespace Bradario.PotionMaker.GUI
             // The code is captured before sending, so the log records what was sent even though
             // the input is cleared later.
             var code = this.couponCodeInput.text;
-            var session = NetworkService.Instance();
+            var service = NetworkService.Instance();
             Action<IMessage> action = message =>
             {
                 // Runs first for every reply, so the loading dialog never outlives the request.
@@ -63,9 +63,9 @@ namespace Bradario.PotionMaker.GUI
                 // saves and clears the input. Any other reply goes to the session's default
                 // handler.
                 switcher.Case<WrapperMessage>(delegate (WrapperMessage packet) {
-                    var character = SessionManager.Instance().State();
-                    character.ApplySnapshot(packet.Wrapped);
-                    var log = character.Statistics;
+                    var city = SessionManager.Instance().State();
+                    city.ApplySnapshot(packet.Wrapped);
+                    var log = city.Statistics;
                     var values = new Dictionary<string, JsonValue>();
                     values.Add(StringTable.GetString1246(), (JsonValue)code);
                     log.AppendWithValue(ErrorDomain.CouponUsed, new JsonValue(values));
@@ -73,9 +73,9 @@ namespace Bradario.PotionMaker.GUI
                     GameSystem.GetInstance().SaveNow();
                     this.couponCodeInput.text = string.Empty;
                 })
-                .Default(session.HandleMessage);
+                .Default(service.HandleMessage);
             };
-            session.Send(new TextMessage(session.CreateClientHeader(), code), action);
+            service.Send(new TextMessage(service.CreateClientHeader(), code), action);
         }
 
         private void OnChanged(string text)

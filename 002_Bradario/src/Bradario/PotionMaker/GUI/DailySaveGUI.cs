@@ -19,7 +19,7 @@ namespace Bradario.PotionMaker.GUI
 
 			// The button only exists inside the in-game menu. Anywhere else it removes itself
 			// before its first Update.
-			if( !ArchiveGUI.Manager ) {
+			if( !ArchiveGUI.NotSavedToday ) {
 				Object.Destroy(base.gameObject);
 				return;
 			}
@@ -31,28 +31,28 @@ namespace Bradario.PotionMaker.GUI
 			const float interval = 0.15f;
 
 			float
-				d = Time.time % 1.0f,
-				c = 1.0f;
+				phase = Time.time % 1.0f,
+				scale = 1.0f;
 
 			// Each one-second cycle grows the scale from 1.0 to 1.1 over 0.15 s, shrinks it back
 			// over the next 0.15 s, then rests at 1.0 for 0.7 s.
-			if( d <= interval ) {
-				d /= interval;
-				c = Easing.Lerp(1.0f, 1.1f, Easing.EaseOut(d));
+			if( phase <= interval ) {
+				phase /= interval;
+				scale = Easing.Lerp(1.0f, 1.1f, Easing.EaseOut(phase));
 			}
-			else if( d <= interval * 2.0f ) {
-				d = (d - interval) / interval;
-				c = Easing.Lerp(1.1f, 1.0f, Easing.EaseIn(d));
+			else if( phase <= interval * 2.0f ) {
+				phase = (phase - interval) / interval;
+				scale = Easing.Lerp(1.1f, 1.0f, Easing.EaseIn(phase));
 			}
 
-			this._Transform!.localScale = new Vector3(c, c, c);
+			this._Transform!.localScale = new Vector3(scale, scale, scale);
 		}
 
 		#endregion
 
 		public void OnPointerClick(PointerEventData data)
 		{
-			Dialogs.ShowCalendarDialog();
+			Dialogs.ShowArchiveDialog();
 
 			// The object is destroyed after the click, so each instance opens the dialog only
 			// once.

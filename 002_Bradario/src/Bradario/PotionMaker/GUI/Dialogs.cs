@@ -70,7 +70,7 @@ namespace Bradario.PotionMaker.GUI {
             GameObject instance = (GameObject) Instantiate(dialog);
             // This local shadows the field: here it is the new dialog's transform, and the
             // container is reached through this.hostTransform.
-            Transform hostTransform = instance.transform;
+            Transform dialogTransform = instance.transform;
             DialogBase behaviour = instance.GetComponent<DialogBase>();
             // Set before the dialog is activated, so the dialog can reach its manager to close
             // itself.
@@ -83,7 +83,7 @@ namespace Bradario.PotionMaker.GUI {
             }
             // worldPositionStays is false, so the prefab keeps its own local layout inside the
             // container instead of being offset to keep its world position.
-            hostTransform.SetParent(this.hostTransform, false);
+            dialogTransform.SetParent(this.hostTransform, false);
             instance.SetActive(true);
             instance.name = dialog.name;
             if (behaviour.darkBackground) {
@@ -123,8 +123,8 @@ namespace Bradario.PotionMaker.GUI {
             if (dialog != null) dialog.Close();
         }
 
-        public static GameObject ShowPrefabDialog(GameObject origin) {
-            return Instance.Show(origin).gameObject;
+        public static GameObject ShowPrefabDialog(GameObject aPrefab) {
+            return Instance.Show(aPrefab).gameObject;
         }
 
         public static void ShowMiscellaneousDialog() {
@@ -152,12 +152,12 @@ namespace Bradario.PotionMaker.GUI {
             instance.InstantiateFromDictionary(StringTable.GetCachedString511());
         }
 
-        public static void ShowBattleDialog() {
+        public static void ShowInAppProductsDialog() {
             Dialogs instance = Instance;
             instance.InstantiateFromDictionary(StringTable.GetCachedString512());
         }
 
-        public static void ShowEquipmentDialog() {
+        public static void ShowCharactersDialog() {
             Dialogs instance = Instance;
             instance.InstantiateFromDictionary(StringTable.GetCachedString513());
         }
@@ -168,7 +168,7 @@ namespace Bradario.PotionMaker.GUI {
             }
         }
 
-        public static void ShowPetDialog() {
+        public static void ShowCostumesDialog() {
             Dialogs instance = Instance;
             instance.InstantiateFromDictionary(StringTable.GetCachedString457());
         }
@@ -177,7 +177,7 @@ namespace Bradario.PotionMaker.GUI {
             foreach (CostumesGUI gui in Instance.EnumerateChildren<CostumesGUI>()) gui.Close();
         }
 
-        public static void ShowRankingDialog() {
+        public static void ShowFairiesDialog() {
             Dialogs instance = Instance;
             instance.InstantiateFromDictionary(StringTable.GetCachedString458());
         }
@@ -337,10 +337,10 @@ namespace Bradario.PotionMaker.GUI {
             }
         }
 
-        public static void ShowExplorableZones(ItemSlot aZone, ExplorationKind aKind) {
+        public static void ShowExplorableZones(ItemSlot anExplorer, ExplorationKind aKind) {
             Dialogs instance = Instance;
             ExplorableZonesGUI gui = instance.InstantiateFromDictionary(StringTable.GetCachedString526()) as ExplorableZonesGUI;
-            if (gui != null) gui.Setup(aZone, aKind);
+            if (gui != null) gui.Setup(anExplorer, aKind);
         }
 
         public static void CloseExplorableZonesDialogs() {
@@ -349,10 +349,10 @@ namespace Bradario.PotionMaker.GUI {
             }
         }
 
-        public static void ShowExplorationReady(SlotState anExploration, ItemSlot aZone, ExplorationKind aKind) {
+        public static void ShowExplorationReady(SlotState anExplorationZone, ItemSlot anExplorer, ExplorationKind aKind) {
             Dialogs instance = Instance;
             ExplorationReadyGUI gui = instance.InstantiateFromDictionary(StringTable.GetCachedString527()) as ExplorationReadyGUI;
-            if (gui != null) gui.Show(anExploration, aZone, aKind);
+            if (gui != null) gui.Show(anExplorationZone, anExplorer, aKind);
         }
 
         public static void ShowExplorationStart(Crop exploration) {
@@ -373,12 +373,12 @@ namespace Bradario.PotionMaker.GUI {
             if (gui != null) gui.SelectExplorer(anExplorer);
         }
 
-        public static void ShowCalendarDialog() {
+        public static void ShowArchiveDialog() {
             Dialogs instance = Instance;
             instance.InstantiateFromDictionary(StringTable.GetCachedString530());
         }
 
-        public static void ShowRewardDialog() {
+        public static void ShowArchiveLoaderDialog() {
             Dialogs instance = Instance;
             instance.InstantiateFromDictionary(StringTable.GetCachedString531());
         }
@@ -413,10 +413,10 @@ namespace Bradario.PotionMaker.GUI {
             if (gui != null) gui.ShowItem(aSource, aDisplayInfoOnOpened);
         }
 
-        public static void ShowFairyBook(FairyData aSource, bool aDisplayInfoOnOpened = false, int aPage = 0) {
+        public static void ShowFairyBook(FairyData aSource, bool aDisplayInfoOnOpened = false, int aLevelUp = 0) {
             Dialogs instance = Instance;
             FairyBookGUI gui = instance.InstantiateFromDictionary(StringTable.GetCachedString537()) as FairyBookGUI;
-            if (gui != null) gui.ShowFairyDetails(aSource, aDisplayInfoOnOpened, aPage);
+            if (gui != null) gui.ShowFairyDetails(aSource, aDisplayInfoOnOpened, aLevelUp);
         }
 
         public static void ShowMessageBox(string aHeader, string aMessage, string aCancelButtonLabel = null, System.Action aClosedCallback = null) {
@@ -553,7 +553,7 @@ namespace Bradario.PotionMaker.GUI {
         /// </summary>
         private static void OnRangeNoticeClosed(int aHandle) {
             if (aHandle == 0) {
-                ShowBattleDialog();
+                ShowInAppProductsDialog();
             }
         }
 
@@ -562,7 +562,7 @@ namespace Bradario.PotionMaker.GUI {
         /// </summary>
         private static void OnCountNoticeClosed(int aHandle) {
             if (aHandle == 0) {
-                ShowBattleDialog();
+                ShowInAppProductsDialog();
             }
         }
     }

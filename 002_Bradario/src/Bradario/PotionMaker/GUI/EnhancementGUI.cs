@@ -59,7 +59,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 	private Assignment.Claim2 enhanceClaim;
 	private IEnumerator enhanceCoroutine;
 	private IEnumerator enhanceGaugeCoroutine;
-	private IEnumerator initialSellingPriceCoroutine;
+	private IEnumerator maxLevelPotionCoroutine;
 
 	/// <summary>
 	/// Handlers leave the old assignment before joining the new one, so a replaced assignment stops
@@ -97,14 +97,14 @@ public sealed class EnhancementGUI : MonoBehaviour
 	{
 		if (potion != null)
 		{
-			Equipment p = potion.Source();
-			potionSlot.Display(p, !p.a());
-			if (p.a())
+			Equipment potionItem = potion.Source();
+			potionSlot.Display(potionItem, !potionItem.a());
+			if (potionItem.a())
 			{
-				StockCollection t = potion.Cell().Policies;
-				double r = t.BoostByLevel(p.B().bvh, SlotIndex.Alias5, p.bvd);
-				string rs = Palette.WrapYellow(r.ToString(StringTable.GetCachedString551()));
-				enhancementDescriptionText.text = Localizer.Format(StringTable.GetCachedString552(), new object[] { rs });
+				StockCollection policies = potion.Cell().Policies;
+				double value = policies.BoostByLevel(potionItem.B().bvh, SlotIndex.Alias5, potionItem.bvd);
+				string valueText = Palette.WrapYellow(value.ToString(StringTable.GetCachedString551()));
+				enhancementDescriptionText.text = Localizer.Format(StringTable.GetCachedString552(), new object[] { valueText });
 				enhancementSuccessRate.SetText(potion.NextPrice().Format(2));
 				enhancementSuccessRateView.SetActive(true);
 				maxLevelObject.SetActive(false);
@@ -117,24 +117,24 @@ public sealed class EnhancementGUI : MonoBehaviour
 				SetEnhanceButtonActive(false);
 			}
 
-			CoinAmount sr = potion.Amount();
+			CoinAmount price = potion.Amount();
 			// Stage 1 resets the animated price to the new amount. Later stages only move its
 			// target, and Update animates the text toward it.
-			if (p.bvd == 1)
+			if (potionItem.bvd == 1)
 			{
-				sellingPrice.Reset(sr);
+				sellingPrice.Reset(price);
 			}
 			else
 			{
-				sellingPrice.SetValue(sr);
+				sellingPrice.SetValue(price);
 			}
 
 			// A zero amount leaves nothing to sell, so the disabled button shows. The glow appears
 			// only once the potion can no longer be enhanced.
-			if (sr > 0L)
+			if (price > 0L)
 			{
 				SetSellButtonActive(true);
-				sellButtonGlowObject.SetActive(!p.a());
+				sellButtonGlowObject.SetActive(!potionItem.a());
 			}
 			else
 			{
@@ -247,15 +247,15 @@ public sealed class EnhancementGUI : MonoBehaviour
 
 		// The duration depends on the success chance and the potion level; see
 		// CalculateMaxEnhanceSucessRateAnimationTime.
-		Timer ch = new Timer(CalculateMaxEnhanceSucessRateAnimationTime(potion.NextPrice()));
+		Timer gaugeTimer = new Timer(CalculateEnhanceGaugeDuration(potion.NextPrice()));
 		if (!Settings.IsHintsEnabled())
 			enhancingFx.Play();
 		if (Settings.IsSfxEnabled())
 			enhancingAudioSource.Play();
 
-		while (ch.IsRunning())
+		while (gaugeTimer.IsRunning())
 		{
-			float gaugeProgress = ch.GetProgress();
+			float gaugeProgress = gaugeTimer.GetProgress();
 			enhanceGaugeFill.fillAmount = gaugeProgress;
 			// The meter follows the fill linearly. At progress 0.5 it sits at x = (-190 + 215) / 2
 			// = 12.5.
@@ -372,10 +372,10 @@ public sealed class EnhancementGUI : MonoBehaviour
 	/// Chances at or above ChanceValue.From(50) use a 2-second base and lower ones a 3-second base.
 	/// Policies then adjust the base by the potion's level.
 	/// </summary>
-	private float CalculateMaxEnhanceSucessRateAnimationTime(ChanceValue sr)
+	private float CalculateEnhanceGaugeDuration(ChanceValue chance)
 	{
 		StockCollection policies = SessionManager.Instance().State().Policies;
-		if (sr >= ChanceValue.From(50))
+		if (chance >= ChanceValue.From(50))
 		{
 			return policies.PreviewByLevel(2.0f, SlotIndex.Slot4, potion.Source().bvd);
 		}
@@ -389,13 +389,13 @@ public sealed class EnhancementGUI : MonoBehaviour
 	/// Restarts the delayed reward sequence. A pending one is stopped so only the latest result is
 	/// shown.
 	/// </summary>
-	private void OnEnhanced(Equipment item)
+	private void StartMaxLevelPotion(Equipment item)
 	{
-		if (initialSellingPriceCoroutine != null)
-			StopCoroutine(initialSellingPriceCoroutine);
+		if (maxLevelPotionCoroutine != null)
+			StopCoroutine(maxLevelPotionCoroutine);
 
-		initialSellingPriceCoroutine = InitialSellingPrice(item);
-		StartCoroutine(initialSellingPriceCoroutine);
+		maxLevelPotionCoroutine = ShowMaxLevelPotion(item);
+		StartCoroutine(maxLevelPotionCoroutine);
 	}
 
 	/// <summary>
@@ -403,15 +403,15 @@ public sealed class EnhancementGUI : MonoBehaviour
 	/// unlocked whose requiredLevel equals the clock's max level. A max level of 0 or below offers
 	/// none.
 	/// </summary>
-	private IEnumerator InitialSellingPrice(Equipment resultPotion)
+	private IEnumerator ShowMaxLevelPotion(Equipment resultPotion)
 	{
 		yield return new WaitForSeconds(0.5f);
 
 		Sound2D.Play(maxLevelPotionAudio);
 
 		Dialogs.ShowItemBook(resultPotion, true);
-		CityModel player = SessionManager.Instance().State();
-		int maxLevel = player.Clock.CountQualifying();
+		CityModel city = SessionManager.Instance().State();
+		int maxLevel = city.Clock.CountQualifying();
 		if (maxLevel > 0)
 		{
 			CostumeReward[] candidates = Goods.A();
@@ -419,12 +419,12 @@ public sealed class EnhancementGUI : MonoBehaviour
 			{
 				CostumeReward candidate = candidates[index];
 				if (maxLevel != candidate.bui) continue;
-				if (player.HasUnlockedGood(candidate)) continue;
+				if (city.HasUnlockedGood(candidate)) continue;
 				// Button 0 opens the pet dialog when the candidate's event type matches the
 				// player's tier; otherwise it opens the equipment dialog.
-				if (player.Tier.buq == candidate.bug)
+				if (city.Tier.buq == candidate.bug)
 				{
-					Action<int> callback = res => { if (res == 0) Dialogs.ShowPetDialog(); };
+					Action<int> callback = res => { if (res == 0) Dialogs.ShowCostumesDialog(); };
 					Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), 
 						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.A()).GetName() }), 
 						Localizer.Get(StringTable.GetCachedString487()),
@@ -432,7 +432,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 				}
 				else
 				{
-					Action<int> callback = res => { if (res == 0) Dialogs.ShowEquipmentDialog(); };
+					Action<int> callback = res => { if (res == 0) Dialogs.ShowCharactersDialog(); };
 					Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), 
 						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.A()).GetName() }), 
 						Localizer.Get(StringTable.GetCachedString489()),
@@ -488,7 +488,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 		// The reward sequence runs only for a potion that cannot be enhanced further and that
 		// Clock does not already contain.
 		if (!e.Source.a() && !SessionManager.Instance().State().Clock.IsPageAvailable(e.Source))
-			OnEnhanced(e.Source);
+			StartMaxLevelPotion(e.Source);
 		// Only one of the success and failure effects is active at a time.
 		enhancedFx.gameObject.SetActive(true);
 		enhanceFailedFx.gameObject.SetActive(false);

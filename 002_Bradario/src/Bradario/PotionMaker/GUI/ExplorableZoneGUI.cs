@@ -17,7 +17,7 @@ namespace Bradario.PotionMaker.GUI
 
         private SlotState explorationZone;
         private ItemSlot explorer;
-        private ExplorationKind explorationstyle;
+        private ExplorationKind explorationKind;
 
         [Lifecycle]
         private void Awake()
@@ -25,21 +25,21 @@ namespace Bradario.PotionMaker.GUI
             button.onClick.AddListener(OnClicked);
         }
 
-        public void Setup(SlotState explorationZone, ItemSlot explorer, ExplorationKind explorationstyle)
+        public void Setup(SlotState explorationZone, ItemSlot explorer, ExplorationKind explorationKind)
         {
             this.explorationZone = explorationZone;
             this.explorer = explorer;
-            this.explorationstyle = explorationstyle;
+            this.explorationKind = explorationKind;
 
             nameText.text = explorationZone.Definition().GetName();
-            nameText.color = getProperExplorationZoneNameColour(explorationZone, explorer);
+            nameText.color = GetZoneNameColor(explorationZone, explorer);
         }
 
         /// <summary>
         /// Red when the explorer's level is too low to bring anything back, orange when it lowers
         /// the chances, white otherwise.
         /// </summary>
-        public static Color getProperExplorationZoneNameColour(SlotState explorationZone, ItemSlot explorer)
+        public static Color GetZoneNameColor(SlotState explorationZone, ItemSlot explorer)
         {
             switch (Crop.ComputeStage(explorationZone, explorer))
             {
@@ -54,7 +54,7 @@ namespace Bradario.PotionMaker.GUI
 
         private void OnClicked()
         {
-            Dialogs.ShowExplorationReady(explorationZone, explorer, explorationstyle);
+            Dialogs.ShowExplorationReady(explorationZone, explorer, explorationKind);
         }
     }
 }

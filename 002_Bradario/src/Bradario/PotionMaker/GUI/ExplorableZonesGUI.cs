@@ -19,7 +19,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// Lists the zones whose prerequisite zone has been explored, in datasheet order.
         /// </summary>
-        public void Setup(ItemSlot explorer, ExplorationKind explorationstyle)
+        public void Setup(ItemSlot explorer, ExplorationKind explorationKind)
         {
             SlotCollection zones = SessionManager.Instance().State().Environment;
             foreach (r definition in T.A())
@@ -28,7 +28,7 @@ namespace Bradario.PotionMaker.GUI
                 {
                     GameObject zoneObject = GameObject.Instantiate(explorableZonePrefab) as GameObject;
                     zoneObject.transform.SetParent(zoneContainerTransform, false);
-                    zoneObject.GetComponent<ExplorableZoneGUI>().Setup(zones.GetOrCreate(definition), explorer, explorationstyle);
+                    zoneObject.GetComponent<ExplorableZoneGUI>().Setup(zones.GetOrCreate(definition), explorer, explorationKind);
                 }
             }
         }
@@ -37,7 +37,7 @@ namespace Bradario.PotionMaker.GUI
         /// The running offer whose zones include this one, or null. An offer names its zones in
         /// Quantities.
         /// </summary>
-        public static TimedOffer getZoneCondition(r definition)
+        public static TimedOffer GetZoneOffer(r definition)
         {
             foreach (TimedOffer offer in OfferRegistry.GetAll())
             {

@@ -72,7 +72,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// The boost can be bought with rubies. A shortage is told by the notice on clicking.
         /// </summary>
-        public void RefreshUsingPops()
+        public void RefreshAsAvailable()
         {
             boostButton.interactable = true;
         }

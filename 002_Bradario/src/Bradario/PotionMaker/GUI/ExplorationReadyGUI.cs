@@ -40,7 +40,7 @@ namespace Bradario.PotionMaker.GUI
 
         private SlotState explorationZone;
         private ItemSlot explorer;
-        private ExplorationKind explorationstyle;
+        private ExplorationKind explorationKind;
 
         private CoroutineRunner showRequirementBlinkTask;
 
@@ -69,17 +69,17 @@ namespace Bradario.PotionMaker.GUI
             showRequirementBlinkTask.Stop();
         }
 
-        public void Show(SlotState explorationZone, ItemSlot explorer, ExplorationKind explorationstyle)
+        public void Show(SlotState explorationZone, ItemSlot explorer, ExplorationKind explorationKind)
         {
             this.explorationZone = explorationZone;
             this.explorer = explorer;
-            this.explorationstyle = explorationstyle;
+            this.explorationKind = explorationKind;
 
             CityModel game = SessionManager.Instance().State();
             nameText.text = explorationZone.Definition().GetName();
-            nameText.color = ExplorableZoneGUI.getProperExplorationZoneNameColour(explorationZone, explorer);
+            nameText.color = ExplorableZoneGUI.GetZoneNameColor(explorationZone, explorer);
 
-            CoinAmount coinCost = Crop.ComputeDuration(explorationZone, explorer, explorationstyle);
+            CoinAmount coinCost = Crop.ComputeDuration(explorationZone, explorer, explorationKind);
             coinCostText.text = BinaryIO.Format(coinCost);
             // The text turns red when funds are below the cost. The cost is still shown so the
             // player can see the gap.
@@ -105,10 +105,10 @@ namespace Bradario.PotionMaker.GUI
             }
 
             // 探索可能時間帯
-            TimedOffer zoneConditon = ExplorableZonesGUI.getZoneCondition(explorationZone.Definition());
-            if (zoneConditon != null)
+            TimedOffer zoneOffer = ExplorableZonesGUI.GetZoneOffer(explorationZone.Definition());
+            if (zoneOffer != null)
             {
-                explorablePeriodText.text = ProgressPanelBase.FormatLocalTime(zoneConditon.WindowEnd);
+                explorablePeriodText.text = ProgressPanelBase.FormatLocalTime(zoneOffer.WindowEnd);
             }
             else
             {
@@ -132,7 +132,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         public static void PopulateRewards(SlotState explorationZone, ItemSlot explorer, GameObject explorationRewardPrefab, RectTransform rewardContainerTransform)
         {
-            List<RectTransform> containerTransforms = new List<RectTransform>(explorationZone.Definition().Rewards.Length);
+            List<RectTransform> rewardTransforms = new List<RectTransform>(explorationZone.Definition().Rewards.Length);
             float margin = 10;
             float rewardTotalWidth = 0;
             foreach (RewardEntry reward in explorationZone.Definition().Rewards)
@@ -140,25 +140,25 @@ namespace Bradario.PotionMaker.GUI
                 // This only adds children. ExplorationsGUI.SelectSlot clears the container before
                 // calling it.
                 GameObject rewardObject = GameObject.Instantiate(explorationRewardPrefab) as GameObject;
-                RectTransform containerTransform = rewardObject.transform as RectTransform;
-                containerTransform.SetParent(rewardContainerTransform, false);
+                RectTransform rewardTransform = rewardObject.transform as RectTransform;
+                rewardTransform.SetParent(rewardContainerTransform, false);
                 rewardObject.GetComponent<ExplorationRewardGUI>().Setup(explorationZone, reward, explorer);
 
                 // Abs keeps the width positive, because sizeDelta can be negative on stretched
                 // anchors.
-                rewardTotalWidth += margin + Mathf.Abs(containerTransform.sizeDelta.x) + margin;
+                rewardTotalWidth += margin + Mathf.Abs(rewardTransform.sizeDelta.x) + margin;
 
-                containerTransforms.Add(containerTransform);
+                rewardTransforms.Add(rewardTransform);
             }
 
             // Starting half the total width to the left centres the row on the container's origin.
             float rewardPositionX = -rewardTotalWidth * 0.5f;
-            foreach (RectTransform containerTransform in containerTransforms)
+            foreach (RectTransform rewardTransform in rewardTransforms)
             {
-                float containerWidth = margin + Mathf.Abs(containerTransform.sizeDelta.x) + margin;
-                containerTransform.anchoredPosition = new Vector2(rewardPositionX + (containerWidth * 0.5f), 0);
+                float rewardWidth = margin + Mathf.Abs(rewardTransform.sizeDelta.x) + margin;
+                rewardTransform.anchoredPosition = new Vector2(rewardPositionX + (rewardWidth * 0.5f), 0);
 
-                rewardPositionX += containerWidth;
+                rewardPositionX += rewardWidth;
             }
         }
 
@@ -166,7 +166,7 @@ namespace Bradario.PotionMaker.GUI
         {
             // A positive result must be confirmed before starting, and its value is shown in the
             // message. Zero or less starts at once.
-            int diff = Crop.ComputeCost(explorationZone, explorer, explorationstyle);
+            int diff = Crop.ComputeCost(explorationZone, explorer, explorationKind);
             if (diff > 0)
             {
                 Action<int> action = new Action<int>(OnIncreaseStaminaConfirmPopupClosed);
@@ -195,11 +195,11 @@ namespace Bradario.PotionMaker.GUI
             {
                 // ゲームを進める
                 CityModel game = SessionManager.Instance().State();
-                Crop exploration = game.Disasters.Plant(explorationZone, explorer, explorationstyle);
+                Crop exploration = game.Disasters.Plant(explorationZone, explorer, explorationKind);
 
                 // Only a Normal send of the explorer that the current quest names advances the
                 // active mission.
-                if (explorationstyle == ExplorationKind.Normal
+                if (explorationKind == ExplorationKind.Normal
                     && game.ActiveMission != null
                     && game.ActiveMission.Template().Id == explorer.GetDefinition().Id
                 )

@@ -57,8 +57,8 @@ namespace Bradario.PotionMaker.GUI
             // amount. This order must match GetPrefab(RewardEntry) so the amount lands on the
             // matching prefab.
             ExplorationResult reward = itemReward.CreateResult();
-            FairyData spring = reward.Fairies.Count > 0 ? reward.Fairies[0] : null;
-            if (spring == null)
+            FairyData fairy = reward.Fairies.Count > 0 ? reward.Fairies[0] : null;
+            if (fairy == null)
             {
                 GameObject rewardPrefab = GetPrefab(itemReward);
                 // There is no prefab when every reward field is zero or less. The card then shows
@@ -112,7 +112,7 @@ namespace Bradario.PotionMaker.GUI
                     rewardTransform.anchoredPosition = Vector2.zero;
 
                     FairyRewardGUI fairyRewardGUI = rewardObject.GetComponent<FairyRewardGUI>();
-                    fairyRewardGUI.SetSprite(fairySprites[spring.AssetKey] as Sprite);
+                    fairyRewardGUI.SetSprite(fairySprites[fairy.AssetKey] as Sprite);
                 }
             }
         }
@@ -171,11 +171,11 @@ namespace Bradario.PotionMaker.GUI
         /// Returns true only when the policies hold a stock slot for this fairy with a capacity of
         /// at least 1. A null fairy returns false.
         /// </summary>
-        private static bool HaveFairy(FairyData spring)
+        private static bool HaveFairy(FairyData fairy)
         {
-            if (spring != null)
+            if (fairy != null)
             {
-                StockSlot possessionItem = SessionManager.Instance().State().Policies.FindByItem(spring);
+                StockSlot possessionItem = SessionManager.Instance().State().Policies.FindByItem(fairy);
                 if ((possessionItem != null) && (possessionItem.GetCapacity() >= 1))
                 {
                     return true;

@@ -43,7 +43,7 @@ namespace Bradario.PotionMaker.GUI
 
         public ExplorationBoostingGUI[] explorationBoostings;
 
-        private AnimatedValue diamondCounter;
+        private AnimatedValue rubyCounter;
         private int selectedSlotIndex;
         private DateTime renderingTime;
         private bool blockRendering;
@@ -56,7 +56,7 @@ namespace Bradario.PotionMaker.GUI
         /// Returns the expedition at selectedSlotIndex, or null when the index is -1 or past the
         /// end of the collection.
         /// </summary>
-        public Crop Manager
+        public Crop SelectedExploration
         {
             get
             {
@@ -90,13 +90,13 @@ namespace Bradario.PotionMaker.GUI
             // Send panels are filled in catalog order with the clients that can explore. Filling
             // stops when the panels run out, and unused panels are hidden.
             int sendSlotIndex = 0;
-            foreach (MissionTemplate explorationZone in ExplorerCatalog.GetTemplates())
+            foreach (MissionTemplate explorerDefinition in ExplorerCatalog.GetTemplates())
             {
-                if (explorationZone.CanExplore)
+                if (explorerDefinition.CanExplore)
                 {
                     // The index is incremented before the bound check, so the loop breaks right
                     // after the last panel is filled.
-                    sendExplorations[sendSlotIndex++].Show(game.Districts[explorationZone]);
+                    sendExplorations[sendSlotIndex++].Show(game.Districts[explorerDefinition]);
                     if (sendSlotIndex >= sendExplorations.Length)
                     {
                         break;
@@ -122,8 +122,8 @@ namespace Bradario.PotionMaker.GUI
             CityModel game = SessionManager.Instance().State();
             // These handlers are removed again in OnDisable, so the add and remove pairs must stay
             // in step.
-            game.StorageIncreased += OnDiamondUpdatedEvent;
-            game.StorageDecreased += OnDiamondUpdatedEvent;
+            game.StorageIncreased += OnRubyCountChanged;
+            game.StorageDecreased += OnRubyCountChanged;
             game.Disasters.Added += OnExplorationsChanged;
 
             Refresh();
@@ -131,7 +131,7 @@ namespace Bradario.PotionMaker.GUI
             showAllExplorationsTask.Start(ShowAllExplorations());
 
             // Each closing dialog opens the next queued reward dialog.
-            Dialogs.DialogClosed += OnProgressingExplorationsUpdated;
+            Dialogs.DialogClosed += OnDialogClosed;
         }
 
         [Lifecycle]
@@ -140,13 +140,13 @@ namespace Bradario.PotionMaker.GUI
             base.OnDisable();
 
             CityModel game = SessionManager.Instance().State();
-            game.StorageIncreased -= OnDiamondUpdatedEvent;
-            game.StorageDecreased -= OnDiamondUpdatedEvent;
+            game.StorageIncreased -= OnRubyCountChanged;
+            game.StorageDecreased -= OnRubyCountChanged;
             game.Disasters.Added -= OnExplorationsChanged;
 
             // SelectSlot added a changed handler to the selected expedition, so it is removed here
             // too.
-            Crop exploration = Manager;
+            Crop exploration = SelectedExploration;
             if (exploration != null)
             {
                 exploration.Changed -= OnSelectedExplorationChanged;
@@ -154,7 +154,7 @@ namespace Bradario.PotionMaker.GUI
 
             showAllExplorationsTask.Stop();
 
-            Dialogs.DialogClosed -= OnProgressingExplorationsUpdated;
+            Dialogs.DialogClosed -= OnDialogClosed;
         }
 
         [Lifecycle]
@@ -162,9 +162,9 @@ namespace Bradario.PotionMaker.GUI
         {
             float elapsedTime = Time.deltaTime;
             // The text is rewritten only when the animated counter reports a change.
-            if (diamondCounter.Update(elapsedTime))
+            if (rubyCounter.Update(elapsedTime))
             {
-                rubyText.text = diamondCounter.GetValue().ToString(StringTable.GetString256());
+                rubyText.text = rubyCounter.GetValue().ToString(StringTable.GetString256());
             }
         }
 
@@ -172,7 +172,7 @@ namespace Bradario.PotionMaker.GUI
         {
             CityModel game = SessionManager.Instance().State();
 
-            diamondCounter.SetValue(game.StorageCapacity);
+            rubyCounter.SetValue(game.StorageCapacity);
 
             CropCollection explorations = game.Disasters;
             for (int i = 0; i < explorationSlots.Length; i++)
@@ -191,7 +191,7 @@ namespace Bradario.PotionMaker.GUI
 
             // A valid selection is kept. Otherwise it falls back to slot 0, which may be empty and
             // then shows the empty page.
-            if (Manager == null)
+            if (SelectedExploration == null)
             {
                 SelectSlot(0);
             }
@@ -218,7 +218,7 @@ namespace Bradario.PotionMaker.GUI
         public void SelectSlot(int index)
         {
             // The handler is removed before the index changes, because Manager reads the index.
-            Crop currentExploration = Manager;
+            Crop currentExploration = SelectedExploration;
             if (currentExploration != null)
             {
                 currentExploration.Changed -= OnSelectedExplorationChanged;
@@ -231,7 +231,7 @@ namespace Bradario.PotionMaker.GUI
                 explorationSlots[i].arrowObject.SetActive(i == index);
             }
 
-            Crop selectedExploration = Manager;
+            Crop selectedExploration = SelectedExploration;
             if (selectedExploration != null)
             {
                 normalPageObject.SetActive(true);
@@ -267,7 +267,7 @@ namespace Bradario.PotionMaker.GUI
 
         private void RefreshRendering()
         {
-            Crop exploration = Manager;
+            Crop exploration = SelectedExploration;
             if (exploration != null)
             {
                 if (!exploration.HasPassed(renderingTime))
@@ -280,13 +280,13 @@ namespace Bradario.PotionMaker.GUI
                     // The first panel whose requirement meets or exceeds the remainder is still
                     // refreshed as usable. Every panel after it is marked unavailable. Example: a
                     // remainder of 50 with requirements 10, 60 and 100 leaves panel 2 unavailable.
-                    int remainSmallPops = exploration.SecondsToReady();
+                    int secondsToReady = exploration.SecondsToReady();
                     int firstUnavailableIndex = explorationBoostings.Length;
                     for (int i = 0; i < explorationBoostings.Length; i++)
                     {
-                        explorationBoostings[i].RefreshUsingPops();
+                        explorationBoostings[i].RefreshAsAvailable();
 
-                        if ((remainSmallPops - explorationBoostings[i].GetBoosting().TotalSeconds) <= 0)
+                        if ((secondsToReady - explorationBoostings[i].GetBoosting().TotalSeconds) <= 0)
                         {
                             firstUnavailableIndex = i + 1;
                             break;
@@ -347,15 +347,15 @@ namespace Bradario.PotionMaker.GUI
         {
             blockRendering = true;
 
-            Timer points = new Timer(duration);
+            Timer timer = new Timer(duration);
             // Both times become whole seconds from a fixed base of the same Kind so they can be
             // interpolated as numbers. Sub-second parts are dropped.
             DateTime localBaseTime = new DateTime(2000, 1, 1, 0, 0, 0, beginTime.Kind);
             int begin = (int)(beginTime - localBaseTime).TotalSeconds;
             int end = (int)(endTime - localBaseTime).TotalSeconds;
-            while (points.IsRunning())
+            while (timer.IsRunning())
             {
-                this.renderingTime = localBaseTime + TimeSpan.FromSeconds(Easing.Lerp(begin, end, points.GetProgress()));
+                this.renderingTime = localBaseTime + TimeSpan.FromSeconds(Easing.Lerp(begin, end, timer.GetProgress()));
                 RefreshRendering();
                 // selectedSlotIndex must stay a valid slot index while the animation runs.
                 explorationSlots[selectedSlotIndex].UpdateProgress(renderingTime);
@@ -373,9 +373,9 @@ namespace Bradario.PotionMaker.GUI
             RefreshRendering();
         }
 
-        private void OnDiamondUpdatedEvent(object sender, EventArgs e)
+        private void OnRubyCountChanged(object sender, EventArgs e)
         {
-            diamondCounter.SetValue(SessionManager.Instance().State().StorageCapacity);
+            rubyCounter.SetValue(SessionManager.Instance().State().StorageCapacity);
         }
 
         private void OnExplorationsChanged(object explorations, EventArgs e)
@@ -388,41 +388,41 @@ namespace Bradario.PotionMaker.GUI
         private void OnReceiveRewardButtonClicked()
         {
             CropCollection explorations = SessionManager.Instance().State().Disasters;
-            Crop exploration = Manager;
+            Crop exploration = SelectedExploration;
             if (exploration != null)
             {
                 // Harvesting first yields the items, and each item queues one dialog.
-                Crop.HarvestResult holder = explorations.Harvest(exploration);
+                Crop.HarvestResult harvest = explorations.Harvest(exploration);
 
                 if (showRewardDialogs == null)
                 {
                     showRewardDialogs = new List<Action>(4);
                 }
-                string characterName = string.Empty;
+                string header = string.Empty;
                 string comment = string.Empty;
-                bool isCharacterNameComplete = false;
+                bool animated = false;
                 // A fallback result uses a different name and adds a comment to the gift box.
-                if (!holder.Fallback)
+                if (!harvest.Fallback)
                 {
-                    characterName = Localizer.Get(StringTable.StringAt1057());
-                    isCharacterNameComplete = true;
+                    header = Localizer.Get(StringTable.StringAt1057());
+                    animated = true;
                 }
                 else
                 {
-                    characterName = Localizer.Get(StringTable.StringAt1058());
+                    header = Localizer.Get(StringTable.StringAt1058());
                     comment = Localizer.Get(StringTable.StringAt1059());
-                    isCharacterNameComplete = false;
+                    animated = false;
                 }
-                foreach (ExplorationResult visitedItemResultData in holder.Items)
+                foreach (ExplorationResult result in harvest.Items)
                 {
-                    if (visitedItemResultData.Fairies.Count > 0)
+                    if (result.Fairies.Count > 0)
                     {
                         // Only the first fairy of an item is shown.
-                        showRewardDialogs.Add(() => Dialogs.ShowFairyBook(visitedItemResultData.Fairies[0], true, StockCollection.MaxStack));
+                        showRewardDialogs.Add(() => Dialogs.ShowFairyBook(result.Fairies[0], true, StockCollection.MaxStack));
                     }
                     else
                     {
-                        showRewardDialogs.Add(() => Dialogs.ShowGiftBoxWithMessage(characterName, visitedItemResultData, comment, isCharacterNameComplete));
+                        showRewardDialogs.Add(() => Dialogs.ShowGiftBoxWithMessage(header, result, comment, animated));
                     }
                 }
                 // Dialogs are taken from the end of the list, so items appear in reverse order.
@@ -446,7 +446,7 @@ namespace Bradario.PotionMaker.GUI
             }
         }
 
-        private void OnProgressingExplorationsUpdated(object sender, EventArgs e)
+        private void OnDialogClosed(object sender, EventArgs e)
         {
             // Any closing dialog, not only a reward dialog, pops one queued reward dialog.
             if ((showRewardDialogs != null) && (showRewardDialogs.Count > 0))

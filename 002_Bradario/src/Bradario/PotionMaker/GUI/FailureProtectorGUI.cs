@@ -20,7 +20,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// shield 객체의 Transform.
         /// </summary>
-        private Transform trans;
+        private Transform shieldTransform;
 
         /// <summary>
         /// shield 객체의 CanvasGroup.
@@ -30,7 +30,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// 애니메이션 실행기.
         /// </summary>
-        private CoroutineRunner timer;
+        private CoroutineRunner animationRunner;
 
         /// <summary>
         /// 실패 방지 횟수 카운터를 반환합니다.
@@ -51,11 +51,11 @@ namespace Bradario.PotionMaker.GUI
             base.Awake();
 
             // 초기화
-            trans = shieldObject.transform;
+            shieldTransform = shieldObject.transform;
             // shieldObject needs a CanvasGroup, because Animate drives its alpha.
             shieldGroup = shieldObject.GetComponent<CanvasGroup>();
             GetCounter.AddDecrementedHandler(OnShieldUsed);
-            timer = new CoroutineRunner(this);
+            animationRunner = new CoroutineRunner(this);
         }
 
         /// <summary>
@@ -90,16 +90,16 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         private void OnShieldUsed(object sender, EventArgs e)
         {
-            RefreshCounter();
+            ShowShield();
         }
 
         /// <summary>
         /// GUI를 표시합니다.
         /// </summary>
-        public void RefreshCounter()
+        public void ShowShield()
         {
             shieldObject.SetActive(true);
-            timer.Start(Animate());
+            animationRunner.Start(Animate());
         }
 
         /// <summary>
@@ -112,14 +112,14 @@ namespace Bradario.PotionMaker.GUI
             shieldGroup.alpha = 0f;
             yield return new WaitForSeconds(0.2f);
             // Scale is reset here because the previous run ends enlarged.
-            trans.localScale = Vector3.one;
+            shieldTransform.localScale = Vector3.one;
             shieldGroup.alpha = 1f;
             yield return new WaitForSeconds(0.5f);
             Timer fade = new Timer(0.2f);
             while (fade.IsRunning())
             {
                 float scale = Easing.Lerp(1f, 1.5f, Easing.Bounce(fade.GetProgress() * 1.5f));
-                trans.localScale = new Vector3(scale, scale, scale);
+                shieldTransform.localScale = new Vector3(scale, scale, scale);
                 shieldGroup.alpha = 1f - fade.GetProgress();
                 yield return null;
             }

@@ -54,7 +54,7 @@ namespace Bradario.PotionMaker.GUI
             CityModel game = SessionManager.Instance().State();
 
             // 보유 여부와 번호 순서로 나열합니다.
-            foreach (FairyData fairy in q.A().OrderBy(o => GetItemSlot(game.Policies.FindByItem(o), o)))
+            foreach (FairyData fairy in q.A().OrderBy(o => GetSortKey(game.Policies.FindByItem(o), o)))
             {
                 // 출현하지 않는 숨겨진 페어리를 제외합니다.
                 if (fairy.IsHidden && !existingFairies.Contains(fairy.Id))
@@ -82,15 +82,15 @@ namespace Bradario.PotionMaker.GUI
             foreach (TimedOffer offer in OfferRegistry.GetAll())
             {
                 // 그 제안에 속한 직업을 찾습니다.
-                foreach (int jobID in offer.TargetIds)
+                foreach (int zoneId in offer.TargetIds)
                 {
-                    r job = T.A(jobID);
+                    r zone = T.A(zoneId);
                     // Offer quantities can name jobs that T.A does not resolve, and those
                     // are skipped.
-                    if (job == null) continue;
+                    if (zone == null) continue;
 
                     // 그 직업에 드는 페어리 중에서
-                    foreach (RewardEntry reward in job.Rewards)
+                    foreach (RewardEntry reward in zone.Rewards)
                     {
                         // 페어리 번호를 가져옵니다.
                         foreach (FairyData fairy in reward.CreateResult().Fairies)
@@ -107,7 +107,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// 보유 페어리의 정렬 순서를 반환합니다.
         /// </summary>
-        private static int GetItemSlot(StockSlot fairyItem, FairyData fairy)
+        private static int GetSortKey(StockSlot fairyItem, FairyData fairy)
         {
             // Owned Id 7 gives 7 and unowned Id 3 gives 30000. Owned fairies sort first as long as
             // Ids stay below 10000.

@@ -84,12 +84,12 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// 레벨 문구 연출을 할 때에 사용하는 실행기입니다.
         /// </summary>
-        private CoroutineRunner levelUpAnimationTimer;
+        private CoroutineRunner levelPulseRunner;
 
         /// <summary>
         /// 레벨업 연출을 할 때에 사용하는 실행기입니다.
         /// </summary>
-        private CoroutineRunner levelUpScaleAnimationTimer;
+        private CoroutineRunner levelUpRunner;
 
         /// <summary>
         /// 인스펙터에서 GUI를 초기화합니다. (한 번만 호출됨)
@@ -144,9 +144,9 @@ namespace Bradario.PotionMaker.GUI
                 // otherwise the final values are shown at once. Both runners are created before
                 // the coroutine starts, because ApplyLevelUp starts ApplyLight on
                 // levelUpAnimationTimer.
-                levelUpAnimationTimer = new CoroutineRunner(this);
-                levelUpScaleAnimationTimer = new CoroutineRunner(this);
-                levelUpScaleAnimationTimer.Start(ApplyLevelUp(item, levelUp));
+                levelPulseRunner = new CoroutineRunner(this);
+                levelUpRunner = new CoroutineRunner(this);
+                levelUpRunner.Start(ApplyLevelUp(item, levelUp));
             }
             else
             {
@@ -183,46 +183,46 @@ namespace Bradario.PotionMaker.GUI
         {
             // Replays from levelUp counts below the current one, floored at 0. A count of 5 with
             // levelUp 8 starts at 0.
-            int prevLevel = Mathf.Max(item.GetCount() - levelUp, 0);
-            int currLevel = Mathf.Max(item.GetCount(), 0);
+            int startCount = Mathf.Max(item.GetCount() - levelUp, 0);
+            int endCount = Mathf.Max(item.GetCount(), 0);
             // From here on, SetCount acts on the new StockSlot and not on the one passed in.
             item = new StockSlot(item);
-            item.SetCount(prevLevel);
+            item.SetCount(startCount);
             SetInformation(item);
             // The starting values stay on screen for one frame plus 0.3 s before the 0.6 s climb.
             yield return null;
             yield return new WaitForSeconds(0.3f);
             Timer animation = new Timer(0.6f);
-            int prevFairyRarity = item.GetCapacity();
+            int shownLevel = item.GetCapacity();
             while (animation.IsRunning())
             {
-                item.SetCount(Easing.Lerp(prevLevel, currLevel, animation.GetProgress()));
+                item.SetCount(Easing.Lerp(startCount, endCount, animation.GetProgress()));
                 SetInformation(item);
                 // Each change in GetCapacity during the climb pulses the level label.
-                if (prevFairyRarity != item.GetCapacity())
+                if (shownLevel != item.GetCapacity())
                 {
-                    levelUpAnimationTimer.Start(ApplyLight());
-                    prevFairyRarity = item.GetCapacity();
+                    levelPulseRunner.Start(PulseLevelText());
+                    shownLevel = item.GetCapacity();
                 }
                 yield return null;
             }
             // Sets the exact final count in case the last frame stopped short of it.
-            item.SetCount(currLevel);
+            item.SetCount(endCount);
             SetInformation(item);
         }
 
         /// <summary>
         /// 페어리 정보 라벨 연출.
         /// </summary>
-        private IEnumerator ApplyLight()
+        private IEnumerator PulseLevelText()
         {
             Transform tr = levelText.transform;
-            Timer fade = new Timer(0.3f);
-            while (fade.IsRunning())
+            Timer timer = new Timer(0.3f);
+            while (timer.IsRunning())
             {
                 // The sine gives 1, then 1.2 at mid-time, then 1 again over 0.3 s. Scale is reset
                 // to one afterwards.
-                float scale = 1f + Mathf.Sin(fade.GetProgress() * Mathf.PI) * 0.2f;
+                float scale = 1f + Mathf.Sin(timer.GetProgress() * Mathf.PI) * 0.2f;
                 tr.localScale = new Vector3(scale, scale, 1f);
                 yield return null;
             }
@@ -289,13 +289,13 @@ namespace Bradario.PotionMaker.GUI
                 // 출현 정보
                 string source = string.Empty;
                 int fairyId = item.GetItem().Id;
-                foreach (r job in T.A())
+                foreach (r zone in T.A())
                 {
-                    foreach (RewardEntry reward in job.Rewards)
+                    foreach (RewardEntry reward in zone.Rewards)
                     {
                         if (reward.CreateResult().Fairies.Any(f => f.Id == fairyId))
                         {
-                            source = string.Format(StringTable.GetString1257(), Localizer.Get(StringTable.GetCachedString529()), job.GetName());
+                            source = string.Format(StringTable.GetString1257(), Localizer.Get(StringTable.GetCachedString529()), zone.GetName());
                             // break leaves only the inner loop, so the last job that rewards this
                             // fairy sets the source.
                             break;

@@ -147,7 +147,7 @@ namespace Bradario.PotionMaker.GUI
                             switch (index)
                             {
                                 case 0:
-                                    Dialogs.ShowBattleDialog();
+                                    Dialogs.ShowInAppProductsDialog();
                                     break;
                                 case 1:
                                     advertisementSystem.ShowAd(HeaderGUI.OnAdFinished);
@@ -256,7 +256,7 @@ namespace Bradario.PotionMaker.GUI
         private static void OnNoticeChoice(int index)
         {
             if (index == 0)
-                Dialogs.ShowBattleDialog();
+                Dialogs.ShowInAppProductsDialog();
         }
 
         /// <summary>

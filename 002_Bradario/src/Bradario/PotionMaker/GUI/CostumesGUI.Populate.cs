@@ -16,12 +16,12 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         private IEnumerator Populate()
         {
-            var character = SessionManager.Instance().State();
-            this.starText.text = character.Clock.CountQualifying().ToString(StringTable.GetString256());
-            this.ticketNumberChanger.SetValue(character.Capacity);
-            this.rubyNumberChanger.SetValue(character.StorageCapacity);
+            var city = SessionManager.Instance().State();
+            this.starText.text = city.Clock.CountQualifying().ToString(StringTable.GetString256());
+            this.ticketNumberChanger.SetValue(city.Capacity);
+            this.rubyNumberChanger.SetValue(city.StorageCapacity);
 
-            foreach (CostumeReward costume in Goods.A().Where(c => character.Tier.A(c)).OrderBy(this.GetSortKey))
+            foreach (CostumeReward costume in Goods.A().Where(c => city.Tier.A(c)).OrderBy(this.GetSortKey))
             {
                 var cell = (GameObject)Instantiate(this.costumePrefab);
                 cell.transform.SetParent(this.containerTransform, false);
