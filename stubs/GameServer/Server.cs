@@ -172,7 +172,7 @@ namespace GameServer
                     }
                     return new WrapperMessage(reward);
                 case BinaryPayloadMessage upload:
-                    this.archives[member] = upload.Payload2;
+                    this.archives[member] = upload.Data;
                     this.archiveDates[member] = DateTime.UtcNow;
                     return new SessionGrantMessage(SessionGrantMessage.GrantKind.Primary, ExplorationResult.Empty);
                 case GamerStatusRequest _:

@@ -75,8 +75,8 @@ namespace Game.Tests
             Assert.Equal("18,446,744,073,709,551,614", BinaryIO.Format(sum));
             Assert.True((CoinAmount)5 < 6L);
             Assert.Equal((CoinAmount)3, (CoinAmount)7 / 2);
-            Assert.Equal((CoinAmount)250, BinaryIO.A((CoinAmount)1000, 0.25));
-            Assert.Equal((CoinAmount)200, CoinAmount.A(250, 200));
+            Assert.Equal((CoinAmount)250, BinaryIO.Multiply((CoinAmount)1000, 0.25));
+            Assert.Equal((CoinAmount)200, CoinAmount.Min(250, 200));
             Assert.Equal((CoinAmount)0, CoinAmount.Default());
         }
 
@@ -94,7 +94,7 @@ namespace Game.Tests
             }
             Assert.InRange(passed, 2800, 3200);
             Assert.False(MoneyCodec.Roll(random, ChanceValue.Zero));
-            Assert.True(MoneyCodec.Roll(random, ChanceValue.bfr));
+            Assert.True(MoneyCodec.Roll(random, ChanceValue.Full));
             Assert.Equal(0.1, ChanceValue.From(10).Rate(), 6);
             Assert.Equal(0.35, (ChanceValue.From(10) + new ChanceValue(0.25)).Rate(), 6);
         }
@@ -103,11 +103,11 @@ namespace Game.Tests
         public void CodecsRoundTrip()
         {
             string text = "{\"zone\": 3, \"name\": \"Dürer 漢字\"}";
-            Assert.Equal(text, TextCodec.A(TextCodec.A(text, 23273), 23273));
-            Assert.NotEqual(text, TextCodec.A(text, 23273));
+            Assert.Equal(text, TextCodec.Scramble(TextCodec.Scramble(text, 23273), 23273));
+            Assert.NotEqual(text, TextCodec.Scramble(text, 23273));
             Assert.Equal(text, TextCodec.Decode(TextCodec.Encode(text)));
             // The scrambled text survives UTF-8, as saves and preferences store it.
-            Assert.Equal(TextCodec.A(text, 23273), Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(TextCodec.A(text, 23273))));
+            Assert.Equal(TextCodec.Scramble(text, 23273), Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(TextCodec.Scramble(text, 23273))));
 
             byte[] data = Encoding.UTF8.GetBytes(string.Concat(Enumerable.Repeat("potion ", 500)));
             byte[] packed = Compression.Deflate(data);
@@ -117,20 +117,20 @@ namespace Game.Tests
             var stream = new MemoryStream();
             var writer = new BinaryWriter(stream);
             var dictionary = new Dictionary<int, string> { { 1, "a" }, { 7, "b" } };
-            CollectionIO.A(writer, dictionary, (w, k) => w.Write(k), (w, value) => w.Write(value));
-            CollectionIO.A(writer, new List<int> { 3, 1, 2 }, (w, item) => w.Write(item));
-            CollectionIO.a(writer, new Counter());
-            CollectionIO.a(writer, null);
-            BinaryIO.A(writer, (CoinAmount)long.MaxValue * 1000);
-            MoneyCodec.A(writer, new ChanceValue(0.125));
+            CollectionIO.WriteDictionary(writer, dictionary, (w, k) => w.Write(k), (w, value) => w.Write(value));
+            CollectionIO.WriteList(writer, new List<int> { 3, 1, 2 }, (w, item) => w.Write(item));
+            CollectionIO.WriteOptional(writer, new Counter());
+            CollectionIO.WriteOptional(writer, null);
+            BinaryIO.WriteAmount(writer, (CoinAmount)long.MaxValue * 1000);
+            MoneyCodec.WriteChance(writer, new ChanceValue(0.125));
             stream.Position = 0;
             var reader = new BinaryReader(stream);
-            Assert.Equal(dictionary, CollectionIO.A(reader, r => r.ReadInt32(), r => r.ReadString()));
-            Assert.Equal(new[] { 3, 1, 2 }, CollectionIO.a(reader, r => r.ReadInt32()));
-            Assert.NotNull(CollectionIO.A(reader, r => new Counter(r, null)));
-            Assert.Null(CollectionIO.A(reader, r => new Counter(r, null)));
-            Assert.Equal((CoinAmount)long.MaxValue * 1000, BinaryIO.A(reader));
-            Assert.Equal(125000, MoneyCodec.A(reader).Raw);
+            Assert.Equal(dictionary, CollectionIO.ReadDictionary(reader, r => r.ReadInt32(), r => r.ReadString()));
+            Assert.Equal(new[] { 3, 1, 2 }, CollectionIO.ReadList(reader, r => r.ReadInt32()));
+            Assert.NotNull(CollectionIO.ReadOptional(reader, r => new Counter(r, null)));
+            Assert.Null(CollectionIO.ReadOptional(reader, r => new Counter(r, null)));
+            Assert.Equal((CoinAmount)long.MaxValue * 1000, BinaryIO.ReadAmount(reader));
+            Assert.Equal(125000, MoneyCodec.ReadChance(reader).Raw);
             Assert.Equal(stream.Length, stream.Position);
         }
     }

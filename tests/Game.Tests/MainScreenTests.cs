@@ -74,7 +74,7 @@ namespace Game.Tests
         {
             CityModel city = Start();
             city.Transport = new Assignment(IdConverter.A(Equipment.A(1, 1)));
-            city.Transport.Price(ChanceValue.bfr);
+            city.Transport.Price(ChanceValue.Full);
 
             Tap(StringTable.StringAt750());
             Engine.Step(Player.Program.Frame);
@@ -89,7 +89,7 @@ namespace Game.Tests
             CityModel city = Start(clockSetBack: true);
             Assert.True(city.IsStaffed);
             city.Transport = new Assignment(IdConverter.A(Equipment.A(1, 1)));
-            city.Transport.Price(ChanceValue.bfr);
+            city.Transport.Price(ChanceValue.Full);
             city.Jobs.Add(1);
             city.Services.Add(2);
 

@@ -86,7 +86,7 @@ namespace Game.Tests
 
             // The loaded potion still counts the failures of its enhancing.
             int alarms = loaded.PendingAlarms;
-            loaded.Transport.Price(new ChanceValue(-2 * ChanceValue.bfr.Raw));
+            loaded.Transport.Price(new ChanceValue(-2 * ChanceValue.Full.Raw));
             loaded.Transport.Begin().Commit();
             Assert.Equal(alarms + 1, loaded.PendingAlarms);
 
@@ -113,7 +113,7 @@ namespace Game.Tests
             var w = new BinaryWriter(two);
             w.Write(2);
             w.Write("old");
-            BinaryIO.A(w, 77);
+            BinaryIO.WriteAmount(w, 77);
             w.Write(1);
             w.Write(2);
             w.Write(1);
@@ -130,8 +130,8 @@ namespace Game.Tests
             w.Write(0);
             w.Write(0u);
             w.Write(5000L);
-            BinaryIO.A(w, 0);
-            BinaryIO.A(w, 0);
+            BinaryIO.WriteAmount(w, 0);
+            BinaryIO.WriteAmount(w, 0);
             for (int i = 0; i < 7; i++)
             {
                 w.Write(i == 6 ? 18 : 0);
@@ -188,7 +188,7 @@ namespace Game.Tests
             Assert.Equal(1, staffed);
 
             Assignment potion = StartPotion(city, 1);
-            potion.Price(ChanceValue.bfr);
+            potion.Price(ChanceValue.Full);
             potion.Begin().Commit();
             Assert.Null(city.Transport);
 
@@ -214,7 +214,7 @@ namespace Game.Tests
             Assert.Equal((CoinAmount)15, potion.Amount());
 
             // A certain enhancement moves the job up a level and carries the amount over.
-            potion.Price(ChanceValue.bfr);
+            potion.Price(ChanceValue.Full);
             potion.Begin().Commit();
             Assignment enhanced = city.Transport;
             Assert.Equal(2, enhanced.Source().bvd);
@@ -222,7 +222,7 @@ namespace Game.Tests
 
             // A failure keeps the potion while a protector is left, and loses it after.
             city.Jobs.Add(1);
-            enhanced.Price(new ChanceValue(-2 * ChanceValue.bfr.Raw));
+            enhanced.Price(new ChanceValue(-2 * ChanceValue.Full.Raw));
             enhanced.Begin().Commit();
             Assert.Same(enhanced, city.Transport);
             Assert.Equal(0, city.Jobs.Count());

@@ -75,7 +75,7 @@ namespace Game.Tests
                     order.Execute(city, Command.CommandKind.Primary);
                     for (; city.Transport.Source().B() != null; city.Transport.Begin().Commit())
                     {
-                        city.Transport.Price(ChanceValue.bfr);
+                        city.Transport.Price(ChanceValue.Full);
                     }
                     city.Transport.Produce();
                 }

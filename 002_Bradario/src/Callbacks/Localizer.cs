@@ -19,9 +19,9 @@ namespace Callbacks
 		/// <summary>
 		/// Prepends a prefix read once from the string table.
 		/// </summary>
-		public static string WithPrefix(string t)
+		public static string WithPrefix(string text)
 		{
-			return prefix + t;
+			return prefix + text;
 		}
 
 		/// <summary>

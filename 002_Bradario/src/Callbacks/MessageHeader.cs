@@ -35,7 +35,7 @@ namespace Callbacks
         /// <summary>
         /// The same header naming another member.
         /// </summary>
-        public MessageHeader Set(uint memberId)
+        public MessageHeader WithMemberId(uint memberId)
         {
             return new MessageHeader(memberId, Version, Platform, Language);
         }

@@ -12,9 +12,9 @@ namespace Callbacks
     {
         public readonly MessageHeader Payload;
 
-        protected ServerMessage(MessageHeader api)
+        protected ServerMessage(MessageHeader payload)
         {
-            Payload = api;
+            Payload = payload;
         }
 
         protected ServerMessage(BinaryReader reader)
@@ -31,11 +31,11 @@ namespace Callbacks
         /// Returns the payload of the first ServerMessage in the array, or null if there is none or
         /// the array is empty.
         /// </summary>
-        public static MessageHeader ExtractPayload(Jallelix.IMessage[] t)
+        public static MessageHeader ExtractPayload(Jallelix.IMessage[] messages)
         {
-            foreach (var o in t)
-                if (o is ServerMessage m)
-                    return m.Payload;
+            foreach (var message in messages)
+                if (message is ServerMessage serverMessage)
+                    return serverMessage.Payload;
             return null;
         }
     }

@@ -11,13 +11,13 @@ namespace Collections
         /// <summary>
         /// Reads what A(writer, amount) writes: a 7-bit encoded length, then the amount's bytes.
         /// </summary>
-        public static CoinAmount A(BinaryReader reader)
+        public static CoinAmount ReadAmount(BinaryReader reader)
         {
             int length = reader.Read7BitEncodedInt();
             return CoinAmount.From(new BigInteger(reader.ReadBytes(length)));
         }
 
-        public static void A(BinaryWriter writer, CoinAmount amount)
+        public static void WriteAmount(BinaryWriter writer, CoinAmount amount)
         {
             byte[] bytes = amount.Value.ToByteArray();
             writer.Write7BitEncodedInt(bytes.Length);
@@ -27,7 +27,7 @@ namespace Collections
         /// <summary>
         /// The amount times a factor, rounded down to whole coins: 1000 by 0.25 gives 250.
         /// </summary>
-        public static CoinAmount A(CoinAmount amount, double factor)
+        public static CoinAmount Multiply(CoinAmount amount, double factor)
         {
             const long Scale = 1000000000L;
             return CoinAmount.From(amount.Value * new BigInteger(System.Math.Round(factor * Scale)) / Scale);

@@ -16,7 +16,7 @@ namespace Collections
         /// <summary>
         /// The full range: a chance that always passes a roll.
         /// </summary>
-        public static readonly ChanceValue bfr = new ChanceValue(FullRange);
+        public static readonly ChanceValue Full = new ChanceValue(FullRange);
 
         public readonly int Raw;
 

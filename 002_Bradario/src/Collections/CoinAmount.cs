@@ -40,7 +40,7 @@ namespace Collections
         /// <summary>
         /// The smaller of the amount and its cap.
         /// </summary>
-        public static CoinAmount A(CoinAmount amount, CoinAmount cap)
+        public static CoinAmount Min(CoinAmount amount, CoinAmount cap)
         {
             return amount < cap ? amount : cap;
         }

@@ -10,12 +10,12 @@ namespace Collections
     /// </summary>
     public static class CollectionIO
     {
-        public static int A(BinaryReader reader)
+        public static int ReadCount(BinaryReader reader)
         {
             return reader.ReadInt32();
         }
 
-        public static void A(BinaryWriter writer, int count)
+        public static void WriteCount(BinaryWriter writer, int count)
         {
             writer.Write(count);
         }
@@ -23,9 +23,9 @@ namespace Collections
         /// <summary>
         /// The count, then each key followed by its value.
         /// </summary>
-        public static Dictionary<TKey, TValue> A<TKey, TValue>(BinaryReader reader, Func<BinaryReader, TKey> readKey, Func<BinaryReader, TValue> readValue)
+        public static Dictionary<TKey, TValue> ReadDictionary<TKey, TValue>(BinaryReader reader, Func<BinaryReader, TKey> readKey, Func<BinaryReader, TValue> readValue)
         {
-            int count = A(reader);
+            int count = ReadCount(reader);
             var dictionary = new Dictionary<TKey, TValue>(count);
             for (int index = 0; index < count; index++)
             {
@@ -35,9 +35,9 @@ namespace Collections
             return dictionary;
         }
 
-        public static void A<TKey, TValue>(BinaryWriter writer, IDictionary<TKey, TValue> dictionary, Action<BinaryWriter, TKey> writeKey, Action<BinaryWriter, TValue> writeValue)
+        public static void WriteDictionary<TKey, TValue>(BinaryWriter writer, IDictionary<TKey, TValue> dictionary, Action<BinaryWriter, TKey> writeKey, Action<BinaryWriter, TValue> writeValue)
         {
-            A(writer, dictionary.Count);
+            WriteCount(writer, dictionary.Count);
             foreach (KeyValuePair<TKey, TValue> pair in dictionary)
             {
                 writeKey(writer, pair.Key);
@@ -48,9 +48,9 @@ namespace Collections
         /// <summary>
         /// The count, then each item.
         /// </summary>
-        public static List<T> a<T>(BinaryReader reader, Func<BinaryReader, T> readItem)
+        public static List<T> ReadList<T>(BinaryReader reader, Func<BinaryReader, T> readItem)
         {
-            int count = A(reader);
+            int count = ReadCount(reader);
             var list = new List<T>(count);
             for (int index = 0; index < count; index++)
             {
@@ -59,9 +59,9 @@ namespace Collections
             return list;
         }
 
-        public static void A<T>(BinaryWriter writer, ICollection<T> items, Action<BinaryWriter, T> writeItem)
+        public static void WriteList<T>(BinaryWriter writer, ICollection<T> items, Action<BinaryWriter, T> writeItem)
         {
-            A(writer, items.Count);
+            WriteCount(writer, items.Count);
             foreach (T item in items)
             {
                 writeItem(writer, item);
@@ -71,12 +71,12 @@ namespace Collections
         /// <summary>
         /// An optional object: null when the flag is clear.
         /// </summary>
-        public static T A<T>(BinaryReader reader, Func<BinaryReader, T> readItem) where T : class
+        public static T ReadOptional<T>(BinaryReader reader, Func<BinaryReader, T> readItem) where T : class
         {
             return reader.ReadBoolean() ? readItem(reader) : null;
         }
 
-        public static void a(BinaryWriter writer, IBinaryWritable item)
+        public static void WriteOptional(BinaryWriter writer, IBinaryWritable item)
         {
             writer.Write(item != null);
             if (item != null)
@@ -88,7 +88,7 @@ namespace Collections
         /// <summary>
         /// The body alone, with no flag before it.
         /// </summary>
-        public static void A(BinaryWriter writer, IBinaryWritable item)
+        public static void Write(BinaryWriter writer, IBinaryWritable item)
         {
             item.WriteTo(writer);
         }

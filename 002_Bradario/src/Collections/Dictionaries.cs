@@ -8,7 +8,7 @@ namespace Collections
         /// <summary>
         /// The value under the key, or the fallback when the key is missing.
         /// </summary>
-        public static TValue A<TKey, TValue>(IDictionary<TKey, TValue> dictionary, TKey key, TValue fallback)
+        public static TValue GetOrDefault<TKey, TValue>(IDictionary<TKey, TValue> dictionary, TKey key, TValue fallback)
         {
             TValue value;
             return dictionary.TryGetValue(key, out value) ? value : fallback;
@@ -18,7 +18,7 @@ namespace Collections
         /// Picks one item with a chance in proportion to its weight; items of weight 0 or less are
         /// never picked. Nothing to pick gives the default.
         /// </summary>
-        public static T A<T>(IEnumerable<T> items, Random random, Func<T, int> weight)
+        public static T PickWeighted<T>(IEnumerable<T> items, Random random, Func<T, int> weight)
         {
             var candidates = new List<T>(items);
             long total = 0;

@@ -5,11 +5,11 @@ namespace Collections
     /// </summary>
     public static class Hooks
     {
-        public static void Apply(bool condition)
+        public static void Assert(bool condition)
         {
         }
 
-        public static void Apply(bool condition, string message)
+        public static void Assert(bool condition, string message)
         {
         }
     }

@@ -96,7 +96,7 @@ namespace Collections
         public JsonValue(System.Collections.Generic.IEnumerable<JsonValue> value)
         {
             using(var sw = new System.IO.StringWriter()) {
-                Out(sw, value, 0);
+                WriteArray(sw, value, 0);
                 text = sw.ToString();
                 offset = 0;
                 length = text.Length;
@@ -106,7 +106,7 @@ namespace Collections
         public JsonValue(System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, JsonValue>> value)
         {
             using(var sw = new System.IO.StringWriter()) {
-                Out(sw, value, 0);
+                WriteObject(sw, value, 0);
                 text = sw.ToString();
                 offset = 0;
                 length = text.Length;
@@ -606,32 +606,32 @@ namespace Collections
 
         public void WriteTo(System.IO.TextWriter writer, bool indented = false)
         {
-            Out(writer, this, 0, indented);
+            WriteValue(writer, this, 0, indented);
         }
 
-        private static void Out(System.IO.TextWriter writer, int depth)
+        private static void WriteSpaces(System.IO.TextWriter writer, int count)
         {
-            for(int i = 0; i < depth; i++) {
+            for(int i = 0; i < count; i++) {
                 writer.Write(' ');
             }
         }
         /// <summary>
         /// Each indentation level is four spaces.
         /// </summary>
-        private static void Out4(System.IO.TextWriter writer, int depth)
+        private static void WriteIndent(System.IO.TextWriter writer, int depth)
         {
-            Out(writer, depth * 4);
+            WriteSpaces(writer, depth * 4);
         }
 
-        private static void Out(System.IO.TextWriter writer, JsonValue json, int depth, bool indented = false)
+        private static void WriteValue(System.IO.TextWriter writer, JsonValue json, int depth, bool indented = false)
         {
             switch(json.GetKind()) {
             case JsonType.Array:
-                Out(writer, json.Elements(), depth, indented);
+                WriteArray(writer, json.Elements(), depth, indented);
                 break;
             case JsonType.Object:
                 {
-                    Out(writer, json.Properties(), depth, indented);
+                    WriteObject(writer, json.Properties(), depth, indented);
                     break;
                 }
             case JsonType.Null:
@@ -643,7 +643,7 @@ namespace Collections
             }
         }
 
-        private static void Out(System.IO.TextWriter writer,
+        private static void WriteArray(System.IO.TextWriter writer,
             System.Collections.Generic.IEnumerable<JsonValue> items, int depth, bool indented = false)
         {
             if(indented) {
@@ -664,19 +664,19 @@ namespace Collections
                     }
                 }
                 if(indented) {
-                    Out4(writer, depth + 1);
+                    WriteIndent(writer, depth + 1);
                 }
-                Out(writer, item, depth + 1, indented);
+                WriteValue(writer, item, depth + 1, indented);
             }
 
             if(indented) {
                 writer.WriteLine();
-                Out4(writer, depth);
+                WriteIndent(writer, depth);
             }
             writer.Write(']');
         }
 
-        private static void Out(System.IO.TextWriter writer,
+        private static void WriteObject(System.IO.TextWriter writer,
             System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<string, JsonValue>> pairs, 
             int depth, bool indented = false)
         {
@@ -689,12 +689,12 @@ namespace Collections
             // In indented mode values line up after the longest key plus one space. With keys "a"
             // and "abc" the width is 4, so 3 spaces follow "a": and 1 follows "abc":. This is the
             // first of two passes over pairs, so pairs must be enumerable more than once.
-            int colon = 0;
+            int keyWidth = 0;
             if(indented) {
                 foreach(var pair in pairs) {
-                    colon = System.Math.Max(colon, pair.Key.Length);
+                    keyWidth = System.Math.Max(keyWidth, pair.Key.Length);
                 }
-                ++colon;
+                ++keyWidth;
             }
 
             {
@@ -711,22 +711,22 @@ namespace Collections
                     }
 
                     if(indented) {
-                        Out4(writer, depth + 1);
+                        WriteIndent(writer, depth + 1);
                     }
 
                     writer.Write(new JsonValue(pair.Key).ToString());
                     writer.Write(':');
 
                     if(indented) {
-                        Out(writer, colon - pair.Key.Length);
+                        WriteSpaces(writer, keyWidth - pair.Key.Length);
                     }
 
-                    Out(writer, pair.Value, depth + 1, indented);
+                    WriteValue(writer, pair.Value, depth + 1, indented);
                 }
 
                 if(indented) {
                     writer.WriteLine();
-                    Out4(writer, depth);
+                    WriteIndent(writer, depth);
                 }
                 writer.Write('}');
             }

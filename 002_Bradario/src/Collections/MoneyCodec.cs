@@ -12,15 +12,15 @@ namespace Collections
         /// </summary>
         public static bool Roll(System.Random random, ChanceValue chance)
         {
-            return random.Next(ChanceValue.bfr.Raw) < chance.Raw;
+            return random.Next(ChanceValue.Full.Raw) < chance.Raw;
         }
 
-        public static ChanceValue A(BinaryReader reader)
+        public static ChanceValue ReadChance(BinaryReader reader)
         {
             return new ChanceValue(reader.ReadInt32());
         }
 
-        public static void A(BinaryWriter writer, ChanceValue chance)
+        public static void WriteChance(BinaryWriter writer, ChanceValue chance)
         {
             writer.Write(chance.Raw);
         }

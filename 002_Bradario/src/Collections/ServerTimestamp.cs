@@ -9,21 +9,21 @@ namespace Collections
     {
         private static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
-        public readonly int bfu;
+        public readonly int Seconds;
 
         public ServerTimestamp(DateTime time)
         {
-            this.bfu = (int)(time.ToUniversalTime() - Epoch).TotalSeconds;
+            this.Seconds = (int)(time.ToUniversalTime() - Epoch).TotalSeconds;
         }
 
         public ServerTimestamp(int seconds)
         {
-            this.bfu = seconds;
+            this.Seconds = seconds;
         }
 
-        public DateTime B()
+        public DateTime ToDateTime()
         {
-            return Epoch.AddSeconds(this.bfu);
+            return Epoch.AddSeconds(this.Seconds);
         }
     }
 }

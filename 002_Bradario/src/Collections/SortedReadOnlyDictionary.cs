@@ -71,12 +71,12 @@ namespace Collections
         bool ICollection<KeyValuePair<TKey, TValue>>.Contains(KeyValuePair<TKey, TValue> item)
         {
             TValue value;
-            return TryGetValue2(item.Key, out value) && EqualityComparer<TValue>.Default.Equals(value, item.Value);
+            return TryGetValue(item.Key, out value) && EqualityComparer<TValue>.Default.Equals(value, item.Value);
         }
 
         bool IDictionary<TKey, TValue>.TryGetValue(TKey key, out TValue value)
         {
-            return TryGetValue2(key, out value);
+            return TryGetValue(key, out value);
         }
 
         System.Collections.IEnumerator IEnumerable.GetEnumerator()
@@ -107,7 +107,7 @@ namespace Collections
             get
             {
                 TValue value;
-                if (this.TryGetValue2(key, out value))
+                if (this.TryGetValue(key, out value))
                 {
                     return value;
                 }
@@ -147,7 +147,7 @@ namespace Collections
             }
         }
 
-        public bool TryGetValue2(TKey key, out TValue value)
+        public bool TryGetValue(TKey key, out TValue value)
         {
             int index = Array.BinarySearch<TKey>(keys, key);
 

@@ -14,7 +14,7 @@ namespace Collections
         /// <summary>
         /// Symmetric: applying it twice with the same key gives the text back.
         /// </summary>
-        public static string A(string text, ushort key)
+        public static string Scramble(string text, ushort key)
         {
             var result = new StringBuilder(text.Length);
             for (int i = 0; i < text.Length; i++)

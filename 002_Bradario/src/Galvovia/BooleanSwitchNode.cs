@@ -13,7 +13,7 @@ namespace Galvovia
         public GameObject trueObject;
         public bool initialState;
 
-        private EventHandler StateChanged;
+        private EventHandler stateChanged;
 
         /// <summary>
         /// Synchronized locks on this instance.
@@ -21,13 +21,13 @@ namespace Galvovia
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void AddStateChanged(EventHandler handler)
         {
-            StateChanged = (EventHandler)Delegate.Combine(StateChanged, handler);
+            stateChanged = (EventHandler)Delegate.Combine(stateChanged, handler);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void RemoveStateChanged(EventHandler handler)
         {
-            StateChanged = (EventHandler)Delegate.Remove(StateChanged, handler);
+            stateChanged = (EventHandler)Delegate.Remove(stateChanged, handler);
         }
 
         IEnumerator IEnumerable.GetEnumerator()
@@ -53,8 +53,8 @@ namespace Galvovia
                     falseObject.SetActive(!value);
                     trueObject.SetActive(value);
 
-                    if (StateChanged != null)
-                        StateChanged(this, EventArgs.Empty);
+                    if (stateChanged != null)
+                        stateChanged(this, EventArgs.Empty);
                 }
             }
         }

@@ -81,7 +81,7 @@ namespace Bradario.PotionMaker
             Settings.AddMusicChangedListener(this.ApplyBackgroundMusicSettings);
             // Music and sfx changes go to one handler, which reapplies both mute states.
             Settings.AddSfxChangedListener(this.ApplyBackgroundMusicSettings);
-            Settings.AddHintsChangedListener(this.UpdateTargetFramerate);
+            Settings.AddLowQualityChangedListener(this.UpdateTargetFramerate);
             Settings.AddLanguageChangedListener(this.ChangeLanguage);
             Settings.AddFullscreenChangedListener(this.ApplyFullScreenSettings);
             var city = SessionManager.Instance().State();
@@ -128,7 +128,7 @@ namespace Bradario.PotionMaker
         {
             Settings.RemoveMusicChangedListener(this.ApplyBackgroundMusicSettings);
             Settings.RemoveSfxChangedListener(this.ApplyBackgroundMusicSettings);
-            Settings.RemoveHintsChangedListener(this.UpdateTargetFramerate);
+            Settings.RemoveLowQualityChangedListener(this.UpdateTargetFramerate);
             Settings.RemoveFullscreenChangedListener(this.ApplyFullScreenSettings);
             Settings.RemoveLanguageChangedListener(this.ChangeLanguage);
             var city = SessionManager.Instance().State();
@@ -315,7 +315,7 @@ namespace Bradario.PotionMaker
         private void UpdateTargetFramerate()
         {
             // With hints enabled the frame rate target is 30, otherwise 60.
-            if (Settings.IsHintsEnabled())
+            if (Settings.IsLowQualityEnabled())
             {
                 UnityEngine.Application.targetFrameRate = 30;
             }

@@ -58,7 +58,7 @@ namespace Bradario.PotionMaker
         /// </summary>
         public void ScheduleNext()
         {
-            if(Callbacks.Settings.IsShadowsEnabled())
+            if(Callbacks.Settings.IsGameNotificationEnabled())
             {
                 var city = Bindings.SessionManager.Instance().State();
                 Crop nextCrop = null;

@@ -204,7 +204,7 @@ namespace Bradario.PotionMaker
 
 					break;
 				case 6:
-					game.Transport.Price(ChanceValue.bfr);
+					game.Transport.Price(ChanceValue.Full);
 					SetFocus(227, -563, 239, 131, GetIndexText(tutorialIndex));
 
 					GetRootComponent<Button>(StringTable.StringAt750())

@@ -47,7 +47,7 @@ namespace App.Engine.Events
 
         public static u A(int id)
         {
-            return Dictionaries.A(byId, id, null);
+            return Dictionaries.GetOrDefault(byId, id, null);
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace App.Engine.Events
         /// </summary>
         public static u A(StatusLevel status, int level)
         {
-            return Dictionaries.A(byLevel, Key(status, level), null);
+            return Dictionaries.GetOrDefault(byLevel, Key(status, level), null);
         }
     }
 }

@@ -43,7 +43,7 @@ namespace App.Engine.Events
         /// </summary>
         public static Companion A(int id)
         {
-            return Dictionaries.A(byId, id, null);
+            return Dictionaries.GetOrDefault(byId, id, null);
         }
     }
 }

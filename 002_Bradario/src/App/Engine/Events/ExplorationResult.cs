@@ -80,15 +80,15 @@ namespace App.Engine.Events
         /// Reads what Write writes.
         /// </summary>
         public ExplorationResult(BinaryReader reader)
-            : this(BinaryIO.A(reader),
+            : this(BinaryIO.ReadAmount(reader),
                    reader.ReadInt32(),
                    reader.ReadInt32(),
                    reader.ReadInt32(),
                    reader.ReadInt32(),
                    reader.ReadInt32(),
                    reader.ReadInt32(),
-                   CollectionIO.a(reader, r => Goods.A(r.ReadInt32())),
-                   CollectionIO.a(reader, r => q.A(r.ReadInt32())))
+                   CollectionIO.ReadList(reader, r => Goods.A(r.ReadInt32())),
+                   CollectionIO.ReadList(reader, r => q.A(r.ReadInt32())))
         {
         }
 
@@ -110,15 +110,15 @@ namespace App.Engine.Events
 
         public void Write(BinaryWriter writer)
         {
-            BinaryIO.A(writer, this.Coins);
+            BinaryIO.WriteAmount(writer, this.Coins);
             writer.Write(this.Tickets);
             writer.Write(this.Rubies);
             writer.Write(this.SmallSuccessProtector);
             writer.Write(this.SmallFailureProtector);
             writer.Write(this.LargeSuccessProtector);
             writer.Write(this.LargeFailureProtector);
-            CollectionIO.A(writer, this.Costumes, (w, costume) => w.Write(costume.buq));
-            CollectionIO.A(writer, this.Fairies, (w, fairy) => w.Write(fairy.Id));
+            CollectionIO.WriteList(writer, this.Costumes, (w, costume) => w.Write(costume.buq));
+            CollectionIO.WriteList(writer, this.Fairies, (w, fairy) => w.Write(fairy.Id));
         }
     }
 }

@@ -38,7 +38,7 @@ namespace App.Engine.Events
         /// </summary>
         public static CostumeReward A(int id)
         {
-            return Dictionaries.A(byId, id, null);
+            return Dictionaries.GetOrDefault(byId, id, null);
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace App.Engine.Events
         /// </summary>
         public static Equipment A(int key)
         {
-            return Dictionaries.A(byKey, key, null);
+            return Dictionaries.GetOrDefault(byKey, key, null);
         }
 
         /// <summary>

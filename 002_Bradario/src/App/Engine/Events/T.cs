@@ -41,7 +41,7 @@ namespace App.Engine.Events
         /// </summary>
         public static r A(int id)
         {
-            return Dictionaries.A(byId, id, null);
+            return Dictionaries.GetOrDefault(byId, id, null);
         }
 
         /// <summary>

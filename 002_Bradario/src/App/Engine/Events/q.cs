@@ -50,7 +50,7 @@ namespace App.Engine.Events
 
         public static FairyData A(int id)
         {
-            return Dictionaries.A(byId, id, null);
+            return Dictionaries.GetOrDefault(byId, id, null);
         }
 
         public static FairyData[] A()

@@ -97,18 +97,18 @@ namespace App.Engine.Model
         {
             id = (Quantity) reader.ReadInt32();
             name = reader.ReadString();
-            funds = BinaryIO.A(reader);
+            funds = BinaryIO.ReadAmount(reader);
             supply = (Quantity) reader.ReadInt32();
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
             tier = CharacterId.A(reader.ReadInt32());
-            stock = new Dictionary<int, Quantity>(CollectionIO.A<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.A<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
-            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
-            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
+            stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
@@ -121,7 +121,7 @@ namespace App.Engine.Model
             environment = new SlotCollection(this, reader, (SeventhTier) version);
             disasters = new CropCollection(this, reader, (ThirdTier) version);
             budget = new IngredientCollection(this, reader, (SixthTier) version);
-            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             // Flags are stored on disk as a UInt32 and cast through int.
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, (FifthTier) version);
@@ -136,18 +136,18 @@ namespace App.Engine.Model
         {
             id = (Quantity) reader.ReadInt32();
             name = reader.ReadString();
-            funds = BinaryIO.A(reader);
+            funds = BinaryIO.ReadAmount(reader);
             supply = (Quantity) reader.ReadInt32();
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
             tier = CharacterId.A(reader.ReadInt32());
-            stock = new Dictionary<int, Quantity>(CollectionIO.A<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.A<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
-            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
-            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
+            stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
@@ -160,7 +160,7 @@ namespace App.Engine.Model
             environment = new SlotCollection(this, reader, version);
             disasters = new CropCollection(this, reader, (ThirdTier) version);
             budget = new IngredientCollection(this, reader, (SixthTier) version);
-            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, (FifthTier) version);
             Initialize();
@@ -174,18 +174,18 @@ namespace App.Engine.Model
         {
             id = (Quantity) reader.ReadInt32();
             name = reader.ReadString();
-            funds = BinaryIO.A(reader);
+            funds = BinaryIO.ReadAmount(reader);
             supply = (Quantity) reader.ReadInt32();
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
             tier = CharacterId.A(reader.ReadInt32());
-            stock = new Dictionary<int, Quantity>(CollectionIO.A<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.A<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
-            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
-            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
+            stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
@@ -198,7 +198,7 @@ namespace App.Engine.Model
             environment = new SlotCollection(this, reader, (ThirdTier) version);
             disasters = new CropCollection(this, reader, (ThirdTier) version);
             budget = new IngredientCollection(this, reader, version);
-            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, (FifthTier) version);
             Initialize();
@@ -212,18 +212,18 @@ namespace App.Engine.Model
         {
             id = (Quantity) reader.ReadInt32();
             name = reader.ReadString();
-            funds = BinaryIO.A(reader);
+            funds = BinaryIO.ReadAmount(reader);
             supply = (Quantity) reader.ReadInt32();
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
             tier = CharacterId.A(reader.ReadInt32());
-            stock = new Dictionary<int, Quantity>(CollectionIO.A<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.A<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
-            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
-            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
+            stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
@@ -232,7 +232,7 @@ namespace App.Engine.Model
             services = new Counter(reader, (SecondTier) version);
             roads = new GameLimits(this, reader, (ThirdTier) version);
             budget = new IngredientCollection(this, reader, (SecondTier) version);
-            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, version);
             Initialize();
@@ -246,7 +246,7 @@ namespace App.Engine.Model
         {
             id = (Quantity) reader.ReadInt32();
             name = reader.ReadString();
-            funds = BinaryIO.A(reader);
+            funds = BinaryIO.ReadAmount(reader);
             supply = (Quantity) reader.ReadInt32();
             reserve = (Quantity) reader.ReadInt32();
             // An id that Goods.A cannot resolve falls back to the default tier's own default good.
@@ -254,10 +254,10 @@ namespace App.Engine.Model
             {
                 { CharacterId.A().buq, Goods.A(reader.ReadInt32()) ?? CharacterId.A().a() }
             };
-            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
-            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, version));
+            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
@@ -265,7 +265,7 @@ namespace App.Engine.Model
             jobs = new Counter(reader, (SecondTier) version);
             roads = new GameLimits(this, reader, (ThirdTier) version);
             budget = new IngredientCollection(this, reader, (SecondTier) version);
-            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, (RootTier) version);
             Initialize();
@@ -278,17 +278,17 @@ namespace App.Engine.Model
         {
             id = (Quantity) 0;
             name = reader.ReadString();
-            funds = BinaryIO.A(reader);
+            funds = BinaryIO.ReadAmount(reader);
             supply = (Quantity) reader.ReadInt32();
             reserve = (Quantity) reader.ReadInt32();
             goods = new Dictionary<int, CostumeReward>
             {
                 { CharacterId.A().buq, Goods.A(reader.ReadInt32()) ?? CharacterId.A().a() }
             };
-            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
-            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, (SecondTier) version));
+            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (SecondTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
@@ -296,7 +296,7 @@ namespace App.Engine.Model
             jobs = new Counter(reader, (SecondTier) version);
             roads = new GameLimits(this, reader, version);
             budget = new IngredientCollection(this, reader, (SecondTier) version);
-            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.A<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
+            counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, (RootTier) version);
             Initialize();
@@ -310,23 +310,23 @@ namespace App.Engine.Model
         {
             id = (Quantity) 0;
             name = reader.ReadString();
-            funds = BinaryIO.A(reader);
+            funds = BinaryIO.ReadAmount(reader);
             supply = (Quantity) reader.ReadInt32();
             reserve = (Quantity) reader.ReadInt32();
             goods = new Dictionary<int, CostumeReward>
             {
                 { CharacterId.A().buq, Goods.A(reader.ReadInt32()) ?? CharacterId.A().a() }
             };
-            unlockedGoods = new List<int>(CollectionIO.a<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.A<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.a<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
-            activeMission = CollectionIO.A<Contest>(reader, r => new Contest(this, r, version));
+            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
             housing = new Counter(reader, version);
             jobs = new Counter(reader, version);
-            roads = new GameLimits(this, (IEnumerable<ZenvevikState>) new List<ZenvevikState>(CollectionIO.a<ZenvevikState>(reader, r => new ZenvevikState(this, r, version))));
+            roads = new GameLimits(this, (IEnumerable<ZenvevikState>) new List<ZenvevikState>(CollectionIO.ReadList<ZenvevikState>(reader, r => new ZenvevikState(this, r, version))));
             budget = new IngredientCollection(this, reader, version);
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, (RootTier) version);
@@ -435,7 +435,7 @@ namespace App.Engine.Model
         /// <summary>
         /// This falls back to the tier's default when no good is stored for it.
         /// </summary>
-        public CostumeReward CurrentGood => Dictionaries.A(goods, tier.buq, tier.a());
+        public CostumeReward CurrentGood => Dictionaries.GetOrDefault(goods, tier.buq, tier.a());
 
         /// <summary>
         /// Assigning the same instance does nothing. Otherwise the old transport loses its handlers
@@ -662,34 +662,34 @@ namespace App.Engine.Model
             writer.Write(8);
             writer.Write((int) id);
             writer.Write(name);
-            BinaryIO.A(writer, funds);
+            BinaryIO.WriteAmount(writer, funds);
             writer.Write((int) supply);
             writer.Write((int) reserve);
             writer.Write((int) reservedStorage);
             writer.Write((int) storage);
             writer.Write(tier.buq);
-            CollectionIO.A<int, Quantity>(writer, stock, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, Quantity value) => w.Write((int) value));
-            CollectionIO.A<int, CostumeReward>(writer, goods, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, CostumeReward good) => w.Write(good.buq));
-            CollectionIO.A<int>(writer, unlockedGoods, (BinaryWriter w, int goodId) => w.Write(goodId));
-            CollectionIO.a(writer, transport);
-            CollectionIO.A<global::Errors.u>(writer, agreements, (BinaryWriter w, global::Errors.u agreement) => w.Write(agreement.buq));
-            CollectionIO.a(writer, activeMission);
+            CollectionIO.WriteDictionary<int, Quantity>(writer, stock, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, Quantity value) => w.Write((int) value));
+            CollectionIO.WriteDictionary<int, CostumeReward>(writer, goods, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, CostumeReward good) => w.Write(good.buq));
+            CollectionIO.WriteList<int>(writer, unlockedGoods, (BinaryWriter w, int goodId) => w.Write(goodId));
+            CollectionIO.WriteOptional(writer, transport);
+            CollectionIO.WriteList<global::Errors.u>(writer, agreements, (BinaryWriter w, global::Errors.u agreement) => w.Write(agreement.buq));
+            CollectionIO.WriteOptional(writer, activeMission);
             writer.Write(nextMissionAt);
             writer.Write(extraValue);
             writer.Write(orderWindowEnd);
-            CollectionIO.A(writer, housing);
-            CollectionIO.A(writer, jobs);
-            CollectionIO.A(writer, services);
-            CollectionIO.A(writer, roads);
-            CollectionIO.A(writer, policies);
-            CollectionIO.A(writer, districts);
-            CollectionIO.A(writer, environment);
-            CollectionIO.A(writer, disasters);
-            CollectionIO.A(writer, budget);
-            CollectionIO.A<int, BinaryDateTime>(writer, counters, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, BinaryDateTime value) => w.Write((long) value));
+            CollectionIO.Write(writer, housing);
+            CollectionIO.Write(writer, jobs);
+            CollectionIO.Write(writer, services);
+            CollectionIO.Write(writer, roads);
+            CollectionIO.Write(writer, policies);
+            CollectionIO.Write(writer, districts);
+            CollectionIO.Write(writer, environment);
+            CollectionIO.Write(writer, disasters);
+            CollectionIO.Write(writer, budget);
+            CollectionIO.WriteDictionary<int, BinaryDateTime>(writer, counters, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, BinaryDateTime value) => w.Write((long) value));
             writer.Write((uint) (int) flags);
-            CollectionIO.A(writer, clock);
-            CollectionIO.A(writer, statistics);
+            CollectionIO.Write(writer, clock);
+            CollectionIO.Write(writer, statistics);
         }
 
         /// <summary>
@@ -870,7 +870,7 @@ namespace App.Engine.Model
         /// </summary>
         public void AddFunds(CoinAmount amount)
         {
-            Hooks.Apply(amount >= 0L);
+            Hooks.Assert(amount >= 0L);
             if (amount == 0L)
             {
                 return;
@@ -883,7 +883,7 @@ namespace App.Engine.Model
 
         public void RemoveFunds(CoinAmount amount)
         {
-            Hooks.Apply(amount <= Funds);
+            Hooks.Assert(amount <= Funds);
             if (amount == 0L)
             {
                 return;
@@ -895,7 +895,7 @@ namespace App.Engine.Model
 
         public void AddReserve(int amount)
         {
-            Hooks.Apply(amount >= 0);
+            Hooks.Assert(amount >= 0);
             if (amount == 0)
             {
                 return;
@@ -906,7 +906,7 @@ namespace App.Engine.Model
 
         public void AddSupply(int amount)
         {
-            Hooks.Apply(amount >= 0);
+            Hooks.Assert(amount >= 0);
             if (amount == 0)
             {
                 return;
@@ -921,7 +921,7 @@ namespace App.Engine.Model
         /// </summary>
         public void ReleaseReserve(int amount)
         {
-            Hooks.Apply(amount <= Capacity);
+            Hooks.Assert(amount <= Capacity);
             if (amount == 0)
             {
                 return;
@@ -951,7 +951,7 @@ namespace App.Engine.Model
 
         public void AddStorage(int amount)
         {
-            Hooks.Apply(amount >= 0);
+            Hooks.Assert(amount >= 0);
             if (amount == 0)
             {
                 return;
@@ -962,7 +962,7 @@ namespace App.Engine.Model
 
         public void AddReservedStorage(int amount)
         {
-            Hooks.Apply(amount >= 0);
+            Hooks.Assert(amount >= 0);
             if (amount == 0)
             {
                 return;
@@ -977,7 +977,7 @@ namespace App.Engine.Model
         /// </summary>
         public void ReleaseStorage(int amount)
         {
-            Hooks.Apply(amount <= StorageCapacity);
+            Hooks.Assert(amount <= StorageCapacity);
             if (amount == 0)
             {
                 return;
@@ -1124,7 +1124,7 @@ namespace App.Engine.Model
                 global::App.Engine.Events.Tier selectedTier = global::App.Engine.Events.Tier.Unset;
                 // roll lies in [0, full range), and the last threshold equals the full range, so
                 // some tier is always chosen.
-                int roll = rng.Next(ChanceValue.bfr.Raw);
+                int roll = rng.Next(ChanceValue.Full.Raw);
                 for (var index = 0; index < tierThresholds.Length; index++)
                 {
                     if (roll < tierThresholds[index].Raw)
@@ -1232,7 +1232,7 @@ namespace App.Engine.Model
             }
             // The last bound is the full chance range rather than the summed weights, so rounding
             // or a total under 1 can never leave a roll above every bound.
-            thresholds[thresholds.Length - 1] = ChanceValue.bfr;
+            thresholds[thresholds.Length - 1] = ChanceValue.Full;
             tierThresholds = thresholds;
             // This reads the mission order, so thresholds must be rebuilt whenever a mission
             // starts or ends. StartMission and OnMissionStateChanged clear tierThresholds for
@@ -1281,7 +1281,7 @@ namespace App.Engine.Model
         {
             // The amount passes through the policy preview before the cap is applied.
             amount = Policies.Preview(amount, SlotIndex.Slot16);
-            Quantity current = Dictionaries.A(stock, character.buq, (Quantity) 0);
+            Quantity current = Dictionaries.GetOrDefault(stock, character.buq, (Quantity) 0);
             int updated = Math.Min((int) (current + (Quantity) amount), MaxStock);
             if (current != (Quantity) updated)
             {
@@ -1290,7 +1290,7 @@ namespace App.Engine.Model
             }
         }
 
-        public int GetStock(global::Errors.t character) => (int) Dictionaries.A(stock, character.buq, (Quantity) 0);
+        public int GetStock(global::Errors.t character) => (int) Dictionaries.GetOrDefault(stock, character.buq, (Quantity) 0);
 
         /// <summary>
         /// The choice is stored per tier under the current tier's id. A good that cannot be used is
@@ -1389,7 +1389,7 @@ namespace App.Engine.Model
             StockCollection stockPolicies = Policies;
             int maxRequirement = GetMaxRequirement();
             IEnumerable<MissionTemplate> eligible = ExplorerCatalog.GetTemplates().Where(template => maxRequirement >= template.RequiredLevel);
-            return Dictionaries.A(eligible, rng, template => stockPolicies.BoostByTier(template.Weight, SlotIndex.Alias19, (global::App.Engine.Events.Tier) template.Id));
+            return Dictionaries.PickWeighted(eligible, rng, template => stockPolicies.BoostByTier(template.Weight, SlotIndex.Alias19, (global::App.Engine.Events.Tier) template.Id));
         }
 
         /// <summary>
@@ -1408,7 +1408,7 @@ namespace App.Engine.Model
         {
             if (e.NewValue == SwitchMode.Forced)
             {
-                Hooks.Apply(ReferenceEquals(activeMission, sender));
+                Hooks.Assert(ReferenceEquals(activeMission, sender));
                 // The outcome must be read before the reference is cleared. Outcomes other than
                 // the three listed are not counted.
                 SortOrder outcome = activeMission.Outcome;
@@ -1443,7 +1443,7 @@ namespace App.Engine.Model
             }
         }
 
-        public long GetCounter(int key, long fallback) => (long) Dictionaries.A(counters, key, (BinaryDateTime) fallback);
+        public long GetCounter(int key, long fallback) => (long) Dictionaries.GetOrDefault(counters, key, (BinaryDateTime) fallback);
 
         public void SetCounter(int key, long value) => counters[key] = (BinaryDateTime) value;
 

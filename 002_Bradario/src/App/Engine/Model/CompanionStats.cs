@@ -23,14 +23,14 @@ namespace App.Engine.Model
         {
             this.a = reader.ReadInt32();
             this.B = reader.ReadInt32();
-            this.bsm = BinaryIO.A(reader);
+            this.bsm = BinaryIO.ReadAmount(reader);
         }
 
         public void WriteTo(BinaryWriter writer)
         {
             writer.Write(this.a);
             writer.Write(this.B);
-            BinaryIO.A(writer, this.bsm);
+            BinaryIO.WriteAmount(writer, this.bsm);
         }
     }
 }

@@ -62,7 +62,7 @@ namespace App.Engine.Model
             this.option = ContestOptionCatalog.FindById(reader.ReadInt32());
             this.template = ExplorerCatalog.FindById(reader.ReadInt32());
             this.equipment = IdConverter.A(reader.ReadInt32());
-            this.coin = BinaryIO.A(reader);
+            this.coin = BinaryIO.ReadAmount(reader);
             this.remaining = reader.ReadSingle();
             this.state = (SwitchMode)reader.ReadInt32();
             this.outcome = (SortOrder)reader.ReadInt32();
@@ -271,7 +271,7 @@ namespace App.Engine.Model
             writer.Write(this.option.Id);
             writer.Write(this.template.Id);
             writer.Write(this.equipment.buq);
-            BinaryIO.A(writer, this.coin);
+            BinaryIO.WriteAmount(writer, this.coin);
             writer.Write(this.remaining);
             writer.Write((int)this.state);
             writer.Write((int)this.outcome);

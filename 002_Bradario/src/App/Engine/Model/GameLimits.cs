@@ -29,7 +29,7 @@ namespace App.Engine.Model
         }
 
         public GameLimits(CityModel city, BinaryReader reader, ThirdTier tier)
-            : this(city, CollectionIO.a(reader, r => new ZenvevikState(city, r, tier)))
+            : this(city, CollectionIO.ReadList(reader, r => new ZenvevikState(city, r, tier)))
         {
         }
 
@@ -85,7 +85,7 @@ namespace App.Engine.Model
             {
                 throw new InvalidOperationException();
             }
-            return Dictionaries.A(PushcatCatalog.GetStages(), this.city.Rng, PushcatCatalog.Weight);
+            return Dictionaries.PickWeighted(PushcatCatalog.GetStages(), this.city.Rng, PushcatCatalog.Weight);
         }
 
         private void Add(PushcatKind stage)
@@ -96,7 +96,7 @@ namespace App.Engine.Model
 
         public void WriteTo(BinaryWriter writer)
         {
-            CollectionIO.A(writer, this.pushcats, (w, pushcat) => pushcat.WriteTo(w));
+            CollectionIO.WriteList(writer, this.pushcats, (w, pushcat) => pushcat.WriteTo(w));
         }
     }
 }

@@ -26,7 +26,7 @@ namespace App.Engine.Model
         public IngredientCollection(CityModel city, BinaryReader reader, SixthTier tier)
             : this(city)
         {
-            int count = CollectionIO.A(reader);
+            int count = CollectionIO.ReadCount(reader);
             for (int index = 0; index < count; index++)
             {
                 this.Add(reader.ReadInt32(), reader.ReadBoolean());
@@ -39,7 +39,7 @@ namespace App.Engine.Model
         public IngredientCollection(CityModel city, BinaryReader reader, SecondTier tier)
             : this(city)
         {
-            foreach (int id in CollectionIO.a(reader, r => r.ReadInt32()))
+            foreach (int id in CollectionIO.ReadList(reader, r => r.ReadInt32()))
             {
                 this.Add(id, true);
             }
@@ -88,7 +88,7 @@ namespace App.Engine.Model
 
         public void WriteTo(BinaryWriter writer)
         {
-            CollectionIO.A(writer, this.entries, (w, entry) => entry.WriteTo(w));
+            CollectionIO.WriteList(writer, this.entries, (w, entry) => entry.WriteTo(w));
         }
     }
 }

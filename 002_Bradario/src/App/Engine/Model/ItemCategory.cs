@@ -95,7 +95,7 @@ namespace App.Engine.Model
 
 		private Claim2 claim;
 
-		private EventHandler<p> contributed;
+		private EventHandler<ContributedEventArgs> contributed;
 
 		private EventHandler beginning;
 
@@ -124,7 +124,7 @@ namespace App.Engine.Model
 			{
 				StockCollection policies = parent.site.Policies;
 				double bonus = policies.PreviewByTier(type.bvh, SlotIndex.Alias5, type.bve);
-				amount = BinaryIO.A(parent.amount, bonus);
+				amount = BinaryIO.Multiply(parent.amount, bonus);
 			}
 			else
 			{
@@ -140,8 +140,8 @@ namespace App.Engine.Model
 		public Assignment(BinaryReader input, RootTier context)
 		{
 			source = IdConverter.A(input.ReadInt32());
-			amount = BinaryIO.A(input);
-			price = MoneyCodec.A(input);
+			amount = BinaryIO.ReadAmount(input);
+			price = MoneyCodec.ReadChance(input);
 		}
 
 		public Equipment Source()
@@ -220,8 +220,8 @@ namespace App.Engine.Model
 		public void WriteTo(BinaryWriter output)
 		{
 			output.Write(source.buq);
-			BinaryIO.A(output, amount);
-			MoneyCodec.A(output, price);
+			BinaryIO.WriteAmount(output, amount);
+			MoneyCodec.WriteChance(output, price);
 		}
 
 		public void Accept(Companion unit)
@@ -252,7 +252,7 @@ namespace App.Engine.Model
 			Cell().Clock.GetOrAddSlot(unit).bsm += (CoinAmount)unit.B;
 			if (this.contributed != null)
 			{
-				this.contributed(this, p.A(unit));
+				this.contributed(this, ContributedEventArgs.Create(unit));
 			}
 			return true;
 		}
@@ -364,7 +364,7 @@ namespace App.Engine.Model
 			CoinAmount earned = Amount();
 			// The bonus is worked out from the base earnings before the services multiplier, then
 			// both are scaled by LowTierLimit.
-			CoinAmount bonus = BinaryIO.A(earned, site.Efficiency + site.Policies.PeekAmountByTier(SlotIndex.Slot6, Source().bve).Rate());
+			CoinAmount bonus = BinaryIO.Multiply(earned, site.Efficiency + site.Policies.PeekAmountByTier(SlotIndex.Slot6, Source().bve).Rate());
 			bool multiplied = false;
 			if (Cell().Services.HasItems())
 			{
@@ -408,15 +408,15 @@ namespace App.Engine.Model
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public void AddContributedHandler(EventHandler<p> value)
+		public void AddContributedHandler(EventHandler<ContributedEventArgs> value)
 		{
-			this.contributed = (EventHandler<p>)Delegate.Combine(this.contributed, value);
+			this.contributed = (EventHandler<ContributedEventArgs>)Delegate.Combine(this.contributed, value);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public void RemoveContributedHandler(EventHandler<p> value)
+		public void RemoveContributedHandler(EventHandler<ContributedEventArgs> value)
 		{
-			this.contributed = (EventHandler<p>)Delegate.Remove(this.contributed, value);
+			this.contributed = (EventHandler<ContributedEventArgs>)Delegate.Remove(this.contributed, value);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]

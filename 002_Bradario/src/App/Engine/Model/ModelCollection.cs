@@ -64,7 +64,7 @@ namespace App.Engine.Model
 
         public virtual void Save(BinaryWriter writer)
         {
-            CollectionIO.A(writer, this.items, (w, item) => item.WriteTo(w));
+            CollectionIO.WriteList(writer, this.items, (w, item) => item.WriteTo(w));
         }
 
         public abstract void Load(BinaryReader reader, ThirdTier tier);
@@ -75,7 +75,7 @@ namespace App.Engine.Model
         protected void Load(BinaryReader reader, Func<BinaryReader, T> read)
         {
             this.items.Clear();
-            this.items.AddRange(CollectionIO.a(reader, read));
+            this.items.AddRange(CollectionIO.ReadList(reader, read));
         }
 
         public void WriteTo(BinaryWriter writer)

@@ -65,7 +65,7 @@ namespace App.Engine.Model
 		public CoinAmount Value()
 		{
 			// Computes bte + btf × level, then passes the result with btg to CoinAmount.A.
-			return CoinAmount.A(definition.bte + definition.btf * (CoinAmount)(int)level, definition.btg);
+			return CoinAmount.Min(definition.bte + definition.btf * (CoinAmount)(int)level, definition.btg);
 		}
 
 		public bool IsActive()

@@ -30,7 +30,7 @@ namespace App.Engine.Model
         /// </summary>
         public EventLog(BinaryReader reader, EighthTier tier)
         {
-            int length = CollectionIO.A(reader);
+            int length = CollectionIO.ReadCount(reader);
             this.archived = reader.ReadBytes(length);
             this.pending = new List<EventLogEntry>(16);
         }
@@ -53,7 +53,7 @@ namespace App.Engine.Model
                             pending[index].Write(entryWriter);
                         }
 
-                        CollectionIO.A(writer, archived.Length + (int)stream.Length);
+                        CollectionIO.WriteCount(writer, archived.Length + (int)stream.Length);
                         writer.Write(archived);
                         // GetBuffer can be longer than the data; only the first stream.Length
                         // bytes are valid.
@@ -63,7 +63,7 @@ namespace App.Engine.Model
             }
             else
             {
-                CollectionIO.A(writer, archived.Length);
+                CollectionIO.WriteCount(writer, archived.Length);
                 writer.Write(archived);
             }
         }
@@ -119,10 +119,10 @@ namespace App.Engine.Model
             public EventLogEntry(ErrorDomain kind, DateTime time, string value)
             {
                 this.kind = (Quantity)(int)kind;
-                this.time = (Quantity)new ServerTimestamp(time).bfu;
+                this.time = (Quantity)new ServerTimestamp(time).Seconds;
                 // The value is stored encoded. Value() decodes it with the same key, so the two
                 // must change together.
-                this.value = TextCodec.A(value, (ushort)23273);
+                this.value = TextCodec.Scramble(value, (ushort)23273);
             }
 
             public EventLogEntry(BinaryReader reader)
@@ -139,12 +139,12 @@ namespace App.Engine.Model
 
             public DateTime Time()
             {
-                return new ServerTimestamp((int)time).B();
+                return new ServerTimestamp((int)time).ToDateTime();
             }
 
             public JsonValue Value()
             {
-                return JsonValue.Parse(TextCodec.A(value, (ushort)23273));
+                return JsonValue.Parse(TextCodec.Scramble(value, (ushort)23273));
             }
 
             public void Write(BinaryWriter writer)

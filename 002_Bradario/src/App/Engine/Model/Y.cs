@@ -64,8 +64,8 @@ namespace App.Engine.Model
         public SaveData(BinaryReader reader, RootTier tier)
         {
             ElapsedMs = reader.ReadInt64();
-            StartedAt = BinaryIO.A(reader);
-            EndedAt = BinaryIO.A(reader);
+            StartedAt = BinaryIO.ReadAmount(reader);
+            EndedAt = BinaryIO.ReadAmount(reader);
 
             CountA = reader.ReadInt32();
             CountB = reader.ReadInt32();
@@ -78,7 +78,7 @@ namespace App.Engine.Model
             StartBinary = (BinaryDateTime)0L;
             LastBinary = (BinaryDateTime)0L;
 
-            int companionCount = CollectionIO.A(reader);
+            int companionCount = CollectionIO.ReadCount(reader);
             companionStats = new Dictionary<int, CompanionStats>(companionCount);
             for (int index = 0; index < companionCount; index++)
             {
@@ -89,7 +89,7 @@ namespace App.Engine.Model
                 companionStats.Add(key, value);
             }
 
-            int equipmentCount = CollectionIO.A(reader);
+            int equipmentCount = CollectionIO.ReadCount(reader);
             equipmentStats = new Dictionary<int, EquipmentStats>(equipmentCount);
             for (int index = 0; index < equipmentCount; index++)
             {
@@ -108,8 +108,8 @@ namespace App.Engine.Model
         public SaveData(BinaryReader reader, FifthTier tier)
         {
             ElapsedMs = reader.ReadInt64();
-            StartedAt = BinaryIO.A(reader);
-            EndedAt = BinaryIO.A(reader);
+            StartedAt = BinaryIO.ReadAmount(reader);
+            EndedAt = BinaryIO.ReadAmount(reader);
 
             CountA = reader.ReadInt32();
             CountB = reader.ReadInt32();
@@ -129,13 +129,13 @@ namespace App.Engine.Model
             LastBinary = (BinaryDateTime)(reader.ReadInt64() ^ LastMask);
             Quota = reader.ReadInt64();
             Usage = reader.ReadInt64();
-            BaseTime = BinaryIO.A(reader);
-            BonusTime = BinaryIO.A(reader);
+            BaseTime = BinaryIO.ReadAmount(reader);
+            BonusTime = BinaryIO.ReadAmount(reader);
 
             // Nested stats are read through their RootTier overload in both layouts, so their own
             // byte layout must be the same for either.
-            companionStats = new Dictionary<int, CompanionStats>(CollectionIO.A<int, CompanionStats>(reader, x => x.ReadInt32(), x => new CompanionStats(x, (RootTier)tier)));
-            equipmentStats = new Dictionary<int, EquipmentStats>(CollectionIO.A<int, EquipmentStats>(reader, x => x.ReadInt32(), x => new EquipmentStats(x, (RootTier)tier)));
+            companionStats = new Dictionary<int, CompanionStats>(CollectionIO.ReadDictionary<int, CompanionStats>(reader, x => x.ReadInt32(), x => new CompanionStats(x, (RootTier)tier)));
+            equipmentStats = new Dictionary<int, EquipmentStats>(CollectionIO.ReadDictionary<int, EquipmentStats>(reader, x => x.ReadInt32(), x => new EquipmentStats(x, (RootTier)tier)));
         }
 
         public int TotalCountAB()
@@ -340,8 +340,8 @@ namespace App.Engine.Model
         public void WriteTo(BinaryWriter writer)
         {
             writer.Write(ElapsedMs);
-            BinaryIO.A(writer, StartedAt);
-            BinaryIO.A(writer, EndedAt);
+            BinaryIO.WriteAmount(writer, StartedAt);
+            BinaryIO.WriteAmount(writer, EndedAt);
             writer.Write(CountA);
             writer.Write(CountB);
             writer.Write(CountC);
@@ -361,21 +361,21 @@ namespace App.Engine.Model
             writer.Write((long)(LastBinary ^ (BinaryDateTime)LastMask));
             writer.Write(Quota);
             writer.Write(Usage);
-            BinaryIO.A(writer, BaseTime);
-            BinaryIO.A(writer, BonusTime);
+            BinaryIO.WriteAmount(writer, BaseTime);
+            BinaryIO.WriteAmount(writer, BonusTime);
 
-            CollectionIO.A<int, CompanionStats>(writer, companionStats, (w, key) => w.Write(key), (w, value) => CollectionIO.A(w, (IBinaryWritable)value));
-            CollectionIO.A<int, EquipmentStats>(writer, equipmentStats, (w, key) => w.Write(key), (w, value) => CollectionIO.A(w, (IBinaryWritable)value));
+            CollectionIO.WriteDictionary<int, CompanionStats>(writer, companionStats, (w, key) => w.Write(key), (w, value) => CollectionIO.Write(w, (IBinaryWritable)value));
+            CollectionIO.WriteDictionary<int, EquipmentStats>(writer, equipmentStats, (w, key) => w.Write(key), (w, value) => CollectionIO.Write(w, (IBinaryWritable)value));
         }
 
         public EquipmentStats FindPage(Equipment equipment)
         {
-            return Dictionaries.A(equipmentStats, equipment.bvc, null);
+            return Dictionaries.GetOrDefault(equipmentStats, equipment.bvc, null);
         }
 
         public CompanionStats FindSlot(Companion companion)
         {
-            return Dictionaries.A(companionStats, companion.buq, null);
+            return Dictionaries.GetOrDefault(companionStats, companion.buq, null);
         }
 
         /// <summary>
@@ -421,7 +421,7 @@ namespace App.Engine.Model
         /// </summary>
         bool HasLevel(int id, int level)
         {
-            EquipmentStats stats = Dictionaries.A(equipmentStats, id, null);
+            EquipmentStats stats = Dictionaries.GetOrDefault(equipmentStats, id, null);
             return stats != null && !(level > stats.B);
         }
         public bool HasSlot(Companion companion)

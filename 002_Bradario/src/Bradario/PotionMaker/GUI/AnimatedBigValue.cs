@@ -60,7 +60,7 @@ namespace Bradario.PotionMaker.GUI
             }
             this.elapsed += deltaTime;
             float t = Mathf.Clamp01(this.elapsed / Duration);
-            this.shown = this.from + BinaryIO.A(this.to - this.from, t);
+            this.shown = this.from + BinaryIO.Multiply(this.to - this.from, t);
             this.changed = t < 1f;
             return true;
         }

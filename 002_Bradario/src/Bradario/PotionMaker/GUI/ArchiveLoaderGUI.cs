@@ -55,7 +55,7 @@ public sealed class ArchiveLoaderGUI : DialogBase
 	{
 		Dialogs.ShowLoadingDialog ();
 		var service = NetworkService.Instance ();
-		service.Send (new ArchiveLoadRequest (service.CreateClientHeader ().Set (gamerId)), (message) => {
+		service.Send (new ArchiveLoadRequest (service.CreateClientHeader ().WithMemberId (gamerId)), (message) => {
 			Dialogs.CloseLoadingDialogs ();
 			MessageSwitch.Switch (message).Case<ArchiveLoadResponse> ((response) => {
 				var isSuccessfullyLoaded = false;

@@ -43,7 +43,7 @@ namespace Bradario.PotionMaker.GUI
 			city.TransportChanged += new DataCallback<Assignment>(OnPotionChanged);
 			Dialogs.DialogOpened += OnDialogChanged;
 			Dialogs.DialogClosed += OnDialogChanged;
-			Settings.AddHintsChangedListener(OnHintsChanged);
+			Settings.AddLowQualityChangedListener(OnLowQualityChanged);
 		}
 
 		[Lifecycle]
@@ -51,7 +51,7 @@ namespace Bradario.PotionMaker.GUI
 		{
 			Dialogs.DialogOpened -= OnDialogChanged;
 			Dialogs.DialogClosed -= OnDialogChanged;
-			Settings.RemoveHintsChangedListener(OnHintsChanged);
+			Settings.RemoveLowQualityChangedListener(OnLowQualityChanged);
 		}
 
 		#endregion
@@ -79,7 +79,7 @@ namespace Bradario.PotionMaker.GUI
 		void UpdateBoilingVisibility()
 		{
 			if (null != this.boilingObject)
-				this.boilingObject.SetActive(false == Dialogs.IsShowing() && false == Settings.IsHintsEnabled());
+				this.boilingObject.SetActive(false == Dialogs.IsShowing() && false == Settings.IsLowQualityEnabled());
 		}
 
 		void OnDialogChanged(object sender, System.EventArgs args)
@@ -87,7 +87,7 @@ namespace Bradario.PotionMaker.GUI
 			this.UpdateBoilingVisibility();
 		}
 
-		void OnHintsChanged()
+		void OnLowQualityChanged()
 		{
 			this.UpdateBoilingVisibility();
 		}

@@ -70,7 +70,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 	{
 		if (potion != null)
 		{
-			potion.RemoveContributedHandler(new EventHandler<p>(OnAmountChanged));
+			potion.RemoveContributedHandler(new EventHandler<ContributedEventArgs>(OnAmountChanged));
 			potion.RemoveTransferredHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
 			potion.RemoveResultHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
 			potion.RemoveProducedHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
@@ -80,7 +80,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 
 		if (potion != null)
 		{
-			potion.AddContributedHandler(new EventHandler<p>(OnAmountChanged));
+			potion.AddContributedHandler(new EventHandler<ContributedEventArgs>(OnAmountChanged));
 			potion.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
 			potion.AddResultHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
 			potion.AddProducedHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
@@ -248,7 +248,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 		// The duration depends on the success chance and the potion level; see
 		// CalculateMaxEnhanceSucessRateAnimationTime.
 		Timer gaugeTimer = new Timer(CalculateEnhanceGaugeDuration(potion.NextPrice()));
-		if (!Settings.IsHintsEnabled())
+		if (!Settings.IsLowQualityEnabled())
 			enhancingFx.Play();
 		if (Settings.IsSfxEnabled())
 			enhancingAudioSource.Play();
@@ -353,7 +353,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 		city.ActiveMission?.RemoveStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
 		if (potion != null)
 		{
-			potion.RemoveContributedHandler(new EventHandler<p>(OnAmountChanged));
+			potion.RemoveContributedHandler(new EventHandler<ContributedEventArgs>(OnAmountChanged));
 			potion.RemoveTransferredHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
 			potion.RemoveResultHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
 			potion.RemoveProducedHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
@@ -476,7 +476,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 		UpdateView();
 	}
 
-	private void OnAmountChanged(object sender, p e)
+	private void OnAmountChanged(object sender, ContributedEventArgs e)
 	{
 		// An amount change touches only the price and the quest button, not the full view.
 		sellingPrice.SetValue(potion.Amount());

@@ -47,9 +47,9 @@ namespace Bradario.PotionMaker.GUI
 
             // The chance is clamped for display only, after the colour choice, so a boosted value
             // above the maximum shows as the maximum.
-            if (chance > ChanceValue.bfr)
+            if (chance > ChanceValue.Full)
             {
-                chance = ChanceValue.bfr;
+                chance = ChanceValue.Full;
             }
             chanceText.text = chance.Format(0);
 

@@ -247,7 +247,7 @@ namespace Bradario.PotionMaker.GUI
 
                 // The three boosting panels are wired by fixed index, from the smallest boost to
                 // the largest.
-                Hooks.Apply(explorationBoostings.Length == 3);
+                Hooks.Assert(explorationBoostings.Length == 3);
                 explorationBoostings[0].Initialize(selectedExploration, ExplorationBoostingType.OneHour);
                 explorationBoostings[1].Initialize(selectedExploration, ExplorationBoostingType.ThreeHours);
                 explorationBoostings[2].Initialize(selectedExploration, ExplorationBoostingType.EightHours);

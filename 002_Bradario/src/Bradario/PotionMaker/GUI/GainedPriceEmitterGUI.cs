@@ -115,7 +115,7 @@ namespace Bradario.PotionMaker.GUI
         /// <summary>
         /// 이벤트 처리.
         /// </summary>
-        private void Context_CoinGained(object sender, p e)
+        private void Context_CoinGained(object sender, ContributedEventArgs e)
         {
             // The base coin uses a plain number format, while the bonus coin goes through
             // CoinFormatter.

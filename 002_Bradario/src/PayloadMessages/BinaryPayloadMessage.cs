@@ -9,25 +9,25 @@ namespace PayloadMessages {
 	/// </summary>
 	[MessageAttribute(1009)]
 	public sealed class BinaryPayloadMessage : global::Callbacks.ServerMessage {
-		public readonly byte[] Payload2;
+		public readonly byte[] Data;
 		public readonly bool IsEncrypted;
 
-		public BinaryPayloadMessage(global::Callbacks.MessageHeader a, byte[] b, bool c=false) : base(a) {
-			this.Payload2 = b;
-IsEncrypted           = c;
+		public BinaryPayloadMessage(global::Callbacks.MessageHeader header, byte[] data, bool isEncrypted=false) : base(header) {
+			this.Data = data;
+IsEncrypted           = isEncrypted;
 		}
 
 		public BinaryPayloadMessage(BinaryReader r) : base(r) {
-			int num = r.Read7BitEncodedInt();
-			this.Payload2 = r.ReadBytes(num);
+			int length = r.Read7BitEncodedInt();
+			this.Data = r.ReadBytes(length);
 			
 IsEncrypted = r.ReadBoolean();
 		}
 
 		public override void Write(BinaryWriter w) {
 			base.Write(w);
-			w.Write7BitEncodedInt(this.Payload2.Length);
-			w.Write(this.Payload2);
+			w.Write7BitEncodedInt(this.Data.Length);
+			w.Write(this.Data);
 			
 w.Write(IsEncrypted);
 		}
@@ -50,15 +50,15 @@ namespace Callbacks {
 		/// <summary>
 		/// Defaults the expiry to 15 days after the current UTC time.
 		/// </summary>
-		public SessionGrantMessage(GrantKind a, global::App.Engine.Events.ExplorationResult b)
-			: this(a, b, System.DateTime.UtcNow + TimeSpan.FromDays(15.0)) {
+		public SessionGrantMessage(GrantKind kind, global::App.Engine.Events.ExplorationResult token)
+			: this(kind, token, System.DateTime.UtcNow + TimeSpan.FromDays(15.0)) {
 		}
 
-		public SessionGrantMessage(GrantKind a, global::App.Engine.Events.ExplorationResult b, DateTime c) {
-			this.Kind = a;
+		public SessionGrantMessage(GrantKind kind, global::App.Engine.Events.ExplorationResult token, DateTime expiresAt) {
+			this.Kind = kind;
 			// A null token becomes Empty, so Write never dereferences null.
-			Token = ((b == null) ? global::App.Engine.Events.ExplorationResult.Empty : b);
-			this.ExpiresAt = c;
+			Token = ((token == null) ? global::App.Engine.Events.ExplorationResult.Empty : token);
+			this.ExpiresAt = expiresAt;
 		}
 
 		public SessionGrantMessage(BinaryReader r) {
@@ -80,10 +80,10 @@ namespace PayloadMessages {
 	public sealed class TextMessage : global::Callbacks.ServerMessage {
 		public readonly string Text;
 
-		public TextMessage(global::Callbacks.MessageHeader a, string b)
-			: base(a) {
+		public TextMessage(global::Callbacks.MessageHeader header, string text)
+			: base(header) {
 			// Only this constructor strips the table string; a null b throws here.
-			this.Text = b.Replace(StringTables.StringTable.GetString236(), String.Empty);
+			this.Text = text.Replace(StringTables.StringTable.GetString236(), String.Empty);
 		}
 
 		/// <summary>
@@ -104,8 +104,8 @@ namespace Callbacks {
 	public sealed class WrapperMessage : IMessage, IBinarySerializable {
 		public readonly global::App.Engine.Events.ExplorationResult Wrapped;
 
-		public WrapperMessage(global::App.Engine.Events.ExplorationResult a) {
-			this.Wrapped = a;
+		public WrapperMessage(global::App.Engine.Events.ExplorationResult wrapped) {
+			this.Wrapped = wrapped;
 		}
 
 		public WrapperMessage(BinaryReader r) {

@@ -147,7 +147,7 @@ namespace Collections
                 return defaultValue;
             }
 
-            int tratio = 0;
+            int divisorExponent = 0;
             if(start < end && text[start] == '.') {
                 ++start;
                 while(start < end) {
@@ -159,17 +159,17 @@ namespace Collections
                         return defaultValue;
                     }
                     ++start;
-                    ++tratio;
+                    ++divisorExponent;
                 }
             }
 
             if(start < end) {
                 // Here start sits on 'e' or 'E'. A malformed exponent parses as 0 and is ignored.
-                tratio -= ParseInt(text, start + 1, end - (start + 1), 0);
+                divisorExponent -= ParseInt(text, start + 1, end - (start + 1), 0);
             }
 
-            if(tratio != 0) {
-                defaultValue = value / System.Math.Pow(10, tratio);
+            if(divisorExponent != 0) {
+                defaultValue = value / System.Math.Pow(10, divisorExponent);
             } else {
                 defaultValue = value;
             }
@@ -208,8 +208,8 @@ namespace Collections
         /// </summary>
         public static void ScheduleNotificationDetailed(int id, string title, string message, string bigTitle, string bigMessage, System.DateTime dateTime)
         {
-            System.TimeSpan sa = dateTime - System.DateTime.Now;
-            long seconds = (long)sa.TotalSeconds;
+            System.TimeSpan delay = dateTime - System.DateTime.Now;
+            long seconds = (long)delay.TotalSeconds;
             if(seconds >= 0) {
                 // The Java references are released once the call is made.
                 using (UnityEngine.AndroidJavaClass receiver = GetReceiverClass())
@@ -238,7 +238,7 @@ namespace Collections
         /// Static fields exist once per closed type T0.
         /// </summary>
         private static T0 instance;
-        private static bool fromExit;
+        private static bool destroyed;
         protected ServiceLocator() { }
         public static T0 Instance
         {
@@ -246,7 +246,7 @@ namespace Collections
             {
                 // After any T0 singleton is destroyed, Instance returns null until another one
                 // awakes, so access during teardown does not create a new holder.
-                if(ServiceLocator<T0>.fromExit) {
+                if(ServiceLocator<T0>.destroyed) {
                     return null;
                 }
                 // An existing T0 in the scene is reused before a new holder GameObject is created
@@ -274,13 +274,13 @@ namespace Collections
         {
             if(ServiceLocator<T0>.instance == null) {
                 ServiceLocator<T0>.instance = this as T0;
-                ServiceLocator<T0>.fromExit = false;
+                ServiceLocator<T0>.destroyed = false;
             }
         }
         [Lifecycle]
         protected virtual void OnDestroy()
         {
-            ServiceLocator<T0>.fromExit = true;
+            ServiceLocator<T0>.destroyed = true;
         }
     }
     public static class PlayerPrefsDate

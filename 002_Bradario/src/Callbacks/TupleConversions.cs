@@ -51,13 +51,13 @@ namespace Callbacks
         /// <summary>
         /// Order is x, y, width, height, matching the four values a script would pass back.
         /// </summary>
-        public static DynValue ToTuple(this Rect t)
+        public static DynValue ToTuple(this Rect rect)
         {
             return DynValue.NewTuple(
-                DynValue.NewNumber(t.x),
-                DynValue.NewNumber(t.y),
-                DynValue.NewNumber(t.width),
-                DynValue.NewNumber(t.height)
+                DynValue.NewNumber(rect.x),
+                DynValue.NewNumber(rect.y),
+                DynValue.NewNumber(rect.width),
+                DynValue.NewNumber(rect.height)
             );
 
         }
@@ -65,13 +65,13 @@ namespace Callbacks
         /// <summary>
         /// Order is r, g, b, a, the same order ReadColor expects.
         /// </summary>
-        public static DynValue ToTuple(this Color t)
+        public static DynValue ToTuple(this Color color)
         {
             return DynValue.NewTuple(
-                DynValue.NewNumber(t.r),
-                DynValue.NewNumber(t.g),
-                DynValue.NewNumber(t.b),
-                DynValue.NewNumber(t.a)
+                DynValue.NewNumber(color.r),
+                DynValue.NewNumber(color.g),
+                DynValue.NewNumber(color.b),
+                DynValue.NewNumber(color.a)
             );
 
         }
@@ -80,20 +80,20 @@ namespace Callbacks
         /// Reads two consecutive arguments starting at index arg. Lua numbers are doubles and are
         /// narrowed to float here.
         /// </summary>
-        public static Vector2 ReadVector2 (this CallbackArguments args, int arg)
+        public static Vector2 ReadVector2 (this CallbackArguments args, int index)
         {
             return new Vector2 (
-                (float)args [arg].Number,
-                (float)args [arg + 1].Number
+                (float)args [index].Number,
+                (float)args [index + 1].Number
             );
         }
 
-        public static Vector3 ReadVector3 (this CallbackArguments args, int arg)
+        public static Vector3 ReadVector3 (this CallbackArguments args, int index)
         {
             return new Vector3 (
-                (float)args [arg].Number,
-                (float)args [arg + 1].Number,
-                (float)args [arg + 2].Number
+                (float)args [index].Number,
+                (float)args [index + 1].Number,
+                (float)args [index + 2].Number
             );
         }
 
@@ -101,13 +101,13 @@ namespace Callbacks
         /// Reads four consecutive arguments (r, g, b, a) starting at index arg, so all four must be
         /// passed, alpha included.
         /// </summary>
-        public static Color ReadColor(this CallbackArguments args, int arg)
+        public static Color ReadColor(this CallbackArguments args, int index)
         {
             return new Color(
-                (float)args[arg].Number,
-                (float)args[arg + 1].Number,
-                (float)args[arg + 2].Number,
-                (float)args[arg + 3].Number
+                (float)args[index].Number,
+                (float)args[index + 1].Number,
+                (float)args[index + 2].Number,
+                (float)args[index + 3].Number
             );
         }
 

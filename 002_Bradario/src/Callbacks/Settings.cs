@@ -10,9 +10,9 @@ namespace Callbacks
         /// Enum values without a case, including ints cast from saved prefs that match no listed
         /// language, fall through to the English display string.
         /// </summary>
-        public static string GetDisplayName(this Bradario.PotionMaker.SupportedLanguage points)
+        public static string GetDisplayName(this Bradario.PotionMaker.SupportedLanguage language)
         {
-            switch(points)
+            switch(language)
             {
                 case Bradario.PotionMaker.SupportedLanguage.Korean: { return StringTable.StringAt740(); }
                 case Bradario.PotionMaker.SupportedLanguage.English: { return StringTable.StringAt741(); }
@@ -40,30 +40,30 @@ namespace Callbacks
         private static readonly string soundEffectKeyID;
         private static readonly string visibleWarriorKeyID;
         private static readonly string visibleWizardKeyID;
-        private static readonly string lowPolyWarriorKeyID;
+        private static readonly string lowQualityKeyID;
         private static readonly string lowPolyWizardKeyID;
         private static readonly string gameNotificationKeyID;
-        private static readonly string pushNotificationKeyID;
+        private static readonly string fullscreenKeyID;
         private static readonly string languageKeyID;
 
         private static bool music;
         private static bool soundEffect;
         private static bool visibleWarrior;
         private static bool visibleWizard;
-        private static bool lowPolyWarrior;
+        private static bool lowQuality;
         private static bool lowPolyWizard;
         private static bool gameNotification;
-        private static bool pushNotification;
+        private static bool fullscreen;
         private static Bradario.PotionMaker.SupportedLanguage language;
 
         private static ChangeHandler musicChanged;
         private static ChangeHandler soundEffectChanged;
         private static ChangeHandler visibleWarriorChanged;
         private static ChangeHandler visibleWizardChanged;
-        private static ChangeHandler lowPolyWarriorChanged;
+        private static ChangeHandler lowQualityChanged;
         private static ChangeHandler lowPolyWizardChanged;
         private static ChangeHandler gameNotificationChanged;
-        private static ChangeHandler pushNotificationChanged;
+        private static ChangeHandler fullscreenChanged;
         private static ChangeHandler languageChanged;
 
         /// <summary>
@@ -76,10 +76,10 @@ namespace Callbacks
             soundEffectKeyID = TextCodec.Decode(StringTable.StringAt732());
             visibleWarriorKeyID = TextCodec.Decode(StringTable.StringAt733());
             visibleWizardKeyID = TextCodec.Decode(StringTable.StringAt734());
-            lowPolyWarriorKeyID = TextCodec.Decode(StringTable.StringAt735());
+            lowQualityKeyID = TextCodec.Decode(StringTable.StringAt735());
             lowPolyWizardKeyID = TextCodec.Decode(StringTable.StringAt736());
             gameNotificationKeyID = TextCodec.Decode(StringTable.StringAt737());
-            pushNotificationKeyID = TextCodec.Decode(StringTable.StringAt738());
+            fullscreenKeyID = TextCodec.Decode(StringTable.StringAt738());
             languageKeyID = TextCodec.Decode(StringTable.StringAt739());
             Load();
         }
@@ -100,14 +100,14 @@ namespace Callbacks
         public static void RemoveVibrationChangedListener(ChangeHandler value) { visibleWarriorChanged -= value; }
         public static void AddNotificationsChangedListener(ChangeHandler value) { visibleWizardChanged += value; }
         public static void RemoveNotificationsChangedListener(ChangeHandler value) { visibleWizardChanged -= value; }
-        public static void AddHintsChangedListener(ChangeHandler value) { lowPolyWarriorChanged += value; }
-        public static void RemoveHintsChangedListener(ChangeHandler value) { lowPolyWarriorChanged -= value; }
+        public static void AddLowQualityChangedListener(ChangeHandler value) { lowQualityChanged += value; }
+        public static void RemoveLowQualityChangedListener(ChangeHandler value) { lowQualityChanged -= value; }
         public static void AddAutoSaveChangedListener(ChangeHandler value) { lowPolyWizardChanged += value; }
         public static void RemoveAutoSaveChangedListener(ChangeHandler value) { lowPolyWizardChanged -= value; }
-        public static void AddShadowsChangedListener(ChangeHandler value) { gameNotificationChanged += value; }
-        public static void RemoveShadowsChangedListener(ChangeHandler value) { gameNotificationChanged -= value; }
-        public static void AddFullscreenChangedListener(ChangeHandler value) { pushNotificationChanged += value; }
-        public static void RemoveFullscreenChangedListener(ChangeHandler value) { pushNotificationChanged -= value; }
+        public static void AddGameNotificationChangedListener(ChangeHandler value) { gameNotificationChanged += value; }
+        public static void RemoveGameNotificationChangedListener(ChangeHandler value) { gameNotificationChanged -= value; }
+        public static void AddFullscreenChangedListener(ChangeHandler value) { fullscreenChanged += value; }
+        public static void RemoveFullscreenChangedListener(ChangeHandler value) { fullscreenChanged -= value; }
         public static void AddLanguageChangedListener(ChangeHandler value) { languageChanged += value; }
         public static void RemoveLanguageChangedListener(ChangeHandler value) { languageChanged -= value; }
 
@@ -161,15 +161,15 @@ namespace Callbacks
                 if(visibleWizardChanged != null) { visibleWizardChanged(); }
             }
         }
-        public static bool IsHintsEnabled() { return lowPolyWarrior; }
-        public static void SetHintsEnabled(bool value)
+        public static bool IsLowQualityEnabled() { return lowQuality; }
+        public static void SetLowQualityEnabled(bool value)
         {
-            if(lowPolyWarrior != value)
+            if(lowQuality != value)
             {
-                lowPolyWarrior = value;
-                PlayerPrefs.SetInt(lowPolyWarriorKeyID, lowPolyWarrior ? 1 : 0);
+                lowQuality = value;
+                PlayerPrefs.SetInt(lowQualityKeyID, lowQuality ? 1 : 0);
                 PlayerPrefs.Save();
-                if(lowPolyWarriorChanged != null) { lowPolyWarriorChanged(); }
+                if(lowQualityChanged != null) { lowQualityChanged(); }
             }
         }
         public static bool IsAutoSaveEnabled() { return lowPolyWizard; }
@@ -183,8 +183,8 @@ namespace Callbacks
                 if(lowPolyWizardChanged != null) { lowPolyWizardChanged(); }
             }
         }
-        public static bool IsShadowsEnabled() { return gameNotification; }
-        public static void SetShadowsEnabled(bool value)
+        public static bool IsGameNotificationEnabled() { return gameNotification; }
+        public static void SetGameNotificationEnabled(bool value)
         {
             if(gameNotification != value)
             {
@@ -194,15 +194,15 @@ namespace Callbacks
                 if(gameNotificationChanged != null) { gameNotificationChanged(); }
             }
         }
-        public static bool IsFullscreenEnabled() { return pushNotification; }
+        public static bool IsFullscreenEnabled() { return fullscreen; }
         public static void SetFullscreenEnabled(bool value)
         {
-            if(pushNotification != value)
+            if(fullscreen != value)
             {
-                pushNotification = value;
-                PlayerPrefs.SetInt(pushNotificationKeyID, pushNotification ? 1 : 0);
+                fullscreen = value;
+                PlayerPrefs.SetInt(fullscreenKeyID, fullscreen ? 1 : 0);
                 PlayerPrefs.Save();
-                if(pushNotificationChanged != null) { pushNotificationChanged(); }
+                if(fullscreenChanged != null) { fullscreenChanged(); }
             }
         }
         public static Bradario.PotionMaker.SupportedLanguage GetLanguage() { return language; }
@@ -232,19 +232,19 @@ namespace Callbacks
             soundEffect = PlayerPrefs.GetInt(soundEffectKeyID, 1) != 0;
             visibleWarrior = PlayerPrefs.GetInt(visibleWarriorKeyID, 1) != 0;
             visibleWizard = PlayerPrefs.GetInt(visibleWizardKeyID, 1) != 0;
-            lowPolyWarrior = PlayerPrefs.GetInt(lowPolyWarriorKeyID, 0) != 0;
+            lowQuality = PlayerPrefs.GetInt(lowQualityKeyID, 0) != 0;
             lowPolyWizard = PlayerPrefs.GetInt(lowPolyWizardKeyID, 0) != 0;
             gameNotification = PlayerPrefs.GetInt(gameNotificationKeyID, 1) != 0;
-            pushNotification = PlayerPrefs.GetInt(pushNotificationKeyID, 1) != 0;
+            fullscreen = PlayerPrefs.GetInt(fullscreenKeyID, 1) != 0;
             // With no saved language the device language decides. The stored int is cast as is, so
             // a value that matches no language reaches GetDisplayName's default.
-            language = (Bradario.PotionMaker.SupportedLanguage)PlayerPrefs.GetInt(languageKeyID, (int)FromLocalized());
+            language = (Bradario.PotionMaker.SupportedLanguage)PlayerPrefs.GetInt(languageKeyID, (int)FromSystemLanguage());
         }
         /// <summary>
         /// Maps the device language to a supported one. Any language not checked below becomes
         /// English.
         /// </summary>
-        private static Bradario.PotionMaker.SupportedLanguage FromLocalized()
+        private static Bradario.PotionMaker.SupportedLanguage FromSystemLanguage()
         {
             var systemLanguage = Application.systemLanguage;
             if(systemLanguage == SystemLanguage.Korean) { return Bradario.PotionMaker.SupportedLanguage.Korean; }
@@ -274,10 +274,10 @@ namespace Callbacks
             PlayerPrefs.DeleteKey(soundEffectKeyID);
             PlayerPrefs.DeleteKey(visibleWarriorKeyID);
             PlayerPrefs.DeleteKey(visibleWizardKeyID);
-            PlayerPrefs.DeleteKey(lowPolyWarriorKeyID);
+            PlayerPrefs.DeleteKey(lowQualityKeyID);
             PlayerPrefs.DeleteKey(lowPolyWizardKeyID);
             PlayerPrefs.DeleteKey(gameNotificationKeyID);
-            PlayerPrefs.DeleteKey(pushNotificationKeyID);
+            PlayerPrefs.DeleteKey(fullscreenKeyID);
             PlayerPrefs.DeleteKey(languageKeyID);
             Load();
         }

@@ -6,18 +6,18 @@ namespace Collections
     /// <summary>
     /// Event data for a companion's amount added to a job.
     /// </summary>
-    public sealed class p : EventArgs
+    public sealed class ContributedEventArgs : EventArgs
     {
         public readonly Companion Unit;
 
-        private p(Companion unit)
+        private ContributedEventArgs(Companion unit)
         {
             this.Unit = unit;
         }
 
-        public static p A(Companion unit)
+        public static ContributedEventArgs Create(Companion unit)
         {
-            return new p(unit);
+            return new ContributedEventArgs(unit);
         }
     }
 }
