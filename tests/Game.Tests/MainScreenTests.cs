@@ -26,7 +26,7 @@ namespace Game.Tests
             CityModel city = Fixtures.NewGame();
             if (!tutorial)
             {
-                city.Clock.CountG = TutorialSystem.ResumeStepIndex;
+                city.Clock.TutorialStep = TutorialSystem.ResumeStepIndex;
             }
             if (clockSetBack)
             {
@@ -201,17 +201,17 @@ namespace Game.Tests
         {
             CityModel city = Start(tutorial: true);
             Engine.Step(Player.Program.Frame);
-            Assert.Equal(0, city.Clock.CountG);
+            Assert.Equal(0, city.Clock.TutorialStep);
             Tap(StringTable.StringAt748());
             Engine.Step(Player.Program.Frame);
-            Assert.Equal(1, city.Clock.CountG);
+            Assert.Equal(1, city.Clock.TutorialStep);
             Tap(StringTable.StringAt749() + "/Card0");
             Engine.Step(Player.Program.Frame);
-            Assert.Equal(2, city.Clock.CountG);
+            Assert.Equal(2, city.Clock.TutorialStep);
 
             Tap(StringTable.StringAt748() + "/skipButton");
             Engine.Step(Player.Program.Frame);
-            Assert.Equal(TutorialSystem.ResumeStepIndex, city.Clock.CountG);
+            Assert.Equal(TutorialSystem.ResumeStepIndex, city.Clock.TutorialStep);
             Assert.False(Find(StringTable.StringAt748()).activeSelf);
 
             // The next start loads the save past the last step and makes no tutorial.
@@ -225,12 +225,12 @@ namespace Game.Tests
         {
             Fixtures.FreshEngine();
             CityModel city = Fixtures.NewGame();
-            city.Clock.CountG = 11;
+            city.Clock.TutorialStep = 11;
             Fixtures.BuildScene();
             Engine.Step(Player.Program.Frame);
             Tap("Dialogs/UpgradesGUI/closeButton");
             Engine.Run(1f, Player.Program.Frame);
-            Assert.Equal(12, city.Clock.CountG);
+            Assert.Equal(12, city.Clock.TutorialStep);
         }
 
         [Fact]

@@ -78,7 +78,7 @@ namespace Game.Tests
             Assert.Equal(city.ActiveMission.GetEquipment().buq, loaded.ActiveMission.GetEquipment().buq);
             Assert.Equal(121000L, loaded.Clock.ElapsedMs);
             Assert.Equal(city.Clock.StartedAt, loaded.Clock.StartedAt);
-            Assert.Equal(1, loaded.Clock.FindSlot(Catalog.A(2)).a);
+            Assert.Equal(1, loaded.Clock.FindCompanionStats(Catalog.A(2)).Accepted);
             Assert.True(loaded.Budget.ContainsIndex(v.A()[0].Id));
             Assert.Equal(1, loaded.Roads.Count);
             Assert.Equal(city.Statistics.ReadAll().Count, loaded.Statistics.ReadAll().Count);
@@ -144,7 +144,7 @@ namespace Game.Tests
             Assert.Equal((CoinAmount)77, old.Funds);
             Assert.Equal(3, old.Capacity);
             Assert.Equal(4, old.Housing.Count());
-            Assert.Equal(18, old.Clock.CountG);
+            Assert.Equal(18, old.Clock.TutorialStep);
             Assert.Same(CharacterId.A().a(), old.CurrentGood);
             Assert.Equal(0, old.Id);
 
@@ -242,7 +242,7 @@ namespace Game.Tests
             Assert.Null(city.Transport);
             Assert.Equal(SortOrder.Ascending, contest.Outcome);
             Assert.Null(city.ActiveMission);
-            Assert.Equal(1, city.Clock.CountE);
+            Assert.Equal(1, city.Clock.QuestsCompleted);
             Assert.Equal(contest.ExpReward(), client.GetStage());
         }
 
@@ -307,7 +307,7 @@ namespace Game.Tests
             Assert.True(city.Funds > before || city.Jobs.Count() > 0 || city.Policies.Count > 0);
             Assert.Equal(0, city.Disasters.Count);
             Assert.True(meadow.IsActive());
-            Assert.Equal(1, city.Clock.CountI);
+            Assert.Equal(1, city.Clock.ExplorationsCompleted);
         }
 
         [Fact]

@@ -96,7 +96,7 @@ namespace Game.Tests
             Engine.Run(1f, Player.Program.Frame);
             Assert.Equal(SortOrder.Ascending, quest.Outcome);
             Assert.Null(city.ActiveMission);
-            Assert.Equal(1, city.Clock.CountE);
+            Assert.Equal(1, city.Clock.QuestsCompleted);
 
             // The quest client shows the quest's end once, then has no quest.
             CloseAll();

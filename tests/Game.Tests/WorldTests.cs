@@ -70,7 +70,7 @@ namespace Game.Tests
             for (int draw = 0; !city.IsCongested(); draw++)
             {
                 Assert.True(draw < 10000, "too few potions on the board");
-                if (city.SelectRoute() is OrderCommand order && !city.Clock.IsPageExpired(order.Unit.A()))
+                if (city.SelectRoute() is OrderCommand order && !city.Clock.IsMaxed(order.Unit.A()))
                 {
                     order.Execute(city, Command.CommandKind.Primary);
                     for (; city.Transport.Source().B() != null; city.Transport.Begin().Commit())

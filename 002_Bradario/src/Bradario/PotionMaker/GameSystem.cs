@@ -87,7 +87,7 @@ namespace Bradario.PotionMaker
             var city = SessionManager.Instance().State();
             // The tutorial object is created only while CountG is below the resume step. Otherwise
             // the tutorial flags are switched off.
-            if (city.Clock.CountG < TutorialSystem.ResumeStepIndex)
+            if (city.Clock.TutorialStep < TutorialSystem.ResumeStepIndex)
             {
                 if (this.tutorialPrefab != null)
                 {

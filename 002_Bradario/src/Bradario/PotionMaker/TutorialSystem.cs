@@ -70,7 +70,7 @@ namespace Bradario.PotionMaker
 			canvasTransform = transform.parent.GetComponentInParent<Canvas>().transform;
 
 			// Resumes from the saved step. A new game resumes at whatever value CountG holds.
-			int lastTutorialIndex = SessionManager.Instance().State().Clock.CountG;
+			int lastTutorialIndex = SessionManager.Instance().State().Clock.TutorialStep;
 			Transition(lastTutorialIndex);
 		}
 
@@ -112,7 +112,7 @@ namespace Bradario.PotionMaker
 			// The step is stored and saved before any delay, so quitting during the wait resumes
 			// at the new step.
 			tutorialIndex = step;
-			SessionManager.Instance().State().Clock.CountG = step;
+			SessionManager.Instance().State().Clock.TutorialStep = step;
 
 			GameSystem.GetInstance().SaveGame();
 			// Blocks input during the wait so nothing reaches the previous step's targets.

@@ -130,14 +130,14 @@ namespace App.Engine.Events
 				throw new StateException(StringTable.GetCachedString389());
 			}
 			crop.GetSpecies().Record(crop);
-			this.GetController().Clock.CountH++;
+			this.GetController().Clock.ExplorationsStarted++;
 		}
 
 		internal void Complete(Crop crop)
 		{
 			LastChanged = (BinaryDateTime)crop.GetPlantTime().ToBinary();
 			crop.GetSpecies().Tally(crop);
-			this.GetController().Clock.CountI++;
+			this.GetController().Clock.ExplorationsCompleted++;
 			if (this.changed != null)
 			{
 				this.changed(this, new CropEventArgs(crop));

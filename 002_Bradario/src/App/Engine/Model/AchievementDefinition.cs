@@ -27,7 +27,7 @@ namespace App.Engine.Model
         /// <summary>
         /// The achievement's id on the sign-in platform.
         /// </summary>
-        public readonly string bsu;
+        public readonly string PlatformId;
 
         private readonly string name;
 
@@ -35,7 +35,7 @@ namespace App.Engine.Model
         {
             this.Id = id;
             this.name = name;
-            this.bsu = platformId;
+            this.PlatformId = platformId;
             this.Type = type;
             this.TargetCount = targetCount;
             this.TargetCoins = targetCoins;

@@ -542,7 +542,7 @@ namespace App.Engine.Model
         /// <summary>
         /// Congestion starts at 20 qualifying entries, inclusive.
         /// </summary>
-        public bool IsCongested() => Clock.CountQualifying() >= CongestionThreshold;
+        public bool IsCongested() => Clock.CountMaxedPotions() >= CongestionThreshold;
 
         public SaveData Clock => clock;
 
@@ -804,7 +804,7 @@ namespace App.Engine.Model
             {
                 StartMission();
             }
-            activeMission?.A(delta);
+            activeMission?.Tick(delta);
             disasters?.Tick(delta);
             // timerCountdown starts at 0, so the first tick with a positive delta runs
             // UpdateTimers, and later runs follow every 10 seconds of summed delta.
@@ -1178,7 +1178,7 @@ namespace App.Engine.Model
             {
                 foreach (OrderCommand order in group)
                 {
-                    saveData.GetOrAddSlot(order.Unit);
+                    saveData.GetOrAddCompanionStats(order.Unit);
                 }
             }
             orders = result;
@@ -1355,7 +1355,7 @@ namespace App.Engine.Model
         /// </summary>
         public bool CanUseGood(CostumeReward good)
         {
-            return tier.A(good) && (HasUnlockedGood(good) || clock.CountQualifying() >= good.bui);
+            return tier.A(good) && (HasUnlockedGood(good) || clock.CountMaxedPotions() >= good.bui);
         }
 
         /// <summary>
@@ -1417,11 +1417,11 @@ namespace App.Engine.Model
                 switch (outcome)
                 {
                     case SortOrder.Ascending:
-                        Clock.CountE++;
+                        Clock.QuestsCompleted++;
                         break;
                     case SortOrder.Descending:
                     case SortOrder.ByName:
-                        Clock.CountF += 1;
+                        Clock.QuestsFailed += 1;
                         break;
                 }
                 tierThresholds = null;

@@ -9,11 +9,11 @@ namespace App.Engine.Model
     /// </summary>
     public sealed class CompanionStats : IBinaryWritable
     {
-        public int a;
+        public int Accepted;
 
-        public int B;
+        public int Rejected;
 
-        public CoinAmount bsm;
+        public CoinAmount AmountAdded;
 
         public CompanionStats()
         {
@@ -21,16 +21,16 @@ namespace App.Engine.Model
 
         public CompanionStats(BinaryReader reader, RootTier tier)
         {
-            this.a = reader.ReadInt32();
-            this.B = reader.ReadInt32();
-            this.bsm = BinaryIO.ReadAmount(reader);
+            this.Accepted = reader.ReadInt32();
+            this.Rejected = reader.ReadInt32();
+            this.AmountAdded = BinaryIO.ReadAmount(reader);
         }
 
         public void WriteTo(BinaryWriter writer)
         {
-            writer.Write(this.a);
-            writer.Write(this.B);
-            BinaryIO.WriteAmount(writer, this.bsm);
+            writer.Write(this.Accepted);
+            writer.Write(this.Rejected);
+            BinaryIO.WriteAmount(writer, this.AmountAdded);
         }
     }
 }

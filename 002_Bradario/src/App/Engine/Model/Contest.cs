@@ -160,7 +160,7 @@ namespace App.Engine.Model
         /// Runs the clock of an open request with a time limit; at zero it ends out of time. A
         /// request in progress ends delivered once the client's exploration is ready or gone.
         /// </summary>
-        public void A(float seconds)
+        public void Tick(float seconds)
         {
             if (StateExtensions.IsUnset(this.state) && this.option.TimeLimit > 0)
             {
@@ -175,7 +175,7 @@ namespace App.Engine.Model
                 Crop exploration = this.city.Disasters.FindBySoil(this.Sender());
                 if (exploration == null || exploration.IsReady())
                 {
-                    this.a(this.equipment, this.coin);
+                    this.Deliver(this.equipment, this.coin);
                 }
             }
         }
@@ -210,7 +210,7 @@ namespace App.Engine.Model
         /// Takes the potion: the client pays, the explorer gains experience, and the request ends
         /// delivered.
         /// </summary>
-        public void a(Equipment source, CoinAmount amount)
+        public void Deliver(Equipment source, CoinAmount amount)
         {
             this.city.ApplySnapshot(new ExplorationResult(this.AdjustedRewardCoin(), this.template.RewardPowerStone, 0, this.template.RewardMagicStone,
                                                           this.template.RewardMysteryStone, this.template.RewardMoney1, this.template.RewardMoney2, null, null));
@@ -229,7 +229,7 @@ namespace App.Engine.Model
                 throw new global::Errors.ValueRangeException(this.city.Funds, this.coin);
             }
             this.city.RemoveFunds(this.coin);
-            this.a(this.equipment, this.coin);
+            this.Deliver(this.equipment, this.coin);
         }
 
         /// <summary>

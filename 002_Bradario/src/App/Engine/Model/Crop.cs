@@ -18,10 +18,10 @@ namespace App.Engine.Model
     {
         #region インスタンス変数
 
-        private readonly CityModel profile;
-        private readonly SlotState good;
-        private readonly ItemSlot item;
-        private readonly ExplorationKind way;
+        private readonly CityModel city;
+        private readonly SlotState zone;
+        private readonly ItemSlot explorer;
+        private readonly ExplorationKind kind;
         /// <summary>
         /// This holds the scheduled completion time, not the planting time. It is written by
         /// Schedule and Water and read back through GetPlantTime.
@@ -44,16 +44,16 @@ namespace App.Engine.Model
         /// <summary>
         /// 指定した値を使用して初期化し、完了予定日時を設定する。
         /// </summary>
-        /// <param name="profile">所有者のデータ。</param>
-        /// <param name="good">種別データ。</param>
-        /// <param name="item">枠データ。</param>
-        /// <param name="way">方法。</param>
-        public Crop(CityModel profile, SlotState good, ItemSlot item, ExplorationKind way)
+        /// <param name="city">所有者のデータ。</param>
+        /// <param name="zone">種別データ。</param>
+        /// <param name="explorer">枠データ。</param>
+        /// <param name="kind">方法。</param>
+        public Crop(CityModel city, SlotState zone, ItemSlot explorer, ExplorationKind kind)
         {
-            this.profile = profile;
-            this.good = good;
-            this.item = item;
-            this.way = way;
+            this.city = city;
+            this.zone = zone;
+            this.explorer = explorer;
+            this.kind = kind;
             // Only a new planting schedules from now. The loading constructor keeps the saved
             // time, so a reload does not restart growth.
             Schedule();
@@ -67,12 +67,12 @@ namespace App.Engine.Model
         /// <param name="header">データソースのヘッダー情報。</param>
         public Crop(CityModel profile, BinaryReader reader, ThirdTier header)
         {
-            this.profile = profile;
+            this.city = profile;
             // The read order must match WriteTo: species id, soil id, way as int, then time as
             // long.
-            good = profile.Environment.Find(T.A(reader.ReadInt32()));
-            item = profile.Districts[ExplorerCatalog.FindById(reader.ReadInt32())];
-            way = (ExplorationKind)reader.ReadInt32();
+            zone = profile.Environment.Find(T.A(reader.ReadInt32()));
+            explorer = profile.Districts[ExplorerCatalog.FindById(reader.ReadInt32())];
+            kind = (ExplorationKind)reader.ReadInt32();
             beginAt = (BinaryDateTime)reader.ReadInt64();
         }
 
@@ -80,11 +80,11 @@ namespace App.Engine.Model
 
         #region メソッド
 
-        public SlotState GetSpecies() { return good; }
+        public SlotState GetSpecies() { return zone; }
 
-        public ItemSlot GetSoil() { return item; }
+        public ItemSlot GetSoil() { return explorer; }
 
-        public ExplorationKind GetSeason() { return way; }
+        public ExplorationKind GetSeason() { return kind; }
 
         /// <summary>
         /// 完了予定日時を取得する。
@@ -119,7 +119,7 @@ namespace App.Engine.Model
         /// The grade depends only on the soil's maximum value against the species level, not on
         /// time.
         /// </summary>
-        public Grade GetStage() { return ComputeStage(good, item); }
+        public Grade GetStage() { return ComputeStage(zone, explorer); }
 
         /// <summary>
         /// 完了予定日時を過ぎたかどうかを取得する。
@@ -133,9 +133,9 @@ namespace App.Engine.Model
         /// <param name="writer">データソース。</param>
         public void WriteTo(BinaryWriter writer)
         {
-            writer.Write(good.Definition().Id);
-            writer.Write(item.GetDefinition().Id);
-            writer.Write((int)way);
+            writer.Write(zone.Definition().Id);
+            writer.Write(explorer.GetDefinition().Id);
+            writer.Write((int)kind);
             writer.Write((long)beginAt);
         }
 
@@ -154,17 +154,17 @@ namespace App.Engine.Model
 
             // The check comes before ReleaseStorage, so a rejected request leaves capacity
             // untouched.
-            if (profile.StorageCapacity < time.Cost)
+            if (city.StorageCapacity < time.Cost)
             {
-                throw new CountException(profile.StorageCapacity, time.Cost);
+                throw new CountException(city.StorageCapacity, time.Cost);
             }
-            profile.ReleaseStorage(time.Cost);
+            city.ReleaseStorage(time.Cost);
 
-            EventLog log = profile.Statistics;
+            EventLog log = city.Statistics;
             log.AppendWithValue(ErrorDomain.Watered, new JsonValue(new Dictionary<string, JsonValue>
             {
-                { StringTable.GetCachedString392(), good.Definition().Id },
-                { StringTable.GetCachedString393(), item.GetDefinition().Id },
+                { StringTable.GetCachedString392(), zone.Definition().Id },
+                { StringTable.GetCachedString393(), explorer.GetDefinition().Id },
                 { StringTable.StringAt1000(), time.Hours }
             }));
 
@@ -188,7 +188,7 @@ namespace App.Engine.Model
         {
             // The schedule uses UtcNow, matching every comparison in this class, so local time
             // zones do not shift readiness.
-            beginAt = (BinaryDateTime)(DateTime.UtcNow + good.Definition().GetDuration()).ToBinary();
+            beginAt = (BinaryDateTime)(DateTime.UtcNow + zone.Definition().GetDuration()).ToBinary();
         }
 
         /// <summary>
@@ -328,12 +328,12 @@ namespace App.Engine.Model
 
         public int GrowthLeftAt(DateTime beginAt)
         {
-            return good.Definition().GrowthSeconds - SecondsUntil(beginAt);
+            return zone.Definition().GrowthSeconds - SecondsUntil(beginAt);
         }
 
         public int WaterLeftAt(DateTime beginAt)
         {
-            return good.Definition().GrowthMilliseconds() - MillisecondsUntil(beginAt);
+            return zone.Definition().GrowthMilliseconds() - MillisecondsUntil(beginAt);
         }
 
         /// <summary>

@@ -11,21 +11,21 @@ namespace App.Engine.Model
     /// </summary>
     public sealed class EquipmentStats : IBinaryWritable
     {
-        public int cap;
+        public int Made;
 
-        public int a;
+        public int Sold;
 
-        public int b;
+        public int EnhanceSuccesses;
 
-        public int B;
+        public int HighestLevel;
 
-        public int c;
+        public int Crafted;
 
-        public int C;
+        public int EnhanceFailures;
 
-        public int d;
+        public int Maxed;
 
-        public int D;
+        public int SoldAtLevelOne;
 
         public EquipmentStats()
         {
@@ -33,26 +33,26 @@ namespace App.Engine.Model
 
         public EquipmentStats(BinaryReader reader, RootTier tier)
         {
-            this.cap = reader.ReadInt32();
-            this.a = reader.ReadInt32();
-            this.b = reader.ReadInt32();
-            this.B = reader.ReadInt32();
-            this.c = reader.ReadInt32();
-            this.C = reader.ReadInt32();
-            this.d = reader.ReadInt32();
-            this.D = reader.ReadInt32();
+            this.Made = reader.ReadInt32();
+            this.Sold = reader.ReadInt32();
+            this.EnhanceSuccesses = reader.ReadInt32();
+            this.HighestLevel = reader.ReadInt32();
+            this.Crafted = reader.ReadInt32();
+            this.EnhanceFailures = reader.ReadInt32();
+            this.Maxed = reader.ReadInt32();
+            this.SoldAtLevelOne = reader.ReadInt32();
         }
 
         public void WriteTo(BinaryWriter writer)
         {
-            writer.Write(this.cap);
-            writer.Write(this.a);
-            writer.Write(this.b);
-            writer.Write(this.B);
-            writer.Write(this.c);
-            writer.Write(this.C);
-            writer.Write(this.d);
-            writer.Write(this.D);
+            writer.Write(this.Made);
+            writer.Write(this.Sold);
+            writer.Write(this.EnhanceSuccesses);
+            writer.Write(this.HighestLevel);
+            writer.Write(this.Crafted);
+            writer.Write(this.EnhanceFailures);
+            writer.Write(this.Maxed);
+            writer.Write(this.SoldAtLevelOne);
         }
     }
 }

@@ -38,7 +38,7 @@ namespace App.Engine.Model
             this.city = city;
             // A pushcat of a kind no longer known leaves at once.
             this.pushcats = new List<ZenvevikState>(pushcats);
-            this.pushcats.RemoveAll(pushcat => pushcat.Stage == null);
+            this.pushcats.RemoveAll(pushcat => pushcat.Kind == null);
         }
 
         /// <summary>

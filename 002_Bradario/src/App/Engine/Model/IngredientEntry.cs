@@ -64,19 +64,19 @@ namespace App.Engine.Model
             case AchievementType.CoinsEarned:
                 return clock.StartedAt >= this.definition.TargetCoins;
             case AchievementType.PotionsCrafted:
-                return clock.PageFifthSum() >= target;
+                return clock.TotalCrafted() >= target;
             case AchievementType.PotionsSold:
-                return clock.PageSecondSum() >= target;
+                return clock.TotalSold() >= target;
             case AchievementType.CustomersServed:
-                return clock.TotalValue() >= target;
+                return clock.TotalOrders() >= target;
             case AchievementType.QuestsCompleted:
-                return clock.CountE >= target;
+                return clock.QuestsCompleted >= target;
             case AchievementType.ExplorationsCompleted:
-                return clock.CountI >= target;
+                return clock.ExplorationsCompleted >= target;
             case AchievementType.ItemsGathered:
-                return clock.CountH >= target;
+                return clock.ExplorationsStarted >= target;
             case AchievementType.BattlesWon:
-                return clock.CountF >= target;
+                return clock.QuestsFailed >= target;
             case AchievementType.MaxLevel:
                 return this.city.GetMaxRequirement() >= target;
             case AchievementType.PendingAlarms:

@@ -13,20 +13,20 @@ namespace App.Engine.Model
         /// <summary>
         /// The bit of the zone's flags that marks this reward as found.
         /// </summary>
-        public readonly int btk;
+        public readonly int FlagBit;
 
         /// <summary>
         /// Nonzero when finding it breaks the zone's streak.
         /// </summary>
-        public readonly int d;
+        public readonly int BreaksStreak;
 
         private readonly JsonValue reward;
 
         public RewardEntry(ChanceValue chance, int flag, int breaksStreak, JsonValue reward)
         {
             this.Chance = chance;
-            this.btk = flag;
-            this.d = breaksStreak;
+            this.FlagBit = flag;
+            this.BreaksStreak = breaksStreak;
             this.reward = reward;
         }
 

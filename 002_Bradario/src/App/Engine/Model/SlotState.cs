@@ -91,8 +91,8 @@ namespace App.Engine.Model
 		public void ApplyModifier(RewardEntry history)
 		{
 			// Masking keeps the shift in 0–31, inside the 32-bit flags: btk 33 sets bit 1.
-			flags |= (Quantity)(1 << (history.btk & 0x1F));
-			if (history.d != 0)
+			flags |= (Quantity)(1 << (history.FlagBit & 0x1F));
+			if (history.BreaksStreak != 0)
 			{
 				streak = (Quantity)0;
 			}

@@ -19,14 +19,14 @@ namespace App.Engine.Model
         /// The data and count define the slot. subsequently caches the level for the current count
         /// and must be cleared whenever the count changes.
         /// </summary>
-        private readonly FairyData stream;
+        private readonly FairyData fairy;
         private Quantity count;
         private bool marked;
 
         /// <summary>
         /// 現在の数に対応する段階データ。
         /// </summary>
-        private StockLevel subsequently;
+        private StockLevel levelInfo;
 
         #endregion
 
@@ -50,7 +50,7 @@ namespace App.Engine.Model
         /// <param name="model">数。</param>
         public StockSlot(FairyData stream, int model)
         {
-            this.stream = stream;
+            this.fairy = stream;
             this.count = (Quantity)model;
             marked = false;
         }
@@ -62,7 +62,7 @@ namespace App.Engine.Model
         {
             // Copies the data, count and lock flag only. Events are not copied, and the level
             // cache starts empty.
-            stream = profile.stream;
+            fairy = profile.fairy;
             count = profile.count;
             marked = profile.marked;
         }
@@ -73,7 +73,7 @@ namespace App.Engine.Model
         public StockSlot(System.IO.BinaryReader reader, ThirdTier header)
         {
             // The read order must match WriteTo: item id, count, then lock flag.
-            stream = q.A(reader.ReadInt32());
+            fairy = q.A(reader.ReadInt32());
             count = (Quantity)reader.ReadInt32();
             marked = reader.ReadBoolean();
         }
@@ -85,7 +85,7 @@ namespace App.Engine.Model
         /// <summary>
         /// データを取得する。
         /// </summary>
-        public FairyData GetItem() { return stream; }
+        public FairyData GetItem() { return fairy; }
 
         public int GetCapacity() { return Imports().Capacity; }
 
@@ -112,7 +112,7 @@ namespace App.Engine.Model
             // Clamps to 0..MaxCount, for example max 999 with 950 + 100 gives 999. The cache is
             // cleared so the next read uses the level for the new count.
             count = (Quantity)Math.Min(Math.Max(value, 0), GetItem().MaxCount());
-            subsequently = null;
+            levelInfo = null;
         }
 
         public Modifier[] GetTraits() { return Imports().Traits; }
@@ -127,12 +127,12 @@ namespace App.Engine.Model
         /// </summary>
         private StockLevel Imports()
         {
-            if (subsequently == null)
+            if (levelInfo == null)
             {
                 // Loaded lazily on first use after construction or SetCount.
-                subsequently = stream.GetLevel((int)count);
+                levelInfo = fairy.GetLevel((int)count);
             }
-            return subsequently;
+            return levelInfo;
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace App.Engine.Model
         /// <param name="writer">データソース。</param>
         public void WriteTo(System.IO.BinaryWriter writer)
         {
-            writer.Write(stream.Id);
+            writer.Write(fairy.Id);
             writer.Write((int)count);
             writer.Write(marked);
         }
@@ -173,14 +173,14 @@ namespace App.Engine.Model
         /// <summary>
         /// 効果が使用されたことを通知する。
         /// </summary>
-        /// <param name="flow">種別。</param>
-        /// <param name="banking">段階。</param>
-        /// <param name="money">レベル。</param>
-        internal void RaiseTicked(SlotIndex flow, Tier banking, int money)
+        /// <param name="slot">種別。</param>
+        /// <param name="tier">段階。</param>
+        /// <param name="level">レベル。</param>
+        internal void RaiseTicked(SlotIndex slot, Tier tier, int level)
         {
             if (Ticked != null)
             {
-                Ticked(this, new ChangeEventArgs(flow, banking, money));
+                Ticked(this, new ChangeEventArgs(slot, tier, level));
             }
         }
 
@@ -206,7 +206,7 @@ namespace App.Engine.Model
 
         public override string ToString()
         {
-            return string.Format(StringTable.StringAt1001(), stream.Id, ((Costume)stream).GetName(), GetCapacity(), GetOffset(), GetRange());
+            return string.Format(StringTable.StringAt1001(), fairy.Id, ((Costume)fairy).GetName(), GetCapacity(), GetOffset(), GetRange());
         }
 
         #endregion

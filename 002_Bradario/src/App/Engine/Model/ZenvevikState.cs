@@ -9,24 +9,24 @@ namespace App.Engine.Model
     /// </summary>
     public sealed class ZenvevikState : IBinaryWritable
     {
-        public readonly PushcatKind Stage;
+        public readonly PushcatKind Kind;
 
         public readonly long LeavesAt;
 
-        public ZenvevikState(PushcatKind stage, long leavesAt)
+        public ZenvevikState(PushcatKind kind, long leavesAt)
         {
-            this.Stage = stage;
+            this.Kind = kind;
             this.LeavesAt = leavesAt;
         }
 
         public ZenvevikState(CityModel city, BinaryReader reader, SecondTier tier)
         {
             int id = reader.ReadInt32();
-            foreach (PushcatKind stage in PushcatCatalog.GetStages())
+            foreach (PushcatKind kind in PushcatCatalog.GetStages())
             {
-                if (stage.Id == id)
+                if (kind.Id == id)
                 {
-                    this.Stage = stage;
+                    this.Kind = kind;
                 }
             }
             this.LeavesAt = reader.ReadInt64();
@@ -34,7 +34,7 @@ namespace App.Engine.Model
 
         public void WriteTo(BinaryWriter writer)
         {
-            writer.Write(this.Stage.Id);
+            writer.Write(this.Kind.Id);
             writer.Write(this.LeavesAt);
         }
     }

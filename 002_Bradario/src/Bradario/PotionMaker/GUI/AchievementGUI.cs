@@ -52,25 +52,25 @@ namespace Bradario.PotionMaker.GUI
 				ShowProgress(city.Clock.StartedAt, entry.GetIngredient().TargetCoins);
 				break;
 			case AchievementType.PotionsCrafted:
-				ShowProgress(city.Clock.PageFifthSum(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.TotalCrafted(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.PotionsSold:
-				ShowProgress(city.Clock.PageSecondSum(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.TotalSold(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.Tutorial:
 				ShowProgress(entry.GetState() != AchievementStatus.Locked);
 				break;
 			case AchievementType.CustomersServed:
-				ShowProgress(city.Clock.TotalValue(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.TotalOrders(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.QuestsCompleted:
-				ShowProgress(city.Clock.CountE, entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.QuestsCompleted, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.ExplorationsCompleted:
-				ShowProgress(city.Clock.CountI, entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.ExplorationsCompleted, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.ItemsGathered:
-				ShowProgress(city.Clock.CountH, entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.ExplorationsStarted, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.FairiesSummoned:
 				ShowProgress(city.Policies.Count, entry.GetIngredient().TargetCount);
@@ -79,7 +79,7 @@ namespace Bradario.PotionMaker.GUI
 				ShowProgress(city.GetMaxRequirement(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.BattlesWon:
-				ShowProgress(city.Clock.CountF, entry.GetIngredient().TargetCount);
+				ShowProgress(city.Clock.QuestsFailed, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.PendingAlarms:
 				ShowProgress(city.PendingAlarms, entry.GetIngredient().TargetCount);

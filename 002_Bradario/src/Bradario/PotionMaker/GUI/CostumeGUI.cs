@@ -77,7 +77,7 @@ namespace Bradario.PotionMaker.GUI
                 // The layout depends on whether the star requirement is met. costIconImage and
                 // costText are pointed at the active block, so the price below always lands in the
                 // visible one.
-                if (this.Costume.bui <= city.Clock.CountQualifying())
+                if (this.Costume.bui <= city.Clock.CountMaxedPotions())
                 {
                     this.requirement1Object.SetActive(true);
                     this.requirement2Object.SetActive(false);
@@ -203,7 +203,7 @@ namespace Bradario.PotionMaker.GUI
             Action<int> action;
             // The prompt wording depends on whether the star requirement is already met. Both
             // branches use the same buttons.
-            if (this.Costume.bui <= city.Clock.CountQualifying())
+            if (this.Costume.bui <= city.Clock.CountMaxedPotions())
             {
                 action = OnPurchaseFailedDialogEnded1;
                 Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString501()), Localizer.Get(StringTable.GetCachedString502()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
@@ -218,7 +218,7 @@ namespace Bradario.PotionMaker.GUI
         private void PurchaseFailedByRuby(CityModel city, CountException exception)
         {
             Action<int> action;
-            if (this.Costume.bui <= city.Clock.CountQualifying())
+            if (this.Costume.bui <= city.Clock.CountMaxedPotions())
             {
                 action = OnPurchaseFailedDialogEnded3;
                 Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString506()), Localizer.Get(StringTable.GetCachedString507()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);

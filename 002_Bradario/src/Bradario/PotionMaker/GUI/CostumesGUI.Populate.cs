@@ -17,7 +17,7 @@ namespace Bradario.PotionMaker.GUI
         private IEnumerator Populate()
         {
             var city = SessionManager.Instance().State();
-            this.starText.text = city.Clock.CountQualifying().ToString(StringTable.GetString256());
+            this.starText.text = city.Clock.CountMaxedPotions().ToString(StringTable.GetString256());
             this.ticketNumberChanger.SetValue(city.Capacity);
             this.rubyNumberChanger.SetValue(city.StorageCapacity);
 

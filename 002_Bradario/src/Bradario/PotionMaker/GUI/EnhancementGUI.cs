@@ -56,7 +56,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 	private float maxEnhanceMeterPos;
 	private Assignment potion;
 	private AnimatedBigValue sellingPrice;
-	private Assignment.Claim2 enhanceClaim;
+	private Assignment.Claim enhanceClaim;
 	private IEnumerator enhanceCoroutine;
 	private IEnumerator enhanceGaugeCoroutine;
 	private IEnumerator maxLevelPotionCoroutine;
@@ -411,7 +411,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 
 		Dialogs.ShowItemBook(resultPotion, true);
 		CityModel city = SessionManager.Instance().State();
-		int maxLevel = city.Clock.CountQualifying();
+		int maxLevel = city.Clock.CountMaxedPotions();
 		if (maxLevel > 0)
 		{
 			CostumeReward[] candidates = Goods.A();
@@ -487,7 +487,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 	{
 		// The reward sequence runs only for a potion that cannot be enhanced further and that
 		// Clock does not already contain.
-		if (!e.Source.a() && !SessionManager.Instance().State().Clock.IsPageAvailable(e.Source))
+		if (!e.Source.a() && !SessionManager.Instance().State().Clock.HasReachedLevel(e.Source))
 			StartMaxLevelPotion(e.Source);
 		// Only one of the success and failure effects is active at a time.
 		enhancedFx.gameObject.SetActive(true);

@@ -198,7 +198,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         public static Sprite GetChestSprite(AssetDictionary chestSprites, RewardEntry itemReward)
         {
-            if (itemReward.d != 0)
+            if (itemReward.BreaksStreak != 0)
             {
                 return chestSprites[StringTable.GetCachedString564()] as Sprite;
             }

@@ -131,7 +131,7 @@ namespace Bradario.PotionMaker.GUI
         {
             myself.SetActive(true);
             // e.Start is shown as the base amount and e.Length as the bonus.
-            animationRunner.Start(ShowGainedCoin(e.Start, e.Length));
+            animationRunner.Start(ShowGainedCoin(e.BaseAmount, e.Bonus));
         }
 
         /// <summary>

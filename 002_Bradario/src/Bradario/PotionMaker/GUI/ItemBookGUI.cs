@@ -30,13 +30,13 @@ namespace Bradario.PotionMaker.GUI
 			{
 				this.descriptionText.text = item.GetDescription();
 				Equipment equipment = (Equipment)item;
-				this.statsText.text = ItemBookGUI.FormatStats(equipment, city.Clock.FindPage(equipment));
+				this.statsText.text = ItemBookGUI.FormatStats(equipment, city.Clock.FindEquipmentStats(equipment));
 			}
 			else if (item is Companion)
 			{
 				this.descriptionText.text = string.Empty;
 				Companion companion = (Companion)item;
-				this.statsText.text = ItemBookGUI.FormatStats(companion, city.Clock.FindSlot(companion));
+				this.statsText.text = ItemBookGUI.FormatStats(companion, city.Clock.FindCompanionStats(companion));
 			}
 			else
 			{
@@ -55,12 +55,12 @@ namespace Bradario.PotionMaker.GUI
 			// Missing stats are shown as a fresh default stats object rather than skipped.
 			stats = (stats ?? new EquipmentStats());
 			ReportBuilder report = new ReportBuilder();
-			report.Add(StringTable.GetString1259(), string.Format(StringTable.GetString44(), stats.B, item.A()));
-			report.Add(StringTable.GetString1115(), stats.c);
-			report.Add(StringTable.GetString1116(), stats.a);
-			report.Add(StringTable.GetString1117(), stats.d);
-			report.Add(StringTable.GetString1118(), stats.b);
-			report.Add(StringTable.GetString1119(), stats.C);
+			report.Add(StringTable.GetString1259(), string.Format(StringTable.GetString44(), stats.HighestLevel, item.A()));
+			report.Add(StringTable.GetString1115(), stats.Crafted);
+			report.Add(StringTable.GetString1116(), stats.Sold);
+			report.Add(StringTable.GetString1117(), stats.Maxed);
+			report.Add(StringTable.GetString1118(), stats.EnhanceSuccesses);
+			report.Add(StringTable.GetString1119(), stats.EnhanceFailures);
 			report.AppendLine();
 			report.Add(((IPotionItem)item).GetSummary());
 			return report.ToString();
@@ -71,9 +71,9 @@ namespace Bradario.PotionMaker.GUI
 			// Missing stats are shown as a fresh default stats object rather than skipped.
 			stats = (stats ?? new CompanionStats());
 			ReportBuilder report = new ReportBuilder();
-			report.Add(StringTable.GetString1260(), stats.bsm);
-			report.Add(StringTable.GetString1113(), stats.a);
-			report.Add(StringTable.GetString1114(), stats.B);
+			report.Add(StringTable.GetString1260(), stats.AmountAdded);
+			report.Add(StringTable.GetString1113(), stats.Accepted);
+			report.Add(StringTable.GetString1114(), stats.Rejected);
 			report.Add(StringTable.GetString1261(), (int)item.bus);
 			report.AddWithCulture(StringTable.GetString1262(), ((Costume)item.A()).GetName());
 			return report.ToString();

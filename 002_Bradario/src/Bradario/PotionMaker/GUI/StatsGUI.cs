@@ -64,15 +64,15 @@ namespace Bradario.PotionMaker.GUI
             builder.Add(StringTable.GetString1110(), stats.StartedAt);
             builder.Add(StringTable.GetString1111(), stats.EndedAt);
             builder.Add(StringTable.GetString1112(), stats.TotalCountAB());
-            builder.Add(StringTable.GetString1113(), stats.SlotValueSum());
-            builder.Add(StringTable.GetString1114(), stats.SlotSecondSum());
-            builder.Add(StringTable.GetString1115(), stats.PageFifthSum());
-            builder.Add(StringTable.GetString1116(), stats.PageSecondSum());
-            builder.Add(StringTable.GetString1117(), stats.PageSeventhSum());
-            builder.Add(StringTable.GetString1118(), stats.PageThirdSum());
-            builder.Add(StringTable.GetString1119(), stats.PageFourthSum());
-            builder.Add(StringTable.GetString1120(), stats.CountE);
-            builder.Add(StringTable.GetString1121(), stats.CountF);
+            builder.Add(StringTable.GetString1113(), stats.TotalAccepted());
+            builder.Add(StringTable.GetString1114(), stats.TotalRejected());
+            builder.Add(StringTable.GetString1115(), stats.TotalCrafted());
+            builder.Add(StringTable.GetString1116(), stats.TotalSold());
+            builder.Add(StringTable.GetString1117(), stats.TotalMaxed());
+            builder.Add(StringTable.GetString1118(), stats.TotalEnhanceSuccesses());
+            builder.Add(StringTable.GetString1119(), stats.TotalEnhanceFailures());
+            builder.Add(StringTable.GetString1120(), stats.QuestsCompleted);
+            builder.Add(StringTable.GetString1121(), stats.QuestsFailed);
             builder.AppendLine();
             // The canvas is cached once found. With no parent canvas the last two lines are left
             // out, and the lookup runs again on the next refresh.

@@ -170,7 +170,7 @@ namespace Bindings
     {
         public static string GetName(this AchievementDefinition definition)
         {
-            return definition.bsu;
+            return definition.PlatformId;
         }
     }
 }

@@ -93,7 +93,7 @@ namespace App.Engine.Model
 
 		private EquipmentStats stats;
 
-		private Claim2 claim;
+		private Claim claim;
 
 		private EventHandler<ContributedEventArgs> contributed;
 
@@ -165,17 +165,17 @@ namespace App.Engine.Model
 				site = city;
 				if (site != null)
 				{
-					stats = site.Clock.GetOrAddPage(source);
-					stats.cap++;
-					stats.B = Math.Max(stats.B, source.bvd);
+					stats = site.Clock.GetOrAddEquipmentStats(source);
+					stats.Made++;
+					stats.HighestLevel = Math.Max(stats.HighestLevel, source.bvd);
 					// Both checks can match: when A() is 1, c and d are both incremented.
 					if (source.bvd == 1)
 					{
-						stats.c++;
+						stats.Crafted++;
 					}
 					if (source.bvd == source.A())
 					{
-						stats.d++;
+						stats.Maxed++;
 					}
 				}
 				else
@@ -228,8 +228,8 @@ namespace App.Engine.Model
 		{
 			if (Contribute(unit))
 			{
-				CompanionStats companionStats = Cell().Clock.FindSlot(unit);
-				companionStats.a++;
+				CompanionStats companionStats = Cell().Clock.FindCompanionStats(unit);
+				companionStats.Accepted++;
 			}
 		}
 
@@ -237,8 +237,8 @@ namespace App.Engine.Model
 		{
 			if (Contribute(unit))
 			{
-				CompanionStats companionStats = Cell().Clock.FindSlot(unit);
-				companionStats.B++;
+				CompanionStats companionStats = Cell().Clock.FindCompanionStats(unit);
+				companionStats.Rejected++;
 			}
 		}
 
@@ -249,7 +249,7 @@ namespace App.Engine.Model
 		private bool Contribute(Companion unit)
 		{
 			amount += (CoinAmount)unit.B;
-			Cell().Clock.GetOrAddSlot(unit).bsm += (CoinAmount)unit.B;
+			Cell().Clock.GetOrAddCompanionStats(unit).AmountAdded += (CoinAmount)unit.B;
 			if (this.contributed != null)
 			{
 				this.contributed(this, ContributedEventArgs.Create(unit));
@@ -261,7 +261,7 @@ namespace App.Engine.Model
 		/// Only one claim may be open. A second Begin throws until Commit or Cancel clears it.
 		/// Beginning fires before the claim exists, and begun fires after.
 		/// </summary>
-		public Claim2 Begin()
+		public Claim Begin()
 		{
 			if (claim != null)
 			{
@@ -275,7 +275,7 @@ namespace App.Engine.Model
 			{
 				this.beginning(this, EventArgs.Empty);
 			}
-			claim = new Claim2(this);
+			claim = new Claim(this);
 			if (this.begun != null)
 			{
 				this.begun(this, EventArgs.Empty);
@@ -283,7 +283,7 @@ namespace App.Engine.Model
 			return claim;
 		}
 
-		private void Resolve(Claim2 use)
+		private void Resolve(Claim use)
 		{
 			if (claim != use)
 			{
@@ -306,7 +306,7 @@ namespace App.Engine.Model
 			if (MoneyCodec.Roll(Cell().Rng, chance))
 			{
 				Cell().Policies.PeekAmountByTier(SlotIndex.Alias3, Source().bve);
-				stats.b++;
+				stats.EnhanceSuccesses++;
 				Equipment next = source.B();
 				Assignment upgraded = new Assignment(this, next);
 				if (this.transferred != null)
@@ -331,7 +331,7 @@ namespace App.Engine.Model
 					{
 						this.resulted(this, new ResultEventArgs(true));
 					}
-					stats.C++;
+					stats.EnhanceFailures++;
 				}
 				else
 				{
@@ -343,7 +343,7 @@ namespace App.Engine.Model
 					{
 						Cell().Services.Reset();
 					}
-					stats.C++;
+					stats.EnhanceFailures++;
 					Cell().Transport = null;
 				}
 			}
@@ -356,10 +356,10 @@ namespace App.Engine.Model
 		/// </summary>
 		public void Produce()
 		{
-			stats.a++;
+			stats.Sold++;
 			if (Source().bvd == 1)
 			{
-				stats.D++;
+				stats.SoldAtLevelOne++;
 			}
 			CoinAmount earned = Amount();
 			// The bonus is worked out from the base earnings before the services multiplier, then
@@ -403,7 +403,7 @@ namespace App.Engine.Model
 			{
 				return;
 			}
-			Cell().ActiveMission.a(Source(), amount);
+			Cell().ActiveMission.Deliver(Source(), amount);
 			Cell().Transport = null;
 		}
 
@@ -482,13 +482,13 @@ namespace App.Engine.Model
 		/// <summary>
 		/// Handle for one attempt. It stays valid only while the owner's claim is this same object.
 		/// </summary>
-		public sealed class Claim2
+		public sealed class Claim
 		{
 			public readonly Assignment Owner;
 
 			public readonly CityModel Site;
 
-			public Claim2(Assignment owner)
+			public Claim(Assignment owner)
 			{
 				Owner = owner;
 				Site = owner.site;

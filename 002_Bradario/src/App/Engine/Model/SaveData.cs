@@ -34,11 +34,11 @@ namespace App.Engine.Model
         public int CountC;
         public int CountD;
 
-        public int CountE;
-        public int CountF;
-        public int CountG;
-        public int CountH;
-        public int CountI;
+        public int QuestsCompleted;
+        public int QuestsFailed;
+        public int TutorialStep;
+        public int ExplorationsStarted;
+        public int ExplorationsCompleted;
 
         public int CountJ;
         public int CountK;
@@ -71,9 +71,9 @@ namespace App.Engine.Model
             CountB = reader.ReadInt32();
             CountC = reader.ReadInt32();
             CountD = reader.ReadInt32();
-            CountE = reader.ReadInt32();
-            CountF = reader.ReadInt32();
-            CountG = reader.ReadInt32();
+            QuestsCompleted = reader.ReadInt32();
+            QuestsFailed = reader.ReadInt32();
+            TutorialStep = reader.ReadInt32();
 
             StartBinary = (BinaryDateTime)0L;
             LastBinary = (BinaryDateTime)0L;
@@ -115,12 +115,12 @@ namespace App.Engine.Model
             CountB = reader.ReadInt32();
             CountC = reader.ReadInt32();
             CountD = reader.ReadInt32();
-            CountE = reader.ReadInt32();
-            CountF = reader.ReadInt32();
-            CountG = reader.ReadInt32();
+            QuestsCompleted = reader.ReadInt32();
+            QuestsFailed = reader.ReadInt32();
+            TutorialStep = reader.ReadInt32();
 
-            CountH = reader.ReadInt32();
-            CountI = reader.ReadInt32();
+            ExplorationsStarted = reader.ReadInt32();
+            ExplorationsCompleted = reader.ReadInt32();
             CountJ = reader.ReadInt32();
             CountK = reader.ReadInt32();
             CountL = reader.ReadInt32();
@@ -148,54 +148,54 @@ namespace App.Engine.Model
             return CountC + CountD;
         }
 
-        public long TotalValue()
+        public long TotalOrders()
         {
-            return SlotValueSum() + SlotSecondSum();
+            return TotalAccepted() + TotalRejected();
         }
 
-        public long SlotValueSum()
+        public long TotalAccepted()
         {
-            return SumSlots(x => x.a);
+            return SumCompanionStats(x => x.Accepted);
         }
 
-        public long SlotSecondSum()
+        public long TotalRejected()
         {
-            return SumSlots(x => x.B);
+            return SumCompanionStats(x => x.Rejected);
         }
 
-        public long PageFirstSum()
+        public long TotalMade()
         {
-            return SumPages(x => x.cap);
+            return SumEquipmentStats(x => x.Made);
         }
 
-        public long PageSecondSum()
+        public long TotalSold()
         {
-            return SumPages(x => x.a);
+            return SumEquipmentStats(x => x.Sold);
         }
 
-        public long PageThirdSum()
+        public long TotalEnhanceSuccesses()
         {
-            return SumPages(x => x.b);
+            return SumEquipmentStats(x => x.EnhanceSuccesses);
         }
 
-        public long PageFourthSum()
+        public long TotalEnhanceFailures()
         {
-            return SumPages(x => x.C);
+            return SumEquipmentStats(x => x.EnhanceFailures);
         }
 
-        public long PageFifthSum()
+        public long TotalCrafted()
         {
-            return SumPages(x => x.c);
+            return SumEquipmentStats(x => x.Crafted);
         }
 
-        public long PageSixthSum()
+        public long TotalSoldAtLevelOne()
         {
-            return SumPages(x => x.D);
+            return SumEquipmentStats(x => x.SoldAtLevelOne);
         }
 
-        public long PageSeventhSum()
+        public long TotalMaxed()
         {
-            return SumPages(x => x.d);
+            return SumEquipmentStats(x => x.Maxed);
         }
 
         /// <summary>
@@ -258,10 +258,10 @@ namespace App.Engine.Model
         /// </summary>
         public long ComputeRate()
         {
-            long divisor = PageSecondSum();
+            long divisor = TotalSold();
             if (divisor > 0L)
             {
-                return (long)(SlotValueSum() / (double)(ElapsedHours() + 1L) * (PageFifthSum() / (double)divisor));
+                return (long)(TotalAccepted() / (double)(ElapsedHours() + 1L) * (TotalCrafted() / (double)divisor));
             }
             return 0;
         }
@@ -272,10 +272,10 @@ namespace App.Engine.Model
         /// </summary>
         public long ComputeYield()
         {
-            long divisor = PageFifthSum();
+            long divisor = TotalCrafted();
             if (divisor > 0L)
             {
-                return (long)(PageThirdSum() / (double)divisor * PageSeventhSum());
+                return (long)(TotalEnhanceSuccesses() / (double)divisor * TotalMaxed());
             }
             return 0;
         }
@@ -283,17 +283,17 @@ namespace App.Engine.Model
         /// <summary>
         /// Returns the live dictionary, so changes made by callers go straight into the saved data.
         /// </summary>
-        public IDictionary<int, CompanionStats> GetSlots()
+        public IDictionary<int, CompanionStats> GetCompanionStats()
         {
             return companionStats;
         }
 
-        public IDictionary<int, EquipmentStats> GetPages()
+        public IDictionary<int, EquipmentStats> GetEquipmentStats()
         {
             return equipmentStats;
         }
 
-        public int PageAndSlotCount()
+        public int StatsCount()
         {
             return equipmentStats.Count + companionStats.Count;
         }
@@ -324,12 +324,12 @@ namespace App.Engine.Model
             return count;
         }
 
-        public int CountQualifying()
+        public int CountMaxedPotions()
         {
-            return IdConverter.A().Count(IsPageExpired);
+            return IdConverter.A().Count(IsMaxed);
         }
 
-        public int CountAllEntries()
+        public int CountPotions()
         {
             return IdConverter.A().Length;
         }
@@ -346,12 +346,12 @@ namespace App.Engine.Model
             writer.Write(CountB);
             writer.Write(CountC);
             writer.Write(CountD);
-            writer.Write(CountE);
-            writer.Write(CountF);
-            writer.Write(CountG);
+            writer.Write(QuestsCompleted);
+            writer.Write(QuestsFailed);
+            writer.Write(TutorialStep);
 
-            writer.Write(CountH);
-            writer.Write(CountI);
+            writer.Write(ExplorationsStarted);
+            writer.Write(ExplorationsCompleted);
             writer.Write(CountJ);
             writer.Write(CountK);
             writer.Write(CountL);
@@ -368,12 +368,12 @@ namespace App.Engine.Model
             CollectionIO.WriteDictionary<int, EquipmentStats>(writer, equipmentStats, (w, key) => w.Write(key), (w, value) => CollectionIO.Write(w, (IBinaryWritable)value));
         }
 
-        public EquipmentStats FindPage(Equipment equipment)
+        public EquipmentStats FindEquipmentStats(Equipment equipment)
         {
             return Dictionaries.GetOrDefault(equipmentStats, equipment.bvc, null);
         }
 
-        public CompanionStats FindSlot(Companion companion)
+        public CompanionStats FindCompanionStats(Companion companion)
         {
             return Dictionaries.GetOrDefault(companionStats, companion.buq, null);
         }
@@ -382,7 +382,7 @@ namespace App.Engine.Model
         /// Keyed by equipment.bvc, the same key FindPage uses. A missing entry is created empty and
         /// stored before it is returned.
         /// </summary>
-        public EquipmentStats GetOrAddPage(Equipment equipment)
+        public EquipmentStats GetOrAddEquipmentStats(Equipment equipment)
         {
             EquipmentStats stats = null;
             if (equipmentStats.TryGetValue(equipment.bvc, out stats) == false)
@@ -393,7 +393,7 @@ namespace App.Engine.Model
             return stats;
         }
 
-        public CompanionStats GetOrAddSlot(Companion companion)
+        public CompanionStats GetOrAddCompanionStats(Companion companion)
         {
             CompanionStats stats = null;
             if (companionStats.TryGetValue(companion.buq, out stats) == false)
@@ -407,34 +407,34 @@ namespace App.Engine.Model
         /// <summary>
         /// True only when an entry exists and its B is at least equipment.bvd.
         /// </summary>
-        public bool IsPageAvailable(Equipment equipment)
+        public bool HasReachedLevel(Equipment equipment)
         {
-            EquipmentStats stats = FindPage(equipment);
-            return stats != null && !(equipment.bvd > stats.B);
+            EquipmentStats stats = FindEquipmentStats(equipment);
+            return stats != null && !(equipment.bvd > stats.HighestLevel);
         }
-        public bool IsKeyValid(int key)
+        public bool HasReachedKey(int key)
         {
-            return HasLevel(Equipment.A(key), Equipment.a(key));
+            return HasReachedLevel(Equipment.A(key), Equipment.a(key));
         }
         /// <summary>
         /// Both id and level come from splitting one key in IsKeyValid.
         /// </summary>
-        bool HasLevel(int id, int level)
+        bool HasReachedLevel(int id, int level)
         {
             EquipmentStats stats = Dictionaries.GetOrDefault(equipmentStats, id, null);
-            return stats != null && !(level > stats.B);
+            return stats != null && !(level > stats.HighestLevel);
         }
-        public bool HasSlot(Companion companion)
+        public bool HasCompanionStats(Companion companion)
         {
             return companionStats.ContainsKey(companion.buq);
         }
         /// <summary>
         /// True only when an entry exists and its B is at least equipment.A().
         /// </summary>
-        public bool IsPageExpired(Equipment equipment)
+        public bool IsMaxed(Equipment equipment)
         {
-            EquipmentStats stats = FindPage(equipment);
-            return stats != null && !(stats.B < equipment.A());
+            EquipmentStats stats = FindEquipmentStats(equipment);
+            return stats != null && !(stats.HighestLevel < equipment.A());
         }
 
         public bool IsSlotBlocked(Companion companion)
@@ -444,7 +444,7 @@ namespace App.Engine.Model
         /// <summary>
         /// Sums into a long so that adding many int values cannot overflow the total.
         /// </summary>
-        long SumSlots(Func<CompanionStats, int> selector)
+        long SumCompanionStats(Func<CompanionStats, int> selector)
         {
             long total = 0;
             foreach (var stats in companionStats.Values)
@@ -453,7 +453,7 @@ namespace App.Engine.Model
             }
             return total;
         }
-        long SumPages(Func<EquipmentStats, int> selector)
+        long SumEquipmentStats(Func<EquipmentStats, int> selector)
         {
             long total = 0;
             foreach (var stats in equipmentStats.Values)
@@ -469,20 +469,20 @@ namespace Bindings
 {
     public sealed class IntervalEventArgs : EventArgs
     {
-        public readonly CoinAmount Start;
-        public readonly CoinAmount Length;
-        public readonly bool IsClosed;
+        public readonly CoinAmount BaseAmount;
+        public readonly CoinAmount Bonus;
+        public readonly bool IsMultiplied;
 
-        public IntervalEventArgs(CoinAmount start, CoinAmount length, bool isClosed)
+        public IntervalEventArgs(CoinAmount baseAmount, CoinAmount bonus, bool isMultiplied)
         {
-            Start = start;
-            Length = length;
-            IsClosed = isClosed;
+            BaseAmount = baseAmount;
+            Bonus = bonus;
+            IsMultiplied = isMultiplied;
         }
 
         public CoinAmount End()
         {
-            return Start + Length;
+            return BaseAmount + Bonus;
         }
     }
 }
