@@ -153,7 +153,7 @@ namespace App.Billing {
 		}
 		
 		/// <summary>
-		/// A null product queues the id with an empty URL. A product whose purchase state is 0 goes
+		/// A null product queues the id with an empty URL. A product whose purchase count is 0 goes
 		/// to downloadFailed instead.
 		/// </summary>
 		public static void QueueDownload(string id, StoreProduct product = null) {
@@ -171,7 +171,7 @@ namespace App.Billing {
 		}
 		
 		/// <summary>
-		/// Returns null while downloads is unset or when product.f() is false. A null product is
+		/// Returns null while downloads is unset or when product.HasContent() is false. A null product is
 		/// read once downloads exists.
 		/// </summary>
 		public static DirectoryInfo GetDownloadDirectory(StoreProduct product) {
@@ -204,7 +204,7 @@ namespace App.Billing {
 		
 		/// <summary>
 		/// The handler keeps the manager and the flow so that a later successful setup can create
-		/// the download session. The A and C overloads are picked by delegate type.
+		/// the download manager. The A and C overloads are picked by delegate type.
 		/// </summary>
 		public static void WireCallbacks(PurchaseFlow purchaseFlow, PurchaseManager manager) {
 			SetupHandler handler = new SetupHandler();
@@ -263,8 +263,7 @@ namespace App.Billing {
 		
 		/// <summary>
 		/// On a static method, Synchronized locks the type. Without it, concurrent += and -= on
-		/// these delegate fields can drop a handler. The overloads are told apart only by the
-		/// handler's type.
+		/// these delegate fields can drop a handler.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public static void SubscribeSetupCompleted(Action<Mode> handler) {
@@ -429,13 +428,12 @@ namespace App.Billing {
 				if (succeeded || null != BillingFacade.setupCompleted) {
 					if (succeeded) {
 						BillingFacade.downloads = manager.CreateDownloadManager(purchaseFlow);
-						var downloadManager = BillingFacade.downloads;
 						// The cached delegate is reused, so later setups pass the same instance to
-						// AddProgressListener.
+						// AddFinishedListener.
 						if (completedHandler == null) {
 							completedHandler = new Action<string, string>(BillingFacade.SetupHandler.OnDownloadCompleted);
 						}
-						downloadManager.AddFinishedListener(completedHandler);
+						BillingFacade.downloads.AddFinishedListener(completedHandler);
 						// Delegates are immutable, so these pass the handlers subscribed at this
 						// moment. Handlers added to the facade afterwards never reach the download
 						// manager.

@@ -35,8 +35,8 @@ namespace App.Billing
 		}
 
 		/// <summary>
-		/// Adds the value mapped to the key in every currency entry that has it. Entries without
-		/// the key are left unchanged.
+		/// Adds to every currency the amount its entry maps the product id to. Currencies whose
+		/// entry lacks the product id are left unchanged.
 		/// </summary>
 		public void CreditProduct(string productId)
 		{
@@ -74,8 +74,7 @@ namespace App.Billing
 		{
 			decimal balance = this.GetBalance(currencyId);
 			bool result;
-			bool flag = balance - amount >= 0m;
-			if (flag)
+			if (balance - amount >= 0m)
 			{
 				this.store.SetInt(this.GetKey(currencyId), (int)(balance - amount));
 				result = true;

@@ -198,7 +198,7 @@ namespace App.Billing {
                 this.DeleteDirectoryIfExists(this.GetExtractPath(id));
                 Directory.CreateDirectory(this.GetExtractPath(id));
                 using (FileStream archive = new FileStream(this.GetArchivePath(id), FileMode.Open)) {
-                    ZipExtractor.ExtractZip((Stream)archive, this.GetExtractPath(id));
+                    ZipExtractor.ExtractZip(archive, this.GetExtractPath(id));
                 }
 
                 logger.Log(StringTable.GetString46());

@@ -118,7 +118,7 @@ namespace App.Billing {
     }
     public interface IAnalyticsSink {
         /// <summary>
-        /// Parameters are optional; an empty list tracks only the event name.
+        /// Parameters are optional; an empty list posts to the url with no fields.
         /// </summary>
         void Post(String url, params FormField[] parameters);
     }

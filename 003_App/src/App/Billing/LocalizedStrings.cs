@@ -12,8 +12,7 @@ namespace App.Billing {
         }
 
         public string Localize(ChoiceKind error) {
-            String fallback = String.Format(StringTable.GetString57(), error);
-            return String.Format(StringTable.GetString58(), strings[error.ToString()].ToText(), fallback);
+            return String.Format(StringTable.GetString58(), strings[error.ToString()].ToText(), String.Format(StringTable.GetString57(), error));
         }
     }
 

@@ -8,7 +8,7 @@ namespace App.Billing
 
 	/// <summary>
 	/// Builds the store-specific purchase pipeline for the current platform. History, ownership
-	/// tracker, product config and wallet are created lazily and shared, so every flow from one
+	/// tracker, error strings and wallet are created lazily and shared, so every flow from one
 	/// manager works on the same instances.
 	/// </summary>
 	public class PurchaseManager
@@ -58,7 +58,7 @@ namespace App.Billing
 		public DownloadManager CreateDownloadManager(PurchaseFlow flow)
 		{
 			DownloadManager downloadManager = new DownloadManager(this.deviceInfo, this.store, new WebRequestClient(), this.logger, flow.a().A(), flow.a().F(), flow.a().e());
-			// The session is returned right away while its coroutine keeps running on the device's
+			// The download manager is returned right away while its coroutine keeps running on the device's
 			// behaviour, so callers get it before the work is done.
 			this.deviceInfo.StartCoroutine(downloadManager.RunDownloadLoop());
 			return downloadManager;

@@ -19,10 +19,9 @@ namespace App.Billing {
 				root += Path.DirectorySeparatorChar;
 			}
 			while (nextEntry != null) {
-				string name = nextEntry.Name;
 				// Combining with targetDirectory rather than root still matches, because
 				// GetFullPath resolves both against the current directory.
-				string targetPath = Path.Combine(targetDirectory, name);
+				string targetPath = Path.Combine(targetDirectory, nextEntry.Name);
 				if (!ZipExtractor.IsWithin(root, targetPath)) {
 					nextEntry = zipInputStream.GetNextEntry();
 					continue;
@@ -43,8 +42,7 @@ namespace App.Billing {
 		}
 
 		private static bool IsWithin(string root, string path) {
-			string full = Path.GetFullPath(path);
-			return full.StartsWith(root, StringComparison.Ordinal);
+			return Path.GetFullPath(path).StartsWith(root, StringComparison.Ordinal);
 		}
 
 		private static void CopyStream(Stream input, Stream output, byte[] buffer) {

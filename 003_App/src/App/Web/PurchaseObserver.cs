@@ -17,7 +17,7 @@ namespace App.Web {
         }
 
         public void Initialize(IAlertSink callback) {
-            callback = callback;
+            this.callback = callback;
             if (restoreOnStart) {
                 callback.ReportError(ChoiceKind.Option13);
             }

@@ -9,7 +9,7 @@ namespace App.Web {
 		/// </summary>
 		public object Send(string url, Dictionary<string, string> headers) {
 			WWW result = new WWW(url, null, headers);
-			// Each request replaces lastResponse, so GetStoreData describes only the most recent
+			// Each request replaces lastResponse, so GetLastResponse describes only the most recent
 			// one.
 			this.lastResponse = new WebResponse(result);
 			return result;
