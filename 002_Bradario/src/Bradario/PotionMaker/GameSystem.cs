@@ -62,8 +62,7 @@ namespace Bradario.PotionMaker
             // tables.
             this.RegisterAssetLoader();
             this.InitializeStrings();
-            var configBuilder = new CloudPlatformConfig.Builder();
-            var config = configBuilder.Configure().Build();
+            var config = new CloudPlatformConfig.Builder().Configure().Build();
             CloudPlatform.Initialize(config);
             CloudPlatform.SetLogging(false);
             CloudPlatform.Activate();
@@ -85,7 +84,7 @@ namespace Bradario.PotionMaker
             Settings.AddLanguageChangedListener(this.ChangeLanguage);
             Settings.AddFullscreenChangedListener(this.ApplyFullScreenSettings);
             var city = SessionManager.Instance().State();
-            // The tutorial object is created only while CountG is below the resume step. Otherwise
+            // The tutorial object is created only while TutorialStep is below the resume step. Otherwise
             // the tutorial flags are switched off.
             if (city.Clock.TutorialStep < TutorialSystem.ResumeStepIndex)
             {
@@ -174,7 +173,6 @@ namespace Bradario.PotionMaker
             }
 
             // The callback gets the chosen button index, and only 0 quits.
-            Action<int> callback = this.QuitOptionFinished;
             Dialogs.ShowMessageBoxWithButtons(
                 Localizer.Get(StringTable.GetCachedString599()),
                 Localizer.Get(StringTable.GetCachedString600()),
@@ -182,7 +180,7 @@ namespace Bradario.PotionMaker
                 Localizer.Get(StringTable.GetString271()),
                 Direction.Up,
                 Direction.Down,
-                callback);
+                this.QuitOptionFinished);
         }
 
         public void SignIn()
@@ -242,9 +240,8 @@ namespace Bradario.PotionMaker
 
         private void WriteSave()
         {
-            var streamBytes = this.SerializeState(true);
             // Always the full state, base64-encoded because PlayerPrefs stores strings.
-            PlayerPrefs.SetString(SaveDataKey, Convert.ToBase64String(streamBytes));
+            PlayerPrefs.SetString(SaveDataKey, Convert.ToBase64String(this.SerializeState(true)));
             PlayerPrefs.Save();
         }
 
@@ -352,12 +349,11 @@ namespace Bradario.PotionMaker
             var hour = startedLocalTime.Hour;
             var minute = startedLocalTime.Minute;
             var second = startedLocalTime.Second;
-            Action callback = Dialogs.ShowPotionDialog;
             Dialogs.ShowMessageBox(
                 Localizer.Get(StringTable.GetString346()),
                 string.Format(StringTable.GetCachedString605(), year, month, day, hour, minute, second),
                 null,
-                callback);
+                Dialogs.ShowPotionDialog);
         }
 
         private void OnPlayerDataOnGameCenterFailure(object sender, EventArgs eventArgs)

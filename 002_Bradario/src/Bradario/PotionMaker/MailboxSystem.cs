@@ -141,8 +141,7 @@ namespace Bradario.PotionMaker
             var network = NetworkService.Instance();
 
             // The server takes ids as uint, so each int id is cast.
-            var request = new ClaimItemRequest(network.CreateClientHeader(), new uint[] { (uint)mailLetter.Id });
-            network.Send(request, message =>
+            network.Send(new ClaimItemRequest(network.CreateClientHeader(), new uint[] { (uint)mailLetter.Id }), message =>
             {
                 GUI.Dialogs.CloseLoadingDialogs();
 

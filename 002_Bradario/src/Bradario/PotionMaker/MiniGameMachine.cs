@@ -625,8 +625,8 @@ namespace Bradario.PotionMaker
 					gameData.SetCounter(x.playCountCounterId, x.playRestrictionData.Current());
 					var param = new Dictionary<string, JsonValue>
 					{
-						{StringTable.GetString1150(), (JsonValue) gameData.StorageCapacity},
-						{StringTable.GetString1151(), (JsonValue) x.recoveryCost}
+						{StringTable.GetString1150(), gameData.StorageCapacity},
+						{StringTable.GetString1151(), x.recoveryCost}
 					};
 					gameData.Statistics.AppendWithValue(ErrorDomain.MiniGameCountChange, new JsonValue(param));
 					GameSystem.GetInstance().SaveNow();
@@ -755,8 +755,8 @@ namespace Bradario.PotionMaker
 					gameData.SetCounter(timestampId, newTimestamp);
 					var param = new Dictionary<string, JsonValue>
 					{
-						{StringTable.GetString296(), (JsonValue) timestampId},
-						{StringTable.GetString234(), (JsonValue) newTimestamp}
+						{StringTable.GetString296(), timestampId},
+						{StringTable.GetString234(), newTimestamp}
 					};
 					gameData.Statistics.AppendWithValue(ErrorDomain.ModifyTimestamp, new JsonValue(param));
 				}
@@ -914,7 +914,7 @@ namespace Bradario.PotionMaker
 			{
 				/// <summary>
 				/// Duration is in seconds and Pause is the wait between calls, where 0 means every
-				/// frame. A null callback marks a plain delay.
+				/// frame. A null Callback marks a plain delay.
 				/// </summary>
 				public readonly float Duration;
 				public readonly float Pause;

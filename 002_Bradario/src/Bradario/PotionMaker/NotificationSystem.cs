@@ -52,7 +52,7 @@ namespace Bradario.PotionMaker
             AndroidNotifier.CancelNotification(notificationId);
         }
         /// <summary>
-        /// Runs only while IsShadowsEnabled is on. Among crops not yet ready it picks the one with
+        /// Runs only while IsGameNotificationEnabled is on. Among crops not yet ready it picks the one with
         /// the smallest plant time, which is the completion time, so the first to become ready. If
         /// no crop is pending, nothing is scheduled.
         /// </summary>

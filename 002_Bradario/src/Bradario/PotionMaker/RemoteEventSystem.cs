@@ -23,9 +23,9 @@ namespace Bradario.PotionMaker
         private readonly static int SlotCount = 4;
 
         /// <summary>
-        /// Always returns ReadDataCount entries. An empty or missing pref gives all nulls, and a
+        /// Always returns SlotCount entries. An empty or missing pref gives all nulls, and a
         /// shorter array leaves the remaining entries null. The stored array must not hold more
-        /// than ReadDataCount elements.
+        /// than SlotCount elements.
         /// </summary>
         private static string[] ReadSlots()
         {
@@ -49,8 +49,7 @@ namespace Bradario.PotionMaker
         {
             if(slots != null)
             {
-                var json = new JsonValue(from i in slots select ToJsonValue(i)).ToString();
-                PlayerPrefs.SetString(SlotsKey, json);
+                PlayerPrefs.SetString(SlotsKey, new JsonValue(from i in slots select ToJsonValue(i)).ToString());
             }
             else
             {
@@ -74,8 +73,7 @@ namespace Bradario.PotionMaker
             bundleLoader = new CoroutineRunner(this);
             // Paired with the removal in OnDestroy, and the same holds for the crop handler below.
             MailboxSystem.Loaded += OnMailboxLoaded;
-            var city = SessionManager.Instance().State();
-            city.Environment.Changed(OnCropChanged);
+            SessionManager.Instance().State().Environment.Changed(OnCropChanged);
         }
         [Lifecycle]
         private void Start()
@@ -94,8 +92,7 @@ namespace Bradario.PotionMaker
             }
             bundleLoader.Stop();
             MailboxSystem.Loaded -= OnMailboxLoaded;
-            var city = SessionManager.Instance().State();
-            city.Environment.RemoveChanged(OnCropChanged);
+            SessionManager.Instance().State().Environment.RemoveChanged(OnCropChanged);
         }
 
         public void Refresh() { bundleLoader.Start(LoadBundles()); }
@@ -106,7 +103,7 @@ namespace Bradario.PotionMaker
         }
         /// <summary>
         /// Copies each notification mail's payload into the slot its Slot names. Slots outside
-        /// 0..ReadDataCount-1 are skipped, and a stored null compares as empty. Slots are saved and
+        /// 0..SlotCount-1 are skipped, and a stored null compares as empty. Slots are saved and
         /// bundles reloaded only when at least one slot differs.
         /// </summary>
         private void OnMailboxLoaded(object sender, EventArgs e)
@@ -135,7 +132,7 @@ namespace Bradario.PotionMaker
             }
         }
         /// <summary>
-        /// Every Quantities entry of a General offer that equals the changed crop's flowchart id
+        /// Every TargetIds entry of a General offer that equals the changed crop's definition id
         /// advances that offer by 1 if it is available. An id listed twice advances it twice.
         /// </summary>
         private void OnCropChanged(object sender, CropEventArgs e)

@@ -17,7 +17,7 @@ using Callbacks;
 namespace Bradario.PotionMaker
 {
 	/// <summary>
-	/// Runs the first-run tutorial as numbered steps. The current step is kept in Clock.CountG and
+	/// Runs the first-run tutorial as numbered steps. The current step is kept in Clock.TutorialStep and
 	/// saved on every transition, so a restart resumes at the saved step.
 	/// </summary>
 	public sealed class TutorialSystem : MonoBehaviour
@@ -65,13 +65,12 @@ namespace Bradario.PotionMaker
 		[Lifecycle]
 		void Start()
 		{
-			// Paths passed to GetRootRectTransform are resolved from this canvas, looked up
+			// Paths passed to GetRootComponent are resolved from this canvas, looked up
 			// through the parent's ancestors.
 			canvasTransform = transform.parent.GetComponentInParent<Canvas>().transform;
 
-			// Resumes from the saved step. A new game resumes at whatever value CountG holds.
-			int lastTutorialIndex = SessionManager.Instance().State().Clock.TutorialStep;
-			Transition(lastTutorialIndex);
+			// Resumes from the saved step. A new game resumes at whatever value TutorialStep holds.
+			Transition(SessionManager.Instance().State().Clock.TutorialStep);
 		}
 
 		[Lifecycle]
@@ -185,10 +184,9 @@ namespace Bradario.PotionMaker
 						.AddCardsChangedListener((EventHandler)Bridge(delegate {
 						cardTapCount++;
 						// Advances after five sideboard changes and rewrites the message with the
-						// running count. molishTabCount is never reset in this class.
+						// running count. cardTapCount is never reset in this class.
 						int requiredCount = 5;
-						string message = GetIndexText(tutorialIndex) + string.Format(StringTable.GetCachedString581(), cardTapCount, requiredCount);
-						godMessageText.text = message;
+						godMessageText.text = GetIndexText(tutorialIndex) + string.Format(StringTable.GetCachedString581(), cardTapCount, requiredCount);
 						if (cardTapCount >= requiredCount) {
 							Transition();
 						}
@@ -360,8 +358,8 @@ namespace Bradario.PotionMaker
 		}
 
 		/// <summary>
-		/// isBlocking true turns the blocker off and false turns it on, because the blocker is set
-		/// to !blockInput.
+		/// hideBlocker true turns the blocker off and false turns it on, because the blocker is set
+		/// to !hideBlocker.
 		/// </summary>
 		void SetFocus(int x, int y, int width, int height, string text, Speaker speaker, bool hideBlocker)
 		{

@@ -47,8 +47,7 @@ namespace Bradario.PotionMaker
 		[Lifecycle]
 		void Start()
 		{
-			var city = SessionManager.Instance().State();
-			city.TierChanged += SpeakerChanged;
+			SessionManager.Instance().State().TierChanged += SpeakerChanged;
 			SpeakerChanged(this, EventArgs.Empty);
 		}
 
@@ -69,12 +68,9 @@ namespace Bradario.PotionMaker
 				Destroy(currentCharacter.gameObject);
 			}
 
-			var city = SessionManager.Instance().State();
-			var assetObject = characters[city.Tier.bur];
-			var instance = (GameObject)Instantiate(assetObject);
-			var instanceTransform = instance.transform;
+			var instance = (GameObject)Instantiate(characters[SessionManager.Instance().State().Tier.bur]);
 			// false keeps the prefab's local position, rotation and scale under this transform.
-			instanceTransform.SetParent(transform, false);
+			instance.transform.SetParent(transform, false);
 
 			var newCharacter = instance.GetComponent<CharacterBehaviour>();
 			newCharacter.speechBubble = speechBubble;

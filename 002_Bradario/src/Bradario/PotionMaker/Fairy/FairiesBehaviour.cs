@@ -54,16 +54,13 @@ namespace Bradario.PotionMaker.Fairy
 
         void AddFairy(StockSlot slot)
         {
-            var prefab = fairyPrefabs[slot.GetItem().AssetKey];
-
-            var obj = (GameObject)Object.Instantiate(prefab);
+            var obj = (GameObject)Object.Instantiate(fairyPrefabs[slot.GetItem().AssetKey]);
             var behaviour = obj.GetComponent<FairyBehaviour>();
             behaviour.SetPosition(new Vector2(267f, -212f));
             behaviour.SetSlot(slot);
 
-            RectTransform rectTransform = obj.GetComponent<RectTransform>();
             // false keeps the prefab's local layout instead of preserving its world position.
-            rectTransform.SetParent(this.root, false);
+            obj.GetComponent<RectTransform>().SetParent(this.root, false);
             this.fairies.Add(behaviour);
             behaviour.PlayAnimations();
         }
@@ -74,7 +71,7 @@ namespace Bradario.PotionMaker.Fairy
             {
                 var fairy = this.fairies[i];
                 // Matches by reference and removes only the first fairy for the slot. An unknown
-                // slot changes nothing. The fairy leaves the list before C is called on it.
+                // slot changes nothing. The fairy leaves the list before Remove is called on it.
                 if (ReferenceEquals(fairy.GetSlot(), slot))
                 {
                     this.fairies.RemoveAt(i);

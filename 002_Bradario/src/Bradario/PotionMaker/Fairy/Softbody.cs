@@ -43,7 +43,7 @@ namespace Bradario.PotionMaker.Fairy
 				phase;
 
 			while( true ) {
-				// Phase d wraps into [0,1) every 1/speed seconds. For example, with speed 2 and
+				// The phase wraps into [0,1) every 1/speed seconds. For example, with speed 2 and
 				// 0.7 s elapsed, 1.4 % 1 gives 0.4.
 				phase = ((Time.time - startTime) * this.speed) % 1.0f;
 

@@ -18,7 +18,7 @@ namespace Bradario.PotionMaker.Fairy
 			{
 				// Progress 0 to 1 times 4π gives two full swings over 2 s, peaking at ±20 degrees;
 				// the right tail mirrors the left.
-				float angle = Mathf.Sin(timer.GetProgress() * 3.14159274f * 4f) * 20f;
+				float angle = Mathf.Sin(timer.GetProgress() * Mathf.PI * 4f) * 20f;
 				leftTailTransform.localRotation = Quaternion.Euler(0f, 0f, angle);
 				rightTailTransform.localRotation = Quaternion.Euler(0f, 0f, 0f - angle);
 				yield return null;

@@ -18,7 +18,7 @@ namespace Bradario.PotionMaker.Fairy
 			{
 				// 8π over the 0.6 s run gives four flaps of ±20 degrees, with the two wings
 				// turning in opposite directions.
-				float angle = Mathf.Sin(timer.GetProgress() * 3.14159274f * 8f) * 20f;
+				float angle = Mathf.Sin(timer.GetProgress() * Mathf.PI * 8f) * 20f;
 				leftWingTransform.localRotation = Quaternion.Euler(0f, 0f, 0f - angle);
 				rightWingTransform.localRotation = Quaternion.Euler(0f, 0f, angle);
 				yield return null;

@@ -170,7 +170,7 @@ public sealed class ArchiveGUI : DialogBase
 			break;
 		}
 		GameSystem.GetInstance ().SaveNow ();
-		// Stamps the date that Manager reads, so Manager stays false for the rest of this UTC day.
+		// Stamps the date that NotSavedToday reads, so NotSavedToday stays false for the rest of this UTC day.
 		PlayerPrefsDate.SetDate (StringTable.StringAt1029 (), System.DateTime.UtcNow);
 		this.gamerStatus = this.gamerStatus.WithArchiveDateNow ();
 		this.UpdateInformation ();

@@ -253,7 +253,7 @@ namespace Bradario.PotionMaker.GUI
         }
 
         /// <summary>
-        /// All four failure callbacks behave alike: result 0 opens the battle dialog, and any other
+        /// All four failure callbacks behave alike: result 0 opens the in-app products dialog, and any other
         /// result does nothing.
         /// </summary>
         private static void OnPurchaseFailedDialogEnded1(int result)

@@ -23,7 +23,7 @@ namespace Bradario.PotionMaker.GUI
 
             foreach (CostumeReward costume in Goods.A().Where(c => city.Tier.A(c)).OrderBy(this.GetSortKey))
             {
-                var cell = (GameObject)Instantiate(this.costumePrefab);
+                var cell = Instantiate(this.costumePrefab);
                 cell.transform.SetParent(this.containerTransform, false);
                 cell.GetComponent<CostumeGUI>().SetCostume(costume);
                 yield return null;

@@ -29,7 +29,7 @@ namespace Bradario.PotionMaker.GUI
         private void Start()
         {
             // For a state whose Id is 0, the message box closes this dialog and opens the
-            // calendar. The confirm button is greyed and disabled, so no code can be sent.
+            // archive (save) dialog. The confirm button is greyed and disabled, so no code can be sent.
             if (SessionManager.Instance().State().Id == 0)
             {
                 Dialogs.ShowMessageBox(Localizer.Get(StringTable.GetString346()), Localizer.Get(StringTable.StringAt1042()), Localizer.Get(StringTable.GetCachedString530()),
@@ -60,7 +60,7 @@ namespace Bradario.PotionMaker.GUI
 
                 var switcher = MessageSwitch.Switch(message);
                 // Only a WrapperMessage applies the snapshot, logs the code, shows the gifts,
-                // saves and clears the input. Any other reply goes to the session's default
+                // saves and clears the input. Any other reply goes to the service's default
                 // handler.
                 switcher.Case<WrapperMessage>(delegate (WrapperMessage packet) {
                     var city = SessionManager.Instance().State();

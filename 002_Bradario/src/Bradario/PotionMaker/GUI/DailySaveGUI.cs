@@ -17,8 +17,8 @@ namespace Bradario.PotionMaker.GUI
 		{
 			this._Transform = base.transform;
 
-			// The button only exists inside the in-game menu. Anywhere else it removes itself
-			// before its first Update.
+			// When today's save has already been uploaded (ArchiveGUI.NotSavedToday is false), the
+			// button removes itself before its first Update.
 			if( !ArchiveGUI.NotSavedToday ) {
 				Object.Destroy(base.gameObject);
 				return;

@@ -67,9 +67,8 @@ namespace Bradario.PotionMaker.GUI {
         }
 
         private DialogBase Show(GameObject dialog) {
-            GameObject instance = (GameObject) Instantiate(dialog);
-            // This local shadows the field: here it is the new dialog's transform, and the
-            // container is reached through this.hostTransform.
+            GameObject instance = Instantiate(dialog);
+            // The container is reached through this.hostTransform.
             Transform dialogTransform = instance.transform;
             DialogBase behaviour = instance.GetComponent<DialogBase>();
             // Set before the dialog is activated, so the dialog can reach its manager to close
@@ -449,7 +448,7 @@ namespace Bradario.PotionMaker.GUI {
         }
 
         /// <summary>
-        /// Range and count errors open a two-button box whose callback can open the battle dialog.
+        /// Range and count errors open a two-button box whose callback can open the in-app products dialog.
         /// State errors use a fixed header with the reason as message. Any other error uses the
         /// translated reason as header, and the reason with a suffix as its message key.
         /// </summary>
@@ -549,7 +548,7 @@ namespace Bradario.PotionMaker.GUI {
         }
 
         /// <summary>
-        /// Handle 0 opens the battle dialog. Any other handle only closes the notice.
+        /// Handle 0 opens the in-app products dialog. Any other handle only closes the notice.
         /// </summary>
         private static void OnRangeNoticeClosed(int aHandle) {
             if (aHandle == 0) {
@@ -558,7 +557,7 @@ namespace Bradario.PotionMaker.GUI {
         }
 
         /// <summary>
-        /// Same rule as OnRangeNoticeClosed: handle 0 opens the battle dialog.
+        /// Same rule as OnRangeNoticeClosed: handle 0 opens the in-app products dialog.
         /// </summary>
         private static void OnCountNoticeClosed(int aHandle) {
             if (aHandle == 0) {

@@ -246,7 +246,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 			enhanceGaugeFill.color = new Color(0.0f, 1.0f, 1.0f);
 
 		// The duration depends on the success chance and the potion level; see
-		// CalculateMaxEnhanceSucessRateAnimationTime.
+		// CalculateEnhanceGaugeDuration.
 		Timer gaugeTimer = new Timer(CalculateEnhanceGaugeDuration(potion.NextPrice()));
 		if (!Settings.IsLowQualityEnabled())
 			enhancingFx.Play();
@@ -420,8 +420,8 @@ public sealed class EnhancementGUI : MonoBehaviour
 				CostumeReward candidate = candidates[index];
 				if (maxLevel != candidate.bui) continue;
 				if (city.HasUnlockedGood(candidate)) continue;
-				// Button 0 opens the pet dialog when the candidate's event type matches the
-				// player's tier; otherwise it opens the equipment dialog.
+				// Button 0 opens the costumes dialog when the candidate's event type matches the
+				// player's tier; otherwise it opens the characters dialog.
 				if (city.Tier.buq == candidate.bug)
 				{
 					Action<int> callback = res => { if (res == 0) Dialogs.ShowCostumesDialog(); };

@@ -26,7 +26,7 @@ namespace Bradario.PotionMaker.GUI
             {
                 if (zones.IsAvailable(definition))
                 {
-                    GameObject zoneObject = GameObject.Instantiate(explorableZonePrefab) as GameObject;
+                    GameObject zoneObject = GameObject.Instantiate(explorableZonePrefab);
                     zoneObject.transform.SetParent(zoneContainerTransform, false);
                     zoneObject.GetComponent<ExplorableZoneGUI>().Setup(zones.GetOrCreate(definition), explorer, explorationKind);
                 }
@@ -35,7 +35,7 @@ namespace Bradario.PotionMaker.GUI
 
         /// <summary>
         /// The running offer whose zones include this one, or null. An offer names its zones in
-        /// Quantities.
+        /// TargetIds.
         /// </summary>
         public static TimedOffer GetZoneOffer(r definition)
         {

@@ -17,7 +17,7 @@ namespace Bradario.PotionMaker.GUI
 {
     /// <summary>
     /// Confirmation dialog shown before sending an explorer to a zone. Show must run before the
-    /// send button is used, because the click handler reads the zone, explorer and style that Show
+    /// send button is used, because the click handler reads the zone, explorer and kind that Show
     /// stores.
     /// </summary>
     public class ExplorationReadyGUI : DialogBase
@@ -139,7 +139,7 @@ namespace Bradario.PotionMaker.GUI
             {
                 // This only adds children. ExplorationsGUI.SelectSlot clears the container before
                 // calling it.
-                GameObject rewardObject = GameObject.Instantiate(explorationRewardPrefab) as GameObject;
+                GameObject rewardObject = GameObject.Instantiate(explorationRewardPrefab);
                 RectTransform rewardTransform = rewardObject.transform as RectTransform;
                 rewardTransform.SetParent(rewardContainerTransform, false);
                 rewardObject.GetComponent<ExplorationRewardGUI>().Setup(explorationZone, reward, explorer);

@@ -65,7 +65,7 @@ namespace Bradario.PotionMaker.GUI
                 // only the chest and the chance.
                 if (rewardPrefab != null)
                 {
-                    GameObject rewardObject = GameObject.Instantiate(rewardPrefab) as GameObject;
+                    GameObject rewardObject = GameObject.Instantiate(rewardPrefab);
                     RectTransform rewardTransform = rewardObject.transform as RectTransform;
                     rewardTransform.SetParent(contentTransform, false);
                     rewardTransform.anchoredPosition = Vector2.zero;
@@ -106,7 +106,7 @@ namespace Bradario.PotionMaker.GUI
                 GameObject rewardPrefab = GetPrefab(explorationZone, itemReward);
                 if (rewardPrefab != null)
                 {
-                    GameObject rewardObject = GameObject.Instantiate(rewardPrefab) as GameObject;
+                    GameObject rewardObject = GameObject.Instantiate(rewardPrefab);
                     RectTransform rewardTransform = rewardObject.transform as RectTransform;
                     rewardTransform.SetParent(contentTransform, false);
                     rewardTransform.anchoredPosition = Vector2.zero;
@@ -193,7 +193,7 @@ namespace Bradario.PotionMaker.GUI
 
         /// <summary>
         /// Public and static so the chest icons and the reward cards pick the same sprite for a
-        /// reward. A reward that breaks the zone's streak (d) is rare and overrides the kind, and
+        /// reward. A reward that breaks the zone's streak (BreaksStreak) is rare and overrides the kind, and
         /// kinds other than 0 and 1 share the rare sprite.
         /// </summary>
         public static Sprite GetChestSprite(AssetDictionary chestSprites, RewardEntry itemReward)

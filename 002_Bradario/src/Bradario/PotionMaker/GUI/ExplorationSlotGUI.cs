@@ -59,7 +59,7 @@ namespace Bradario.PotionMaker.GUI
                 // over. It drops to 12 when the name is wider than the text rect.
                 nameText.fontSize = 18;
                 explorerImage.sprite = explorerSprites[exploration.GetSoil().GetDefinition().GetName()] as Sprite;
-                if (nameText.preferredWidth > ((Graphic)nameText).rectTransform.sizeDelta.x)
+                if (nameText.preferredWidth > nameText.rectTransform.sizeDelta.x)
                 {
                     nameText.fontSize = 12;
                 }

@@ -116,7 +116,7 @@ namespace Bradario.PotionMaker.GUI
         protected override void OnEnable()
         {
             base.OnEnable();
-            // -1 means nothing is selected, so Manager returns null and Refresh selects slot 0.
+            // -1 means nothing is selected, so SelectedExploration returns null and Refresh selects slot 0.
             selectedSlotIndex = -1;
 
             CityModel game = SessionManager.Instance().State();
@@ -217,7 +217,7 @@ namespace Bradario.PotionMaker.GUI
 
         public void SelectSlot(int index)
         {
-            // The handler is removed before the index changes, because Manager reads the index.
+            // The handler is removed before the index changes, because SelectedExploration reads the index.
             Crop currentExploration = SelectedExploration;
             if (currentExploration != null)
             {

@@ -49,7 +49,7 @@ namespace Bradario.PotionMaker.GUI
             // These are the Ids of fairies that registered offers can still reward. Hidden fairies
             // outside this list are skipped below.
             ICollection<int> existingFairies = GetExistingFairies();
-            // The sort key from GetItemSlot puts owned fairies ahead of unowned ones, with each
+            // The sort key from GetSortKey puts owned fairies ahead of unowned ones, with each
             // group in Id order.
             CityModel game = SessionManager.Instance().State();
 
@@ -64,7 +64,7 @@ namespace Bradario.PotionMaker.GUI
 
                 // 보유 여부에 따라 보유 페어리 또는 보유하지 않은 페어리를 나열합니다.
                 StockSlot item = game.Policies.FindByItem(fairy);
-                GameObject slot = (GameObject)Instantiate(itemSlotPrefab);
+                GameObject slot = Instantiate(itemSlotPrefab);
                 slot.GetComponent<FairySlotGUI>().Display(fairy, item);
                 yield return slot;
             }
@@ -81,15 +81,15 @@ namespace Bradario.PotionMaker.GUI
             // 등록된 제안에 토대해서
             foreach (TimedOffer offer in OfferRegistry.GetAll())
             {
-                // 그 제안에 속한 직업을 찾습니다.
+                // 그 제안에 속한 구역을 찾습니다.
                 foreach (int zoneId in offer.TargetIds)
                 {
                     r zone = T.A(zoneId);
-                    // Offer quantities can name jobs that T.A does not resolve, and those
+                    // Offer TargetIds can name zones that T.A does not resolve, and those
                     // are skipped.
                     if (zone == null) continue;
 
-                    // 그 직업에 드는 페어리 중에서
+                    // 그 구역에 드는 페어리 중에서
                     foreach (RewardEntry reward in zone.Rewards)
                     {
                         // 페어리 번호를 가져옵니다.

@@ -142,8 +142,8 @@ namespace Bradario.PotionMaker.GUI
             {
                 // The animation runs only for a positive levelUp below the level limit, and
                 // otherwise the final values are shown at once. Both runners are created before
-                // the coroutine starts, because ApplyLevelUp starts ApplyLight on
-                // levelUpAnimationTimer.
+                // the coroutine starts, because ApplyLevelUp starts PulseLevelText on
+                // levelPulseRunner.
                 levelPulseRunner = new CoroutineRunner(this);
                 levelUpRunner = new CoroutineRunner(this);
                 levelUpRunner.Start(ApplyLevelUp(item, levelUp));
@@ -296,13 +296,13 @@ namespace Bradario.PotionMaker.GUI
                         if (reward.CreateResult().Fairies.Any(f => f.Id == fairyId))
                         {
                             source = string.Format(StringTable.GetString1257(), Localizer.Get(StringTable.GetCachedString529()), zone.GetName());
-                            // break leaves only the inner loop, so the last job that rewards this
+                            // break leaves only the inner loop, so the last zone that rewards this
                             // fairy sets the source.
                             break;
                         }
                     }
                 }
-                // An unowned fairy that no job rewards gets an empty description.
+                // An unowned fairy that no zone rewards gets an empty description.
                 return !string.IsNullOrEmpty(source) ? Localizer.Format(StringTable.GetString1258(), new object[] { source }) : string.Empty;
             }
         }

@@ -130,7 +130,7 @@ namespace Bradario.PotionMaker.GUI
         private void OnCoinGained(object sender, IntervalEventArgs e)
         {
             myself.SetActive(true);
-            // e.Start is shown as the base amount and e.Length as the bonus.
+            // e.BaseAmount is shown as the base amount and e.Bonus as the bonus.
             animationRunner.Start(ShowGainedCoin(e.BaseAmount, e.Bonus));
         }
 

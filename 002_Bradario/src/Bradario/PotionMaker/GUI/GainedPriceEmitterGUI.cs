@@ -48,7 +48,7 @@ namespace Bradario.PotionMaker.GUI
             buffer = CardPool.Create(bufferTransform, prefab, 2);
             activeLabels = new List<GainedPriceGUI>(64);
             CityModel game = SessionManager.Instance().State();
-            // Hooks the current assignment now, and each later one through MaterialSynthesized.
+            // Hooks the current assignment now, and each later one through Game_AssignmentChanged.
             SetContext(game.Transport);
             game.TransportChanged += Game_AssignmentChanged;
         }

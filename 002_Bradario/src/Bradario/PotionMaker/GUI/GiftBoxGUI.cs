@@ -81,13 +81,13 @@ namespace Bradario.PotionMaker.GUI
             {
                 // Costumes and fairies with no asset key are skipped, both in the text and in the
                 // icons.
-                if (this.AppendText(sb, !string.IsNullOrEmpty(costume.thumbnailKey), ((Costume)costume).GetName()))
+                if (this.AppendText(sb, !string.IsNullOrEmpty(costume.thumbnailKey), costume.GetName()))
                     InstantiateReward<CostumeRewardGUI>(instantiatedRewards, StringTable.StringAt1068()).ShowCostume(costume);
             }
 
             foreach (FairyData fairy in gift.Fairies)
             {
-                if (this.AppendText(sb, !string.IsNullOrEmpty(fairy.AssetKey), ((Costume)fairy).GetName()))
+                if (this.AppendText(sb, !string.IsNullOrEmpty(fairy.AssetKey), fairy.GetName()))
                     InstantiateReward<FairyRewardGUI>(instantiatedRewards, StringTable.GetCachedString562()).SetFairyFromData(fairy);
             }
 

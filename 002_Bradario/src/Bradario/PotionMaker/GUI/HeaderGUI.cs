@@ -20,7 +20,7 @@ namespace Bradario.PotionMaker.GUI
         /// This equals ulong.MaxValue. Any smaller amount fits in a ulong and is formatted
         /// directly.
         /// </summary>
-        static readonly CoinAmount LargeCoinThreshold = new CoinAmount(18446744073709551615ul);
+        static readonly CoinAmount LargeCoinThreshold = new CoinAmount(ulong.MaxValue);
 
         public Text coinText;
 
@@ -142,7 +142,7 @@ namespace Bradario.PotionMaker.GUI
                         Direction.Right,
                         index =>
                         {
-                            // Button 0 opens the battle dialog. Button 1 plays an ad, and the ad
+                            // Button 0 opens the in-app products dialog. Button 1 plays an ad, and the ad
                             // decides the summon.
                             switch (index)
                             {

@@ -59,7 +59,7 @@ namespace Bradario.PotionMaker.GUI
 		public void SetVerticalPosition(int value)
 		{
 			Vector2 anchoredPosition = this.selfTransform.anchoredPosition;
-			anchoredPosition.y = (float)value;
+			anchoredPosition.y = value;
 			this.selfTransform.anchoredPosition = anchoredPosition;
 		}
 

@@ -20,7 +20,7 @@ namespace Bradario.PotionMaker.GUI
 
 		/// <summary>
 		/// Equipment shows its description and stats, companions show stats only, and other items
-		/// clear the stats. Passing trace plays the congratulation.
+		/// clear the stats. Passing showCongratulation plays the congratulation.
 		/// </summary>
 		public void ShowItem(IPotionItem item, bool showCongratulation)
 		{
@@ -62,7 +62,7 @@ namespace Bradario.PotionMaker.GUI
 			report.Add(StringTable.GetString1118(), stats.EnhanceSuccesses);
 			report.Add(StringTable.GetString1119(), stats.EnhanceFailures);
 			report.AppendLine();
-			report.Add(((IPotionItem)item).GetSummary());
+			report.Add(item.GetSummary());
 			return report.ToString();
 		}
 
@@ -75,7 +75,7 @@ namespace Bradario.PotionMaker.GUI
 			report.Add(StringTable.GetString1113(), stats.Accepted);
 			report.Add(StringTable.GetString1114(), stats.Rejected);
 			report.Add(StringTable.GetString1261(), (int)item.bus);
-			report.AddWithCulture(StringTable.GetString1262(), ((Costume)item.A()).GetName());
+			report.AddWithCulture(StringTable.GetString1262(), item.A().GetName());
 			return report.ToString();
 		}
 	}

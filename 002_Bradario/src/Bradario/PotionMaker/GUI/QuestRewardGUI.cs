@@ -54,7 +54,7 @@ namespace Bradario.PotionMaker.GUI
                 {
                     // State 0 (Off) or SwitchMode.On shows the template's base coin through a
                     // format string. Other states show the adjusted reward, abbreviated.
-                    if (questEntry.GetState() == 0 || questEntry.GetState() == SwitchMode.On)
+                    if (questEntry.GetState() == SwitchMode.Off || questEntry.GetState() == SwitchMode.On)
                     {
                         rewardGUI.SetAmountText(Localizer.Format(StringTable.GetCachedString584(), prototype.RewardCoin));
                     }
