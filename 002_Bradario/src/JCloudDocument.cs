@@ -79,7 +79,7 @@ public class JCloudDocument : MonoBehaviour
         // start with '/'. For example, "/data/docs/" is stored as "/data/docs", and "/save/a.bin"
         // then resolves to "/data/docs/save/a.bin". Only '/' is trimmed, and repeated trailing
         // slashes are all removed.
-        _path = _path.TrimEnd(new char[] { '/' }) + "";
+        _path = _path.TrimEnd(new char[] { '/' });
         JCloudManager.MasterNullCheck();
         JCloudManager.s_DocumentsPath = _path;
         return true;

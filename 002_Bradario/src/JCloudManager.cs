@@ -185,9 +185,8 @@ public class JCloudManager : MonoBehaviour
 	static public bool JMasterQueryWriteBegin (int moc, int begin_number){
 		lock (download_mutex) {
 			if(download_mutex.ContainsKey(moc)){
-				var bn = begin_number;
 				DRD lkcomio = download_mutex[moc];
-				return bn == lkcomio.a;
+				return begin_number == lkcomio.a;
 			} else {
 				return false;
 			}

@@ -61,8 +61,7 @@ namespace Achievements
 		protected GameObject CreateItemObject()
 		{
 			// An unnamed object with only a RectTransform, ready for UI parenting.
-			var go = new GameObject(string.Empty, new System.Type[] { typeof(RectTransform) });
-			return go;
+			return new GameObject(string.Empty, new System.Type[] { typeof(RectTransform) });
 		}
 
 		/// <summary>

@@ -69,7 +69,7 @@ public abstract class ProgressPanelBase : DialogBase
 		if (progress != null)
 		{
 			// Clamped to 0..1. For example, 7 of 10 gives 0.7 and 12 of 10 gives 1.
-			progress.value = Mathf.Clamp01((float)current / (float)max);
+			progress.value = Mathf.Clamp01((float)current / max);
 		}
 		if (progressText != null)
 		{

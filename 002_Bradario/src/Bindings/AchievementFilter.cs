@@ -18,7 +18,7 @@ namespace Bindings
         /// </summary>
         public static Tier GetRequiredTier(StatusLevel group)
         {
-            return (Tier)(int)group;
+            return (Tier)group;
         }
     }
 }

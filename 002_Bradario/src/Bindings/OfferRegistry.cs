@@ -63,10 +63,9 @@ namespace Bindings
             {
                 offers.Add(offer);
             }
-            Category kind = offer.Kind;
             // The loaded flag is set only by a Common offer, and nothing here ever clears it
             // again.
-            if (kind == Category.Common)
+            if (offer.Kind == Category.Common)
             {
                 SetLoaded(true);
             }
@@ -99,7 +98,7 @@ namespace Bindings
                     }
                 }
             }
-            finally { ((IDisposable)enumerator).Dispose(); }
+            finally { enumerator.Dispose(); }
             return false;
         }
     }

@@ -165,10 +165,9 @@ public abstract class ProjectileCounter : MonoBehaviour
 		}
 		var angle = Mathf.Sign (velocity.x) * -2000;
 		while (timer.IsRunning ()) {
-			var deltaTime = Time.deltaTime;
 			projectileTransform.localPosition += velocity * Time.deltaTime;
 			projectileTransform.localRotation = Quaternion.Euler (0, 0, angle * timer.GetProgress ());
-			velocity += gravity * deltaTime;
+			velocity += gravity * Time.deltaTime;
 			yield return null;
 		}
 		this.instacesOfProjectiles.Remove (projectile);

@@ -2,7 +2,7 @@ namespace Bindings
 {
     /// <summary>
     /// The pushcat kinds, built in code by DataLoader.ConfigureLimits, with the weights a summon
-    /// draws a whole-amount kind (A) or a rate kind (a) by.
+    /// draws a whole-amount kind (Amount) or a rate kind (Rate) by.
     /// </summary>
     public static class PushcatCatalog
     {
@@ -37,7 +37,7 @@ namespace Bindings
                     count++;
                 }
             }
-            return (stage.Kind == global::Bindings.PushcatValueKind.Amount ? amountWeight : rateWeight) * 100 / count;
+            return (stage.Kind == PushcatValueKind.Amount ? amountWeight : rateWeight) * 100 / count;
         }
     }
 }

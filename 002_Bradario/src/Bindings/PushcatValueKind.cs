@@ -1,7 +1,7 @@
 namespace Bindings
 {
     /// <summary>
-    /// How a pushcat's value counts: A as a whole amount, a as a rate.
+    /// How a pushcat's value counts: Amount as a whole amount, Rate as a rate.
     /// </summary>
     public enum PushcatValueKind
     {

@@ -12,7 +12,7 @@ namespace Bindings
 
     /// <summary>
     /// Fixed definition of one offer. Player progress is not held here. It lives in the session
-    /// counter keyed by Initial.
+    /// counter keyed by CounterId.
     /// </summary>
     public sealed class TimedOffer
     {
@@ -157,7 +157,7 @@ namespace Bindings
             {
                 city.AddUnlockedGood(reward);
                 // Both dialogs share title and text and differ only in the confirm button. Result
-                // 0 opens the pet dialog here and the equipment dialog below. Any other result
+                // 0 opens the costumes dialog here and the characters dialog below. Any other result
                 // just closes.
                 if (city.Tier.buq == reward.bug)
                 {

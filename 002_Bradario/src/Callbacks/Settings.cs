@@ -223,7 +223,7 @@ namespace Callbacks
 
         /// <summary>
         /// A missing key gets its default. Music, effects, both visible flags, gameNotification and
-        /// pushNotification default to on, and both lowPoly flags to off. Any nonzero stored int
+        /// fullscreen default to on, and lowQuality and lowPolyWizard to off. Any nonzero stored int
         /// reads as true.
         /// </summary>
         private static void Load()

@@ -77,7 +77,7 @@ namespace Callbacks
         }
 
         /// <summary>
-        /// Reads two consecutive arguments starting at index arg. Lua numbers are doubles and are
+        /// Reads two consecutive arguments starting at index. Lua numbers are doubles and are
         /// narrowed to float here.
         /// </summary>
         public static Vector2 ReadVector2 (this CallbackArguments args, int index)
@@ -98,7 +98,7 @@ namespace Callbacks
         }
 
         /// <summary>
-        /// Reads four consecutive arguments (r, g, b, a) starting at index arg, so all four must be
+        /// Reads four consecutive arguments (r, g, b, a) starting at index, so all four must be
         /// passed, alpha included.
         /// </summary>
         public static Color ReadColor(this CallbackArguments args, int index)

@@ -9,7 +9,7 @@ namespace Collections
     public static class BinaryIO
     {
         /// <summary>
-        /// Reads what A(writer, amount) writes: a 7-bit encoded length, then the amount's bytes.
+        /// Reads what WriteAmount(writer, amount) writes: a 7-bit encoded length, then the amount's bytes.
         /// </summary>
         public static CoinAmount ReadAmount(BinaryReader reader)
         {

@@ -1,7 +1,7 @@
 namespace Collections
 {
     /// <summary>
-    /// A probability held as a whole number of parts out of bfr.Raw (one million), so that chances
+    /// A probability held as a whole number of parts out of Full.Raw (one million), so that chances
     /// add up without rounding drift.
     /// </summary>
     public struct ChanceValue : System.IComparable<ChanceValue>

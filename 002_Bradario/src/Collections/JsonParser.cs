@@ -119,12 +119,13 @@ namespace Collections
         }
         public static float ParseFloat(string text, int offset, int length, float defaultValue)
         {
-            return (float)ParseDouble(text, offset, length, (double)defaultValue);
+            return (float)ParseDouble(text, offset, length, defaultValue);
         }
 
         /// <summary>
-        /// Integer and fraction digits go into one double, and tratio counts the fraction digits
-        /// minus the exponent. "1.25" gives 125 / 10^2 = 1.25; "12.5e1" gives 125 with tratio 0;
+        /// Integer and fraction digits go into one double, and divisorExponent counts the fraction
+        /// digits minus the exponent. "1.25" gives 125 / 10^2 = 1.25; "12.5e1" gives 125 with
+        /// divisorExponent 0;
         /// "5e-2" gives 5 / 10^2.
         /// </summary>
         public static double ParseDouble(string text, int offset, int length, double defaultValue)
@@ -208,8 +209,7 @@ namespace Collections
         /// </summary>
         public static void ScheduleNotificationDetailed(int id, string title, string message, string bigTitle, string bigMessage, System.DateTime dateTime)
         {
-            System.TimeSpan delay = dateTime - System.DateTime.Now;
-            long seconds = (long)delay.TotalSeconds;
+            long seconds = (long)(dateTime - System.DateTime.Now).TotalSeconds;
             if(seconds >= 0) {
                 // The Java references are released once the call is made.
                 using (UnityEngine.AndroidJavaClass receiver = GetReceiverClass())

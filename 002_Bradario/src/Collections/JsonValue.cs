@@ -240,7 +240,7 @@ namespace Collections
             if(IsInteger()) {
                 return JsonParser.ParseInt(this.text, this.offset, this.length, defaultValue);
             } else {
-                return (int)JsonParser.ParseDouble(this.text, this.offset, this.length, (double)defaultValue);
+                return (int)JsonParser.ParseDouble(this.text, this.offset, this.length, defaultValue);
             }
         }
 
@@ -263,7 +263,7 @@ namespace Collections
             if(IsInteger()) {
                 return JsonParser.ParseLong(this.text, this.offset, this.length, defaultValue);
             } else {
-                return (long)JsonParser.ParseDouble(this.text, this.offset, this.length, (double)defaultValue);
+                return (long)JsonParser.ParseDouble(this.text, this.offset, this.length, defaultValue);
             }
         }
 

@@ -18,8 +18,7 @@ IsEncrypted           = isEncrypted;
 		}
 
 		public BinaryPayloadMessage(BinaryReader r) : base(r) {
-			int length = r.Read7BitEncodedInt();
-			this.Data = r.ReadBytes(length);
+			this.Data = r.ReadBytes(r.Read7BitEncodedInt());
 			
 IsEncrypted = r.ReadBoolean();
 		}
@@ -82,7 +81,7 @@ namespace PayloadMessages {
 
 		public TextMessage(global::Callbacks.MessageHeader header, string text)
 			: base(header) {
-			// Only this constructor strips the table string; a null b throws here.
+			// Only this constructor strips the table string; a null text throws here.
 			this.Text = text.Replace(StringTables.StringTable.GetString236(), String.Empty);
 		}
 

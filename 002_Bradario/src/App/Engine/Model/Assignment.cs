@@ -122,8 +122,7 @@ namespace App.Engine.Model
 			source = type;
 			if (parent != null)
 			{
-				StockCollection policies = parent.site.Policies;
-				double bonus = policies.PreviewByTier(type.bvh, SlotIndex.Alias5, type.bve);
+				double bonus = parent.site.Policies.PreviewByTier(type.bvh, SlotIndex.Alias5, type.bve);
 				amount = BinaryIO.Multiply(parent.amount, bonus);
 			}
 			else
@@ -168,7 +167,7 @@ namespace App.Engine.Model
 					stats = site.Clock.GetOrAddEquipmentStats(source);
 					stats.Made++;
 					stats.HighestLevel = Math.Max(stats.HighestLevel, source.bvd);
-					// Both checks can match: when A() is 1, c and d are both incremented.
+					// Both checks can match: when A() is 1, Crafted and Maxed are both incremented.
 					if (source.bvd == 1)
 					{
 						stats.Crafted++;
@@ -228,8 +227,7 @@ namespace App.Engine.Model
 		{
 			if (Contribute(unit))
 			{
-				CompanionStats companionStats = Cell().Clock.FindCompanionStats(unit);
-				companionStats.Accepted++;
+				Cell().Clock.FindCompanionStats(unit).Accepted++;
 			}
 		}
 
@@ -237,8 +235,7 @@ namespace App.Engine.Model
 		{
 			if (Contribute(unit))
 			{
-				CompanionStats companionStats = Cell().Clock.FindCompanionStats(unit);
-				companionStats.Rejected++;
+				Cell().Clock.FindCompanionStats(unit).Rejected++;
 			}
 		}
 
@@ -248,8 +245,8 @@ namespace App.Engine.Model
 		/// </summary>
 		private bool Contribute(Companion unit)
 		{
-			amount += (CoinAmount)unit.B;
-			Cell().Clock.GetOrAddCompanionStats(unit).AmountAdded += (CoinAmount)unit.B;
+			amount += unit.B;
+			Cell().Clock.GetOrAddCompanionStats(unit).AmountAdded += unit.B;
 			if (this.contributed != null)
 			{
 				this.contributed(this, ContributedEventArgs.Create(unit));
@@ -370,8 +367,8 @@ namespace App.Engine.Model
 			{
 				Cell().Services.Decrement();
 				int factor = CityModel.LowTierLimit;
-				earned *= (CoinAmount)factor;
-				bonus *= (CoinAmount)factor;
+				earned *= factor;
+				bonus *= factor;
 				multiplied = true;
 			}
 			else
@@ -394,7 +391,7 @@ namespace App.Engine.Model
 		}
 
 		/// <summary>
-		/// Only when the active mission accepts the source and amount through A is the amount
+		/// Only when the active mission accepts the source and amount through IsQualified is the amount
 		/// handed over and the job cleared. Otherwise the job stays open.
 		/// </summary>
 		public void Release()

@@ -453,7 +453,7 @@ namespace App.Engine.Model
                     {
                         transport.RemoveResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
                         transport.RemoveTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
-                        transport.Cell((CityModel) null);
+                        transport.Cell(null);
                     }
                     transport = value;
                     if (transport != null)
@@ -648,7 +648,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Writing can change state: a mission whose A() is null is dropped from the model, not
+        /// Writing can change state: a mission whose Prototype() is null is dropped from the model, not
         /// just left out of the file.
         /// </summary>
         public void WriteTo(BinaryWriter writer)
@@ -1369,8 +1369,8 @@ namespace App.Engine.Model
                 return;
             }
             MissionTemplate template = PickMission();
-            global::Bindings.ContestOption[] options = global::Bindings.ContestOptionCatalog.FindByKind(template.Kind);
-            global::Bindings.ContestOption option = options[rng.Next(options.Length)];
+            ContestOption[] options = ContestOptionCatalog.FindByKind(template.Kind);
+            ContestOption option = options[rng.Next(options.Length)];
             activeMission = new Contest(this, option, template);
             activeMission.AddStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
             // long.MaxValue stops Tick from starting another mission. Only the mission's end

@@ -5,7 +5,7 @@ using Collections;
 namespace App.Engine.Model
 {
     /// <summary>
-    /// What happened to one companion's orders: a accepted, B rejected, and the amount they added.
+    /// What happened to one companion's orders: Accepted, Rejected, and AmountAdded, the amount they added.
     /// </summary>
     public sealed class CompanionStats : IBinaryWritable
     {

@@ -100,7 +100,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// The number of potions the client asks for: one, taken by a.
+        /// The number of potions the client asks for: one, taken by Deliver.
         /// </summary>
         public int GetQuantity()
         {
@@ -220,7 +220,7 @@ namespace App.Engine.Model
 
         /// <summary>
         /// Pays the amount the potion must carry in coins in place of the potion; the request then
-        /// ends delivered, as with a. Throws ValueRangeException when the funds fall short.
+        /// ends delivered, as with Deliver. Throws ValueRangeException when the funds fall short.
         /// </summary>
         public void Complete()
         {

@@ -68,7 +68,7 @@ namespace App.Engine.Model
         public Crop(CityModel profile, BinaryReader reader, ThirdTier header)
         {
             this.city = profile;
-            // The read order must match WriteTo: species id, soil id, way as int, then time as
+            // The read order must match WriteTo: zone id, explorer id, kind as int, then time as
             // long.
             zone = profile.Environment.Find(T.A(reader.ReadInt32()));
             explorer = profile.Districts[ExplorerCatalog.FindById(reader.ReadInt32())];
@@ -160,8 +160,7 @@ namespace App.Engine.Model
             }
             city.ReleaseStorage(time.Cost);
 
-            EventLog log = city.Statistics;
-            log.AppendWithValue(ErrorDomain.Watered, new JsonValue(new Dictionary<string, JsonValue>
+            city.Statistics.AppendWithValue(ErrorDomain.Watered, new JsonValue(new Dictionary<string, JsonValue>
             {
                 { StringTable.GetCachedString392(), zone.Definition().Id },
                 { StringTable.GetCachedString393(), explorer.GetDefinition().Id },
@@ -192,7 +191,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// The coin price of planting. TICKET charges the default amount, and any other way charges
+        /// The coin price of planting. TICKET charges the default amount, and any other kind charges
         /// the species value.
         /// </summary>
         public static CoinAmount ComputeDuration(SlotState item, ItemSlot bag, ExplorationKind option)
@@ -208,7 +207,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// The storage cost of planting. Only TICKET costs CityModel.HighTierLimit, and other ways
+        /// The storage cost of planting. Only TICKET costs CityModel.HighTierLimit, and other kinds
         /// cost 0.
         /// </summary>
         public static int ComputeCost(SlotState item, ItemSlot bag, ExplorationKind option)

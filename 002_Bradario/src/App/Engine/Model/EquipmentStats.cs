@@ -5,9 +5,10 @@ using Collections;
 namespace App.Engine.Model
 {
     /// <summary>
-    /// What happened to one potion: cap jobs made, B the highest level reached, c jobs begun at
-    /// level 1, d jobs that reached the highest level, b enhancements that worked, C that failed,
-    /// a potions sold and D sold at level 1.
+    /// What happened to one potion: Made jobs made, HighestLevel the highest level reached,
+    /// Crafted jobs begun at level 1, Maxed jobs that reached the highest level, EnhanceSuccesses
+    /// enhancements that worked, EnhanceFailures that failed, Sold potions sold and SoldAtLevelOne
+    /// sold at level 1.
     /// </summary>
     public sealed class EquipmentStats : IBinaryWritable
     {

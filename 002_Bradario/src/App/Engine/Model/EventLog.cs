@@ -122,7 +122,7 @@ namespace App.Engine.Model
                 this.time = (Quantity)new ServerTimestamp(time).Seconds;
                 // The value is stored encoded. Value() decodes it with the same key, so the two
                 // must change together.
-                this.value = TextCodec.Scramble(value, (ushort)23273);
+                this.value = TextCodec.Scramble(value, 23273);
             }
 
             public EventLogEntry(BinaryReader reader)
@@ -144,7 +144,7 @@ namespace App.Engine.Model
 
             public JsonValue Value()
             {
-                return JsonValue.Parse(TextCodec.Scramble(value, (ushort)23273));
+                return JsonValue.Parse(TextCodec.Scramble(value, 23273));
             }
 
             public void Write(BinaryWriter writer)

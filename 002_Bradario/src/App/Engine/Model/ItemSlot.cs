@@ -81,7 +81,7 @@ namespace App.Engine.Model
 
         private Errors.s GetStageInfo()
         {
-            // Stays null when the definition has no bzu entries, and is retried on every call in
+            // Stays null when the definition has no LevelBands entries, and is retried on every call in
             // that case.
             if ((this.stageInfo == null) && (this.definition.LevelBands.Length > 0))
             {

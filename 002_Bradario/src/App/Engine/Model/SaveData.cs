@@ -57,7 +57,8 @@ namespace App.Engine.Model
         private Dictionary<int, EquipmentStats> equipmentStats;
 
         /// <summary>
-        /// Older layout with only CountA to CountG. CountH to CountL, Quota, Usage, BaseTime and
+        /// Older layout with only CountA to CountD, QuestsCompleted, QuestsFailed and TutorialStep.
+        /// ExplorationsStarted, ExplorationsCompleted, CountJ to CountL, Quota, Usage, BaseTime and
         /// BonusTime keep their default values. Both timestamps start at zero, so HasValidLast
         /// reports false until SetLast is called.
         /// </summary>
@@ -134,8 +135,8 @@ namespace App.Engine.Model
 
             // Nested stats are read through their RootTier overload in both layouts, so their own
             // byte layout must be the same for either.
-            companionStats = new Dictionary<int, CompanionStats>(CollectionIO.ReadDictionary<int, CompanionStats>(reader, x => x.ReadInt32(), x => new CompanionStats(x, (RootTier)tier)));
-            equipmentStats = new Dictionary<int, EquipmentStats>(CollectionIO.ReadDictionary<int, EquipmentStats>(reader, x => x.ReadInt32(), x => new EquipmentStats(x, (RootTier)tier)));
+            companionStats = new Dictionary<int, CompanionStats>(CollectionIO.ReadDictionary<int, CompanionStats>(reader, x => x.ReadInt32(), x => new CompanionStats(x, tier)));
+            equipmentStats = new Dictionary<int, EquipmentStats>(CollectionIO.ReadDictionary<int, EquipmentStats>(reader, x => x.ReadInt32(), x => new EquipmentStats(x, tier)));
         }
 
         public int TotalCountAB()
@@ -251,9 +252,9 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Slot total per started hour, scaled by the ratio of two page totals. Example:
-        /// SlotValueSum 1200 after 2 h gives 1200 / 3 = 400, and with PageFifthSum 30 and
-        /// PageSecondSum 60 the result is 400 × 0.5 = 200. The +1 keeps the first hour from
+        /// Accepted total per started hour, scaled by the ratio of two potion totals. Example:
+        /// TotalAccepted 1200 after 2 h gives 1200 / 3 = 400, and with TotalCrafted 30 and
+        /// TotalSold 60 the result is 400 × 0.5 = 200. The +1 keeps the first hour from
         /// dividing by zero. A non-positive divisor gives 0.
         /// </summary>
         public long ComputeRate()
@@ -267,7 +268,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Example: PageThirdSum 50, PageFifthSum 20 and PageSeventhSum 4 give 50 / 20 × 4 = 10.
+        /// Example: TotalEnhanceSuccesses 50, TotalCrafted 20 and TotalMaxed 4 give 50 / 20 × 4 = 10.
         /// The math runs in double and the cast truncates toward zero.
         /// </summary>
         public long ComputeYield()
@@ -364,8 +365,8 @@ namespace App.Engine.Model
             BinaryIO.WriteAmount(writer, BaseTime);
             BinaryIO.WriteAmount(writer, BonusTime);
 
-            CollectionIO.WriteDictionary<int, CompanionStats>(writer, companionStats, (w, key) => w.Write(key), (w, value) => CollectionIO.Write(w, (IBinaryWritable)value));
-            CollectionIO.WriteDictionary<int, EquipmentStats>(writer, equipmentStats, (w, key) => w.Write(key), (w, value) => CollectionIO.Write(w, (IBinaryWritable)value));
+            CollectionIO.WriteDictionary<int, CompanionStats>(writer, companionStats, (w, key) => w.Write(key), (w, value) => CollectionIO.Write(w, value));
+            CollectionIO.WriteDictionary<int, EquipmentStats>(writer, equipmentStats, (w, key) => w.Write(key), (w, value) => CollectionIO.Write(w, value));
         }
 
         public EquipmentStats FindEquipmentStats(Equipment equipment)
@@ -379,7 +380,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Keyed by equipment.bvc, the same key FindPage uses. A missing entry is created empty and
+        /// Keyed by equipment.bvc, the same key FindEquipmentStats uses. A missing entry is created empty and
         /// stored before it is returned.
         /// </summary>
         public EquipmentStats GetOrAddEquipmentStats(Equipment equipment)
@@ -405,7 +406,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// True only when an entry exists and its B is at least equipment.bvd.
+        /// True only when an entry exists and its HighestLevel is at least equipment.bvd.
         /// </summary>
         public bool HasReachedLevel(Equipment equipment)
         {
@@ -417,7 +418,7 @@ namespace App.Engine.Model
             return HasReachedLevel(Equipment.A(key), Equipment.a(key));
         }
         /// <summary>
-        /// Both id and level come from splitting one key in IsKeyValid.
+        /// Both id and level come from splitting one key in HasReachedKey.
         /// </summary>
         bool HasReachedLevel(int id, int level)
         {
@@ -429,7 +430,7 @@ namespace App.Engine.Model
             return companionStats.ContainsKey(companion.buq);
         }
         /// <summary>
-        /// True only when an entry exists and its B is at least equipment.A().
+        /// True only when an entry exists and its HighestLevel is at least equipment.A().
         /// </summary>
         public bool IsMaxed(Equipment equipment)
         {
@@ -673,7 +674,7 @@ namespace Bindings
         public static CityModel CreateDefaultState()
         {
             var created = new CityModel();
-            created.AddFunds((CoinAmount)DefaultValue);
+            created.AddFunds(DefaultValue);
             return created;
         }
     }

@@ -1,4 +1,5 @@
 using System.IO;
+using App.Engine.Events;
 using Collections;
 using Errors;
 using Model;
@@ -64,7 +65,7 @@ namespace App.Engine.Model
 
 		public CoinAmount Value()
 		{
-			// Computes bte + btf × level, then passes the result with btg to CoinAmount.A.
+			// Computes bte + btf × level, then passes the result with btg to CoinAmount.Min.
 			return CoinAmount.Min(definition.bte + definition.btf * (CoinAmount)(int)level, definition.btg);
 		}
 
@@ -90,7 +91,7 @@ namespace App.Engine.Model
 
 		public void ApplyModifier(RewardEntry history)
 		{
-			// Masking keeps the shift in 0–31, inside the 32-bit flags: btk 33 sets bit 1.
+			// Masking keeps the shift in 0–31, inside the 32-bit flags: FlagBit 33 sets bit 1.
 			flags |= (Quantity)(1 << (history.FlagBit & 0x1F));
 			if (history.BreaksStreak != 0)
 			{
@@ -112,7 +113,7 @@ namespace App.Engine.Model
 		internal void Tally(Crop crop)
 		{
 			// Level and totalLevel count only season-0 completions. Age counts every completion.
-			if ((int)crop.GetSeason() == 0)
+			if (crop.GetSeason() == ExplorationKind.Normal)
 			{
 				level++;
 				totalLevel++;

@@ -16,7 +16,7 @@ namespace App.Engine.Model
         #region インスタンス変数
 
         /// <summary>
-        /// The data and count define the slot. subsequently caches the level for the current count
+        /// The data and count define the slot. levelInfo caches the level for the current count
         /// and must be cleared whenever the count changes.
         /// </summary>
         private readonly FairyData fairy;
@@ -206,7 +206,7 @@ namespace App.Engine.Model
 
         public override string ToString()
         {
-            return string.Format(StringTable.StringAt1001(), fairy.Id, ((Costume)fairy).GetName(), GetCapacity(), GetOffset(), GetRange());
+            return string.Format(StringTable.StringAt1001(), fairy.Id, fairy.GetName(), GetCapacity(), GetOffset(), GetRange());
         }
 
         #endregion
