@@ -21,7 +21,7 @@ namespace Player
         /// <summary>The asset tables of the screens, for every copy of them the game makes.</summary>
         private static void Art(Transform holder)
         {
-            AssetDictionary items = Sprites(IdConverter.A().Select(potion => potion.Key).Concat(App.Engine.Events.Catalog.A().Select(companion => companion.Key)).Distinct());
+            AssetDictionary items = Sprites(IdConverter.GetPotions().Select(potion => potion.Key).Concat(App.Engine.Events.Catalog.GetCompanions().Select(companion => companion.Key)).Distinct());
             Engine.SceneAssets[(typeof(ItemSlotGUI), "icons")] = items;
             AssetDictionary explorers = Sprites(ExplorerCatalog.GetTemplates().Select(template => template.GetName()));
             Engine.SceneAssets[(typeof(QuestClientGUI), "clientSprites")] = explorers;
@@ -33,11 +33,11 @@ namespace Player
             Engine.SceneAssets[(typeof(QuestRewardGUI), "rewardPrefabs")] = rewards;
             Engine.SceneAssets[(typeof(ExplorationRewardGUI), "rewardPrefabs")] = rewards;
             Engine.SceneAssets[(typeof(ExplorationRewardGUI), "chestSprites")] = Sprites(new[] { StringTable.GetCachedString564(), StringTable.GetCachedString565(), StringTable.GetCachedString566() });
-            AssetDictionary fairySprites = Sprites(q.A().Select(fairy => fairy.AssetKey));
+            AssetDictionary fairySprites = Sprites(FairyCatalog.GetFairies().Select(fairy => fairy.AssetKey));
             Engine.SceneAssets[(typeof(ExplorationRewardGUI), "fairySprites")] = fairySprites;
             Engine.SceneAssets[(typeof(FairyRewardGUI), "fairySprites")] = fairySprites;
             Engine.SceneAssets[(typeof(FairySlotGUI), "icons")] = fairySprites;
-            AssetDictionary costumes = Sprites(Goods.A().Select(reward => reward.thumbnailKey).Where(key => !string.IsNullOrEmpty(key)));
+            AssetDictionary costumes = Sprites(Goods.GetCostumes().Select(reward => reward.thumbnailKey).Where(key => !string.IsNullOrEmpty(key)));
             Engine.SceneAssets[(typeof(CostumeRewardGUI), "pioCostumeSprites")] = costumes;
             Engine.SceneAssets[(typeof(CostumeRewardGUI), "tiaCostumeSprites")] = costumes;
             Engine.SceneAssets[(typeof(CostumeGUI), "pioThumbnails")] = costumes;

@@ -82,14 +82,14 @@ namespace Player
         private static AssetDictionary Characters(Transform holder)
         {
             var entries = new Dictionary<string, Object>();
-            foreach (CostumeReward costume in Goods.A())
+            foreach (CostumeReward costume in Goods.GetCostumes())
             {
-                t character = costume.A();
-                if (entries.ContainsKey(character.bur))
+                Character character = costume.GetCharacter();
+                if (entries.ContainsKey(character.Name))
                 {
                     continue;
                 }
-                GameObject prefab = new GameObject(character.bur);
+                GameObject prefab = new GameObject(character.Name);
                 prefab.transform.SetParent(holder, false);
                 CharacterBehaviour behaviour = prefab.AddComponent<CharacterBehaviour>();
                 behaviour.model = prefab.AddComponent<Live2DModel>();
@@ -100,7 +100,7 @@ namespace Player
                 behaviour.stroke = Reaction("stroke");
                 behaviour.strokeBody = Reaction("strokeBody");
                 behaviour.doubleStroke = Reaction("doubleStroke");
-                entries[character.bur] = prefab;
+                entries[character.Name] = prefab;
             }
             return Assets(entries);
         }
@@ -114,7 +114,7 @@ namespace Player
         private static AssetDictionary Fairies(Transform holder)
         {
             var entries = new Dictionary<string, Object>();
-            foreach (FairyData fairy in q.A())
+            foreach (FairyData fairy in FairyCatalog.GetFairies())
             {
                 GameObject prefab = new GameObject(fairy.AssetKey);
                 prefab.transform.SetParent(holder, false);

@@ -149,9 +149,9 @@ namespace Player
         private static AssetDictionary CardIcons()
         {
             var entries = new Dictionary<string, Object>();
-            foreach (Model.Companion companion in App.Engine.Events.Catalog.A())
+            foreach (Model.Companion companion in App.Engine.Events.Catalog.GetCompanions())
             {
-                entries[companion.bur] = new Sprite { name = companion.bur };
+                entries[companion.Name] = new Sprite { name = companion.Name };
             }
             entries[App.Engine.Model.IdleCommand.Instance.Label] = new Sprite { name = "idle" };
             return Assets(entries);

@@ -20,48 +20,48 @@ namespace Game.Tests
         {
             Fixtures.LoadData();
 
-            Equipment potion = IdConverter.A(Equipment.A(1, 2));
-            Assert.Equal(2, potion.bvd);
-            Assert.Equal(4, potion.A());
-            Assert.Equal(Equipment.A(1, 3), potion.B().buq);
-            Assert.Null(IdConverter.A(Equipment.A(1, 4)).B());
-            Assert.Equal(21, IdConverter.A().Length);
+            Equipment potion = IdConverter.FindByKey(Equipment.ToPotionKey(1, 2));
+            Assert.Equal(2, potion.Level);
+            Assert.Equal(4, potion.GetMaxLevel());
+            Assert.Equal(Equipment.ToPotionKey(1, 3), potion.GetNextLevel().PotionKey);
+            Assert.Null(IdConverter.FindByKey(Equipment.ToPotionKey(1, 4)).GetNextLevel());
+            Assert.Equal(21, IdConverter.GetPotions().Length);
 
-            Companion crystal = Catalog.A(3);
-            Assert.Equal(Tier.Minimal, crystal.bus);
-            Assert.Same(IdConverter.A(Equipment.A(2, 1)), crystal.A());
+            Companion crystal = Catalog.FindById(3);
+            Assert.Equal(Tier.Minimal, crystal.Tier);
+            Assert.Same(IdConverter.FindByKey(Equipment.ToPotionKey(2, 1)), crystal.GetPotion());
 
-            u idle2 = AgreementFactory.A(StatusLevel.Idle, 2);
-            Assert.Equal((CoinAmount)100, idle2.buw);
-            Assert.Same(idle2, AgreementFactory.A(StatusLevel.Idle, 1).a());
-            Assert.Null(AgreementFactory.A(StatusLevel.Idle, 7).a());
-            Assert.All(Enum.GetValues(typeof(StatusLevel)).Cast<StatusLevel>(), level => Assert.NotNull(AgreementFactory.A(level, 1)));
+            Agreement idle2 = AgreementFactory.FindByLevel(StatusLevel.Idle, 2);
+            Assert.Equal((CoinAmount)100, idle2.Price);
+            Assert.Same(idle2, AgreementFactory.FindByLevel(StatusLevel.Idle, 1).GetNextLevel());
+            Assert.Null(AgreementFactory.FindByLevel(StatusLevel.Idle, 7).GetNextLevel());
+            Assert.All(Enum.GetValues(typeof(StatusLevel)).Cast<StatusLevel>(), level => Assert.NotNull(AgreementFactory.FindByLevel(level, 1)));
 
-            Assert.Equal(5, Goods.A(2).C);
-            Assert.Null(Goods.A(99));
-            Assert.Equal(1, CharacterId.A().a().buq);
-            Assert.True(CharacterId.A(2).A(Goods.A(4)));
-            Assert.False(CharacterId.A(2).A(Goods.A(2)));
+            Assert.Equal(5, Goods.FindById(2).RubyPrice);
+            Assert.Null(Goods.FindById(99));
+            Assert.Equal(1, CharacterId.GetDefault().GetDefaultCostume().Id);
+            Assert.True(CharacterId.FindById(2).Owns(Goods.FindById(4)));
+            Assert.False(CharacterId.FindById(2).Owns(Goods.FindById(2)));
 
-            r cave = T.A(2);
-            Assert.Same(T.A(1), cave.C());
+            ExplorationZone cave = ZoneCatalog.FindById(2);
+            Assert.Same(ZoneCatalog.FindById(1), cave.GetPrerequisite());
             Assert.Equal(3, cave.Rewards.Length);
             Assert.Equal(2, cave.Rewards[0].CreateResult().Rubies);
-            Assert.Same(q.A(2), cave.Rewards[2].CreateResult().Fairies[0]);
+            Assert.Same(FairyCatalog.FindById(2), cave.Rewards[2].CreateResult().Fairies[0]);
 
-            FairyData sprout = q.A(1);
+            FairyData sprout = FairyCatalog.FindById(1);
             Assert.Equal(300, sprout.MaxCount());
             Assert.Equal(2, sprout.GetLevel(150).Capacity);
             Assert.Equal(0.5f, sprout.GetLevel(150).Ratio(100));
 
             Assert.Equal("rubies.small", Store.GetProducts()[0].Id());
-            Assert.Equal(3, v.A().Length);
+            Assert.Equal(3, AchievementCatalog.GetDefinitions().Length);
 
             // Built in code once the sheets are read.
             Assert.Equal(60000, PushcatCatalog.GetStages()[0].durationMs);
             Assert.Equal(11, ContestOptionCatalog.FindByKind(EventKind.Created).Length);
             Assert.Equal(15, ExplorerCatalog.GetTemplates().Length);
-            Assert.Equal(2, ExplorerCatalog.FindById(1).GetBand(500).btv);
+            Assert.Equal(2, ExplorerCatalog.FindById(1).GetBand(500).Level);
         }
 
         [Fact]

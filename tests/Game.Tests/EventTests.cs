@@ -101,7 +101,7 @@ namespace Game.Tests
             CityModel city = SessionManager.Instance().State();
             city.AddFunds(1000);
             city.AddStorage(3);
-            SlotState meadow = city.Environment.GetOrCreate(T.A(1));
+            SlotState meadow = city.Environment.GetOrCreate(ZoneCatalog.FindById(1));
             for (int round = 1; round <= 3; round++)
             {
                 CloseDialogs();

@@ -73,14 +73,14 @@ namespace Game.Tests
         public void EnhanceRunsTheGaugeAndRaisesThePotion()
         {
             CityModel city = Start();
-            city.Transport = new Assignment(IdConverter.A(Equipment.A(1, 1)));
+            city.Transport = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
             city.Transport.Price(ChanceValue.Full);
 
             Tap(StringTable.StringAt750());
             Engine.Step(Player.Program.Frame);
             Assert.True(Object.FindObjectOfType<EnhancementGUI>().enhanceGauge.gameObject.activeSelf);
             Engine.Run(3f, Player.Program.Frame);
-            Assert.Equal(2, city.Transport.Source().bvd);
+            Assert.Equal(2, city.Transport.Source().Level);
         }
 
         [Fact]
@@ -88,14 +88,14 @@ namespace Game.Tests
         {
             CityModel city = Start(clockSetBack: true);
             Assert.True(city.IsStaffed);
-            city.Transport = new Assignment(IdConverter.A(Equipment.A(1, 1)));
+            city.Transport = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
             city.Transport.Price(ChanceValue.Full);
             city.Jobs.Add(1);
             city.Services.Add(2);
 
             Tap(StringTable.StringAt750());
             Engine.Run(4f, Player.Program.Frame);
-            Assert.Equal(1, city.Transport.Source().bvd);
+            Assert.Equal(1, city.Transport.Source().Level);
             Assert.Equal(0, city.Jobs.Count());
             Assert.Equal("0", Find("FailureProtectorGUI").GetComponent<FailureProtectorGUI>().ownsText.text);
 
@@ -120,7 +120,7 @@ namespace Game.Tests
         {
             CityModel city = Start();
             CoinAmount funds = city.Funds;
-            city.Transport = new Assignment(IdConverter.A(Equipment.A(1, 1)));
+            city.Transport = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
 
             Tap(StringTable.StringAt751());
             Assert.Equal(funds + 10, city.Funds);
@@ -151,11 +151,11 @@ namespace Game.Tests
             Assert.Equal(Enum.GetValues(typeof(StatusLevel)).Length, Object.FindObjectOfType<UpgradesGUI>().GetComponentsInChildren<UpgradeGUI>().Length);
 
             Tap("Dialogs/UpgradesGUI/Idle/upgradeButton");
-            Assert.Equal(2, city.FindAgreement(StatusLevel.Idle).buv);
+            Assert.Equal(2, city.FindAgreement(StatusLevel.Idle).Level);
             Assert.Equal((CoinAmount)0, city.Funds);
 
             Tap("Dialogs/UpgradesGUI/Busy/upgradeButton");
-            Assert.Equal(1, city.FindAgreement(StatusLevel.Busy).buv);
+            Assert.Equal(1, city.FindAgreement(StatusLevel.Busy).Level);
             Assert.NotNull(Object.FindObjectOfType<MessageBoxGUI>());
 
             // The close button the tutorial waits for closes the dialog.
@@ -168,7 +168,7 @@ namespace Game.Tests
         public void ThePotionSlotOpensTheItemBook()
         {
             CityModel city = Start();
-            city.Transport = new Assignment(IdConverter.A(Equipment.A(2, 1)));
+            city.Transport = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(2, 1)));
             // The tap also plays the slot's jingle.
             Assert.Empty(ErrorsOf(() => Tap(StringTable.GetString1159())));
             Assert.Same(city.Transport.Source(), Object.FindObjectOfType<ItemBookGUI>().itemSlot.GetItem());

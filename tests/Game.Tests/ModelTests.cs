@@ -15,7 +15,7 @@ namespace Game.Tests
     {
         private static Assignment StartPotion(CityModel city, int companion)
         {
-            new OrderCommand(Catalog.A(companion)).Execute(city, Command.CommandKind.Primary);
+            new OrderCommand(Catalog.FindById(companion)).Execute(city, Command.CommandKind.Primary);
             return city.Transport;
         }
 
@@ -25,9 +25,9 @@ namespace Game.Tests
             CityModel city = Fixtures.NewGame();
 
             Assert.Equal((CoinAmount)100, city.Funds);
-            Assert.Same(CharacterId.A(), city.Tier);
-            Assert.Same(CharacterId.A().a(), city.CurrentGood);
-            Assert.Equal(1, city.FindAgreement(StatusLevel.Idle).buv);
+            Assert.Same(CharacterId.GetDefault(), city.Tier);
+            Assert.Same(CharacterId.GetDefault().GetDefaultCostume(), city.CurrentGood);
+            Assert.Equal(1, city.FindAgreement(StatusLevel.Idle).Level);
             Assert.Equal(0, city.Capacity);
             Assert.Null(city.Transport);
         }
@@ -40,22 +40,22 @@ namespace Game.Tests
             city.AddReserve(6);
             city.AddStorage(9);
             city.ReplaceAgreement(StatusLevel.Idle);
-            city.SetResource(CharacterId.A(2));
-            city.AddUnlockedGood(Goods.A(4));
-            city.SetGood(Goods.A(4));
+            city.SetResource(CharacterId.FindById(2));
+            city.AddUnlockedGood(Goods.FindById(4));
+            city.SetGood(Goods.FindById(4));
             city.AddStock(city.Tier, 12);
             city.Jobs.Add(2);
-            city.Policies.AddItem(q.A(2));
-            city.Policies.Select(city.Policies.FindByItem(q.A(2)));
+            city.Policies.AddItem(FairyCatalog.FindById(2));
+            city.Policies.Select(city.Policies.FindByItem(FairyCatalog.FindById(2)));
             ItemSlot explorer = city.Districts[ExplorerCatalog.FindById(1)];
             explorer.Advance(40);
-            city.Disasters.Plant(city.Environment.GetOrCreate(T.A(1)), explorer, ExplorationKind.Normal);
+            city.Disasters.Plant(city.Environment.GetOrCreate(ZoneCatalog.FindById(1)), explorer, ExplorationKind.Normal);
             city.SetCounter(5, 42L);
             city.Tick(119f);
             city.Tick(2f);
             Assignment potion = StartPotion(city, 1);
             StartPotion(city, 2);
-            city.Budget.GetOrCreateEntry(v.A()[0]);
+            city.Budget.GetOrCreateEntry(AchievementCatalog.GetDefinitions()[0]);
             city.Roads.Summon();
 
             CityModel loaded = Fixtures.SaveAndLoad();
@@ -64,22 +64,22 @@ namespace Game.Tests
             Assert.Equal(city.Funds, loaded.Funds);
             Assert.Equal(city.Capacity, loaded.Capacity);
             Assert.Equal(9, loaded.StorageCapacity);
-            Assert.Equal(2, loaded.FindAgreement(StatusLevel.Idle).buv);
-            Assert.Equal(2, loaded.Tier.buq);
-            Assert.Equal(4, loaded.CurrentGood.buq);
+            Assert.Equal(2, loaded.FindAgreement(StatusLevel.Idle).Level);
+            Assert.Equal(2, loaded.Tier.Id);
+            Assert.Equal(4, loaded.CurrentGood.Id);
             Assert.Equal(12, loaded.GetStock(loaded.Tier));
             Assert.Equal(2, loaded.Jobs.Count());
             Assert.Equal(potion.Amount(), loaded.Transport.Amount());
-            Assert.Equal(potion.Source().buq, loaded.Transport.Source().buq);
+            Assert.Equal(potion.Source().PotionKey, loaded.Transport.Source().PotionKey);
             Assert.Equal(2, loaded.Policies.GetSelected().GetItem().Id);
             Assert.Equal(40, loaded.Districts[ExplorerCatalog.FindById(1)].GetStage());
             Assert.Equal(1, loaded.Disasters[0].GetSpecies().Definition().Id);
             Assert.Equal(42L, loaded.GetCounter(5, 0L));
-            Assert.Equal(city.ActiveMission.GetEquipment().buq, loaded.ActiveMission.GetEquipment().buq);
+            Assert.Equal(city.ActiveMission.GetEquipment().PotionKey, loaded.ActiveMission.GetEquipment().PotionKey);
             Assert.Equal(121000L, loaded.Clock.ElapsedMs);
             Assert.Equal(city.Clock.StartedAt, loaded.Clock.StartedAt);
-            Assert.Equal(1, loaded.Clock.FindCompanionStats(Catalog.A(2)).Accepted);
-            Assert.True(loaded.Budget.ContainsIndex(v.A()[0].Id));
+            Assert.Equal(1, loaded.Clock.FindCompanionStats(Catalog.FindById(2)).Accepted);
+            Assert.True(loaded.Budget.ContainsIndex(AchievementCatalog.GetDefinitions()[0].Id));
             Assert.Equal(1, loaded.Roads.Count);
             Assert.Equal(city.Statistics.ReadAll().Count, loaded.Statistics.ReadAll().Count);
             Assert.Contains(loaded.Statistics.ReadAll(), entry => entry.Kind() == ErrorDomain.Planted);
@@ -145,7 +145,7 @@ namespace Game.Tests
             Assert.Equal(3, old.Capacity);
             Assert.Equal(4, old.Housing.Count());
             Assert.Equal(18, old.Clock.TutorialStep);
-            Assert.Same(CharacterId.A().a(), old.CurrentGood);
+            Assert.Same(CharacterId.GetDefault().GetDefaultCostume(), old.CurrentGood);
             Assert.Equal(0, old.Id);
 
             var nine = new MemoryStream(BitConverter.GetBytes(9));
@@ -166,7 +166,7 @@ namespace Game.Tests
             int ripened = 0;
             city.Disasters.Ripened += (sender, e) => ripened++;
             city.AddStorage(5);
-            Crop crop = city.Disasters.Plant(city.Environment.GetOrCreate(T.A(1)), city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
+            Crop crop = city.Disasters.Plant(city.Environment.GetOrCreate(ZoneCatalog.FindById(1)), city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
             city.Tick(1.1f);
             Assert.Equal(0, ripened);
             crop.Water(new WaterRequest(5, 1));
@@ -217,7 +217,7 @@ namespace Game.Tests
             potion.Price(ChanceValue.Full);
             potion.Begin().Commit();
             Assignment enhanced = city.Transport;
-            Assert.Equal(2, enhanced.Source().bvd);
+            Assert.Equal(2, enhanced.Source().Level);
             Assert.Equal((CoinAmount)22, enhanced.Amount());
 
             // A failure keeps the potion while a protector is left, and loses it after.
@@ -253,21 +253,21 @@ namespace Game.Tests
             int replaced = 0;
             city.AgreementReplaced += (sender, e) => replaced++;
             city.ReplaceAgreement(StatusLevel.Idle);
-            Assert.Equal(2, city.FindAgreement(StatusLevel.Idle).buv);
+            Assert.Equal(2, city.FindAgreement(StatusLevel.Idle).Level);
             Assert.Equal((CoinAmount)0, city.Funds);
             Assert.Equal(1, replaced);
             Assert.Throws<ValueRangeException>(() => city.ReplaceAgreement(StatusLevel.Idle));
-            Assert.Equal(2, city.FindAgreement(StatusLevel.Idle).buv);
+            Assert.Equal(2, city.FindAgreement(StatusLevel.Idle).Level);
         }
 
         [Fact]
         public void CharactersAndCostumes()
         {
             CityModel city = Fixtures.NewGame();
-            city.SetResource(CharacterId.A(2));
-            Assert.Equal(3, city.CurrentGood.buq);
+            city.SetResource(CharacterId.FindById(2));
+            Assert.Equal(3, city.CurrentGood.Id);
 
-            CostumeReward coat = Goods.A(4);
+            CostumeReward coat = Goods.FindById(4);
             Assert.Throws<IntRangeException>(() => city.AddGood(coat));
             city.AddReserve(2);
             Assert.Throws<CountException>(() => city.AddGood(coat));
@@ -281,9 +281,9 @@ namespace Game.Tests
             Assert.Same(coat, city.CurrentGood);
 
             // Granted for free; another character's costume cannot be worn.
-            city.AddUnlockedGood(Goods.A(2));
-            Assert.True(city.HasUnlockedGood(Goods.A(2)));
-            city.SetGood(Goods.A(2));
+            city.AddUnlockedGood(Goods.FindById(2));
+            Assert.True(city.HasUnlockedGood(Goods.FindById(2)));
+            city.SetGood(Goods.FindById(2));
             Assert.Same(coat, city.CurrentGood);
         }
 
@@ -291,7 +291,7 @@ namespace Game.Tests
         public void ExplorationsPayAndRewardOnceRipe()
         {
             CityModel city = Fixtures.NewGame();
-            SlotState meadow = city.Environment.GetOrCreate(T.A(1));
+            SlotState meadow = city.Environment.GetOrCreate(ZoneCatalog.FindById(1));
             ItemSlot explorer = city.Districts[ExplorerCatalog.FindById(1)];
             Crop crop = city.Disasters.Plant(meadow, explorer, ExplorationKind.Normal);
             Assert.Equal((CoinAmount)50, city.Funds);
@@ -316,8 +316,8 @@ namespace Game.Tests
             CityModel city = Fixtures.NewGame();
             Assignment potion = StartPotion(city, 1);
             ChanceValue plain = potion.NextPrice();
-            city.Policies.AddItem(q.A(1));
-            StockSlot sprout = city.Policies.FindByItem(q.A(1));
+            city.Policies.AddItem(FairyCatalog.FindById(1));
+            StockSlot sprout = city.Policies.FindByItem(FairyCatalog.FindById(1));
             city.Policies.Select(sprout);
             Assert.Equal((int)(plain.Raw * 1.05), potion.NextPrice().Raw);
             city.Policies.Consume(sprout);
@@ -345,7 +345,7 @@ namespace Game.Tests
         public void AchievementsAreDeliveredOnceMet()
         {
             CityModel city = Fixtures.NewGame();
-            IngredientEntry firstSale = city.Budget.GetOrCreateEntry(v.A()[0]);
+            IngredientEntry firstSale = city.Budget.GetOrCreateEntry(AchievementCatalog.GetDefinitions()[0]);
             Assert.Equal(AchievementStatus.Locked, firstSale.GetState());
             Assert.Throws<EmptyStateException>(() => firstSale.Deliver());
 

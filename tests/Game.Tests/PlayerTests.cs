@@ -55,7 +55,7 @@ namespace Game.Tests
         {
             Fixtures.FreshEngine();
             Start();
-            SessionManager.Instance().State().Disasters.Plant(SessionManager.Instance().State().Environment.GetOrCreate(T.A(1)),
+            SessionManager.Instance().State().Disasters.Plant(SessionManager.Instance().State().Environment.GetOrCreate(ZoneCatalog.FindById(1)),
                                                              SessionManager.Instance().State().Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
 
             Dialogs.ShowMessageBox("header", "message");

@@ -179,11 +179,11 @@ namespace Game.Tests
             // The first two Meadow expeditions of a new game bring no fairy; the third does.
             for (int i = 0; i < 2; i++)
             {
-                Crop done = city.Disasters.Plant(city.Environment.GetOrCreate(T.A(1)), city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
+                Crop done = city.Disasters.Plant(city.Environment.GetOrCreate(ZoneCatalog.FindById(1)), city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
                 done.Water(new WaterRequest(1, 1));
                 city.Disasters.Harvest(done);
             }
-            city.Disasters.Plant(city.Environment.GetOrCreate(T.A(1)), city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal).Water(new WaterRequest(1, 1));
+            city.Disasters.Plant(city.Environment.GetOrCreate(ZoneCatalog.FindById(1)), city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal).Water(new WaterRequest(1, 1));
 
             Open("Explorations");
             Tap(Object.FindObjectOfType<ExplorationsGUI>().receiveRewardButton);

@@ -57,23 +57,23 @@ namespace Game.Tests
         public void TheCharactersDialogReplacesTheCharacterUnlessSheIsLocked()
         {
             CityModel city = Start();
-            Assert.Equal(CharacterId.A().bur + "(Clone)", Character().name);
+            Assert.Equal(CharacterId.GetDefault().Name + "(Clone)", Character().name);
 
             Tap("Canvas/World/Characters");
             Tap("Canvas/Dialogs/CharactersGUI/Tia/tiaButton");
             Assert.Equal(nameof(MessageBoxGUI), TopDialog());
             Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
             Assert.Equal(nameof(CharactersGUI), TopDialog());
-            Assert.Equal(CharacterId.A().buq, city.Tier.buq);
+            Assert.Equal(CharacterId.GetDefault().Id, city.Tier.Id);
 
             // Each potion the card board brings, made and enhanced to its last level, till enough are mastered.
             for (int draw = 0; !city.IsCongested(); draw++)
             {
                 Assert.True(draw < 10000, "too few potions on the board");
-                if (city.SelectRoute() is OrderCommand order && !city.Clock.IsMaxed(order.Unit.A()))
+                if (city.SelectRoute() is OrderCommand order && !city.Clock.IsMaxed(order.Unit.GetPotion()))
                 {
                     order.Execute(city, Command.CommandKind.Primary);
-                    for (; city.Transport.Source().B() != null; city.Transport.Begin().Commit())
+                    for (; city.Transport.Source().GetNextLevel() != null; city.Transport.Begin().Commit())
                     {
                         city.Transport.Price(ChanceValue.Full);
                     }
@@ -81,11 +81,11 @@ namespace Game.Tests
                 }
             }
             Tap("Canvas/Dialogs/CharactersGUI/Tia/tiaButton");
-            Assert.Equal(CharacterId.A(2).bur + "(Clone)", Character().name);
+            Assert.Equal(CharacterId.FindById(2).Name + "(Clone)", Character().name);
             Tap("Canvas/World/Characters");
             Tap("Canvas/Dialogs/CharactersGUI/pioButton");
             Assert.False(Dialogs.IsShowing());
-            Assert.Equal(CharacterId.A().bur + "(Clone)", Character().name);
+            Assert.Equal(CharacterId.GetDefault().Name + "(Clone)", Character().name);
         }
 
         [Fact]
@@ -113,21 +113,21 @@ namespace Game.Tests
         public void TheCostumeShopBuysAndWearsOrOpensTheBattleDialog()
         {
             CityModel city = Start();
-            CostumeReward dress = Goods.A(2);
+            CostumeReward dress = Goods.FindById(2);
             Tap("Canvas/World/Costumes");
             Engine.Run(0.2f, Player.Program.Frame);
             Assert.Equal(3, Player.Program.FindPath("Canvas/Dialogs/CostumesGUI/Costumes").transform.childCount);
             Assert.Same(dress, Player.Program.FindPath("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2").GetComponent<CostumeGUI>().Costume);
 
             // Enough tickets, too few rubies.
-            city.AddReserve(dress.buj);
+            city.AddReserve(dress.TicketPrice);
             Tap("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2");
             Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
             string battle = ((GameObject)Dialogs.Instance.dialogPrefabs[StringTable.GetCachedString512()]).name;
             Assert.Equal(battle, TopDialog());
             Tap("Canvas/Dialogs");
 
-            city.AddStorage(dress.C);
+            city.AddStorage(dress.RubyPrice);
             Tap("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2");
             Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
             Assert.True(city.HasUnlockedGood(dress));
@@ -155,8 +155,8 @@ namespace Game.Tests
         public void SelectingAFairyPutsItInTheWorldAndReleasingTakesItAway()
         {
             CityModel city = Start();
-            city.Policies.AddItem(q.A(1));
-            string fairy = "Canvas/World/Fairies/" + q.A(1).AssetKey + "(Clone)";
+            city.Policies.AddItem(FairyCatalog.FindById(1));
+            string fairy = "Canvas/World/Fairies/" + FairyCatalog.FindById(1).AssetKey + "(Clone)";
 
             Tap("Canvas/Header/miscellaneousButton");
             Tap("Canvas/Dialogs/BlankDialog/Ranking");

@@ -109,7 +109,7 @@ public abstract class ProgressPanelBase : DialogBase
 		{
 			if (thumbnailImage != null)
 			{
-				AssetDictionary thumbnails = this.GetThumbnails(reward.A());
+				AssetDictionary thumbnails = this.GetThumbnails(reward.GetCharacter());
 				thumbnailImage.sprite = (Sprite)thumbnails[reward.thumbnailKey];
 			}
 			if (nameText != null)
@@ -122,9 +122,9 @@ public abstract class ProgressPanelBase : DialogBase
 	/// <summary>
 	/// Only one character name key selects pioThumbnails. Every other character gets tiaThumbnails.
 	/// </summary>
-	private AssetDictionary GetThumbnails(global::Errors.t character)
+	private AssetDictionary GetThumbnails(global::Errors.Character character)
 	{
-		if (character.bur == StringTable.GetCachedString428())
+		if (character.Name == StringTable.GetCachedString428())
 		{
 			return pioThumbnails;
 		}

@@ -30,7 +30,7 @@ namespace Bindings
 
         public readonly int RewardMoney2;
 
-        public readonly global::Errors.s[] LevelBands;
+        public readonly global::Errors.LevelBand[] LevelBands;
 
         /// <summary>
         /// The kind of contest options the client draws from.
@@ -44,7 +44,7 @@ namespace Bindings
 
         private readonly string name;
 
-        public MissionTemplate(int id, string name, int weight, int requirement, int rewardCoin, int rewardPowerStone, int rewardMagicStone, int rewardMysteryStone, int rewardMoney1, int rewardMoney2, global::Errors.s[] bands, EventKind kind, bool canExplore)
+        public MissionTemplate(int id, string name, int weight, int requirement, int rewardCoin, int rewardPowerStone, int rewardMagicStone, int rewardMysteryStone, int rewardMoney1, int rewardMoney2, global::Errors.LevelBand[] bands, EventKind kind, bool canExplore)
         {
             this.Id = id;
             this.name = name;
@@ -70,7 +70,7 @@ namespace Bindings
         /// The client's speech for a contest: the option's line in the current language, filled
         /// with the goal text, the hint and the names of the character served and of the client.
         /// </summary>
-        public string FormatSpeech(global::Errors.t character, string line, string goal, string hint)
+        public string FormatSpeech(global::Errors.Character character, string line, string goal, string hint)
         {
             return global::Callbacks.Localizer.Format(line, goal, hint, character.GetName(), this.name);
         }
@@ -78,11 +78,11 @@ namespace Bindings
         /// <summary>
         /// The band a stage falls in; stages past the last band stay in it.
         /// </summary>
-        public global::Errors.s GetBand(int stage)
+        public global::Errors.LevelBand GetBand(int stage)
         {
-            foreach (global::Errors.s band in this.LevelBands)
+            foreach (global::Errors.LevelBand band in this.LevelBands)
             {
-                if (stage < band.B)
+                if (stage < band.Upper)
                 {
                     return band;
                 }

@@ -127,11 +127,11 @@ namespace Bindings
             // threshold do not grant twice.
             if (progress >= this.FirstThreshold)
             {
-                this.GrantCostume(city, Goods.A(this.FirstRewardId));
+                this.GrantCostume(city, Goods.FindById(this.FirstRewardId));
             }
             if (progress >= this.FinalThreshold)
             {
-                this.GrantCostume(city, Goods.A(this.FinalRewardId));
+                this.GrantCostume(city, Goods.FindById(this.FinalRewardId));
             }
             // Clamping comes after the grants. With FinalThreshold 10 and progress 9 + 3 = 12,
             // both rewards are granted and 10 is stored.
@@ -159,9 +159,9 @@ namespace Bindings
                 // Both dialogs share title and text and differ only in the confirm button. Result
                 // 0 opens the costumes dialog here and the characters dialog below. Any other result
                 // just closes.
-                if (city.Tier.buq == reward.bug)
+                if (city.Tier.Id == reward.WearerId)
                 {
-                    Bradario.PotionMaker.GUI.Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume) reward).GetName(), ((Costume) reward.A()).GetName() }), Localizer.Get(StringTable.GetCachedString487()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, delegate(int result)
+                    Bradario.PotionMaker.GUI.Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume) reward).GetName(), ((Costume) reward.GetCharacter()).GetName() }), Localizer.Get(StringTable.GetCachedString487()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, delegate(int result)
                     {
                         if (result == 0)
                         {
@@ -171,7 +171,7 @@ namespace Bindings
                 }
                 else
                 {
-                    Bradario.PotionMaker.GUI.Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume) reward).GetName(), ((Costume) reward.A()).GetName() }), Localizer.Get(StringTable.GetCachedString489()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, delegate(int result)
+                    Bradario.PotionMaker.GUI.Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume) reward).GetName(), ((Costume) reward.GetCharacter()).GetName() }), Localizer.Get(StringTable.GetCachedString489()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, delegate(int result)
                     {
                         if (result == 0)
                         {

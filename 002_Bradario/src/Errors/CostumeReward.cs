@@ -9,21 +9,21 @@ namespace Errors
     /// </summary>
     public sealed class CostumeReward : Costume
     {
-        public readonly int buq;
+        public readonly int Id;
 
         /// <summary>
         /// The id of the character that wears it.
         /// </summary>
-        public readonly int bug;
+        public readonly int WearerId;
 
-        public readonly int buj;
+        public readonly int TicketPrice;
 
-        public readonly int C;
+        public readonly int RubyPrice;
 
         /// <summary>
         /// The number of mastered potions that makes it free.
         /// </summary>
-        public readonly int bui;
+        public readonly int RequiredStars;
 
         /// <summary>
         /// The key of its thumbnail in the character's thumbnail sprites.
@@ -39,19 +39,19 @@ namespace Errors
 
         public CostumeReward(int id, int character, string name, int tickets, int rubies, int stars, string thumbnailKey, int sortOrder)
         {
-            this.buq = id;
-            this.bug = character;
+            this.Id = id;
+            this.WearerId = character;
             this.name = name;
-            this.buj = tickets;
-            this.C = rubies;
-            this.bui = stars;
+            this.TicketPrice = tickets;
+            this.RubyPrice = rubies;
+            this.RequiredStars = stars;
             this.thumbnailKey = thumbnailKey;
             this.sortOrder = sortOrder;
         }
 
-        public t A()
+        public Character GetCharacter()
         {
-            return CharacterId.A(this.bug);
+            return CharacterId.FindById(this.WearerId);
         }
 
         public string GetName()

@@ -49,7 +49,7 @@ namespace Errors
         /// <summary>
         /// The number of levels.
         /// </summary>
-        public int A()
+        public int LevelCount()
         {
             return this.levels.Length;
         }

@@ -8,53 +8,53 @@ namespace Model
     /// </summary>
     public sealed class Companion : Costume, IPotionItem
     {
-        public readonly int buq;
+        public readonly int Id;
 
         /// <summary>
         /// The card's label, also the key of its icon.
         /// </summary>
-        public readonly string bur;
+        public readonly string Name;
 
         /// <summary>
         /// The order bucket (0 to 2) it is drawn from.
         /// </summary>
-        public readonly Tier bus;
+        public readonly Tier Tier;
 
         /// <summary>
         /// The upgrade level of its bucket that lets it be drawn.
         /// </summary>
-        public readonly int a;
+        public readonly int RequiredLevel;
 
-        public readonly int B;
+        public readonly int Amount;
 
         /// <summary>
         /// The key of the potion it starts, at level 1.
         /// </summary>
-        public readonly int but;
+        public readonly int PotionKey;
 
         public Companion(int id, string label, Tier bucket, int level, int amount, int potionKey)
         {
-            this.buq = id;
-            this.bur = label;
-            this.bus = bucket;
-            this.a = level;
-            this.B = amount;
-            this.but = potionKey;
+            this.Id = id;
+            this.Name = label;
+            this.Tier = bucket;
+            this.RequiredLevel = level;
+            this.Amount = amount;
+            this.PotionKey = potionKey;
         }
 
-        public Equipment A()
+        public Equipment GetPotion()
         {
-            return IdConverter.A(this.but);
+            return IdConverter.FindByKey(this.PotionKey);
         }
 
         public string GetName()
         {
-            return this.bur;
+            return this.Name;
         }
 
         public string Key
         {
-            get { return this.bur; }
+            get { return this.Name; }
         }
 
         /// <summary>

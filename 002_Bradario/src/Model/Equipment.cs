@@ -12,31 +12,31 @@ namespace Model
     {
         private const int LevelsPerId = 100;
 
-        public readonly int buq;
+        public readonly int PotionKey;
 
         /// <summary>
         /// The potion id, shared by all its levels; stats are kept under it.
         /// </summary>
-        public readonly int bvc;
+        public readonly int PotionId;
 
-        public readonly int bvd;
+        public readonly int Level;
 
-        public readonly Tier bve;
+        public readonly Tier Tier;
 
         /// <summary>
         /// The chance of an enhancement to reach this level.
         /// </summary>
-        public readonly ChanceValue bvf;
+        public readonly ChanceValue Chance;
 
         /// <summary>
         /// The amount a new job on this potion starts with.
         /// </summary>
-        public readonly CoinAmount bvg;
+        public readonly CoinAmount Amount;
 
         /// <summary>
         /// How much of the amount carries over when an enhancement reaches this level.
         /// </summary>
-        public readonly double bvh;
+        public readonly double CarryRate;
 
         private readonly string name;
 
@@ -48,20 +48,20 @@ namespace Model
 
         public Equipment(int id, int level, int maxLevel, Tier tier, ChanceValue chance, CoinAmount amount, double carry, string name, string key, string description)
         {
-            this.buq = A(id, level);
-            this.bvc = id;
-            this.bvd = level;
+            this.PotionKey = ToPotionKey(id, level);
+            this.PotionId = id;
+            this.Level = level;
             this.maxLevel = maxLevel;
-            this.bve = tier;
-            this.bvf = chance;
-            this.bvg = amount;
-            this.bvh = carry;
+            this.Tier = tier;
+            this.Chance = chance;
+            this.Amount = amount;
+            this.CarryRate = carry;
             this.name = name;
             this.key = key;
             this.description = description;
         }
 
-        public static int A(int id, int level)
+        public static int ToPotionKey(int id, int level)
         {
             return id * LevelsPerId + level;
         }
@@ -69,7 +69,7 @@ namespace Model
         /// <summary>
         /// The potion id in a key.
         /// </summary>
-        public static int A(int key)
+        public static int PotionIdOf(int key)
         {
             return key / LevelsPerId;
         }
@@ -77,7 +77,7 @@ namespace Model
         /// <summary>
         /// The level in a key.
         /// </summary>
-        public static int a(int key)
+        public static int LevelOf(int key)
         {
             return key % LevelsPerId;
         }
@@ -85,7 +85,7 @@ namespace Model
         /// <summary>
         /// The highest level of this potion.
         /// </summary>
-        public int A()
+        public int GetMaxLevel()
         {
             return this.maxLevel;
         }
@@ -93,17 +93,17 @@ namespace Model
         /// <summary>
         /// True below the highest level.
         /// </summary>
-        public bool a()
+        public bool HasNextLevel()
         {
-            return this.bvd < this.maxLevel;
+            return this.Level < this.maxLevel;
         }
 
         /// <summary>
         /// The next level, or null at the highest.
         /// </summary>
-        public Equipment B()
+        public Equipment GetNextLevel()
         {
-            return this.a() ? IdConverter.A(A(this.bvc, this.bvd + 1)) : null;
+            return this.HasNextLevel() ? IdConverter.FindByKey(ToPotionKey(this.PotionId, this.Level + 1)) : null;
         }
 
         public string GetName()

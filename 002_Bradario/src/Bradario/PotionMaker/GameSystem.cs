@@ -286,7 +286,7 @@ namespace Bradario.PotionMaker
                 var minutes = global::Bindings.PushcatCatalog.GetStages()[0].durationMs / 1000 / 60;
                 Localizer.Variables[StringTable.GetCachedString602()] = GameLimits.MaxPushcats.ToString();
                 Localizer.Variables[StringTable.GetCachedString436()] = minutes.ToString();
-                Localizer.Variables[StringTable.GetCachedString603()] = BinaryIO.Format(Array.Find(IdConverter.A(), potion => potion.bve == Tier.Maximum).bvg);
+                Localizer.Variables[StringTable.GetCachedString603()] = BinaryIO.Format(Array.Find(IdConverter.GetPotions(), potion => potion.Tier == Tier.Maximum).Amount);
                 Localizer.Variables[StringTable.GetCachedString604()] = CityModel.MaxSlots.ToString();
             }
         }

@@ -68,7 +68,7 @@ namespace Bradario.PotionMaker
 				Destroy(currentCharacter.gameObject);
 			}
 
-			var instance = (GameObject)Instantiate(characters[SessionManager.Instance().State().Tier.bur]);
+			var instance = (GameObject)Instantiate(characters[SessionManager.Instance().State().Tier.Name]);
 			// false keeps the prefab's local position, rotation and scale under this transform.
 			instance.transform.SetParent(transform, false);
 

@@ -11,26 +11,26 @@ namespace App.Engine.Events
     /// </summary>
     public static class AgreementFactory
     {
-        private static Dictionary<int, u> byId = new Dictionary<int, u>();
+        private static Dictionary<int, Agreement> byId = new Dictionary<int, Agreement>();
 
-        private static Dictionary<int, u> byLevel = new Dictionary<int, u>();
+        private static Dictionary<int, Agreement> byLevel = new Dictionary<int, Agreement>();
 
-        private static u[] defaults = new u[0];
+        private static Agreement[] defaults = new Agreement[0];
 
         /// <summary>
         /// Reads records such as {"id": 1, "status": "Idle", "level": 1, "price": 0, "value": 1, "name": "…"}.
         /// </summary>
-        public static void A(Stream input)
+        public static void Load(Stream input)
         {
-            var ids = new Dictionary<int, u>();
-            var levels = new Dictionary<int, u>();
-            var firsts = new List<u>();
+            var ids = new Dictionary<int, Agreement>();
+            var levels = new Dictionary<int, Agreement>();
+            var firsts = new List<Agreement>();
             foreach (JsonValue record in Datasheet.Records(input))
             {
-                var agreement = new u(record["id"], Datasheet.Member<StatusLevel>(record["status"]), record["level"], record["price"].ToLong(), record["value"], record["name"]);
-                ids.Add(agreement.buq, agreement);
-                levels.Add(Key(agreement.buu, agreement.buv), agreement);
-                if (agreement.buv == 1)
+                var agreement = new Agreement(record["id"], Datasheet.Member<StatusLevel>(record["status"]), record["level"], record["price"].ToLong(), record["value"], record["name"]);
+                ids.Add(agreement.Id, agreement);
+                levels.Add(Key(agreement.Status, agreement.Level), agreement);
+                if (agreement.Level == 1)
                 {
                     firsts.Add(agreement);
                 }
@@ -45,7 +45,7 @@ namespace App.Engine.Events
             return (int)status * 1000 + level;
         }
 
-        public static u A(int id)
+        public static Agreement FindById(int id)
         {
             return Dictionaries.GetOrDefault(byId, id, null);
         }
@@ -53,7 +53,7 @@ namespace App.Engine.Events
         /// <summary>
         /// The level-1 upgrade of every status level: what a new game starts with.
         /// </summary>
-        public static u[] A()
+        public static Agreement[] GetDefaults()
         {
             return defaults;
         }
@@ -61,7 +61,7 @@ namespace App.Engine.Events
         /// <summary>
         /// The upgrade of the status at the level, or null past the highest.
         /// </summary>
-        public static u A(StatusLevel status, int level)
+        public static Agreement FindByLevel(StatusLevel status, int level)
         {
             return Dictionaries.GetOrDefault(byLevel, Key(status, level), null);
         }

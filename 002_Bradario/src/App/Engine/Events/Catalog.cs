@@ -18,22 +18,22 @@ namespace App.Engine.Events
         /// Reads records such as {"id": 1, "name": "…", "tier": "Unset", "level": 1, "amount": 5,
         /// "potion": 1}, where potion is the id of the potion it starts.
         /// </summary>
-        public static void A(Stream input)
+        public static void Load(Stream input)
         {
             var all = new List<Companion>();
             var ids = new Dictionary<int, Companion>();
             foreach (JsonValue record in Datasheet.Records(input))
             {
                 var companion = new Companion(record["id"], record["name"], Datasheet.Member<Tier>(record["tier"]),
-                                              record["level"], record["amount"], Equipment.A((int)record["potion"], 1));
+                                              record["level"], record["amount"], Equipment.ToPotionKey((int)record["potion"], 1));
                 all.Add(companion);
-                ids.Add(companion.buq, companion);
+                ids.Add(companion.Id, companion);
             }
             companions = all.ToArray();
             byId = ids;
         }
 
-        public static Companion[] A()
+        public static Companion[] GetCompanions()
         {
             return companions;
         }
@@ -41,7 +41,7 @@ namespace App.Engine.Events
         /// <summary>
         /// The companion with the id, or null.
         /// </summary>
-        public static Companion A(int id)
+        public static Companion FindById(int id)
         {
             return Dictionaries.GetOrDefault(byId, id, null);
         }

@@ -10,23 +10,23 @@ namespace App.Engine.Events
     /// </summary>
     public static class CharacterId
     {
-        private static t[] characters = new t[0];
+        private static Character[] characters = new Character[0];
 
         /// <summary>
         /// Reads records such as {"id": 1, "name": "…", "costume": 1}, where costume is the id of
         /// the character's default costume.
         /// </summary>
-        public static void A(Stream input)
+        public static void Load(Stream input)
         {
-            var all = new List<t>();
+            var all = new List<Character>();
             foreach (JsonValue record in Datasheet.Records(input))
             {
-                all.Add(new t(record["id"], record["name"], record["costume"]));
+                all.Add(new Character(record["id"], record["name"], record["costume"]));
             }
             characters = all.ToArray();
         }
 
-        public static t A()
+        public static Character GetDefault()
         {
             return characters[0];
         }
@@ -34,11 +34,11 @@ namespace App.Engine.Events
         /// <summary>
         /// The character with the id, or null.
         /// </summary>
-        public static t A(int id)
+        public static Character FindById(int id)
         {
-            foreach (t character in characters)
+            foreach (Character character in characters)
             {
-                if (character.buq == id)
+                if (character.Id == id)
                 {
                     return character;
                 }

@@ -7,13 +7,13 @@ namespace App.Engine.Events
     /// </summary>
     public sealed class CounterEventArgs : EventArgs
     {
-        public readonly global::Errors.t Character;
+        public readonly global::Errors.Character Character;
 
         public readonly int OldValue;
 
         public readonly int NewValue;
 
-        public CounterEventArgs(global::Errors.t character, int oldValue, int newValue)
+        public CounterEventArgs(global::Errors.Character character, int oldValue, int newValue)
         {
             this.Character = character;
             this.OldValue = oldValue;

@@ -11,9 +11,9 @@ namespace App.Engine.Events
     {
         public readonly Crop Crop;
 
-        public CropEventArgs(Crop bag)
+        public CropEventArgs(Crop crop)
         {
-            this.Crop = bag;
+            this.Crop = crop;
         }
     }
 }

@@ -19,39 +19,39 @@ namespace App.Engine.Events
 		{
 			using (Stream input = context(StringTable.GetString349()))
 			{
-				IdConverter.A(input);
+				IdConverter.Load(input);
 			}
 			using (Stream input2 = context(StringTable.GetString350()))
 			{
-				Catalog.A(input2);
+				Catalog.Load(input2);
 			}
 			using (Stream input3 = context(StringTable.GetString351()))
 			{
-				AgreementFactory.A(input3);
+				AgreementFactory.Load(input3);
 			}
 			using (Stream input4 = context(StringTable.GetString352()))
 			{
-				q.A(input4);
+				FairyCatalog.Load(input4);
 			}
 			using (Stream input5 = context(StringTable.GetString353()))
 			{
-				Store.A(input5);
+				Store.Load(input5);
 			}
 			using (Stream input6 = context(StringTable.GetString354()))
 			{
-				Goods.A(input6);
+				Goods.Load(input6);
 			}
 			using (Stream input7 = context(StringTable.GetString355()))
 			{
-				CharacterId.A(input7);
+				CharacterId.Load(input7);
 			}
 			using (Stream input8 = context(StringTable.GetString356()))
 			{
-				v.A(input8);
+				AchievementCatalog.Load(input8);
 			}
 			using (Stream input9 = context(StringTable.GetString357()))
 			{
-				T.A(input9);
+				ZoneCatalog.Load(input9);
 			}
 			// Runs only after every stream has been read.
 			ConfigureLimits();
@@ -145,23 +145,23 @@ namespace App.Engine.Events
 			});
 			// Twelve back-to-back bands, each starting where the previous one ends; band 3 covers
 			// 800 to 1800. The last band has both ends equal.
-			global::Errors.s[] array5 = new global::Errors.s[]
+			global::Errors.LevelBand[] array5 = new global::Errors.LevelBand[]
 			{
-				new global::Errors.s(1, 0, 300),
-				new global::Errors.s(2, 300, 800),
-				new global::Errors.s(3, 800, 1800),
-				new global::Errors.s(4, 1800, 3300),
-				new global::Errors.s(5, 3300, 6300),
-				new global::Errors.s(6, 6300, 11300),
-				new global::Errors.s(7, 11300, 18800),
-				new global::Errors.s(8, 18800, 28800),
-				new global::Errors.s(9, 28800, 43800),
-				new global::Errors.s(10, 43800, 73800),
-				new global::Errors.s(11, 73800, 123800),
-				new global::Errors.s(12, 123800, 123800)
+				new global::Errors.LevelBand(1, 0, 300),
+				new global::Errors.LevelBand(2, 300, 800),
+				new global::Errors.LevelBand(3, 800, 1800),
+				new global::Errors.LevelBand(4, 1800, 3300),
+				new global::Errors.LevelBand(5, 3300, 6300),
+				new global::Errors.LevelBand(6, 6300, 11300),
+				new global::Errors.LevelBand(7, 11300, 18800),
+				new global::Errors.LevelBand(8, 18800, 28800),
+				new global::Errors.LevelBand(9, 28800, 43800),
+				new global::Errors.LevelBand(10, 43800, 73800),
+				new global::Errors.LevelBand(11, 73800, 123800),
+				new global::Errors.LevelBand(12, 123800, 123800)
 			};
 			// Empty band list for the templates that use none.
-			global::Errors.s[] autodrop = new global::Errors.s[0];
+			global::Errors.LevelBand[] autodrop = new global::Errors.LevelBand[0];
 			ExplorerCatalog.SetTemplates(new MissionTemplate[]
 			{
 				new MissionTemplate(1, StringTable.GetCachedString378(), 100, 1, 0, 0, 0, 5, 0, 0, array5, EventKind.Created, true),

@@ -71,8 +71,8 @@ namespace App.Engine.Events
                    json["failureProtectors"],
                    json["sellingItems"],
                    json["likes"],
-                   ReadIds(json["costumes"], Goods.A),
-                   ReadIds(json["fairies"], q.A))
+                   ReadIds(json["costumes"], Goods.FindById),
+                   ReadIds(json["fairies"], FairyCatalog.FindById))
         {
         }
 
@@ -87,8 +87,8 @@ namespace App.Engine.Events
                    reader.ReadInt32(),
                    reader.ReadInt32(),
                    reader.ReadInt32(),
-                   CollectionIO.ReadList(reader, r => Goods.A(r.ReadInt32())),
-                   CollectionIO.ReadList(reader, r => q.A(r.ReadInt32())))
+                   CollectionIO.ReadList(reader, r => Goods.FindById(r.ReadInt32())),
+                   CollectionIO.ReadList(reader, r => FairyCatalog.FindById(r.ReadInt32())))
         {
         }
 
@@ -117,7 +117,7 @@ namespace App.Engine.Events
             writer.Write(this.SmallFailureProtector);
             writer.Write(this.LargeSuccessProtector);
             writer.Write(this.LargeFailureProtector);
-            CollectionIO.WriteList(writer, this.Costumes, (w, costume) => w.Write(costume.buq));
+            CollectionIO.WriteList(writer, this.Costumes, (w, costume) => w.Write(costume.Id));
             CollectionIO.WriteList(writer, this.Fairies, (w, fairy) => w.Write(fairy.Id));
         }
     }

@@ -18,7 +18,7 @@ namespace App.Engine.Events
         /// Reads records such as {"id": 1, "character": 1, "name": "…", "tickets": 0, "rubies": 0,
         /// "stars": 0, "thumbnail": "…", "sortOrder": 1}.
         /// </summary>
-        public static void A(Stream input)
+        public static void Load(Stream input)
         {
             var all = new List<CostumeReward>();
             var ids = new Dictionary<int, CostumeReward>();
@@ -27,7 +27,7 @@ namespace App.Engine.Events
                 var costume = new CostumeReward(record["id"], record["character"], record["name"], record["tickets"], record["rubies"], record["stars"],
                                                 record["thumbnail"], record["sortOrder"]);
                 all.Add(costume);
-                ids.Add(costume.buq, costume);
+                ids.Add(costume.Id, costume);
             }
             costumes = all.ToArray();
             byId = ids;
@@ -36,7 +36,7 @@ namespace App.Engine.Events
         /// <summary>
         /// The costume with the id, or null.
         /// </summary>
-        public static CostumeReward A(int id)
+        public static CostumeReward FindById(int id)
         {
             return Dictionaries.GetOrDefault(byId, id, null);
         }
@@ -44,7 +44,7 @@ namespace App.Engine.Events
         /// <summary>
         /// All costumes, in the order of the datasheet.
         /// </summary>
-        public static CostumeReward[] A()
+        public static CostumeReward[] GetCostumes()
         {
             return costumes;
         }

@@ -19,7 +19,7 @@ namespace App.Engine.Events
         /// "Unset", "levels": [{"chance": 1, "amount": 10, "carry": 1}, …]}; the first level is
         /// level 1, and key names the icon.
         /// </summary>
-        public static void A(Stream input)
+        public static void Load(Stream input)
         {
             var keys = new Dictionary<int, Equipment>();
             var firsts = new List<Equipment>();
@@ -32,7 +32,7 @@ namespace App.Engine.Events
                     var equipment = new Equipment(record["id"], level, levels.Count, Datasheet.Member<Tier>(record["tier"]),
                                                   new ChanceValue(data["chance"].ToDouble()), data["amount"].ToLong(), data["carry"], record["name"],
                                                   record["key"], record["description"]);
-                    keys.Add(equipment.buq, equipment);
+                    keys.Add(equipment.PotionKey, equipment);
                     if (level == 1)
                     {
                         firsts.Add(equipment);
@@ -46,7 +46,7 @@ namespace App.Engine.Events
         /// <summary>
         /// The potion level with the key, or null.
         /// </summary>
-        public static Equipment A(int key)
+        public static Equipment FindByKey(int key)
         {
             return Dictionaries.GetOrDefault(byKey, key, null);
         }
@@ -54,7 +54,7 @@ namespace App.Engine.Events
         /// <summary>
         /// Every potion, at level 1.
         /// </summary>
-        public static Equipment[] A()
+        public static Equipment[] GetPotions()
         {
             return potions;
         }

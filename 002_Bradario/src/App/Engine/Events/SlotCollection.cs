@@ -54,7 +54,7 @@ namespace App.Engine.Events
 		/// <summary>
 		/// Linear scan by id. When no match is found, a new level-0 slot is added and returned.
 		/// </summary>
-		public SlotState GetOrCreate(r definition)
+		public SlotState GetOrCreate(ExplorationZone definition)
 		{
 			int fiid = definition.Id;
 			foreach (SlotState item in this)
@@ -75,7 +75,7 @@ namespace App.Engine.Events
 			output.Write((long)LastChanged);
 		}
 
-		public SlotState Find(r definition)
+		public SlotState Find(ExplorationZone definition)
 		{
 			int fiid = definition.Id;
 			foreach (SlotState item in this)
@@ -92,13 +92,13 @@ namespace App.Engine.Events
 		/// True when there is no prerequisite C(), or when the prerequisite slot exists and is
 		/// active.
 		/// </summary>
-		public bool IsAvailable(r itemType)
+		public bool IsAvailable(ExplorationZone itemType)
 		{
-			if (itemType.C() == null)
+			if (itemType.GetPrerequisite() == null)
 			{
 				return true;
 			}
-			SlotState state = this.Find(itemType.C());
+			SlotState state = this.Find(itemType.GetPrerequisite());
 			if (state != null && state.IsActive())
 			{
 				return true;

@@ -16,7 +16,7 @@ namespace App.Engine.Events
         /// "Consumable", "price": "…", "package": false, "content": "…", "gives": {"rubies": 10}};
         /// content (where the product's download is) may be left out.
         /// </summary>
-        public static void A(Stream input)
+        public static void Load(Stream input)
         {
             var all = new List<StoreProduct>();
             foreach (JsonValue record in Datasheet.Records(input))

@@ -17,7 +17,7 @@ namespace App.Engine.Model
 		public readonly Companion Unit;
 
 		public OrderCommand(Companion unit)
-			: base(unit.bur)
+			: base(unit.Name)
 		{
 			Unit = unit;
 		}
@@ -45,7 +45,7 @@ namespace App.Engine.Model
 			{
 				// When no job is open, the kind is ignored and this unit's amount is not
 				// contributed.
-				city.Transport = new Assignment(Unit.A());
+				city.Transport = new Assignment(Unit.GetPotion());
 			}
 		}
 	}
@@ -122,12 +122,12 @@ namespace App.Engine.Model
 			source = type;
 			if (parent != null)
 			{
-				double bonus = parent.site.Policies.PreviewByTier(type.bvh, SlotIndex.Alias5, type.bve);
+				double bonus = parent.site.Policies.PreviewByTier(type.CarryRate, SlotIndex.Alias5, type.Tier);
 				amount = BinaryIO.Multiply(parent.amount, bonus);
 			}
 			else
 			{
-				amount = type.bvg;
+				amount = type.Amount;
 			}
 			price = ChanceValue.Zero;
 		}
@@ -138,7 +138,7 @@ namespace App.Engine.Model
 		/// </summary>
 		public Assignment(BinaryReader input, RootTier context)
 		{
-			source = IdConverter.A(input.ReadInt32());
+			source = IdConverter.FindByKey(input.ReadInt32());
 			amount = BinaryIO.ReadAmount(input);
 			price = MoneyCodec.ReadChance(input);
 		}
@@ -166,13 +166,13 @@ namespace App.Engine.Model
 				{
 					stats = site.Clock.GetOrAddEquipmentStats(source);
 					stats.Made++;
-					stats.HighestLevel = Math.Max(stats.HighestLevel, source.bvd);
+					stats.HighestLevel = Math.Max(stats.HighestLevel, source.Level);
 					// Both checks can match: when A() is 1, Crafted and Maxed are both incremented.
-					if (source.bvd == 1)
+					if (source.Level == 1)
 					{
 						stats.Crafted++;
 					}
-					if (source.bvd == source.A())
+					if (source.Level == source.GetMaxLevel())
 					{
 						stats.Maxed++;
 					}
@@ -189,9 +189,9 @@ namespace App.Engine.Model
 		/// </summary>
 		public ChanceValue NextPrice()
 		{
-			if (source.B() != null)
+			if (source.GetNextLevel() != null)
 			{
-				return Cell().Policies.BoostAmountByTier(source.B().bvf + Cell().Probability, SlotIndex.Alias3, Source().bve);
+				return Cell().Policies.BoostAmountByTier(source.GetNextLevel().Chance + Cell().Probability, SlotIndex.Alias3, Source().Tier);
 			}
 			return ChanceValue.Zero;
 		}
@@ -218,7 +218,7 @@ namespace App.Engine.Model
 
 		public void WriteTo(BinaryWriter output)
 		{
-			output.Write(source.buq);
+			output.Write(source.PotionKey);
 			BinaryIO.WriteAmount(output, amount);
 			MoneyCodec.WriteChance(output, price);
 		}
@@ -245,8 +245,8 @@ namespace App.Engine.Model
 		/// </summary>
 		private bool Contribute(Companion unit)
 		{
-			amount += unit.B;
-			Cell().Clock.GetOrAddCompanionStats(unit).AmountAdded += unit.B;
+			amount += unit.Amount;
+			Cell().Clock.GetOrAddCompanionStats(unit).AmountAdded += unit.Amount;
 			if (this.contributed != null)
 			{
 				this.contributed(this, ContributedEventArgs.Create(unit));
@@ -264,7 +264,7 @@ namespace App.Engine.Model
 			{
 				throw new InvalidOperationException();
 			}
-			if (!Source().a())
+			if (!Source().HasNextLevel())
 			{
 				throw new LimitException(StringTable.StringAt999());
 			}
@@ -302,9 +302,9 @@ namespace App.Engine.Model
 			// reports how much the amount grew.
 			if (MoneyCodec.Roll(Cell().Rng, chance))
 			{
-				Cell().Policies.PeekAmountByTier(SlotIndex.Alias3, Source().bve);
+				Cell().Policies.PeekAmountByTier(SlotIndex.Alias3, Source().Tier);
 				stats.EnhanceSuccesses++;
-				Equipment next = source.B();
+				Equipment next = source.GetNextLevel();
 				Assignment upgraded = new Assignment(this, next);
 				if (this.transferred != null)
 				{
@@ -316,9 +316,9 @@ namespace App.Engine.Model
 			{
 				// On failure, a policy roll may grant a job token. Any held token is then spent at
 				// once and keeps the job open.
-				if (Cell().Policies.TryRollByTier(Cell().Rng, SlotIndex.Alias13, Source().bve))
+				if (Cell().Policies.TryRollByTier(Cell().Rng, SlotIndex.Alias13, Source().Tier))
 				{
-					Cell().Policies.PeekAmountByTier(SlotIndex.Alias13, Source().bve);
+					Cell().Policies.PeekAmountByTier(SlotIndex.Alias13, Source().Tier);
 					site.Jobs.Add(1);
 				}
 				if (site.Jobs.HasItems())
@@ -354,14 +354,14 @@ namespace App.Engine.Model
 		public void Produce()
 		{
 			stats.Sold++;
-			if (Source().bvd == 1)
+			if (Source().Level == 1)
 			{
 				stats.SoldAtLevelOne++;
 			}
 			CoinAmount earned = Amount();
 			// The bonus is worked out from the base earnings before the services multiplier, then
 			// both are scaled by LowTierLimit.
-			CoinAmount bonus = BinaryIO.Multiply(earned, site.Efficiency + site.Policies.PeekAmountByTier(SlotIndex.Slot6, Source().bve).Rate());
+			CoinAmount bonus = BinaryIO.Multiply(earned, site.Efficiency + site.Policies.PeekAmountByTier(SlotIndex.Slot6, Source().Tier).Rate());
 			bool multiplied = false;
 			if (Cell().Services.HasItems())
 			{

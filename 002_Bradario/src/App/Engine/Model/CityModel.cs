@@ -35,12 +35,12 @@ namespace App.Engine.Model
         private Quantity reserve;
         private Quantity reservedStorage;
         private Quantity storage;
-        private global::Errors.t tier;
+        private global::Errors.Character tier;
         private Dictionary<int, Quantity> stock;
         private Dictionary<int, CostumeReward> goods;
         private List<int> unlockedGoods;
         private Assignment transport;
-        private List<global::Errors.u> agreements;
+        private List<global::Errors.Agreement> agreements;
         private Contest activeMission;
         private long nextMissionAt;
         private int extraValue;
@@ -102,12 +102,12 @@ namespace App.Engine.Model
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
-            tier = CharacterId.A(reader.ReadInt32());
+            tier = CharacterId.FindById(reader.ReadInt32());
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
@@ -141,12 +141,12 @@ namespace App.Engine.Model
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
-            tier = CharacterId.A(reader.ReadInt32());
+            tier = CharacterId.FindById(reader.ReadInt32());
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
@@ -179,12 +179,12 @@ namespace App.Engine.Model
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
-            tier = CharacterId.A(reader.ReadInt32());
+            tier = CharacterId.FindById(reader.ReadInt32());
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
@@ -217,12 +217,12 @@ namespace App.Engine.Model
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
-            tier = CharacterId.A(reader.ReadInt32());
+            tier = CharacterId.FindById(reader.ReadInt32());
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.A(r.ReadInt32())));
+            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
@@ -252,11 +252,11 @@ namespace App.Engine.Model
             // An id that Goods.A cannot resolve falls back to the default tier's own default good.
             goods = new Dictionary<int, CostumeReward>
             {
-                { CharacterId.A().buq, Goods.A(reader.ReadInt32()) ?? CharacterId.A().a() }
+                { CharacterId.GetDefault().Id, Goods.FindById(reader.ReadInt32()) ?? CharacterId.GetDefault().GetDefaultCostume() }
             };
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
@@ -283,11 +283,11 @@ namespace App.Engine.Model
             reserve = (Quantity) reader.ReadInt32();
             goods = new Dictionary<int, CostumeReward>
             {
-                { CharacterId.A().buq, Goods.A(reader.ReadInt32()) ?? CharacterId.A().a() }
+                { CharacterId.GetDefault().Id, Goods.FindById(reader.ReadInt32()) ?? CharacterId.GetDefault().GetDefaultCostume() }
             };
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (SecondTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
@@ -315,11 +315,11 @@ namespace App.Engine.Model
             reserve = (Quantity) reader.ReadInt32();
             goods = new Dictionary<int, CostumeReward>
             {
-                { CharacterId.A().buq, Goods.A(reader.ReadInt32()) ?? CharacterId.A().a() }
+                { CharacterId.GetDefault().Id, Goods.FindById(reader.ReadInt32()) ?? CharacterId.GetDefault().GetDefaultCostume() }
             };
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
-            agreements = new List<global::Errors.u>(CollectionIO.ReadList<global::Errors.u>(reader, r => AgreementFactory.A(r.ReadInt32())));
+            agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
@@ -341,11 +341,11 @@ namespace App.Engine.Model
         {
             id = (Quantity) 0;
             name = string.Empty;
-            tier = CharacterId.A();
+            tier = CharacterId.GetDefault();
             stock = new Dictionary<int, Quantity>();
             goods = new Dictionary<int, CostumeReward>();
             unlockedGoods = new List<int>();
-            agreements = new List<global::Errors.u>();
+            agreements = new List<global::Errors.Agreement>();
             housing = new Counter();
             jobs = new Counter();
             services = new Counter();
@@ -430,12 +430,12 @@ namespace App.Engine.Model
 
         public int StorageCapacity => (int) (reservedStorage + storage);
 
-        public global::Errors.t Tier => tier;
+        public global::Errors.Character Tier => tier;
 
         /// <summary>
         /// This falls back to the tier's default when no good is stored for it.
         /// </summary>
-        public CostumeReward CurrentGood => Dictionaries.GetOrDefault(goods, tier.buq, tier.a());
+        public CostumeReward CurrentGood => Dictionaries.GetOrDefault(goods, tier.Id, tier.GetDefaultCostume());
 
         /// <summary>
         /// Assigning the same instance does nothing. Otherwise the old transport loses its handlers
@@ -477,7 +477,7 @@ namespace App.Engine.Model
 
         public Contest ActiveMission => activeMission;
 
-        public ICollection<global::Errors.u> Agreements => agreements;
+        public ICollection<global::Errors.Agreement> Agreements => agreements;
 
         public GameLimits Roads => roads;
 
@@ -555,7 +555,7 @@ namespace App.Engine.Model
             var count = 0;
             foreach (StockSlot slot in policies)
             {
-                if (slot.GetCapacity() == slot.GetItem().A())
+                if (slot.GetCapacity() == slot.GetItem().LevelCount())
                 {
                     count++;
                 }
@@ -578,8 +578,8 @@ namespace App.Engine.Model
         /// when no agreement is saved.
         /// </summary>
         public int GetMaxRequirement() =>
-                Math.Max(Math.Max(FindAgreement(StatusLevel.Idle).buv, FindAgreement(StatusLevel.Busy).buv),
-                         FindAgreement(StatusLevel.Waiting).buv);
+                Math.Max(Math.Max(FindAgreement(StatusLevel.Idle).Level, FindAgreement(StatusLevel.Busy).Level),
+                         FindAgreement(StatusLevel.Waiting).Level);
 
         public float Morale
         {
@@ -624,10 +624,10 @@ namespace App.Engine.Model
                 {
                     return null;
                 }
-                int unitId = Equipment.A(Equipment.A(equipment.buq), 1);
+                int unitId = Equipment.ToPotionKey(Equipment.PotionIdOf(equipment.PotionKey), 1);
                 // The cache is keyed by unit id, so a different mission unit falls through to a
                 // full scan. The first match across the groups wins.
-                if (cachedMissionOrder != null && cachedMissionOrder.Unit.but == unitId)
+                if (cachedMissionOrder != null && cachedMissionOrder.Unit.PotionKey == unitId)
                 {
                     return cachedMissionOrder;
                 }
@@ -636,7 +636,7 @@ namespace App.Engine.Model
                     OrderCommand[] candidates = orders[group];
                     for (var index = 0; index < candidates.Length; index++)
                     {
-                        if (candidates[index].Unit.but == unitId)
+                        if (candidates[index].Unit.PotionKey == unitId)
                         {
                             cachedMissionOrder = candidates[index];
                             return cachedMissionOrder;
@@ -667,12 +667,12 @@ namespace App.Engine.Model
             writer.Write((int) reserve);
             writer.Write((int) reservedStorage);
             writer.Write((int) storage);
-            writer.Write(tier.buq);
+            writer.Write(tier.Id);
             CollectionIO.WriteDictionary<int, Quantity>(writer, stock, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, Quantity value) => w.Write((int) value));
-            CollectionIO.WriteDictionary<int, CostumeReward>(writer, goods, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, CostumeReward good) => w.Write(good.buq));
+            CollectionIO.WriteDictionary<int, CostumeReward>(writer, goods, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, CostumeReward good) => w.Write(good.Id));
             CollectionIO.WriteList<int>(writer, unlockedGoods, (BinaryWriter w, int goodId) => w.Write(goodId));
             CollectionIO.WriteOptional(writer, transport);
-            CollectionIO.WriteList<global::Errors.u>(writer, agreements, (BinaryWriter w, global::Errors.u agreement) => w.Write(agreement.buq));
+            CollectionIO.WriteList<global::Errors.Agreement>(writer, agreements, (BinaryWriter w, global::Errors.Agreement agreement) => w.Write(agreement.Id));
             CollectionIO.WriteOptional(writer, activeMission);
             writer.Write(nextMissionAt);
             writer.Write(extraValue);
@@ -722,7 +722,7 @@ namespace App.Engine.Model
             }
             if (tier == null)
             {
-                tier = CharacterId.A();
+                tier = CharacterId.GetDefault();
             }
             if (stock == null)
             {
@@ -773,11 +773,11 @@ namespace App.Engine.Model
             }
             // Factory defaults are applied first and saved agreements afterwards. For any level
             // present in the save, the saved value overwrites the default.
-            foreach (global::Errors.u agreement in AgreementFactory.A())
+            foreach (global::Errors.Agreement agreement in AgreementFactory.GetDefaults())
             {
                 ApplyAgreement(agreement);
             }
-            foreach (global::Errors.u agreement in agreements)
+            foreach (global::Errors.Agreement agreement in agreements)
             {
                 ApplyAgreement(agreement);
             }
@@ -1006,19 +1006,19 @@ namespace App.Engine.Model
         /// </summary>
         public void ReplaceAgreement(StatusLevel level)
         {
-            global::Errors.u current = FindAgreement(level);
-            global::Errors.u next = current.a();
+            global::Errors.Agreement current = FindAgreement(level);
+            global::Errors.Agreement next = current.GetNextLevel();
             if (next == null)
             {
                 return;
             }
             // The funds check comes before any change, so a failure leaves agreements and funds
             // untouched.
-            if (Funds < next.buw)
+            if (Funds < next.Price)
             {
-                throw new ValueRangeException(Funds, next.buw);
+                throw new ValueRangeException(Funds, next.Price);
             }
-            RemoveFunds(next.buw);
+            RemoveFunds(next.Price);
             // If current was the factory default and not in the list, Remove does nothing and next
             // is simply added.
             agreements.Remove(current);
@@ -1031,34 +1031,34 @@ namespace App.Engine.Model
         /// This is the first saved agreement for the level, or the level-1 factory default when
         /// none is saved.
         /// </summary>
-        public global::Errors.u FindAgreement(StatusLevel level)
+        public global::Errors.Agreement FindAgreement(StatusLevel level)
         {
             for (int index = 0; index < agreements.Count; index++)
             {
-                if (agreements[index].buu == level)
+                if (agreements[index].Status == level)
                 {
                     return agreements[index];
                 }
             }
-            return AgreementFactory.A(level, 1);
+            return AgreementFactory.FindByLevel(level, 1);
         }
 
-        private void ApplyAgreement(global::Errors.u agreement)
+        private void ApplyAgreement(global::Errors.Agreement agreement)
         {
-            switch (agreement.buu)
+            switch (agreement.Status)
             {
                 case StatusLevel.Error:
-                    Morale = agreement.B();
+                    Morale = agreement.GetMorale();
                     break;
                 case StatusLevel.Warning:
-                    Probability = agreement.b();
+                    Probability = agreement.GetChance();
                     break;
                 case StatusLevel.Cancelled:
                     // The stored value is a percentage, so 25 becomes 0.25.
-                    Efficiency = agreement.c() * 0.01;
+                    Efficiency = agreement.GetValue() * 0.01;
                     break;
                 case StatusLevel.Closed:
-                    Growth = agreement.D();
+                    Growth = agreement.GetGrowth();
                     break;
                 case StatusLevel.Idle:
                 case StatusLevel.Busy:
@@ -1089,7 +1089,7 @@ namespace App.Engine.Model
             // bonuses and timed offers below.
             if (IsPowered)
             {
-                Companion[] companions = Catalog.A();
+                Companion[] companions = Catalog.GetCompanions();
                 return new OrderCommand(companions[rng.Next(companions.Length)]);
             }
             if (orders == null)
@@ -1151,17 +1151,17 @@ namespace App.Engine.Model
         {
             var maxLevels = new[]
                     {
-                        FindAgreement(StatusLevel.Idle).buv, FindAgreement(StatusLevel.Busy).buv, FindAgreement(StatusLevel.Waiting).buv
+                        FindAgreement(StatusLevel.Idle).Level, FindAgreement(StatusLevel.Busy).Level, FindAgreement(StatusLevel.Waiting).Level
                     };
             var buckets = new List<OrderCommand>[maxLevels.Length];
             for (var index = 0; index < buckets.Length; index++)
             {
                 buckets[index] = new List<OrderCommand>();
             }
-            foreach (Companion companion in Catalog.A())
+            foreach (Companion companion in Catalog.GetCompanions())
             {
-                var bucket = (int) companion.bus;
-                if (companion.a <= maxLevels[bucket])
+                var bucket = (int) companion.Tier;
+                if (companion.RequiredLevel <= maxLevels[bucket])
                 {
                     buckets[bucket].Add(new OrderCommand(companion));
                 }
@@ -1240,7 +1240,7 @@ namespace App.Engine.Model
             OrderCommand missionOrder = MissionOrder;
             if (missionOrder != null)
             {
-                var bucket = (int) missionOrder.Unit.bus;
+                var bucket = (int) missionOrder.Unit.Tier;
                 // This is the chance that the normal draw yields this one order. It is the bucket
                 // weight split evenly over its orders: 0.25 over 5 orders gives 0.05.
                 double single = weights[bucket] / orders[bucket].Length;
@@ -1264,7 +1264,7 @@ namespace App.Engine.Model
             orderWindowEnd = clock.ElapsedMs + delay;
         }
 
-        public void SetResource(global::Errors.t value)
+        public void SetResource(global::Errors.Character value)
         {
             if (!ReferenceEquals(tier, value))
             {
@@ -1277,20 +1277,20 @@ namespace App.Engine.Model
         /// Stock is capped at MaxStock. At 24990, adding 20 stores 25000. At 25000 nothing changes
         /// and no event fires.
         /// </summary>
-        public void AddStock(global::Errors.t character, int amount)
+        public void AddStock(global::Errors.Character character, int amount)
         {
             // The amount passes through the policy preview before the cap is applied.
             amount = Policies.Preview(amount, SlotIndex.Slot16);
-            Quantity current = Dictionaries.GetOrDefault(stock, character.buq, (Quantity) 0);
+            Quantity current = Dictionaries.GetOrDefault(stock, character.Id, (Quantity) 0);
             int updated = Math.Min((int) (current + (Quantity) amount), MaxStock);
             if (current != (Quantity) updated)
             {
-                stock[character.buq] = (Quantity) updated;
+                stock[character.Id] = (Quantity) updated;
                 StockChanged?.Invoke(this, new CounterEventArgs(character, (int) current, updated));
             }
         }
 
-        public int GetStock(global::Errors.t character) => (int) Dictionaries.GetOrDefault(stock, character.buq, (Quantity) 0);
+        public int GetStock(global::Errors.Character character) => (int) Dictionaries.GetOrDefault(stock, character.Id, (Quantity) 0);
 
         /// <summary>
         /// The choice is stored per tier under the current tier's id. A good that cannot be used is
@@ -1300,7 +1300,7 @@ namespace App.Engine.Model
         {
             if (CanUseGood(good))
             {
-                goods[tier.buq] = good;
+                goods[tier.Id] = good;
                 CurrentGoodChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -1316,20 +1316,20 @@ namespace App.Engine.Model
             }
             // Both checks run before anything changes, so an exception leaves capacity, storage
             // and the unlock list as they were.
-            if (Capacity < good.buj)
+            if (Capacity < good.TicketPrice)
             {
-                throw new IntRangeException(Capacity, good.buj);
+                throw new IntRangeException(Capacity, good.TicketPrice);
             }
-            if (StorageCapacity < good.C)
+            if (StorageCapacity < good.RubyPrice)
             {
-                throw new CountException(StorageCapacity, good.C);
+                throw new CountException(StorageCapacity, good.RubyPrice);
             }
-            unlockedGoods.Add(good.buq);
-            ReleaseReserve(good.buj);
-            ReleaseStorage(good.C);
+            unlockedGoods.Add(good.Id);
+            ReleaseReserve(good.TicketPrice);
+            ReleaseStorage(good.RubyPrice);
             // Paid unlocks are logged under Server. Granted ones in AddUnlockedGood use
             // ServerBusy.
-            statistics.AppendWithValue(ErrorDomain.Server, (JsonValue) good.buq);
+            statistics.AppendWithValue(ErrorDomain.Server, (JsonValue) good.Id);
         }
 
         /// <summary>
@@ -1341,11 +1341,11 @@ namespace App.Engine.Model
             {
                 return;
             }
-            unlockedGoods.Add(good.buq);
-            statistics.AppendWithValue(ErrorDomain.ServerBusy, (JsonValue) good.buq);
+            unlockedGoods.Add(good.Id);
+            statistics.AppendWithValue(ErrorDomain.ServerBusy, (JsonValue) good.Id);
         }
 
-        public bool HasUnlockedGood(CostumeReward good) => unlockedGoods.Contains(good.buq);
+        public bool HasUnlockedGood(CostumeReward good) => unlockedGoods.Contains(good.Id);
 
         public bool HasUnlockedId(int goodId) => unlockedGoods.Contains(goodId);
 
@@ -1355,7 +1355,7 @@ namespace App.Engine.Model
         /// </summary>
         public bool CanUseGood(CostumeReward good)
         {
-            return tier.A(good) && (HasUnlockedGood(good) || clock.CountMaxedPotions() >= good.bui);
+            return tier.Owns(good) && (HasUnlockedGood(good) || clock.CountMaxedPotions() >= good.RequiredStars);
         }
 
         /// <summary>

@@ -44,9 +44,9 @@ namespace App.Engine.Model
             this.city = city;
             this.option = option;
             this.template = template;
-            Equipment[] potions = Array.FindAll(IdConverter.A(), potion => ItemRules.IsRegularTier(potion.bve));
+            Equipment[] potions = Array.FindAll(IdConverter.GetPotions(), potion => ItemRules.IsRegularTier(potion.Tier));
             this.equipment = potions[city.Rng.Next(potions.Length)];
-            this.coin = this.equipment.bvg;
+            this.coin = this.equipment.Amount;
             this.remaining = option.TimeLimit;
             this.state = SwitchMode.Off;
             this.outcome = SortOrder.Default;
@@ -61,7 +61,7 @@ namespace App.Engine.Model
             this.city = city;
             this.option = ContestOptionCatalog.FindById(reader.ReadInt32());
             this.template = ExplorerCatalog.FindById(reader.ReadInt32());
-            this.equipment = IdConverter.A(reader.ReadInt32());
+            this.equipment = IdConverter.FindByKey(reader.ReadInt32());
             this.coin = BinaryIO.ReadAmount(reader);
             this.remaining = reader.ReadSingle();
             this.state = (SwitchMode)reader.ReadInt32();
@@ -203,7 +203,7 @@ namespace App.Engine.Model
         /// </summary>
         public bool IsQualified(Equipment source, CoinAmount amount)
         {
-            return StateExtensions.IsUnset(this.state) && source.bvc == this.equipment.bvc && source.bvd >= this.equipment.bvd && amount >= this.coin;
+            return StateExtensions.IsUnset(this.state) && source.PotionId == this.equipment.PotionId && source.Level >= this.equipment.Level && amount >= this.coin;
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace App.Engine.Model
         {
             writer.Write(this.option.Id);
             writer.Write(this.template.Id);
-            writer.Write(this.equipment.buq);
+            writer.Write(this.equipment.PotionKey);
             BinaryIO.WriteAmount(writer, this.coin);
             writer.Write(this.remaining);
             writer.Write((int)this.state);

@@ -70,7 +70,7 @@ namespace App.Engine.Model
             this.city = profile;
             // The read order must match WriteTo: zone id, explorer id, kind as int, then time as
             // long.
-            zone = profile.Environment.Find(T.A(reader.ReadInt32()));
+            zone = profile.Environment.Find(ZoneCatalog.FindById(reader.ReadInt32()));
             explorer = profile.Districts[ExplorerCatalog.FindById(reader.ReadInt32())];
             kind = (ExplorationKind)reader.ReadInt32();
             beginAt = (BinaryDateTime)reader.ReadInt64();

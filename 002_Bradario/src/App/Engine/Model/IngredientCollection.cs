@@ -47,7 +47,7 @@ namespace App.Engine.Model
 
         private void Add(int id, bool received)
         {
-            foreach (AchievementDefinition definition in v.A())
+            foreach (AchievementDefinition definition in AchievementCatalog.GetDefinitions())
             {
                 if (definition.Id == id)
                 {

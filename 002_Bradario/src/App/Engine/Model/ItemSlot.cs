@@ -9,7 +9,7 @@ namespace App.Engine.Model
     {
         private readonly MissionTemplate definition;
         private Quantity stage;
-        private Errors.s stageInfo;
+        private Errors.LevelBand stageInfo;
 
         public ItemSlot(MissionTemplate definition, int stage)
         {
@@ -46,7 +46,7 @@ namespace App.Engine.Model
 
         public int GetMaxValue()
         {
-            return this.GetStageInfo().btv;
+            return this.GetStageInfo().Level;
         }
 
         /// <summary>
@@ -54,17 +54,17 @@ namespace App.Engine.Model
         /// </summary>
         public int GetRelativeStage()
         {
-            return (int) (this.stage - (Quantity) this.GetStageInfo().a);
+            return (int) (this.stage - (Quantity) this.GetStageInfo().Lower);
         }
 
         public int GetRange()
         {
-            return (this.GetStageInfo().B - this.GetStageInfo().a);
+            return (this.GetStageInfo().Upper - this.GetStageInfo().Lower);
         }
 
         public float GetFillRatio()
         {
-            return this.GetStageInfo().A(this.GetRelativeStage());
+            return this.GetStageInfo().Ratio(this.GetRelativeStage());
         }
 
         public int GetStage()
@@ -79,7 +79,7 @@ namespace App.Engine.Model
             this.stageInfo = null;
         }
 
-        private Errors.s GetStageInfo()
+        private Errors.LevelBand GetStageInfo()
         {
             // Stays null when the definition has no LevelBands entries, and is retried on every call in
             // that case.

@@ -307,8 +307,8 @@ namespace App.Engine.Model
             int count = 0;
             foreach (var key in equipmentStats.Keys)
             {
-                var equipment = IdConverter.A(Equipment.A(key, 1));
-                if (equipment != null && ItemRules.IsRegularTier(equipment.bve))
+                var equipment = IdConverter.FindByKey(Equipment.ToPotionKey(key, 1));
+                if (equipment != null && ItemRules.IsRegularTier(equipment.Tier))
                 {
                     count++;
                 }
@@ -316,8 +316,8 @@ namespace App.Engine.Model
 
             foreach (var key in companionStats.Keys)
             {
-                var companion = Catalog.A(key);
-                if (companion != null && ItemRules.IsRegularTier(companion.bus))
+                var companion = Catalog.FindById(key);
+                if (companion != null && ItemRules.IsRegularTier(companion.Tier))
                 {
                     count++;
                 }
@@ -327,12 +327,12 @@ namespace App.Engine.Model
 
         public int CountMaxedPotions()
         {
-            return IdConverter.A().Count(IsMaxed);
+            return IdConverter.GetPotions().Count(IsMaxed);
         }
 
         public int CountPotions()
         {
-            return IdConverter.A().Length;
+            return IdConverter.GetPotions().Length;
         }
 
         /// <summary>
@@ -371,12 +371,12 @@ namespace App.Engine.Model
 
         public EquipmentStats FindEquipmentStats(Equipment equipment)
         {
-            return Dictionaries.GetOrDefault(equipmentStats, equipment.bvc, null);
+            return Dictionaries.GetOrDefault(equipmentStats, equipment.PotionId, null);
         }
 
         public CompanionStats FindCompanionStats(Companion companion)
         {
-            return Dictionaries.GetOrDefault(companionStats, companion.buq, null);
+            return Dictionaries.GetOrDefault(companionStats, companion.Id, null);
         }
 
         /// <summary>
@@ -386,10 +386,10 @@ namespace App.Engine.Model
         public EquipmentStats GetOrAddEquipmentStats(Equipment equipment)
         {
             EquipmentStats stats = null;
-            if (equipmentStats.TryGetValue(equipment.bvc, out stats) == false)
+            if (equipmentStats.TryGetValue(equipment.PotionId, out stats) == false)
             {
                 stats = new EquipmentStats();
-                equipmentStats.Add(equipment.bvc, stats);
+                equipmentStats.Add(equipment.PotionId, stats);
             }
             return stats;
         }
@@ -397,10 +397,10 @@ namespace App.Engine.Model
         public CompanionStats GetOrAddCompanionStats(Companion companion)
         {
             CompanionStats stats = null;
-            if (companionStats.TryGetValue(companion.buq, out stats) == false)
+            if (companionStats.TryGetValue(companion.Id, out stats) == false)
             {
                 stats = new CompanionStats();
-                companionStats.Add(companion.buq, stats);
+                companionStats.Add(companion.Id, stats);
             }
             return stats;
         }
@@ -411,11 +411,11 @@ namespace App.Engine.Model
         public bool HasReachedLevel(Equipment equipment)
         {
             EquipmentStats stats = FindEquipmentStats(equipment);
-            return stats != null && !(equipment.bvd > stats.HighestLevel);
+            return stats != null && !(equipment.Level > stats.HighestLevel);
         }
         public bool HasReachedKey(int key)
         {
-            return HasReachedLevel(Equipment.A(key), Equipment.a(key));
+            return HasReachedLevel(Equipment.PotionIdOf(key), Equipment.LevelOf(key));
         }
         /// <summary>
         /// Both id and level come from splitting one key in HasReachedKey.
@@ -427,7 +427,7 @@ namespace App.Engine.Model
         }
         public bool HasCompanionStats(Companion companion)
         {
-            return companionStats.ContainsKey(companion.buq);
+            return companionStats.ContainsKey(companion.Id);
         }
         /// <summary>
         /// True only when an entry exists and its HighestLevel is at least equipment.A().
@@ -435,7 +435,7 @@ namespace App.Engine.Model
         public bool IsMaxed(Equipment equipment)
         {
             EquipmentStats stats = FindEquipmentStats(equipment);
-            return stats != null && !(stats.HighestLevel < equipment.A());
+            return stats != null && !(stats.HighestLevel < equipment.GetMaxLevel());
         }
 
         public bool IsSlotBlocked(Companion companion)
@@ -609,9 +609,9 @@ namespace Bindings
 {
     public sealed class ItemEventArgs : EventArgs
     {
-        public readonly global::Errors.u Item;
+        public readonly global::Errors.Agreement Item;
 
-        public ItemEventArgs(global::Errors.u item)
+        public ItemEventArgs(global::Errors.Agreement item)
         {
             Item = item;
         }

@@ -11,7 +11,7 @@ namespace App.Engine.Model
 	/// </summary>
 	public sealed class SlotState : IBinaryWritable
 	{
-		private readonly r definition;
+		private readonly ExplorationZone definition;
 
 		private Quantity level;
 
@@ -23,7 +23,7 @@ namespace App.Engine.Model
 
 		private Quantity streak;
 
-		public SlotState(r definition)
+		public SlotState(ExplorationZone definition)
 		{
 			this.definition = definition;
 			level = (Quantity)0;
@@ -35,7 +35,7 @@ namespace App.Engine.Model
 
 		public SlotState(BinaryReader input, SeventhTier context)
 		{
-			definition = App.Engine.Events.T.A(input.ReadInt32());
+			definition = App.Engine.Events.ZoneCatalog.FindById(input.ReadInt32());
 			level = (Quantity)input.ReadInt32();
 			totalLevel = (Quantity)input.ReadInt32();
 			age = (Quantity)input.ReadInt32();
@@ -49,7 +49,7 @@ namespace App.Engine.Model
 		/// </summary>
 		public SlotState(BinaryReader input, ThirdTier context)
 		{
-			definition = App.Engine.Events.T.A(input.ReadInt32());
+			definition = App.Engine.Events.ZoneCatalog.FindById(input.ReadInt32());
 			level = (Quantity)input.ReadInt32();
 			totalLevel = (Quantity)0;
 			age = (Quantity)0;
@@ -58,7 +58,7 @@ namespace App.Engine.Model
 			input.ReadInt64();
 		}
 
-		public r Definition()
+		public ExplorationZone Definition()
 		{
 			return definition;
 		}
@@ -66,7 +66,7 @@ namespace App.Engine.Model
 		public CoinAmount Value()
 		{
 			// Computes bte + btf × level, then passes the result with btg to CoinAmount.Min.
-			return CoinAmount.Min(definition.bte + definition.btf * (CoinAmount)(int)level, definition.btg);
+			return CoinAmount.Min(definition.Price + definition.PricePerLevel * (CoinAmount)(int)level, definition.PriceCap);
 		}
 
 		public bool IsActive()

@@ -73,7 +73,7 @@ namespace App.Engine.Model
         public StockSlot(System.IO.BinaryReader reader, ThirdTier header)
         {
             // The read order must match WriteTo: item id, count, then lock flag.
-            fairy = q.A(reader.ReadInt32());
+            fairy = FairyCatalog.FindById(reader.ReadInt32());
             count = (Quantity)reader.ReadInt32();
             marked = reader.ReadBoolean();
         }

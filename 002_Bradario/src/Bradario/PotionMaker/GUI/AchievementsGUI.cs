@@ -111,7 +111,7 @@ namespace Bradario.PotionMaker.GUI
 			CityModel city = SessionManager.Instance().State();
 			IngredientCollection collection = city.Budget;
 			List<IngredientEntry> list = new List<IngredientEntry>();
-			foreach (AchievementDefinition definition in v.A())
+			foreach (AchievementDefinition definition in AchievementCatalog.GetDefinitions())
 			{
 				// Listed when it has no prerequisite (RequiredId 0), its prerequisite is in the
 				// collection, or it is already there itself.

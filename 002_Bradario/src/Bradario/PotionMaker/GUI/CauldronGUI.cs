@@ -36,7 +36,7 @@ namespace Bradario.PotionMaker.GUI
 			// keeps its authored colour.
 			if (null != city.Transport)
 			{
-				this.contentImage.color = GetBrewColor(city.Transport.Source().bve);
+				this.contentImage.color = GetBrewColor(city.Transport.Source().Tier);
 				EffectUtility.SetColor(this.particle, this.contentImage.color, true);
 			}
 
@@ -66,7 +66,7 @@ namespace Bradario.PotionMaker.GUI
 			var targetColor = Color.white;
 			if (null != potion)
 			{
-				targetColor = GetBrewColor(potion.Source().bve);
+				targetColor = GetBrewColor(potion.Source().Tier);
 			}
 			else
 				targetColor = Color.white;

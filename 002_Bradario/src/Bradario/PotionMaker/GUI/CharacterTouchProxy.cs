@@ -48,7 +48,7 @@ namespace Bradario.PotionMaker.GUI
         void MatchPosition(object sender, System.EventArgs args)
         {
             var city = SessionManager.Instance().State();
-            var expression = city.Tier.bur;
+            var expression = city.Tier.Name;
 
             if (null == expression)
                 return;

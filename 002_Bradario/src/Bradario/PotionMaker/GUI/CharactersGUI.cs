@@ -47,7 +47,7 @@ namespace Bradario.PotionMaker.GUI
 
 			var city = SessionManager.Instance().State();
 			// The counting animation replays on every open and is stopped in OnDisable.
-			this.likesRunner.Start(this.SetLikeTexts(city.GetStock(CharacterId.A()), city.GetStock(CharacterId.A(2))));
+			this.likesRunner.Start(this.SetLikeTexts(city.GetStock(CharacterId.GetDefault()), city.GetStock(CharacterId.FindById(2))));
 
 			var tiaOpened = city.IsCongested();
 			this.tiaRequirementObject.SetActive(false == tiaOpened);
@@ -101,7 +101,7 @@ namespace Bradario.PotionMaker.GUI
 
 		void OnClickPio()
 		{
-			SessionManager.Instance().State().SetResource(CharacterId.A());
+			SessionManager.Instance().State().SetResource(CharacterId.GetDefault());
 			Dialogs.CloseCharactersDialogs();
 		}
 
@@ -119,7 +119,7 @@ namespace Bradario.PotionMaker.GUI
 				return;
 			}
 
-			SessionManager.Instance().State().SetResource(CharacterId.A(2));
+			SessionManager.Instance().State().SetResource(CharacterId.FindById(2));
 			Dialogs.CloseCharactersDialogs();
 		}
 

@@ -65,7 +65,7 @@ namespace Bradario.PotionMaker.GUI
             // populate. client and reward are not checked, so every layout must assign them.
             if (this.conditionText != null)
             {
-                this.conditionText.text = string.Format(StringTable.StringAt1035(), Localizer.Get(StringTable.GetCachedString708()), quest.GetEquipment().bvd);
+                this.conditionText.text = string.Format(StringTable.StringAt1035(), Localizer.Get(StringTable.GetCachedString708()), quest.GetEquipment().Level);
             }
 
             if (this.requiredPotionSlot != null)

@@ -52,7 +52,7 @@ namespace Bradario.PotionMaker.GUI
 
         private void UpdateView()
         {
-            var thumbnails = this.GetThumbnails(this.Costume.A());
+            var thumbnails = this.GetThumbnails(this.Costume.GetCharacter());
             this.thumbnailImage.sprite = (Sprite)thumbnails[this.Costume.thumbnailKey];
             this.nameText.text = ((Costume)this.Costume).GetName();
 
@@ -77,11 +77,11 @@ namespace Bradario.PotionMaker.GUI
                 // The layout depends on whether the star requirement is met. costIconImage and
                 // costText are pointed at the active block, so the price below always lands in the
                 // visible one.
-                if (this.Costume.bui <= city.Clock.CountMaxedPotions())
+                if (this.Costume.RequiredStars <= city.Clock.CountMaxedPotions())
                 {
                     this.requirement1Object.SetActive(true);
                     this.requirement2Object.SetActive(false);
-                    this.requiredStarText.text = string.Format(StringTable.GetCachedString494(), this.Costume.bui.ToString(StringTable.GetString256()));
+                    this.requiredStarText.text = string.Format(StringTable.GetCachedString494(), this.Costume.RequiredStars.ToString(StringTable.GetString256()));
                     costIconImage = this.costIconImage1;
                     costText = this.costText1;
                 }
@@ -95,15 +95,15 @@ namespace Bradario.PotionMaker.GUI
 
                 // The ticket price wins when both costs are set, matching the confirmation text in
                 // OnPointerClick. When both are zero, the icon is cleared.
-                if (this.Costume.buj > 0)
+                if (this.Costume.TicketPrice > 0)
                 {
                     costIconImage.sprite = this.ticketIcon;
-                    costText.text = string.Format(StringTable.GetCachedString494(), this.Costume.buj.ToString(StringTable.GetString256()));
+                    costText.text = string.Format(StringTable.GetCachedString494(), this.Costume.TicketPrice.ToString(StringTable.GetString256()));
                 }
-                else if (this.Costume.C > 0)
+                else if (this.Costume.RubyPrice > 0)
                 {
                     costIconImage.sprite = this.rubyIcon;
-                    costText.text = string.Format(StringTable.GetCachedString494(), this.Costume.C.ToString(StringTable.GetString256()));
+                    costText.text = string.Format(StringTable.GetCachedString494(), this.Costume.RubyPrice.ToString(StringTable.GetString256()));
                 }
                 else
                 {
@@ -115,7 +115,7 @@ namespace Bradario.PotionMaker.GUI
 
                 // Capacity is checked as the ticket balance and StorageCapacity as the ruby
                 // balance. A zero cost always passes, so only a short balance turns the text red.
-                if (city.Capacity >= this.Costume.buj && city.StorageCapacity >= this.Costume.C)
+                if (city.Capacity >= this.Costume.TicketPrice && city.StorageCapacity >= this.Costume.RubyPrice)
                 {
                     this.costText1.color = Palette.White;
                     this.costText2.color = Palette.White;
@@ -141,26 +141,26 @@ namespace Bradario.PotionMaker.GUI
             {
                 // These checks raise the same exception types that Purchase catches, so a short
                 // balance gets the same prompt before or after confirming.
-                if (city.Capacity < this.Costume.buj)
+                if (city.Capacity < this.Costume.TicketPrice)
                 {
-                    this.PurchaseFailedByTicket(city, new IntRangeException(city.Capacity, this.Costume.buj));
+                    this.PurchaseFailedByTicket(city, new IntRangeException(city.Capacity, this.Costume.TicketPrice));
                     return;
                 }
                 
-                if (city.StorageCapacity < this.Costume.C)
+                if (city.StorageCapacity < this.Costume.RubyPrice)
                 {
-                    this.PurchaseFailedByRuby(city, new CountException(city.StorageCapacity, this.Costume.C));
+                    this.PurchaseFailedByRuby(city, new CountException(city.StorageCapacity, this.Costume.RubyPrice));
                     return;
                 }
 
                 string costText;
-                if (this.Costume.buj > 0)
+                if (this.Costume.TicketPrice > 0)
                 {
-                    costText = Localizer.Format(StringTable.GetCachedString495(), this.Costume.buj);
+                    costText = Localizer.Format(StringTable.GetCachedString495(), this.Costume.TicketPrice);
                 }
-                else if (this.Costume.C > 0)
+                else if (this.Costume.RubyPrice > 0)
                 {
-                    costText = Localizer.Format(StringTable.GetCachedString496(), this.Costume.C);
+                    costText = Localizer.Format(StringTable.GetCachedString496(), this.Costume.RubyPrice);
                 }
                 else
                 {
@@ -203,7 +203,7 @@ namespace Bradario.PotionMaker.GUI
             Action<int> action;
             // The prompt wording depends on whether the star requirement is already met. Both
             // branches use the same buttons.
-            if (this.Costume.bui <= city.Clock.CountMaxedPotions())
+            if (this.Costume.RequiredStars <= city.Clock.CountMaxedPotions())
             {
                 action = OnPurchaseFailedDialogEnded1;
                 Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString501()), Localizer.Get(StringTable.GetCachedString502()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
@@ -218,7 +218,7 @@ namespace Bradario.PotionMaker.GUI
         private void PurchaseFailedByRuby(CityModel city, CountException exception)
         {
             Action<int> action;
-            if (this.Costume.bui <= city.Clock.CountMaxedPotions())
+            if (this.Costume.RequiredStars <= city.Clock.CountMaxedPotions())
             {
                 action = OnPurchaseFailedDialogEnded3;
                 Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString506()), Localizer.Get(StringTable.GetCachedString507()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
@@ -234,9 +234,9 @@ namespace Bradario.PotionMaker.GUI
         /// Only an exact match with this name selects the pio set. Every other protagonist gets the
         /// tia set.
         /// </summary>
-        private AssetDictionary GetThumbnails(t protagonist)
+        private AssetDictionary GetThumbnails(Character protagonist)
         {
-            if (protagonist.bur == StringTable.GetCachedString428())
+            if (protagonist.Name == StringTable.GetCachedString428())
             {
                 return this.pioThumbnails;
             }

@@ -17,7 +17,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         public void ShowCostume(CostumeReward costume)
         {
-            if (costume.A().bur == StringTable.GetCachedString428())
+            if (costume.GetCharacter().Name == StringTable.GetCachedString428())
             {
                 this.SetSprite((Sprite)this.pioCostumeSprites[costume.thumbnailKey]);
             }

@@ -21,7 +21,7 @@ namespace Bradario.PotionMaker.GUI
             this.ticketNumberChanger.SetValue(city.Capacity);
             this.rubyNumberChanger.SetValue(city.StorageCapacity);
 
-            foreach (CostumeReward costume in Goods.A().Where(c => city.Tier.A(c)).OrderBy(this.GetSortKey))
+            foreach (CostumeReward costume in Goods.GetCostumes().Where(c => city.Tier.Owns(c)).OrderBy(this.GetSortKey))
             {
                 var cell = Instantiate(this.costumePrefab);
                 cell.transform.SetParent(this.containerTransform, false);

@@ -91,7 +91,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         private int GetSortKey(CostumeReward costume)
         {
-            if (this.offerCostumeIds.Contains(costume.buq))
+            if (this.offerCostumeIds.Contains(costume.Id))
             {
                 return -costume.sortOrder;
             }

@@ -98,11 +98,11 @@ public sealed class EnhancementGUI : MonoBehaviour
 		if (potion != null)
 		{
 			Equipment potionItem = potion.Source();
-			potionSlot.Display(potionItem, !potionItem.a());
-			if (potionItem.a())
+			potionSlot.Display(potionItem, !potionItem.HasNextLevel());
+			if (potionItem.HasNextLevel())
 			{
 				StockCollection policies = potion.Cell().Policies;
-				double value = policies.BoostByLevel(potionItem.B().bvh, SlotIndex.Alias5, potionItem.bvd);
+				double value = policies.BoostByLevel(potionItem.GetNextLevel().CarryRate, SlotIndex.Alias5, potionItem.Level);
 				string valueText = Palette.WrapYellow(value.ToString(StringTable.GetCachedString551()));
 				enhancementDescriptionText.text = Localizer.Format(StringTable.GetCachedString552(), new object[] { valueText });
 				enhancementSuccessRate.SetText(potion.NextPrice().Format(2));
@@ -120,7 +120,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 			CoinAmount price = potion.Amount();
 			// Stage 1 resets the animated price to the new amount. Later stages only move its
 			// target, and Update animates the text toward it.
-			if (potionItem.bvd == 1)
+			if (potionItem.Level == 1)
 			{
 				sellingPrice.Reset(price);
 			}
@@ -134,7 +134,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 			if (price > 0L)
 			{
 				SetSellButtonActive(true);
-				sellButtonGlowObject.SetActive(!potionItem.a());
+				sellButtonGlowObject.SetActive(!potionItem.HasNextLevel());
 			}
 			else
 			{
@@ -377,11 +377,11 @@ public sealed class EnhancementGUI : MonoBehaviour
 		StockCollection policies = SessionManager.Instance().State().Policies;
 		if (chance >= ChanceValue.From(50))
 		{
-			return policies.PreviewByLevel(2.0f, SlotIndex.Slot4, potion.Source().bvd);
+			return policies.PreviewByLevel(2.0f, SlotIndex.Slot4, potion.Source().Level);
 		}
 		else
 		{
-			return policies.PreviewByLevel(3.0f, SlotIndex.Slot4, potion.Source().bvd);
+			return policies.PreviewByLevel(3.0f, SlotIndex.Slot4, potion.Source().Level);
 		}
 	}
 
@@ -414,19 +414,19 @@ public sealed class EnhancementGUI : MonoBehaviour
 		int maxLevel = city.Clock.CountMaxedPotions();
 		if (maxLevel > 0)
 		{
-			CostumeReward[] candidates = Goods.A();
+			CostumeReward[] candidates = Goods.GetCostumes();
 			for (int index = 0; index < candidates.Length; index++)
 			{
 				CostumeReward candidate = candidates[index];
-				if (maxLevel != candidate.bui) continue;
+				if (maxLevel != candidate.RequiredStars) continue;
 				if (city.HasUnlockedGood(candidate)) continue;
 				// Button 0 opens the costumes dialog when the candidate's event type matches the
 				// player's tier; otherwise it opens the characters dialog.
-				if (city.Tier.buq == candidate.bug)
+				if (city.Tier.Id == candidate.WearerId)
 				{
 					Action<int> callback = res => { if (res == 0) Dialogs.ShowCostumesDialog(); };
 					Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), 
-						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.A()).GetName() }), 
+						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.GetCharacter()).GetName() }), 
 						Localizer.Get(StringTable.GetCachedString487()),
 						Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, callback);
 				}
@@ -434,7 +434,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 				{
 					Action<int> callback = res => { if (res == 0) Dialogs.ShowCharactersDialog(); };
 					Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), 
-						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.A()).GetName() }), 
+						Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume)candidate).GetName(), ((Costume)candidate.GetCharacter()).GetName() }), 
 						Localizer.Get(StringTable.GetCachedString489()),
 						Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, callback);
 				}
@@ -487,7 +487,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 	{
 		// The reward sequence runs only for a potion that cannot be enhanced further and that
 		// Clock does not already contain.
-		if (!e.Source.a() && !SessionManager.Instance().State().Clock.HasReachedLevel(e.Source))
+		if (!e.Source.HasNextLevel() && !SessionManager.Instance().State().Clock.HasReachedLevel(e.Source))
 			StartMaxLevelPotion(e.Source);
 		// Only one of the success and failure effects is active at a time.
 		enhancedFx.gameObject.SetActive(true);

@@ -22,7 +22,7 @@ namespace Bradario.PotionMaker.GUI
         public void Setup(ItemSlot explorer, ExplorationKind explorationKind)
         {
             SlotCollection zones = SessionManager.Instance().State().Environment;
-            foreach (r definition in T.A())
+            foreach (ExplorationZone definition in ZoneCatalog.GetZones())
             {
                 if (zones.IsAvailable(definition))
                 {
@@ -37,7 +37,7 @@ namespace Bradario.PotionMaker.GUI
         /// The running offer whose zones include this one, or null. An offer names its zones in
         /// TargetIds.
         /// </summary>
-        public static TimedOffer GetZoneOffer(r definition)
+        public static TimedOffer GetZoneOffer(ExplorationZone definition)
         {
             foreach (TimedOffer offer in OfferRegistry.GetAll())
             {

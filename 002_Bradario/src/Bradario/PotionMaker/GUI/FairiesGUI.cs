@@ -30,9 +30,9 @@ namespace Bradario.PotionMaker.GUI
             {
                 CityModel game = SessionManager.Instance().State();
                 int visibleCount = 0;
-                for (int i = 0; i < q.A().Length; i++)
+                for (int i = 0; i < FairyCatalog.GetFairies().Length; i++)
                 {
-                    if (!q.A()[i].IsHidden)
+                    if (!FairyCatalog.GetFairies()[i].IsHidden)
                     {
                         visibleCount++;
                     }
@@ -54,7 +54,7 @@ namespace Bradario.PotionMaker.GUI
             CityModel game = SessionManager.Instance().State();
 
             // 보유 여부와 번호 순서로 나열합니다.
-            foreach (FairyData fairy in q.A().OrderBy(o => GetSortKey(game.Policies.FindByItem(o), o)))
+            foreach (FairyData fairy in FairyCatalog.GetFairies().OrderBy(o => GetSortKey(game.Policies.FindByItem(o), o)))
             {
                 // 출현하지 않는 숨겨진 페어리를 제외합니다.
                 if (fairy.IsHidden && !existingFairies.Contains(fairy.Id))
@@ -84,7 +84,7 @@ namespace Bradario.PotionMaker.GUI
                 // 그 제안에 속한 구역을 찾습니다.
                 foreach (int zoneId in offer.TargetIds)
                 {
-                    r zone = T.A(zoneId);
+                    ExplorationZone zone = ZoneCatalog.FindById(zoneId);
                     // Offer TargetIds can name zones that T.A does not resolve, and those
                     // are skipped.
                     if (zone == null) continue;

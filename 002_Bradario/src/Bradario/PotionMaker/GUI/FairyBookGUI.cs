@@ -268,10 +268,10 @@ namespace Bradario.PotionMaker.GUI
                 // 본문
                 StringBuilder result = new StringBuilder();
                 result.AppendLine(Localizer.Format(StringTable.GetString1254(), new object[] { item.GetCapacity() }));
-                result.AppendLine(Localizer.Format(StringTable.GetString1255(), new object[] { item.GetItem().A() }));
+                result.AppendLine(Localizer.Format(StringTable.GetString1255(), new object[] { item.GetItem().LevelCount() }));
                 // Below max level the offset and range are shown. At max level one value fills
                 // both places.
-                if (item.GetCapacity() < item.GetItem().A())
+                if (item.GetCapacity() < item.GetItem().LevelCount())
                 {
                     result.AppendLine(Localizer.Format(StringTable.GetString1256(), new object[] { item.GetOffset().ToString(StringTable.GetString256()), item.GetRange().ToString(StringTable.GetString256()) }));
                 }
@@ -289,7 +289,7 @@ namespace Bradario.PotionMaker.GUI
                 // 출현 정보
                 string source = string.Empty;
                 int fairyId = item.GetItem().Id;
-                foreach (r zone in T.A())
+                foreach (ExplorationZone zone in ZoneCatalog.GetZones())
                 {
                     foreach (RewardEntry reward in zone.Rewards)
                     {

@@ -119,7 +119,7 @@ namespace Bradario.PotionMaker.GUI
         {
             // The base coin uses a plain number format, while the bonus coin goes through
             // CoinFormatter.
-            CreateLabel(e.Unit.B.ToString(StringTable.GetString256()));
+            CreateLabel(e.Unit.Amount.ToString(StringTable.GetString256()));
         }
 
         /// <summary>

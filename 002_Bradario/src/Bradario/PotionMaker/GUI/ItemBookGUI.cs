@@ -55,7 +55,7 @@ namespace Bradario.PotionMaker.GUI
 			// Missing stats are shown as a fresh default stats object rather than skipped.
 			stats = (stats ?? new EquipmentStats());
 			ReportBuilder report = new ReportBuilder();
-			report.Add(StringTable.GetString1259(), string.Format(StringTable.GetString44(), stats.HighestLevel, item.A()));
+			report.Add(StringTable.GetString1259(), string.Format(StringTable.GetString44(), stats.HighestLevel, item.GetMaxLevel()));
 			report.Add(StringTable.GetString1115(), stats.Crafted);
 			report.Add(StringTable.GetString1116(), stats.Sold);
 			report.Add(StringTable.GetString1117(), stats.Maxed);
@@ -74,8 +74,8 @@ namespace Bradario.PotionMaker.GUI
 			report.Add(StringTable.GetString1260(), stats.AmountAdded);
 			report.Add(StringTable.GetString1113(), stats.Accepted);
 			report.Add(StringTable.GetString1114(), stats.Rejected);
-			report.Add(StringTable.GetString1261(), (int)item.bus);
-			report.AddWithCulture(StringTable.GetString1262(), item.A().GetName());
+			report.Add(StringTable.GetString1261(), (int)item.Tier);
+			report.AddWithCulture(StringTable.GetString1262(), item.GetPotion().GetName());
 			return report.ToString();
 		}
 	}

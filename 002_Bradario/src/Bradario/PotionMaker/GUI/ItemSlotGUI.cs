@@ -73,7 +73,7 @@ namespace Bradario.PotionMaker.GUI
                 // The level label appears only for Equipment and is hidden for every other item.
                 if (this.levelText != null && item is Equipment)
                 {
-                    this.levelText.SetText(((Equipment)item).bvd.ToString());
+                    this.levelText.SetText(((Equipment)item).Level.ToString());
                     levelLabelImage.gameObject.SetActive(true);
                 }
                 else if (this.levelLabelImage != null)

@@ -87,7 +87,7 @@ namespace Bradario.PotionMaker.GUI
 
             if (this.conditionText != null)
             {
-                this.conditionText.text = string.Format(StringTable.StringAt1075(), Localizer.Get(StringTable.GetCachedString708()), quest.GetEquipment().bvd);
+                this.conditionText.text = string.Format(StringTable.StringAt1075(), Localizer.Get(StringTable.GetCachedString708()), quest.GetEquipment().Level);
             }
 
             // The optional elements are null-checked so the same script can drive layouts that
@@ -298,9 +298,9 @@ namespace Bradario.PotionMaker.GUI
             var goal = this.quest.GetEquipment();
             if (goal != null)
             {
-                foreach (Companion potion in Catalog.A())
+                foreach (Companion potion in Catalog.GetCompanions())
                 {
-                    if (potion.A().bvc == goal.bvc)
+                    if (potion.GetPotion().PotionId == goal.PotionId)
                     {
                         Dialogs.ShowItemBook(potion, false);
                         break;

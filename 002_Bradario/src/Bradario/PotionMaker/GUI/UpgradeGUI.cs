@@ -61,7 +61,7 @@ namespace Bradario.PotionMaker.GUI
             var city = SessionManager.Instance().State();
             var current = city.FindAgreement(this.group);
             this.nameText.text = current.GetName();
-            var next = current.a();
+            var next = current.GetNextLevel();
 
             // A null next item means the group is at its top level. The button is hidden, the max
             // graphic is shown and the price is cleared.
@@ -69,9 +69,9 @@ namespace Bradario.PotionMaker.GUI
             {
                 this.upgradeButton.gameObject.SetActive(true);
                 this.upgradeMaxGraphic.gameObject.SetActive(false);
-                this.priceText.text = BinaryIO.Format(next.buw);
+                this.priceText.text = BinaryIO.Format(next.Price);
                 // Affordability is checked only when Refresh runs.
-                this.priceText.color = city.Funds >= next.buw
+                this.priceText.color = city.Funds >= next.Price
                     ? this.priceTextColor
                     : Palette.Red;
             }
@@ -88,25 +88,25 @@ namespace Bradario.PotionMaker.GUI
             if (canvasGroup != null) { EffectUtility.Flash(canvasGroup); }
         }
 
-        private static string GetGradeString(u item)
+        private static string GetGradeString(Agreement item)
         {
             // Warning, Timeout and Cancelled show a rate or multiplier. Every other group shows
             // its level.
-            switch (item.buu)
+            switch (item.Status)
             {
                 case StatusLevel.Warning:
-                    return StringTable.GetCachedString574() + item.b().Format(3);
+                    return StringTable.GetCachedString574() + item.GetChance().Format(3);
 
                 case StatusLevel.Timeout:
                     return StringTable.GetString236() +
-                           Localizer.Format(StringTable.GetCachedString593(), CoinFormatter.FormatMultiplier(item.c()));
+                           Localizer.Format(StringTable.GetCachedString593(), CoinFormatter.FormatMultiplier(item.GetValue()));
 
                 case StatusLevel.Cancelled:
                     return StringTable.GetCachedString574() +
-                           string.Format(StringTable.GetCachedString594(), item.c());
+                           string.Format(StringTable.GetCachedString594(), item.GetValue());
 
                 default:
-                    return Localizer.Format(StringTable.GetCachedString595(), item.buv);
+                    return Localizer.Format(StringTable.GetCachedString595(), item.Level);
             }
         }
 
@@ -115,7 +115,7 @@ namespace Bradario.PotionMaker.GUI
             this.Refresh();
             // Every item change refreshes the row. The tutorial runs only for this row's group and
             // when the filter allows it.
-            if (eventArgs.Item.buu == this.group && AchievementFilter.ShouldNotify(this.group))
+            if (eventArgs.Item.Status == this.group && AchievementFilter.ShouldNotify(this.group))
             {
                 this.DoLockedItemAvailableTutorial();
             }
@@ -126,10 +126,10 @@ namespace Bradario.PotionMaker.GUI
             // Takes the first companion whose tier and level equal this group's required tier and
             // current level. Returns null when none match, and then no book is shown.
             var requiredTier = AchievementFilter.GetRequiredTier(this.group);
-            var requiredLevel = SessionManager.Instance().State().FindAgreement(this.group).buv;
-            foreach (var companion in Catalog.A())
+            var requiredLevel = SessionManager.Instance().State().FindAgreement(this.group).Level;
+            foreach (var companion in Catalog.GetCompanions())
             {
-                if (companion.bus == requiredTier && companion.a == requiredLevel)
+                if (companion.Tier == requiredTier && companion.RequiredLevel == requiredLevel)
                 {
                     return companion;
                 }

@@ -9,9 +9,9 @@ namespace App.Engine.Events
     /// <summary>
     /// The zone datasheet.
     /// </summary>
-    public static class T
+    public static class ZoneCatalog
     {
-        private static Dictionary<int, r> byId = new Dictionary<int, r>();
+        private static Dictionary<int, ExplorationZone> byId = new Dictionary<int, ExplorationZone>();
 
         /// <summary>
         /// Reads records such as {"id": 1, "name": "…", "level": 1, "seconds": 600, "price": 100,
@@ -19,9 +19,9 @@ namespace App.Engine.Events
         /// "flag": 0, "streak": 0, "reward": {"coins": 100}}]}; requires is the id of the zone to
         /// explore first, 0 for none.
         /// </summary>
-        public static void A(Stream input)
+        public static void Load(Stream input)
         {
-            var ids = new Dictionary<int, r>();
+            var ids = new Dictionary<int, ExplorationZone>();
             foreach (JsonValue record in Datasheet.Records(input))
             {
                 var rewards = new List<RewardEntry>();
@@ -29,7 +29,7 @@ namespace App.Engine.Events
                 {
                     rewards.Add(new RewardEntry(new ChanceValue(reward["chance"].ToDouble()), reward["flag"], reward["streak"], reward["reward"]));
                 }
-                var zone = new r(record["id"], record["name"], record["level"], record["seconds"], record["price"].ToLong(),
+                var zone = new ExplorationZone(record["id"], record["name"], record["level"], record["seconds"], record["price"].ToLong(),
                                  record["pricePerLevel"].ToLong(), record["priceCap"].ToLong(), record["requires"], rewards.ToArray());
                 ids.Add(zone.Id, zone);
             }
@@ -39,7 +39,7 @@ namespace App.Engine.Events
         /// <summary>
         /// The zone with the id, or null.
         /// </summary>
-        public static r A(int id)
+        public static ExplorationZone FindById(int id)
         {
             return Dictionaries.GetOrDefault(byId, id, null);
         }
@@ -47,9 +47,9 @@ namespace App.Engine.Events
         /// <summary>
         /// All zones, in the order of the datasheet (the dictionary is only ever added to).
         /// </summary>
-        public static r[] A()
+        public static ExplorationZone[] GetZones()
         {
-            return new List<r>(byId.Values).ToArray();
+            return new List<ExplorationZone>(byId.Values).ToArray();
         }
     }
 }

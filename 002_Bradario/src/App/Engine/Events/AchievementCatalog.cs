@@ -8,7 +8,7 @@ namespace App.Engine.Events
     /// <summary>
     /// The achievement datasheet.
     /// </summary>
-    public static class v
+    public static class AchievementCatalog
     {
         private static AchievementDefinition[] definitions = new AchievementDefinition[0];
 
@@ -17,7 +17,7 @@ namespace App.Engine.Events
         /// "target": 10, "coins": 0, "rubies": 5, "tickets": 1, "requires": 0}; requires is the id
         /// of the achievement that must come first, 0 for none.
         /// </summary>
-        public static void A(Stream input)
+        public static void Load(Stream input)
         {
             var all = new List<AchievementDefinition>();
             foreach (JsonValue record in Datasheet.Records(input))
@@ -28,7 +28,7 @@ namespace App.Engine.Events
             definitions = all.ToArray();
         }
 
-        public static AchievementDefinition[] A()
+        public static AchievementDefinition[] GetDefinitions()
         {
             return definitions;
         }

@@ -9,29 +9,29 @@ namespace Errors
     /// One level of an upgrade. Which of B, b, c and D applies depends on the upgrade's status
     /// level; each reads the same value.
     /// </summary>
-    public sealed class u
+    public sealed class Agreement
     {
-        public readonly int buq;
+        public readonly int Id;
 
-        public readonly StatusLevel buu;
+        public readonly StatusLevel Status;
 
-        public readonly int buv;
+        public readonly int Level;
 
         /// <summary>
         /// The price of reaching this level.
         /// </summary>
-        public readonly CoinAmount buw;
+        public readonly CoinAmount Price;
 
         private readonly double value;
 
         private readonly string name;
 
-        public u(int id, StatusLevel status, int level, CoinAmount price, double value, string name)
+        public Agreement(int id, StatusLevel status, int level, CoinAmount price, double value, string name)
         {
-            this.buq = id;
-            this.buu = status;
-            this.buv = level;
-            this.buw = price;
+            this.Id = id;
+            this.Status = status;
+            this.Level = level;
+            this.Price = price;
             this.value = value;
             this.name = name;
         }
@@ -39,9 +39,9 @@ namespace Errors
         /// <summary>
         /// The next level, or null at the highest.
         /// </summary>
-        public u a()
+        public Agreement GetNextLevel()
         {
-            return AgreementFactory.A(this.buu, this.buv + 1);
+            return AgreementFactory.FindByLevel(this.Status, this.Level + 1);
         }
 
         public string GetName()
@@ -49,7 +49,7 @@ namespace Errors
             return this.name;
         }
 
-        public float B()
+        public float GetMorale()
         {
             return (float)this.value;
         }
@@ -57,17 +57,17 @@ namespace Errors
         /// <summary>
         /// The value as a chance, where 1 is certain.
         /// </summary>
-        public ChanceValue b()
+        public ChanceValue GetChance()
         {
             return new ChanceValue(this.value);
         }
 
-        public double c()
+        public double GetValue()
         {
             return this.value;
         }
 
-        public float D()
+        public float GetGrowth()
         {
             return (float)this.value;
         }

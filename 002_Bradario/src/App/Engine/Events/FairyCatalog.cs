@@ -9,7 +9,7 @@ namespace App.Engine.Events
     /// <summary>
     /// The fairy datasheet.
     /// </summary>
-    public static class q
+    public static class FairyCatalog
     {
         private static FairyData[] fairies = new FairyData[0];
 
@@ -21,7 +21,7 @@ namespace App.Engine.Events
         /// "amount": 0.05, "text": "…"}]}, …]}: each level runs from the previous level's upper
         /// count to its own; a trait's text is the language key that describes it.
         /// </summary>
-        public static void A(Stream input)
+        public static void Load(Stream input)
         {
             var all = new List<FairyData>();
             var ids = new Dictionary<int, FairyData>();
@@ -48,12 +48,12 @@ namespace App.Engine.Events
             byId = ids;
         }
 
-        public static FairyData A(int id)
+        public static FairyData FindById(int id)
         {
             return Dictionaries.GetOrDefault(byId, id, null);
         }
 
-        public static FairyData[] A()
+        public static FairyData[] GetFairies()
         {
             return fairies;
         }

@@ -8,7 +8,7 @@ namespace Errors
     /// <summary>
     /// An exploration zone: what a visit costs, how long it takes and what it may bring back.
     /// </summary>
-    public sealed class r : Costume
+    public sealed class ExplorationZone : Costume
     {
         public readonly int Id;
 
@@ -22,11 +22,11 @@ namespace Errors
         /// <summary>
         /// The price is bte plus btf for each level of the zone, up to btg.
         /// </summary>
-        public readonly CoinAmount bte;
+        public readonly CoinAmount Price;
 
-        public readonly CoinAmount btf;
+        public readonly CoinAmount PricePerLevel;
 
-        public readonly CoinAmount btg;
+        public readonly CoinAmount PriceCap;
 
         public readonly RewardEntry[] Rewards;
 
@@ -34,15 +34,15 @@ namespace Errors
 
         private readonly string name;
 
-        public r(int id, string name, int level, int growthSeconds, CoinAmount price, CoinAmount pricePerLevel, CoinAmount priceCap, int prerequisite, RewardEntry[] rewards)
+        public ExplorationZone(int id, string name, int level, int growthSeconds, CoinAmount price, CoinAmount pricePerLevel, CoinAmount priceCap, int prerequisite, RewardEntry[] rewards)
         {
             this.Id = id;
             this.name = name;
             this.Level = level;
             this.GrowthSeconds = growthSeconds;
-            this.bte = price;
-            this.btf = pricePerLevel;
-            this.btg = priceCap;
+            this.Price = price;
+            this.PricePerLevel = pricePerLevel;
+            this.PriceCap = priceCap;
             this.prerequisite = prerequisite;
             this.Rewards = rewards;
         }
@@ -50,9 +50,9 @@ namespace Errors
         /// <summary>
         /// The zone that must be explored first, or null.
         /// </summary>
-        public r C()
+        public ExplorationZone GetPrerequisite()
         {
-            return this.prerequisite != 0 ? T.A(this.prerequisite) : null;
+            return this.prerequisite != 0 ? ZoneCatalog.FindById(this.prerequisite) : null;
         }
 
         public int GrowthMilliseconds()

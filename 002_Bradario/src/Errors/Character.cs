@@ -6,40 +6,40 @@ namespace Errors
     /// <summary>
     /// A playable character.
     /// </summary>
-    public sealed class t : Costume
+    public sealed class Character : Costume
     {
-        public readonly int buq;
+        public readonly int Id;
 
         /// <summary>
         /// The character's name key, also the name of its prefab.
         /// </summary>
-        public readonly string bur;
+        public readonly string Name;
 
         private readonly int defaultCostume;
 
-        public t(int id, string name, int defaultCostume)
+        public Character(int id, string name, int defaultCostume)
         {
-            this.buq = id;
-            this.bur = name;
+            this.Id = id;
+            this.Name = name;
             this.defaultCostume = defaultCostume;
         }
 
-        public CostumeReward a()
+        public CostumeReward GetDefaultCostume()
         {
-            return Goods.A(this.defaultCostume);
+            return Goods.FindById(this.defaultCostume);
         }
 
         /// <summary>
         /// True for the character's own costumes.
         /// </summary>
-        public bool A(CostumeReward costume)
+        public bool Owns(CostumeReward costume)
         {
-            return costume.bug == this.buq;
+            return costume.WearerId == this.Id;
         }
 
         public string GetName()
         {
-            return this.bur;
+            return this.Name;
         }
     }
 }
