@@ -87,7 +87,7 @@ namespace Game.Tests
                 PurchaseProcessor.AnswerNextPurchasePaid();
                 Tap(row);
                 Assert.Equal(1, recorded);
-                Assert.Equal(1, BillingFacade.GetPurchaseCount(pouch));
+                Assert.Equal(1, BillingFacade.GetPurchaseState(pouch));
                 Assert.Equal(10m, BillingFacade.GetBalance("gems"));
                 Assert.Equal(new[] { pouch }, BillingFacade.GetPurchasedProducts());
             }

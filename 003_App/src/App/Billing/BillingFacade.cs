@@ -106,7 +106,7 @@ namespace App.Billing {
 			}
 		}
 		
-		public static int GetPurchaseCount(StoreProduct product) {
+		public static int GetPurchaseState(StoreProduct product) {
 			if (flow != null) {
 				return flow.A(product);
 			}
@@ -153,14 +153,14 @@ namespace App.Billing {
 		}
 		
 		/// <summary>
-		/// A null product queues the id with an empty URL. A product whose purchase count is 0 goes
+		/// A null product queues the id with an empty URL. A product whose purchase state is 0 goes
 		/// to downloadFailed instead.
 		/// </summary>
 		public static void QueueDownload(string id, StoreProduct product = null) {
 			if (downloads != null) {
 				var contentUrl = string.Empty;
 				if (product != null) {
-					if (GetPurchaseCount(product) == 0 && BillingFacade.downloadFailed != null) {
+					if (GetPurchaseState(product) == 0 && BillingFacade.downloadFailed != null) {
 						BillingFacade.downloadFailed(id, StringTable.GetString122());
 						return;
 					}
