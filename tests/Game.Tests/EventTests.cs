@@ -100,16 +100,16 @@ namespace Game.Tests
             TimedOffer offer = Open(Arrived());
             CityModel city = SessionManager.Instance().State();
             city.AddFunds(1000);
-            city.AddStorage(3);
-            SlotState meadow = city.Environment.GetOrCreate(ZoneCatalog.FindById(1));
+            city.AddRubies(3);
+            SlotState meadow = city.Zones.GetOrCreate(ZoneCatalog.FindById(1));
             for (int round = 1; round <= 3; round++)
             {
                 CloseDialogs();
                 PlayerPrefs.DeleteKey(GameSystem.SaveDataKey);
-                Crop crop = city.Disasters.Plant(meadow, city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
+                Crop crop = city.Explorations.Plant(meadow, city.Explorers[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
                 crop.Water(new WaterRequest(1, 1));
                 System.Threading.Thread.Sleep(20);
-                city.Disasters.Harvest(crop);
+                city.Explorations.Harvest(crop);
                 Engine.Step(Player.Program.Frame);
 
                 Assert.Equal(Math.Min(round, 2), offer.GetProgress(city));
@@ -169,7 +169,7 @@ namespace Game.Tests
             Assert.NotNull(Object.FindObjectOfType<InAppProductsGUI>());
 
             CloseDialogs();
-            city.AddStorage(5);
+            city.AddRubies(5);
             ServerTests.Tap("Canvas/Dialogs/MiniGame");
             ServerTests.Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
             Assert.Contains("rubies 2 | plays 2/2", status.text);

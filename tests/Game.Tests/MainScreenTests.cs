@@ -73,14 +73,14 @@ namespace Game.Tests
         public void EnhanceRunsTheGaugeAndRaisesThePotion()
         {
             CityModel city = Start();
-            city.Transport = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
-            city.Transport.Price(ChanceValue.Full);
+            city.CurrentPotion = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
+            city.CurrentPotion.Price(ChanceValue.Full);
 
             Tap(StringTable.StringAt750());
             Engine.Step(Player.Program.Frame);
             Assert.True(Object.FindObjectOfType<EnhancementGUI>().enhanceGauge.gameObject.activeSelf);
             Engine.Run(3f, Player.Program.Frame);
-            Assert.Equal(2, city.Transport.Source().Level);
+            Assert.Equal(2, city.CurrentPotion.Source().Level);
         }
 
         [Fact]
@@ -88,20 +88,20 @@ namespace Game.Tests
         {
             CityModel city = Start(clockSetBack: true);
             Assert.True(city.IsStaffed);
-            city.Transport = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
-            city.Transport.Price(ChanceValue.Full);
+            city.CurrentPotion = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
+            city.CurrentPotion.Price(ChanceValue.Full);
             city.Jobs.Add(1);
             city.Services.Add(2);
 
             Tap(StringTable.StringAt750());
             Engine.Run(4f, Player.Program.Frame);
-            Assert.Equal(1, city.Transport.Source().Level);
+            Assert.Equal(1, city.CurrentPotion.Source().Level);
             Assert.Equal(0, city.Jobs.Count());
             Assert.Equal("0", Find("FailureProtectorGUI").GetComponent<FailureProtectorGUI>().ownsText.text);
 
             Tap(StringTable.StringAt750());
             Engine.Run(4f, Player.Program.Frame);
-            Assert.Null(city.Transport);
+            Assert.Null(city.CurrentPotion);
             Assert.Equal(0, city.Services.Count());
         }
 
@@ -120,11 +120,11 @@ namespace Game.Tests
         {
             CityModel city = Start();
             CoinAmount funds = city.Funds;
-            city.Transport = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
+            city.CurrentPotion = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
 
             Tap(StringTable.StringAt751());
             Assert.Equal(funds + 10, city.Funds);
-            Assert.Null(city.Transport);
+            Assert.Null(city.CurrentPotion);
             Assert.Equal(BinaryIO.Format(10), Object.FindObjectOfType<GainedCoinGUI>().baseText.text);
             Assert.True(Find("Enhancement/disabledSellButton").activeSelf);
         }
@@ -137,9 +137,9 @@ namespace Game.Tests
             Contest quest = city.ActiveMission;
             Assert.False(Find("Enhancement/sendToQuestClientButton").activeSelf);
 
-            city.Transport = new Assignment(quest.GetEquipment());
+            city.CurrentPotion = new Assignment(quest.GetEquipment());
             Tap("Enhancement/sendToQuestClientButton");
-            Assert.Null(city.Transport);
+            Assert.Null(city.CurrentPotion);
             Assert.Equal(SortOrder.Ascending, quest.Outcome);
         }
 
@@ -168,10 +168,10 @@ namespace Game.Tests
         public void ThePotionSlotOpensTheItemBook()
         {
             CityModel city = Start();
-            city.Transport = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(2, 1)));
+            city.CurrentPotion = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(2, 1)));
             // The tap also plays the slot's jingle.
             Assert.Empty(ErrorsOf(() => Tap(StringTable.GetString1159())));
-            Assert.Same(city.Transport.Source(), Object.FindObjectOfType<ItemBookGUI>().itemSlot.GetItem());
+            Assert.Same(city.CurrentPotion.Source(), Object.FindObjectOfType<ItemBookGUI>().itemSlot.GetItem());
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace Game.Tests
         private static Assignment StartPotion(CityModel city, int companion)
         {
             new OrderCommand(Catalog.FindById(companion)).Execute(city, Command.CommandKind.Primary);
-            return city.Transport;
+            return city.CurrentPotion;
         }
 
         [Fact]
@@ -28,8 +28,8 @@ namespace Game.Tests
             Assert.Same(CharacterId.GetDefault(), city.Tier);
             Assert.Same(CharacterId.GetDefault().GetDefaultCostume(), city.CurrentGood);
             Assert.Equal(1, city.FindAgreement(StatusLevel.Idle).Level);
-            Assert.Equal(0, city.Capacity);
-            Assert.Null(city.Transport);
+            Assert.Equal(0, city.Tickets);
+            Assert.Null(city.CurrentPotion);
         }
 
         [Fact]
@@ -37,61 +37,61 @@ namespace Game.Tests
         {
             CityModel city = Fixtures.NewGame();
             city.AddFunds(400);
-            city.AddReserve(6);
-            city.AddStorage(9);
+            city.AddTickets(6);
+            city.AddRubies(9);
             city.ReplaceAgreement(StatusLevel.Idle);
             city.SetResource(CharacterId.FindById(2));
             city.AddUnlockedGood(Goods.FindById(4));
             city.SetGood(Goods.FindById(4));
             city.AddStock(city.Tier, 12);
             city.Jobs.Add(2);
-            city.Policies.AddItem(FairyCatalog.FindById(2));
-            city.Policies.Select(city.Policies.FindByItem(FairyCatalog.FindById(2)));
-            ItemSlot explorer = city.Districts[ExplorerCatalog.FindById(1)];
+            city.Fairies.AddItem(FairyCatalog.FindById(2));
+            city.Fairies.Select(city.Fairies.FindByItem(FairyCatalog.FindById(2)));
+            ItemSlot explorer = city.Explorers[ExplorerCatalog.FindById(1)];
             explorer.Advance(40);
-            city.Disasters.Plant(city.Environment.GetOrCreate(ZoneCatalog.FindById(1)), explorer, ExplorationKind.Normal);
+            city.Explorations.Plant(city.Zones.GetOrCreate(ZoneCatalog.FindById(1)), explorer, ExplorationKind.Normal);
             city.SetCounter(5, 42L);
             city.Tick(119f);
             city.Tick(2f);
             Assignment potion = StartPotion(city, 1);
             StartPotion(city, 2);
-            city.Budget.GetOrCreateEntry(AchievementCatalog.GetDefinitions()[0]);
-            city.Roads.Summon();
+            city.Achievements.GetOrCreateEntry(AchievementCatalog.GetDefinitions()[0]);
+            city.Pushcats.Summon();
 
             CityModel loaded = Fixtures.SaveAndLoad();
 
             Assert.NotSame(city, loaded);
             Assert.Equal(city.Funds, loaded.Funds);
-            Assert.Equal(city.Capacity, loaded.Capacity);
-            Assert.Equal(9, loaded.StorageCapacity);
+            Assert.Equal(city.Tickets, loaded.Tickets);
+            Assert.Equal(9, loaded.Rubies);
             Assert.Equal(2, loaded.FindAgreement(StatusLevel.Idle).Level);
             Assert.Equal(2, loaded.Tier.Id);
             Assert.Equal(4, loaded.CurrentGood.Id);
             Assert.Equal(12, loaded.GetStock(loaded.Tier));
             Assert.Equal(2, loaded.Jobs.Count());
-            Assert.Equal(potion.Amount(), loaded.Transport.Amount());
-            Assert.Equal(potion.Source().PotionKey, loaded.Transport.Source().PotionKey);
-            Assert.Equal(2, loaded.Policies.GetSelected().GetItem().Id);
-            Assert.Equal(40, loaded.Districts[ExplorerCatalog.FindById(1)].GetStage());
-            Assert.Equal(1, loaded.Disasters[0].GetSpecies().Definition().Id);
+            Assert.Equal(potion.Amount(), loaded.CurrentPotion.Amount());
+            Assert.Equal(potion.Source().PotionKey, loaded.CurrentPotion.Source().PotionKey);
+            Assert.Equal(2, loaded.Fairies.GetSelected().GetItem().Id);
+            Assert.Equal(40, loaded.Explorers[ExplorerCatalog.FindById(1)].GetStage());
+            Assert.Equal(1, loaded.Explorations[0].GetSpecies().Definition().Id);
             Assert.Equal(42L, loaded.GetCounter(5, 0L));
             Assert.Equal(city.ActiveMission.GetEquipment().PotionKey, loaded.ActiveMission.GetEquipment().PotionKey);
             Assert.Equal(121000L, loaded.Clock.ElapsedMs);
             Assert.Equal(city.Clock.StartedAt, loaded.Clock.StartedAt);
             Assert.Equal(1, loaded.Clock.FindCompanionStats(Catalog.FindById(2)).Accepted);
-            Assert.True(loaded.Budget.ContainsIndex(AchievementCatalog.GetDefinitions()[0].Id));
-            Assert.Equal(1, loaded.Roads.Count);
+            Assert.True(loaded.Achievements.ContainsIndex(AchievementCatalog.GetDefinitions()[0].Id));
+            Assert.Equal(1, loaded.Pushcats.Count);
             Assert.Equal(city.Statistics.ReadAll().Count, loaded.Statistics.ReadAll().Count);
             Assert.Contains(loaded.Statistics.ReadAll(), entry => entry.Kind() == ErrorDomain.Planted);
 
             // The loaded potion still counts the failures of its enhancing.
             int alarms = loaded.PendingAlarms;
-            loaded.Transport.Price(new ChanceValue(-2 * ChanceValue.Full.Raw));
-            loaded.Transport.Begin().Commit();
+            loaded.CurrentPotion.Price(new ChanceValue(-2 * ChanceValue.Full.Raw));
+            loaded.CurrentPotion.Begin().Commit();
             Assert.Equal(alarms + 1, loaded.PendingAlarms);
 
             // The backup leaves the potion out.
-            Assert.Null(Fixtures.SaveAndLoad(true).Transport);
+            Assert.Null(Fixtures.SaveAndLoad(true).CurrentPotion);
         }
 
         [Fact]
@@ -142,7 +142,7 @@ namespace Game.Tests
             CityModel old = CityModel.Load(new BinaryReader(two));
             Assert.Equal("old", old.Name);
             Assert.Equal((CoinAmount)77, old.Funds);
-            Assert.Equal(3, old.Capacity);
+            Assert.Equal(3, old.Tickets);
             Assert.Equal(4, old.Housing.Count());
             Assert.Equal(18, old.Clock.TutorialStep);
             Assert.Same(CharacterId.GetDefault().GetDefaultCostume(), old.CurrentGood);
@@ -164,13 +164,13 @@ namespace Game.Tests
             Assert.Equal(SwitchMode.Off, city.ActiveMission.GetState());
 
             int ripened = 0;
-            city.Disasters.Ripened += (sender, e) => ripened++;
-            city.AddStorage(5);
-            Crop crop = city.Disasters.Plant(city.Environment.GetOrCreate(ZoneCatalog.FindById(1)), city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
+            city.Explorations.Ripened += (sender, e) => ripened++;
+            city.AddRubies(5);
+            Crop crop = city.Explorations.Plant(city.Zones.GetOrCreate(ZoneCatalog.FindById(1)), city.Explorers[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
             city.Tick(1.1f);
             Assert.Equal(0, ripened);
             crop.Water(new WaterRequest(5, 1));
-            Assert.Equal(0, city.StorageCapacity);
+            Assert.Equal(0, city.Rubies);
             System.Threading.Thread.Sleep(20);
             city.Tick(1.1f);
             Assert.Equal(1, ripened);
@@ -190,7 +190,7 @@ namespace Game.Tests
             Assignment potion = StartPotion(city, 1);
             potion.Price(ChanceValue.Full);
             potion.Begin().Commit();
-            Assert.Null(city.Transport);
+            Assert.Null(city.CurrentPotion);
 
             StartPotion(city, 1).Produce();
             Assert.Equal((CoinAmount)100, city.Funds);
@@ -216,7 +216,7 @@ namespace Game.Tests
             // A certain enhancement moves the job up a level and carries the amount over.
             potion.Price(ChanceValue.Full);
             potion.Begin().Commit();
-            Assignment enhanced = city.Transport;
+            Assignment enhanced = city.CurrentPotion;
             Assert.Equal(2, enhanced.Source().Level);
             Assert.Equal((CoinAmount)22, enhanced.Amount());
 
@@ -224,22 +224,22 @@ namespace Game.Tests
             city.Jobs.Add(1);
             enhanced.Price(new ChanceValue(-2 * ChanceValue.Full.Raw));
             enhanced.Begin().Commit();
-            Assert.Same(enhanced, city.Transport);
+            Assert.Same(enhanced, city.CurrentPotion);
             Assert.Equal(0, city.Jobs.Count());
             enhanced.Begin().Commit();
-            Assert.Null(city.Transport);
+            Assert.Null(city.CurrentPotion);
 
             StartPotion(city, 1).Produce();
             Assert.Equal((CoinAmount)110, city.Funds);
-            Assert.Null(city.Transport);
+            Assert.Null(city.CurrentPotion);
 
             city.Tick(119f);
             city.Tick(2f);
             Contest contest = city.ActiveMission;
             ItemSlot client = contest.Sender();
-            city.Transport = new Assignment(contest.GetEquipment());
-            city.Transport.Release();
-            Assert.Null(city.Transport);
+            city.CurrentPotion = new Assignment(contest.GetEquipment());
+            city.CurrentPotion.Release();
+            Assert.Null(city.CurrentPotion);
             Assert.Equal(SortOrder.Ascending, contest.Outcome);
             Assert.Null(city.ActiveMission);
             Assert.Equal(1, city.Clock.QuestsCompleted);
@@ -269,14 +269,14 @@ namespace Game.Tests
 
             CostumeReward coat = Goods.FindById(4);
             Assert.Throws<IntRangeException>(() => city.AddGood(coat));
-            city.AddReserve(2);
+            city.AddTickets(2);
             Assert.Throws<CountException>(() => city.AddGood(coat));
             Assert.False(city.HasUnlockedGood(coat));
-            city.AddStorage(4);
+            city.AddRubies(4);
             city.AddGood(coat);
             Assert.True(city.HasUnlockedGood(coat));
-            Assert.Equal(0, city.Capacity);
-            Assert.Equal(0, city.StorageCapacity);
+            Assert.Equal(0, city.Tickets);
+            Assert.Equal(0, city.Rubies);
             city.SetGood(coat);
             Assert.Same(coat, city.CurrentGood);
 
@@ -291,21 +291,21 @@ namespace Game.Tests
         public void ExplorationsPayAndRewardOnceRipe()
         {
             CityModel city = Fixtures.NewGame();
-            SlotState meadow = city.Environment.GetOrCreate(ZoneCatalog.FindById(1));
-            ItemSlot explorer = city.Districts[ExplorerCatalog.FindById(1)];
-            Crop crop = city.Disasters.Plant(meadow, explorer, ExplorationKind.Normal);
+            SlotState meadow = city.Zones.GetOrCreate(ZoneCatalog.FindById(1));
+            ItemSlot explorer = city.Explorers[ExplorerCatalog.FindById(1)];
+            Crop crop = city.Explorations.Plant(meadow, explorer, ExplorationKind.Normal);
             Assert.Equal((CoinAmount)50, city.Funds);
-            Assert.Throws<StateException>(() => city.Disasters.Plant(meadow, explorer, ExplorationKind.Normal));
-            Assert.Same(Crop.HarvestResult.Empty, city.Disasters.Harvest(crop));
+            Assert.Throws<StateException>(() => city.Explorations.Plant(meadow, explorer, ExplorationKind.Normal));
+            Assert.Same(Crop.HarvestResult.Empty, city.Explorations.Harvest(crop));
 
-            city.AddStorage(1);
+            city.AddRubies(1);
             crop.Water(new WaterRequest(1, 1));
             System.Threading.Thread.Sleep(20);
             CoinAmount before = city.Funds;
-            Crop.HarvestResult result = city.Disasters.Harvest(crop);
+            Crop.HarvestResult result = city.Explorations.Harvest(crop);
             Assert.NotEmpty(result.Items);
-            Assert.True(city.Funds > before || city.Jobs.Count() > 0 || city.Policies.Count > 0);
-            Assert.Equal(0, city.Disasters.Count);
+            Assert.True(city.Funds > before || city.Jobs.Count() > 0 || city.Fairies.Count > 0);
+            Assert.Equal(0, city.Explorations.Count);
             Assert.True(meadow.IsActive());
             Assert.Equal(1, city.Clock.ExplorationsCompleted);
         }
@@ -316,11 +316,11 @@ namespace Game.Tests
             CityModel city = Fixtures.NewGame();
             Assignment potion = StartPotion(city, 1);
             ChanceValue plain = potion.NextPrice();
-            city.Policies.AddItem(FairyCatalog.FindById(1));
-            StockSlot sprout = city.Policies.FindByItem(FairyCatalog.FindById(1));
-            city.Policies.Select(sprout);
+            city.Fairies.AddItem(FairyCatalog.FindById(1));
+            StockSlot sprout = city.Fairies.FindByItem(FairyCatalog.FindById(1));
+            city.Fairies.Select(sprout);
             Assert.Equal((int)(plain.Raw * 1.05), potion.NextPrice().Raw);
-            city.Policies.Consume(sprout);
+            city.Fairies.Consume(sprout);
             Assert.Equal(plain.Raw, potion.NextPrice().Raw);
         }
 
@@ -331,13 +331,13 @@ namespace Game.Tests
             Command order = city.SelectRoute();
             Assert.IsType<OrderCommand>(order);
             order.Execute(city, Command.CommandKind.Primary);
-            Assert.NotNull(city.Transport);
+            Assert.NotNull(city.CurrentPotion);
 
             city.Tick(91f);
             Command idle = city.SelectRoute();
             Assert.Same(IdleCommand.Instance, idle);
             idle.Execute(city, Command.CommandKind.Secondary);
-            Assert.Equal(1, city.Capacity);
+            Assert.Equal(1, city.Tickets);
             Assert.IsType<OrderCommand>(city.SelectRoute());
         }
 
@@ -345,7 +345,7 @@ namespace Game.Tests
         public void AchievementsAreDeliveredOnceMet()
         {
             CityModel city = Fixtures.NewGame();
-            IngredientEntry firstSale = city.Budget.GetOrCreateEntry(AchievementCatalog.GetDefinitions()[0]);
+            IngredientEntry firstSale = city.Achievements.GetOrCreateEntry(AchievementCatalog.GetDefinitions()[0]);
             Assert.Equal(AchievementStatus.Locked, firstSale.GetState());
             Assert.Throws<EmptyStateException>(() => firstSale.Deliver());
 
@@ -353,8 +353,8 @@ namespace Game.Tests
             Assert.Equal(AchievementStatus.Achieved, firstSale.GetState());
             firstSale.Deliver();
             Assert.Equal(AchievementStatus.Received, firstSale.GetState());
-            Assert.Equal(5, city.StorageCapacity);
-            Assert.Equal(1, city.Capacity);
+            Assert.Equal(5, city.Rubies);
+            Assert.Equal(1, city.Tickets);
             Assert.Throws<EmptyStateException>(() => firstSale.Deliver());
         }
 
@@ -362,18 +362,18 @@ namespace Game.Tests
         public void PushcatsAreSummonedWithinTheLimit()
         {
             CityModel city = Fixtures.NewGame();
-            Assert.Throws<IntRangeException>(() => city.Roads.Summon());
-            city.AddReserve(20);
+            Assert.Throws<IntRangeException>(() => city.Pushcats.Summon());
+            city.AddTickets(20);
             for (int i = 0; i < GameLimits.MaxPushcats; i++)
             {
-                city.Roads.Summon();
+                city.Pushcats.Summon();
             }
-            Assert.Equal(GameLimits.MaxPushcats, city.Roads.Count);
-            Assert.Equal(20 - 5 * GameLimits.MaxPushcats, city.Capacity);
-            Assert.Throws<InvalidOperationException>(() => city.Roads.SummonWithAd());
+            Assert.Equal(GameLimits.MaxPushcats, city.Pushcats.Count);
+            Assert.Equal(20 - 5 * GameLimits.MaxPushcats, city.Tickets);
+            Assert.Throws<InvalidOperationException>(() => city.Pushcats.SummonWithAd());
 
             city.Tick(121f);
-            Assert.Equal(0, city.Roads.Count);
+            Assert.Equal(0, city.Pushcats.Count);
         }
     }
 }

@@ -55,8 +55,8 @@ namespace Game.Tests
         {
             Fixtures.FreshEngine();
             Start();
-            SessionManager.Instance().State().Disasters.Plant(SessionManager.Instance().State().Environment.GetOrCreate(ZoneCatalog.FindById(1)),
-                                                             SessionManager.Instance().State().Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
+            SessionManager.Instance().State().Explorations.Plant(SessionManager.Instance().State().Zones.GetOrCreate(ZoneCatalog.FindById(1)),
+                                                             SessionManager.Instance().State().Explorers[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
 
             Dialogs.ShowMessageBox("header", "message");
             Input.PressKey(KeyCode.Escape);
@@ -86,7 +86,7 @@ namespace Game.Tests
             Fixtures.FreshEngine();
             Start();
             SessionManager.Instance().State().AddFunds(23);
-            SessionManager.Instance().State().AddReserve(4);
+            SessionManager.Instance().State().AddTickets(4);
             Engine.Pause(true);
 
             // The next run: a new process would start with the same folder.
@@ -95,7 +95,7 @@ namespace Game.Tests
             Start();
             Assert.NotSame(city, SessionManager.Instance().State());
             Assert.Equal((CoinAmount)123, SessionManager.Instance().State().Funds);
-            Assert.Equal(4, SessionManager.Instance().State().Capacity);
+            Assert.Equal(4, SessionManager.Instance().State().Tickets);
         }
 
         [Fact]

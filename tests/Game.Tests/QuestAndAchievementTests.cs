@@ -91,8 +91,8 @@ namespace Game.Tests
             Open("Quest");
             Assert.NotNull(Object.FindObjectOfType<QuestProgressingGUI>());
 
-            city.AddStorage(10);
-            city.Disasters.FindBySoil(quest.Sender()).Water(new WaterRequest(1, 1));
+            city.AddRubies(10);
+            city.Explorations.FindBySoil(quest.Sender()).Water(new WaterRequest(1, 1));
             Engine.Run(1f, Player.Program.Frame);
             Assert.Equal(SortOrder.Ascending, quest.Outcome);
             Assert.Null(city.ActiveMission);
@@ -136,7 +136,7 @@ namespace Game.Tests
             Fixtures.FreshEngine();
             CityModel city = Start();
             CoinAmount funds = city.Funds;
-            city.AddStorage(10);
+            city.AddRubies(10);
 
             Open("Explorations");
             ExplorationsGUI panel = Object.FindObjectOfType<ExplorationsGUI>();
@@ -144,17 +144,17 @@ namespace Game.Tests
             Tap(panel.sendExplorations[0].sendButton);
             Assert.Single(Object.FindObjectOfType<ExplorableZonesGUI>().GetComponentsInChildren<ExplorableZoneGUI>());
             SendToFirstZone();
-            Assert.Equal(1, city.Disasters.Count);
+            Assert.Equal(1, city.Explorations.Count);
             Assert.Equal(funds - (CoinAmount)50, city.Funds);
             Tap(Object.FindObjectOfType<ExplorationStartGUI>().confirmButton);
             Assert.Equal("10:00", panel.timeRemainingsText.text);
 
             Tap(panel.explorationBoostings[0].boostButton);
-            Assert.Equal(9, city.StorageCapacity);
+            Assert.Equal(9, city.Rubies);
             // The receive button shows once the boost's animation has run.
             Engine.Run(1f, Player.Program.Frame);
             Tap(panel.receiveRewardButton);
-            Assert.Equal(0, city.Disasters.Count);
+            Assert.Equal(0, city.Explorations.Count);
             Assert.NotNull(Object.FindObjectOfType<GiftBoxGUI>());
 
             // The next zone opens once the first is explored; without its price in coins, the
@@ -165,7 +165,7 @@ namespace Game.Tests
             Tap(Object.FindObjectOfType<ExplorationsGUI>().sendExplorations[0].sendButton);
             Tap(Object.FindObjectOfType<ExplorableZonesGUI>().GetComponentsInChildren<ExplorableZoneGUI>().Single(zone => zone.nameText.text == "Cave").button);
             Tap(Object.FindObjectOfType<ExplorationReadyGUI>().sendButton);
-            Assert.Equal(0, city.Disasters.Count);
+            Assert.Equal(0, city.Explorations.Count);
             Assert.NotNull(Object.FindObjectOfType<MessageBoxGUI>());
         }
 
@@ -175,15 +175,15 @@ namespace Game.Tests
             Fixtures.FreshEngine();
             CityModel city = Start();
             city.AddFunds((CoinAmount)1000);
-            city.AddStorage(10);
+            city.AddRubies(10);
             // The first two Meadow expeditions of a new game bring no fairy; the third does.
             for (int i = 0; i < 2; i++)
             {
-                Crop done = city.Disasters.Plant(city.Environment.GetOrCreate(ZoneCatalog.FindById(1)), city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
+                Crop done = city.Explorations.Plant(city.Zones.GetOrCreate(ZoneCatalog.FindById(1)), city.Explorers[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
                 done.Water(new WaterRequest(1, 1));
-                city.Disasters.Harvest(done);
+                city.Explorations.Harvest(done);
             }
-            city.Disasters.Plant(city.Environment.GetOrCreate(ZoneCatalog.FindById(1)), city.Districts[ExplorerCatalog.FindById(1)], ExplorationKind.Normal).Water(new WaterRequest(1, 1));
+            city.Explorations.Plant(city.Zones.GetOrCreate(ZoneCatalog.FindById(1)), city.Explorers[ExplorerCatalog.FindById(1)], ExplorationKind.Normal).Water(new WaterRequest(1, 1));
 
             Open("Explorations");
             Tap(Object.FindObjectOfType<ExplorationsGUI>().receiveRewardButton);
@@ -191,7 +191,7 @@ namespace Game.Tests
             Dialogs.GetTopDialog().Close();
             Engine.Step(Player.Program.Frame);
             Assert.NotNull(Object.FindObjectOfType<FairyBookGUI>());
-            Assert.Equal(1, city.Policies.Count);
+            Assert.Equal(1, city.Fairies.Count);
             CloseAll();
             Open("Ranking");
             Assert.True(Object.FindObjectOfType<FairiesGUI>().achievementRateSlider.value > 0f);
@@ -203,18 +203,18 @@ namespace Game.Tests
             Fixtures.FreshEngine();
             CityModel city = Start();
             city.Clock.StartedAt = (CoinAmount)1000;
-            int rubies = city.StorageCapacity;
+            int rubies = city.Rubies;
 
             Open("Achievements");
             AchievementGUI[] rows = Object.FindObjectOfType<AchievementsGUI>().GetComponentsInChildren<AchievementGUI>();
             AchievementGUI rich = rows.Single(row => row.nameText.text == "Rich");
             Tap(rows.Single(row => row.nameText.text == "First Sale").receiveButton);
-            Assert.Equal(rubies, city.StorageCapacity);
+            Assert.Equal(rubies, city.Rubies);
             Assert.Null(Object.FindObjectOfType<GiftBoxGUI>());
             Tap(rich.receiveButton);
             Assert.False(rich.receiveButton.gameObject.activeInHierarchy);
 
-            Assert.Equal(rubies + 10, city.StorageCapacity);
+            Assert.Equal(rubies + 10, city.Rubies);
             Assert.NotNull(Object.FindObjectOfType<GiftBoxGUI>());
             Assert.True(rich.receivedObject.activeSelf);
             Assert.NotEqual(string.Empty, PlayerPrefs.GetString(GameSystem.SaveDataKey, string.Empty));

@@ -73,11 +73,11 @@ namespace Game.Tests
                 if (city.SelectRoute() is OrderCommand order && !city.Clock.IsMaxed(order.Unit.GetPotion()))
                 {
                     order.Execute(city, Command.CommandKind.Primary);
-                    for (; city.Transport.Source().GetNextLevel() != null; city.Transport.Begin().Commit())
+                    for (; city.CurrentPotion.Source().GetNextLevel() != null; city.CurrentPotion.Begin().Commit())
                     {
-                        city.Transport.Price(ChanceValue.Full);
+                        city.CurrentPotion.Price(ChanceValue.Full);
                     }
-                    city.Transport.Produce();
+                    city.CurrentPotion.Produce();
                 }
             }
             Tap("Canvas/Dialogs/CharactersGUI/Tia/tiaButton");
@@ -120,19 +120,19 @@ namespace Game.Tests
             Assert.Same(dress, Player.Program.FindPath("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2").GetComponent<CostumeGUI>().Costume);
 
             // Enough tickets, too few rubies.
-            city.AddReserve(dress.TicketPrice);
+            city.AddTickets(dress.TicketPrice);
             Tap("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2");
             Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
             string battle = ((GameObject)Dialogs.Instance.dialogPrefabs[StringTable.GetCachedString512()]).name;
             Assert.Equal(battle, TopDialog());
             Tap("Canvas/Dialogs");
 
-            city.AddStorage(dress.RubyPrice);
+            city.AddRubies(dress.RubyPrice);
             Tap("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2");
             Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
             Assert.True(city.HasUnlockedGood(dress));
-            Assert.Equal(0, city.Capacity);
-            Assert.Equal(0, city.StorageCapacity);
+            Assert.Equal(0, city.Tickets);
+            Assert.Equal(0, city.Rubies);
 
             Tap("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2");
             Assert.Same(dress, city.CurrentGood);
@@ -155,7 +155,7 @@ namespace Game.Tests
         public void SelectingAFairyPutsItInTheWorldAndReleasingTakesItAway()
         {
             CityModel city = Start();
-            city.Policies.AddItem(FairyCatalog.FindById(1));
+            city.Fairies.AddItem(FairyCatalog.FindById(1));
             string fairy = "Canvas/World/Fairies/" + FairyCatalog.FindById(1).AssetKey + "(Clone)";
 
             Tap("Canvas/Header/miscellaneousButton");

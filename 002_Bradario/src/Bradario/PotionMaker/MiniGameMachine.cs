@@ -501,12 +501,12 @@ namespace Bradario.PotionMaker
 			
 			private static int GetCapacity(MiniGameMachine x)
 			{
-				return SessionManager.Instance().State().Capacity;
+				return SessionManager.Instance().State().Tickets;
 			}
 			
 			private static int GetStorageCapacity(MiniGameMachine x)
 			{
-				return SessionManager.Instance().State().StorageCapacity;
+				return SessionManager.Instance().State().Rubies;
 			}
 			
 			private static int GetPlayCount(MiniGameMachine x)
@@ -617,22 +617,22 @@ namespace Bradario.PotionMaker
 				// A refill costs recoveryCost from StorageCapacity and adds Maximum plays. The
 				// logged capacity is the value after release: 50 with a cost of 20 logs 30 and 20.
 				// When capacity is short, a notice is shown and false is returned.
-				if(gameData.StorageCapacity >= x.recoveryCost)
+				if(gameData.Rubies >= x.recoveryCost)
 				{
-					gameData.ReleaseStorage(x.recoveryCost);
+					gameData.SpendRubies(x.recoveryCost);
 					x.playRestrictionData.Add(x.playRestrictionData.Maximum());
 					gameData.SetCounter(x.playTimeCounterId, x.playRestrictionData.LastRegenTime().ToBinary());
 					gameData.SetCounter(x.playCountCounterId, x.playRestrictionData.Current());
 					var param = new Dictionary<string, JsonValue>
 					{
-						{StringTable.GetString1150(), gameData.StorageCapacity},
+						{StringTable.GetString1150(), gameData.Rubies},
 						{StringTable.GetString1151(), x.recoveryCost}
 					};
 					gameData.Statistics.AppendWithValue(ErrorDomain.MiniGameCountChange, new JsonValue(param));
 					GameSystem.GetInstance().SaveNow();
 					return DynValue.NewBoolean(true);
 				}
-				Dialogs.ShowNotice(new CountException(gameData.StorageCapacity, x.recoveryCost));
+				Dialogs.ShowNotice(new CountException(gameData.Rubies, x.recoveryCost));
 				return DynValue.NewBoolean(false);
 			}
 			

@@ -62,7 +62,7 @@ namespace Bradario.PotionMaker
             {
                 var city = Bindings.SessionManager.Instance().State();
                 Crop nextCrop = null;
-                foreach(Crop crop in city.Disasters)
+                foreach(Crop crop in city.Explorations)
                 {
                     if(!crop.IsReady())
                     {

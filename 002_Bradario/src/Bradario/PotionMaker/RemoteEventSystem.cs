@@ -73,7 +73,7 @@ namespace Bradario.PotionMaker
             bundleLoader = new CoroutineRunner(this);
             // Paired with the removal in OnDestroy, and the same holds for the crop handler below.
             MailboxSystem.Loaded += OnMailboxLoaded;
-            SessionManager.Instance().State().Environment.Changed(OnCropChanged);
+            SessionManager.Instance().State().Zones.Changed(OnCropChanged);
         }
         [Lifecycle]
         private void Start()
@@ -92,7 +92,7 @@ namespace Bradario.PotionMaker
             }
             bundleLoader.Stop();
             MailboxSystem.Loaded -= OnMailboxLoaded;
-            SessionManager.Instance().State().Environment.RemoveChanged(OnCropChanged);
+            SessionManager.Instance().State().Zones.RemoveChanged(OnCropChanged);
         }
 
         public void Refresh() { bundleLoader.Start(LoadBundles()); }

@@ -141,7 +141,7 @@ namespace Bradario.PotionMaker
 			// and Bridge makes them do nothing once the step has moved on.
 			switch (tutorialIndex) {
 				case 0:
-					game.Transport = null;
+					game.CurrentPotion = null;
 					SetFocus(GetIndexText(tutorialIndex));
 
 					GetRootComponent<Button>(StringTable.StringAt748())
@@ -153,7 +153,7 @@ namespace Bradario.PotionMaker
 					break;
 				case 1:
 					SetFocus(0, 478, 552, 202, GetIndexText(tutorialIndex));
-					game.TransportChanged += ((Callbacks.DataCallback<Assignment>)Bridge(delegate {
+					game.CurrentPotionChanged += ((Callbacks.DataCallback<Assignment>)Bridge(delegate {
 						Transition();
 					}));
 					break;
@@ -202,7 +202,7 @@ namespace Bradario.PotionMaker
 
 					break;
 				case 6:
-					game.Transport.Price(ChanceValue.Full);
+					game.CurrentPotion.Price(ChanceValue.Full);
 					SetFocus(227, -563, 239, 131, GetIndexText(tutorialIndex));
 
 					GetRootComponent<Button>(StringTable.StringAt750())
@@ -292,7 +292,7 @@ namespace Bradario.PotionMaker
 				case 14:
 					GetRootComponent<SideboardGUI>(StringTable.StringAt749())
 						.AddCardsChangedListener((EventHandler)Bridge(delegate {
-						if (game.Capacity > 0) {
+						if (game.Tickets > 0) {
 							Transition(0.8f);
 						}
 					}));

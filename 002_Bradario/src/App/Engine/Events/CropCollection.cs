@@ -140,18 +140,18 @@ namespace App.Engine.Events
             {
                 throw new ValueRangeException(GetController().Funds, shown);
             }
-            if (GetController().StorageCapacity < expense)
+            if (GetController().Rubies < expense)
             {
-                throw new CountException(GetController().StorageCapacity, expense);
+                throw new CountException(GetController().Rubies, expense);
             }
 
             var info = new Crop(GetController(), good, item, pay);
             // The crop is registered in Environment as well as here, and Harvest removes it from
             // both.
-            GetController().Environment.Submit(info);
+            GetController().Zones.Submit(info);
 
             GetController().RemoveFunds(shown);
-            GetController().ReleaseStorage(expense);
+            GetController().SpendRubies(expense);
 
             EventLog files = GetController().Statistics;
             var infomation = new Dictionary<string, JsonValue> {
@@ -211,7 +211,7 @@ namespace App.Engine.Events
                             receipt.SmallSuccessProtector,
                             receipt.SmallFailureProtector,
                             receipt.LargeSuccessProtector,
-                            GetController().Policies.Boost(receipt.LargeFailureProtector, SlotIndex.Slot16),
+                            GetController().Fairies.Boost(receipt.LargeFailureProtector, SlotIndex.Slot16),
                             receipt.Costumes,
                             receipt.Fairies
                         );
@@ -235,7 +235,7 @@ namespace App.Engine.Events
                 suffer = true;
             }
 
-            GetController().Environment.Complete(key);
+            GetController().Zones.Complete(key);
             Remove(key);
             return new Crop.HarvestResult(receiptList, suffer);
         }

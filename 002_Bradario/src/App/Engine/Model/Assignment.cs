@@ -24,7 +24,7 @@ namespace App.Engine.Model
 
 		public override void Execute(CityModel city, CommandKind kind)
 		{
-			Assignment assignment = city.Transport;
+			Assignment assignment = city.CurrentPotion;
 			if (assignment != null)
 			{
 				// Any kind other than Secondary is handled like Primary.
@@ -45,7 +45,7 @@ namespace App.Engine.Model
 			{
 				// When no job is open, the kind is ignored and this unit's amount is not
 				// contributed.
-				city.Transport = new Assignment(Unit.GetPotion());
+				city.CurrentPotion = new Assignment(Unit.GetPotion());
 			}
 		}
 	}
@@ -64,7 +64,7 @@ namespace App.Engine.Model
 		/// </summary>
 		public override void Execute(CityModel city, CommandKind kind)
 		{
-			city.AddReserve(1);
+			city.AddTickets(1);
 		}
 	}
 
@@ -122,7 +122,7 @@ namespace App.Engine.Model
 			source = type;
 			if (parent != null)
 			{
-				double bonus = parent.site.Policies.PreviewByTier(type.CarryRate, SlotIndex.Alias5, type.Tier);
+				double bonus = parent.site.Fairies.PreviewByTier(type.CarryRate, SlotIndex.Alias5, type.Tier);
 				amount = BinaryIO.Multiply(parent.amount, bonus);
 			}
 			else
@@ -191,7 +191,7 @@ namespace App.Engine.Model
 		{
 			if (source.GetNextLevel() != null)
 			{
-				return Cell().Policies.BoostAmountByTier(source.GetNextLevel().Chance + Cell().Probability, SlotIndex.Alias3, Source().Tier);
+				return Cell().Fairies.BoostAmountByTier(source.GetNextLevel().Chance + Cell().Probability, SlotIndex.Alias3, Source().Tier);
 			}
 			return ChanceValue.Zero;
 		}
@@ -302,7 +302,7 @@ namespace App.Engine.Model
 			// reports how much the amount grew.
 			if (MoneyCodec.Roll(Cell().Rng, chance))
 			{
-				Cell().Policies.PeekAmountByTier(SlotIndex.Alias3, Source().Tier);
+				Cell().Fairies.PeekAmountByTier(SlotIndex.Alias3, Source().Tier);
 				stats.EnhanceSuccesses++;
 				Equipment next = source.GetNextLevel();
 				Assignment upgraded = new Assignment(this, next);
@@ -310,15 +310,15 @@ namespace App.Engine.Model
 				{
 					this.transferred(this, new TransferEventArgs(next, upgraded.amount - amount));
 				}
-				Cell().Transport = upgraded;
+				Cell().CurrentPotion = upgraded;
 			}
 			else
 			{
 				// On failure, a policy roll may grant a job token. Any held token is then spent at
 				// once and keeps the job open.
-				if (Cell().Policies.TryRollByTier(Cell().Rng, SlotIndex.Alias13, Source().Tier))
+				if (Cell().Fairies.TryRollByTier(Cell().Rng, SlotIndex.Alias13, Source().Tier))
 				{
-					Cell().Policies.PeekAmountByTier(SlotIndex.Alias13, Source().Tier);
+					Cell().Fairies.PeekAmountByTier(SlotIndex.Alias13, Source().Tier);
 					site.Jobs.Add(1);
 				}
 				if (site.Jobs.HasItems())
@@ -341,7 +341,7 @@ namespace App.Engine.Model
 						Cell().Services.Reset();
 					}
 					stats.EnhanceFailures++;
-					Cell().Transport = null;
+					Cell().CurrentPotion = null;
 				}
 			}
 			// Runs on every path, so the claim closes even after the job was replaced or cleared.
@@ -361,7 +361,7 @@ namespace App.Engine.Model
 			CoinAmount earned = Amount();
 			// The bonus is worked out from the base earnings before the services multiplier, then
 			// both are scaled by LowTierLimit.
-			CoinAmount bonus = BinaryIO.Multiply(earned, site.Efficiency + site.Policies.PeekAmountByTier(SlotIndex.Slot6, Source().Tier).Rate());
+			CoinAmount bonus = BinaryIO.Multiply(earned, site.Efficiency + site.Fairies.PeekAmountByTier(SlotIndex.Slot6, Source().Tier).Rate());
 			bool multiplied = false;
 			if (Cell().Services.HasItems())
 			{
@@ -387,7 +387,7 @@ namespace App.Engine.Model
 			{
 				this.produced(this, new IntervalEventArgs(earned, bonus, multiplied));
 			}
-			Cell().Transport = null;
+			Cell().CurrentPotion = null;
 		}
 
 		/// <summary>
@@ -401,7 +401,7 @@ namespace App.Engine.Model
 				return;
 			}
 			Cell().ActiveMission.Deliver(Source(), amount);
-			Cell().Transport = null;
+			Cell().CurrentPotion = null;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]

@@ -39,7 +39,7 @@ namespace App.Engine.Model
         private Dictionary<int, Quantity> stock;
         private Dictionary<int, CostumeReward> goods;
         private List<int> unlockedGoods;
-        private Assignment transport;
+        private Assignment currentPotion;
         private List<global::Errors.Agreement> agreements;
         private Contest activeMission;
         private long nextMissionAt;
@@ -48,12 +48,12 @@ namespace App.Engine.Model
         private Counter housing;
         private Counter jobs;
         private Counter services;
-        private GameLimits roads;
-        private StockCollection policies;
-        private EntryList districts;
-        private SlotCollection environment;
-        private CropCollection disasters;
-        private IngredientCollection budget;
+        private GameLimits pushcats;
+        private StockCollection fairies;
+        private EntryList explorers;
+        private SlotCollection zones;
+        private CropCollection explorations;
+        private IngredientCollection achievements;
         private Dictionary<int, BinaryDateTime> counters;
         private Permissions flags;
         private SaveData clock;
@@ -76,11 +76,11 @@ namespace App.Engine.Model
 
         public event EventHandler FundsAdded;
         public event EventHandler FundsRemoved;
-        public event EventHandler CapacityIncreased;
-        public event EventHandler CapacityDecreased;
-        public event EventHandler StorageIncreased;
-        public event EventHandler StorageDecreased;
-        public event DataCallback<Assignment> TransportChanged;
+        public event EventHandler TicketsIncreased;
+        public event EventHandler TicketsDecreased;
+        public event EventHandler RubiesIncreased;
+        public event EventHandler RubiesDecreased;
+        public event DataCallback<Assignment> CurrentPotionChanged;
         public event EventHandler<ItemEventArgs> AgreementReplaced;
         public event EventHandler TierChanged;
         public event EventHandler CurrentGoodChanged;
@@ -106,7 +106,7 @@ namespace App.Engine.Model
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
             goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
@@ -115,12 +115,12 @@ namespace App.Engine.Model
             housing = new Counter(reader, (SecondTier) version);
             jobs = new Counter(reader, (SecondTier) version);
             services = new Counter(reader, (SecondTier) version);
-            roads = new GameLimits(this, reader, (ThirdTier) version);
-            policies = new StockCollection(this, reader, (ThirdTier) version);
-            districts = new EntryList(this, reader, (ThirdTier) version);
-            environment = new SlotCollection(this, reader, (SeventhTier) version);
-            disasters = new CropCollection(this, reader, (ThirdTier) version);
-            budget = new IngredientCollection(this, reader, (SixthTier) version);
+            pushcats = new GameLimits(this, reader, (ThirdTier) version);
+            fairies = new StockCollection(this, reader, (ThirdTier) version);
+            explorers = new EntryList(this, reader, (ThirdTier) version);
+            zones = new SlotCollection(this, reader, (SeventhTier) version);
+            explorations = new CropCollection(this, reader, (ThirdTier) version);
+            achievements = new IngredientCollection(this, reader, (SixthTier) version);
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             // Flags are stored on disk as a UInt32 and cast through int.
             flags = (Permissions) (int) reader.ReadUInt32();
@@ -145,7 +145,7 @@ namespace App.Engine.Model
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
             goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
@@ -154,12 +154,12 @@ namespace App.Engine.Model
             housing = new Counter(reader, (SecondTier) version);
             jobs = new Counter(reader, (SecondTier) version);
             services = new Counter(reader, (SecondTier) version);
-            roads = new GameLimits(this, reader, (ThirdTier) version);
-            policies = new StockCollection(this, reader, (ThirdTier) version);
-            districts = new EntryList(this, reader, (ThirdTier) version);
-            environment = new SlotCollection(this, reader, version);
-            disasters = new CropCollection(this, reader, (ThirdTier) version);
-            budget = new IngredientCollection(this, reader, (SixthTier) version);
+            pushcats = new GameLimits(this, reader, (ThirdTier) version);
+            fairies = new StockCollection(this, reader, (ThirdTier) version);
+            explorers = new EntryList(this, reader, (ThirdTier) version);
+            zones = new SlotCollection(this, reader, version);
+            explorations = new CropCollection(this, reader, (ThirdTier) version);
+            achievements = new IngredientCollection(this, reader, (SixthTier) version);
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, (FifthTier) version);
@@ -183,7 +183,7 @@ namespace App.Engine.Model
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
             goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
@@ -192,12 +192,12 @@ namespace App.Engine.Model
             housing = new Counter(reader, (SecondTier) version);
             jobs = new Counter(reader, (SecondTier) version);
             services = new Counter(reader, (SecondTier) version);
-            roads = new GameLimits(this, reader, (ThirdTier) version);
-            policies = new StockCollection(this, reader, (ThirdTier) version);
-            districts = new EntryList(this, reader, (ThirdTier) version);
-            environment = new SlotCollection(this, reader, (ThirdTier) version);
-            disasters = new CropCollection(this, reader, (ThirdTier) version);
-            budget = new IngredientCollection(this, reader, version);
+            pushcats = new GameLimits(this, reader, (ThirdTier) version);
+            fairies = new StockCollection(this, reader, (ThirdTier) version);
+            explorers = new EntryList(this, reader, (ThirdTier) version);
+            zones = new SlotCollection(this, reader, (ThirdTier) version);
+            explorations = new CropCollection(this, reader, (ThirdTier) version);
+            achievements = new IngredientCollection(this, reader, version);
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, (FifthTier) version);
@@ -221,7 +221,7 @@ namespace App.Engine.Model
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
             goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
@@ -230,8 +230,8 @@ namespace App.Engine.Model
             housing = new Counter(reader, (SecondTier) version);
             jobs = new Counter(reader, (SecondTier) version);
             services = new Counter(reader, (SecondTier) version);
-            roads = new GameLimits(this, reader, (ThirdTier) version);
-            budget = new IngredientCollection(this, reader, (SecondTier) version);
+            pushcats = new GameLimits(this, reader, (ThirdTier) version);
+            achievements = new IngredientCollection(this, reader, (SecondTier) version);
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, version);
@@ -255,7 +255,7 @@ namespace App.Engine.Model
                 { CharacterId.GetDefault().Id, Goods.FindById(reader.ReadInt32()) ?? CharacterId.GetDefault().GetDefaultCostume() }
             };
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, version));
             nextMissionAt = reader.ReadInt64();
@@ -263,8 +263,8 @@ namespace App.Engine.Model
             orderWindowEnd = reader.ReadInt64();
             housing = new Counter(reader, (SecondTier) version);
             jobs = new Counter(reader, (SecondTier) version);
-            roads = new GameLimits(this, reader, (ThirdTier) version);
-            budget = new IngredientCollection(this, reader, (SecondTier) version);
+            pushcats = new GameLimits(this, reader, (ThirdTier) version);
+            achievements = new IngredientCollection(this, reader, (SecondTier) version);
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, (RootTier) version);
@@ -286,7 +286,7 @@ namespace App.Engine.Model
                 { CharacterId.GetDefault().Id, Goods.FindById(reader.ReadInt32()) ?? CharacterId.GetDefault().GetDefaultCostume() }
             };
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (SecondTier) version));
             nextMissionAt = reader.ReadInt64();
@@ -294,8 +294,8 @@ namespace App.Engine.Model
             orderWindowEnd = reader.ReadInt64();
             housing = new Counter(reader, (SecondTier) version);
             jobs = new Counter(reader, (SecondTier) version);
-            roads = new GameLimits(this, reader, version);
-            budget = new IngredientCollection(this, reader, (SecondTier) version);
+            pushcats = new GameLimits(this, reader, version);
+            achievements = new IngredientCollection(this, reader, (SecondTier) version);
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, (RootTier) version);
@@ -318,7 +318,7 @@ namespace App.Engine.Model
                 { CharacterId.GetDefault().Id, Goods.FindById(reader.ReadInt32()) ?? CharacterId.GetDefault().GetDefaultCostume() }
             };
             unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
-            transport = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
+            currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, version));
             nextMissionAt = reader.ReadInt64();
@@ -326,8 +326,8 @@ namespace App.Engine.Model
             orderWindowEnd = reader.ReadInt64();
             housing = new Counter(reader, version);
             jobs = new Counter(reader, version);
-            roads = new GameLimits(this, (IEnumerable<ZenvevikState>) new List<ZenvevikState>(CollectionIO.ReadList<ZenvevikState>(reader, r => new ZenvevikState(this, r, version))));
-            budget = new IngredientCollection(this, reader, version);
+            pushcats = new GameLimits(this, (IEnumerable<ZenvevikState>) new List<ZenvevikState>(CollectionIO.ReadList<ZenvevikState>(reader, r => new ZenvevikState(this, r, version))));
+            achievements = new IngredientCollection(this, reader, version);
             flags = (Permissions) (int) reader.ReadUInt32();
             clock = new SaveData(reader, (RootTier) version);
             Initialize();
@@ -349,12 +349,12 @@ namespace App.Engine.Model
             housing = new Counter();
             jobs = new Counter();
             services = new Counter();
-            roads = new GameLimits(this);
-            policies = new StockCollection(this);
-            districts = new EntryList(this);
-            environment = new SlotCollection(this);
-            disasters = new CropCollection(this);
-            budget = new IngredientCollection(this);
+            pushcats = new GameLimits(this);
+            fairies = new StockCollection(this);
+            explorers = new EntryList(this);
+            zones = new SlotCollection(this);
+            explorations = new CropCollection(this);
+            achievements = new IngredientCollection(this);
             counters = new Dictionary<int, BinaryDateTime>();
             clock = new SaveData();
             statistics = new EventLog();
@@ -426,9 +426,9 @@ namespace App.Engine.Model
         /// Capacity is the sum of supply and reserve. StorageCapacity below is the sum of
         /// reservedStorage and storage.
         /// </summary>
-        public int Capacity => (int) (supply + reserve);
+        public int Tickets => (int) (supply + reserve);
 
-        public int StorageCapacity => (int) (reservedStorage + storage);
+        public int Rubies => (int) (reservedStorage + storage);
 
         public global::Errors.Character Tier => tier;
 
@@ -441,30 +441,30 @@ namespace App.Engine.Model
         /// Assigning the same instance does nothing. Otherwise the old transport loses its handlers
         /// and its link to this city before the new one is attached.
         /// </summary>
-        public Assignment Transport
+        public Assignment CurrentPotion
         {
-            get => transport;
+            get => currentPotion;
             set
             {
-                if (!ReferenceEquals(transport, value))
+                if (!ReferenceEquals(currentPotion, value))
                 {
-                    var previous = transport;
-                    if (transport != null)
+                    var previous = currentPotion;
+                    if (currentPotion != null)
                     {
-                        transport.RemoveResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
-                        transport.RemoveTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
-                        transport.Cell(null);
+                        currentPotion.RemoveResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
+                        currentPotion.RemoveTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
+                        currentPotion.Cell(null);
                     }
-                    transport = value;
-                    if (transport != null)
+                    currentPotion = value;
+                    if (currentPotion != null)
                     {
-                        transport.Cell(this);
-                        transport.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
-                        transport.AddResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
+                        currentPotion.Cell(this);
+                        currentPotion.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
+                        currentPotion.AddResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
                     }
                     // The args carry both the previous and the new transport, and either may be
                     // null.
-                    TransportChanged?.Invoke(this, new EventArgsBox<Assignment>(previous, transport));
+                    CurrentPotionChanged?.Invoke(this, new EventArgsBox<Assignment>(previous, currentPotion));
                 }
             }
         }
@@ -479,17 +479,17 @@ namespace App.Engine.Model
 
         public ICollection<global::Errors.Agreement> Agreements => agreements;
 
-        public GameLimits Roads => roads;
+        public GameLimits Pushcats => pushcats;
 
-        public StockCollection Policies => policies;
+        public StockCollection Fairies => fairies;
 
-        public EntryList Districts => districts;
+        public EntryList Explorers => explorers;
 
-        public SlotCollection Environment => environment;
+        public SlotCollection Zones => zones;
 
-        public CropCollection Disasters => disasters;
+        public CropCollection Explorations => explorations;
 
-        public IngredientCollection Budget => budget;
+        public IngredientCollection Achievements => achievements;
 
         public bool IsPowered
         {
@@ -553,7 +553,7 @@ namespace App.Engine.Model
         public int CountMatchingPolicies()
         {
             var count = 0;
-            foreach (StockSlot slot in policies)
+            foreach (StockSlot slot in fairies)
             {
                 if (slot.GetCapacity() == slot.GetItem().LevelCount())
                 {
@@ -671,7 +671,7 @@ namespace App.Engine.Model
             CollectionIO.WriteDictionary<int, Quantity>(writer, stock, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, Quantity value) => w.Write((int) value));
             CollectionIO.WriteDictionary<int, CostumeReward>(writer, goods, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, CostumeReward good) => w.Write(good.Id));
             CollectionIO.WriteList<int>(writer, unlockedGoods, (BinaryWriter w, int goodId) => w.Write(goodId));
-            CollectionIO.WriteOptional(writer, transport);
+            CollectionIO.WriteOptional(writer, currentPotion);
             CollectionIO.WriteList<global::Errors.Agreement>(writer, agreements, (BinaryWriter w, global::Errors.Agreement agreement) => w.Write(agreement.Id));
             CollectionIO.WriteOptional(writer, activeMission);
             writer.Write(nextMissionAt);
@@ -680,12 +680,12 @@ namespace App.Engine.Model
             CollectionIO.Write(writer, housing);
             CollectionIO.Write(writer, jobs);
             CollectionIO.Write(writer, services);
-            CollectionIO.Write(writer, roads);
-            CollectionIO.Write(writer, policies);
-            CollectionIO.Write(writer, districts);
-            CollectionIO.Write(writer, environment);
-            CollectionIO.Write(writer, disasters);
-            CollectionIO.Write(writer, budget);
+            CollectionIO.Write(writer, pushcats);
+            CollectionIO.Write(writer, fairies);
+            CollectionIO.Write(writer, explorers);
+            CollectionIO.Write(writer, zones);
+            CollectionIO.Write(writer, explorations);
+            CollectionIO.Write(writer, achievements);
             CollectionIO.WriteDictionary<int, BinaryDateTime>(writer, counters, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, BinaryDateTime value) => w.Write((long) value));
             writer.Write((uint) (int) flags);
             CollectionIO.Write(writer, clock);
@@ -698,10 +698,10 @@ namespace App.Engine.Model
         /// </summary>
         public void SaveWithoutTransport(BinaryWriter writer)
         {
-            Assignment current = transport;
-            transport = null;
+            Assignment current = currentPotion;
+            currentPotion = null;
             WriteTo(writer);
-            transport = current;
+            currentPotion = current;
         }
 
         /// <summary>
@@ -732,36 +732,36 @@ namespace App.Engine.Model
             {
                 goods = new Dictionary<int, CostumeReward>();
             }
-            if (transport != null)
+            if (currentPotion != null)
             {
-                transport.Cell(this);
-                transport.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
-                transport.AddResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
+                currentPotion.Cell(this);
+                currentPotion.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
+                currentPotion.AddResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
             }
             activeMission?.AddStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
             if (counters == null)
             {
                 counters = new Dictionary<int, BinaryDateTime>();
             }
-            if (policies == null)
+            if (fairies == null)
             {
-                policies = new StockCollection(this);
+                fairies = new StockCollection(this);
             }
-            if (districts == null)
+            if (explorers == null)
             {
-                districts = new EntryList(this);
+                explorers = new EntryList(this);
             }
-            if (environment == null)
+            if (zones == null)
             {
-                environment = new SlotCollection(this);
+                zones = new SlotCollection(this);
             }
-            if (disasters == null)
+            if (explorations == null)
             {
-                disasters = new CropCollection(this);
+                explorations = new CropCollection(this);
             }
-            if (budget == null)
+            if (achievements == null)
             {
-                budget = new IngredientCollection(this);
+                achievements = new IngredientCollection(this);
             }
             if (services == null)
             {
@@ -788,8 +788,8 @@ namespace App.Engine.Model
             {
                 ScheduleMission();
             }
-            policies.Updated += OnStockUpdated;
-            policies.Restocked += OnStockUpdated;
+            fairies.Updated += OnStockUpdated;
+            fairies.Restocked += OnStockUpdated;
         }
 
         /// <summary>
@@ -805,7 +805,7 @@ namespace App.Engine.Model
                 StartMission();
             }
             activeMission?.Tick(delta);
-            disasters?.Tick(delta);
+            explorations?.Tick(delta);
             // timerCountdown starts at 0, so the first tick with a positive delta runs
             // UpdateTimers, and later runs follow every 10 seconds of summed delta.
             timerCountdown -= delta;
@@ -848,8 +848,8 @@ namespace App.Engine.Model
         public void ApplySnapshot(ExplorationResult result)
         {
             AddFunds(result.Coins);
-            AddReserve(result.Tickets);
-            AddStorage(result.Rubies);
+            AddTickets(result.Tickets);
+            AddRubies(result.Rubies);
             AddStock(Tier, result.LargeFailureProtector);
             Housing.Add(result.SmallSuccessProtector);
             Jobs.Add(result.SmallFailureProtector);
@@ -860,7 +860,7 @@ namespace App.Engine.Model
             }
             foreach (FairyData fairy in result.Fairies)
             {
-                Policies.AddItem(fairy);
+                Fairies.AddItem(fairy);
             }
         }
 
@@ -893,7 +893,7 @@ namespace App.Engine.Model
             FundsRemoved?.Invoke(this, EventArgs.Empty);
         }
 
-        public void AddReserve(int amount)
+        public void AddTickets(int amount)
         {
             Hooks.Assert(amount >= 0);
             if (amount == 0)
@@ -901,7 +901,7 @@ namespace App.Engine.Model
                 return;
             }
             reserve += (Quantity) amount;
-            CapacityIncreased?.Invoke(this, EventArgs.Empty);
+            TicketsIncreased?.Invoke(this, EventArgs.Empty);
         }
 
         public void AddSupply(int amount)
@@ -912,23 +912,23 @@ namespace App.Engine.Model
                 return;
             }
             supply += (Quantity) amount;
-            CapacityIncreased?.Invoke(this, EventArgs.Empty);
+            TicketsIncreased?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
         /// Reserve is used up before supply. With reserve 30 and supply 100, releasing 50 leaves
         /// reserve 0 and supply 80.
         /// </summary>
-        public void ReleaseReserve(int amount)
+        public void SpendTickets(int amount)
         {
-            Hooks.Assert(amount <= Capacity);
+            Hooks.Assert(amount <= Tickets);
             if (amount == 0)
             {
                 return;
             }
             Deduct(ref reserve, ref amount);
             Deduct(ref supply, ref amount);
-            CapacityDecreased?.Invoke(this, EventArgs.Empty);
+            TicketsDecreased?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -949,7 +949,7 @@ namespace App.Engine.Model
             }
         }
 
-        public void AddStorage(int amount)
+        public void AddRubies(int amount)
         {
             Hooks.Assert(amount >= 0);
             if (amount == 0)
@@ -957,7 +957,7 @@ namespace App.Engine.Model
                 return;
             }
             storage += (Quantity) amount;
-            StorageIncreased?.Invoke(this, EventArgs.Empty);
+            RubiesIncreased?.Invoke(this, EventArgs.Empty);
         }
 
         public void AddReservedStorage(int amount)
@@ -968,23 +968,23 @@ namespace App.Engine.Model
                 return;
             }
             reservedStorage += (Quantity) amount;
-            StorageIncreased?.Invoke(this, EventArgs.Empty);
+            RubiesIncreased?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
         /// Storage is used up before reservedStorage, the reverse of how ReleaseReserve orders its
         /// pools. With storage 10 and reservedStorage 40, releasing 25 leaves 0 and 25.
         /// </summary>
-        public void ReleaseStorage(int amount)
+        public void SpendRubies(int amount)
         {
-            Hooks.Assert(amount <= StorageCapacity);
+            Hooks.Assert(amount <= Rubies);
             if (amount == 0)
             {
                 return;
             }
             DeductStorage(ref storage, ref amount);
             DeductStorage(ref reservedStorage, ref amount);
-            StorageDecreased?.Invoke(this, EventArgs.Empty);
+            RubiesDecreased?.Invoke(this, EventArgs.Empty);
         }
 
         private void DeductStorage(ref Quantity pool, ref int amount)
@@ -1198,7 +1198,7 @@ namespace App.Engine.Model
             ChanceValue bonus;
             for (var index = 0; index < weights.Length; index++)
             {
-                bonus = policies.GetAmountByTier(SlotIndex.Alias1, (global::App.Engine.Events.Tier) index);
+                bonus = fairies.GetAmountByTier(SlotIndex.Alias1, (global::App.Engine.Events.Tier) index);
                 if (bonus.Raw > 0)
                 {
                     weights[index] = share * (1d + bonus.Rate());
@@ -1244,7 +1244,7 @@ namespace App.Engine.Model
                 // This is the chance that the normal draw yields this one order. It is the bucket
                 // weight split evenly over its orders: 0.25 over 5 orders gives 0.05.
                 double single = weights[bucket] / orders[bucket].Length;
-                double boost = policies.GetAmount(SlotIndex.Alias15).Rate();
+                double boost = fairies.GetAmount(SlotIndex.Alias15).Rate();
                 // With single 0.05 and a boost of 1, the separate mission roll gets 0.05 / 0.95,
                 // about 0.0526.
                 missionOrderChance = new ChanceValue(single * boost / (1d - single));
@@ -1260,7 +1260,7 @@ namespace App.Engine.Model
         /// </summary>
         private void ScheduleOrderWindow()
         {
-            int delay = Policies.Preview(90000, SlotIndex.Slot14);
+            int delay = Fairies.Preview(90000, SlotIndex.Slot14);
             orderWindowEnd = clock.ElapsedMs + delay;
         }
 
@@ -1280,7 +1280,7 @@ namespace App.Engine.Model
         public void AddStock(global::Errors.Character character, int amount)
         {
             // The amount passes through the policy preview before the cap is applied.
-            amount = Policies.Preview(amount, SlotIndex.Slot16);
+            amount = Fairies.Preview(amount, SlotIndex.Slot16);
             Quantity current = Dictionaries.GetOrDefault(stock, character.Id, (Quantity) 0);
             int updated = Math.Min((int) (current + (Quantity) amount), MaxStock);
             if (current != (Quantity) updated)
@@ -1316,17 +1316,17 @@ namespace App.Engine.Model
             }
             // Both checks run before anything changes, so an exception leaves capacity, storage
             // and the unlock list as they were.
-            if (Capacity < good.TicketPrice)
+            if (Tickets < good.TicketPrice)
             {
-                throw new IntRangeException(Capacity, good.TicketPrice);
+                throw new IntRangeException(Tickets, good.TicketPrice);
             }
-            if (StorageCapacity < good.RubyPrice)
+            if (Rubies < good.RubyPrice)
             {
-                throw new CountException(StorageCapacity, good.RubyPrice);
+                throw new CountException(Rubies, good.RubyPrice);
             }
             unlockedGoods.Add(good.Id);
-            ReleaseReserve(good.TicketPrice);
-            ReleaseStorage(good.RubyPrice);
+            SpendTickets(good.TicketPrice);
+            SpendRubies(good.RubyPrice);
             // Paid unlocks are logged under Server. Granted ones in AddUnlockedGood use
             // ServerBusy.
             statistics.AppendWithValue(ErrorDomain.Server, (JsonValue) good.Id);
@@ -1386,7 +1386,7 @@ namespace App.Engine.Model
         /// </summary>
         public MissionTemplate PickMission()
         {
-            StockCollection stockPolicies = Policies;
+            StockCollection stockPolicies = Fairies;
             int maxRequirement = GetMaxRequirement();
             IEnumerable<MissionTemplate> eligible = ExplorerCatalog.GetTemplates().Where(template => maxRequirement >= template.RequiredLevel);
             return Dictionaries.PickWeighted(eligible, rng, template => stockPolicies.BoostByTier(template.Weight, SlotIndex.Alias19, (global::App.Engine.Events.Tier) template.Id));
@@ -1397,7 +1397,7 @@ namespace App.Engine.Model
         /// </summary>
         private void ScheduleMission()
         {
-            int delay = Policies.Preview(120000, SlotIndex.Slot12);
+            int delay = Fairies.Preview(120000, SlotIndex.Slot12);
             nextMissionAt = clock.ElapsedMs + delay;
         }
 

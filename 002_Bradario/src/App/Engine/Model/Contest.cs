@@ -83,7 +83,7 @@ namespace App.Engine.Model
         /// </summary>
         public ItemSlot Sender()
         {
-            return this.city.Districts[this.template];
+            return this.city.Explorers[this.template];
         }
 
         public Equipment GetEquipment()
@@ -139,7 +139,7 @@ namespace App.Engine.Model
         /// </summary>
         public int TimeToExpectedEnd()
         {
-            Crop exploration = this.city.Disasters.FindBySoil(this.Sender());
+            Crop exploration = this.city.Explorations.FindBySoil(this.Sender());
             return exploration != null ? exploration.SecondsToReady() : 0;
         }
 
@@ -172,7 +172,7 @@ namespace App.Engine.Model
             }
             else if (StateExtensions.IsFlagged(this.state))
             {
-                Crop exploration = this.city.Disasters.FindBySoil(this.Sender());
+                Crop exploration = this.city.Explorations.FindBySoil(this.Sender());
                 if (exploration == null || exploration.IsReady())
                 {
                     this.Deliver(this.equipment, this.coin);

@@ -70,8 +70,8 @@ namespace App.Engine.Model
             this.city = profile;
             // The read order must match WriteTo: zone id, explorer id, kind as int, then time as
             // long.
-            zone = profile.Environment.Find(ZoneCatalog.FindById(reader.ReadInt32()));
-            explorer = profile.Districts[ExplorerCatalog.FindById(reader.ReadInt32())];
+            zone = profile.Zones.Find(ZoneCatalog.FindById(reader.ReadInt32()));
+            explorer = profile.Explorers[ExplorerCatalog.FindById(reader.ReadInt32())];
             kind = (ExplorationKind)reader.ReadInt32();
             beginAt = (BinaryDateTime)reader.ReadInt64();
         }
@@ -154,11 +154,11 @@ namespace App.Engine.Model
 
             // The check comes before ReleaseStorage, so a rejected request leaves capacity
             // untouched.
-            if (city.StorageCapacity < time.Cost)
+            if (city.Rubies < time.Cost)
             {
-                throw new CountException(city.StorageCapacity, time.Cost);
+                throw new CountException(city.Rubies, time.Cost);
             }
-            city.ReleaseStorage(time.Cost);
+            city.SpendRubies(time.Cost);
 
             city.Statistics.AppendWithValue(ErrorDomain.Watered, new JsonValue(new Dictionary<string, JsonValue>
             {

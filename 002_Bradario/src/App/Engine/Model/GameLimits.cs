@@ -63,11 +63,11 @@ namespace App.Engine.Model
         public void Summon()
         {
             PushcatKind stage = this.Draw();
-            if (this.city.Capacity < stage.Cost)
+            if (this.city.Tickets < stage.Cost)
             {
-                throw new IntRangeException(this.city.Capacity, stage.Cost);
+                throw new IntRangeException(this.city.Tickets, stage.Cost);
             }
-            this.city.ReleaseReserve(stage.Cost);
+            this.city.SpendTickets(stage.Cost);
             this.Add(stage);
         }
 

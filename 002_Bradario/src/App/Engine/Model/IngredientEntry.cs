@@ -48,8 +48,8 @@ namespace App.Engine.Model
                 throw new EmptyStateException();
             }
             this.received = true;
-            this.city.AddReserve(this.definition.TicketReward);
-            this.city.AddStorage(this.definition.RubyReward);
+            this.city.AddTickets(this.definition.TicketReward);
+            this.city.AddRubies(this.definition.RubyReward);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace App.Engine.Model
             case AchievementType.DaysPlayed:
                 return clock.ElapsedHours() / 24 >= target;
             case AchievementType.FairiesSummoned:
-                return this.city.Policies.Count >= target;
+                return this.city.Fairies.Count >= target;
             case AchievementType.PolicyCount:
                 return this.city.CountMatchingPolicies() >= target;
             default:

@@ -30,10 +30,10 @@ namespace Bradario.PotionMaker.Fairy
             CityModel state = SessionManager.Instance().State();
             // Handlers are registered before the existing slots are walked. At startup only locked
             // slots get a fairy, while slots added later always get one.
-            state.Policies.Restocked += this.OnSlotAdded;
-            state.Policies.Depleted += this.OnSlotRemoved;
+            state.Fairies.Restocked += this.OnSlotAdded;
+            state.Fairies.Depleted += this.OnSlotRemoved;
 
-            foreach (StockSlot slot in state.Policies)
+            foreach (StockSlot slot in state.Fairies)
             {
                 if (slot.IsLocked())
                 {

@@ -73,7 +73,7 @@ namespace Bradario.PotionMaker.GUI
 				ShowProgress(city.Clock.ExplorationsStarted, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.FairiesSummoned:
-				ShowProgress(city.Policies.Count, entry.GetIngredient().TargetCount);
+				ShowProgress(city.Fairies.Count, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.MaxLevel:
 				ShowProgress(city.GetMaxRequirement(), entry.GetIngredient().TargetCount);

@@ -92,7 +92,7 @@ namespace Bradario.PotionMaker.GUI
 
 		private void ShowPlatformAchievements()
 		{
-			foreach (AchievementDefinition item in SessionManager.Instance().State().Budget.GetDefinitions())
+			foreach (AchievementDefinition item in SessionManager.Instance().State().Achievements.GetDefinitions())
 			{
 				string text = NameExtensions.GetName(item);
 				if (!string.IsNullOrEmpty(text))
@@ -109,7 +109,7 @@ namespace Bradario.PotionMaker.GUI
 		private static IEnumerable<IngredientEntry> GetAchievements()
 		{
 			CityModel city = SessionManager.Instance().State();
-			IngredientCollection collection = city.Budget;
+			IngredientCollection collection = city.Achievements;
 			List<IngredientEntry> list = new List<IngredientEntry>();
 			foreach (AchievementDefinition definition in AchievementCatalog.GetDefinitions())
 			{

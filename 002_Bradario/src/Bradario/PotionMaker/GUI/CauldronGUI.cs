@@ -34,13 +34,13 @@ namespace Bradario.PotionMaker.GUI
 
 			// The initial tint is applied at once, without a fade. With no transport the image
 			// keeps its authored colour.
-			if (null != city.Transport)
+			if (null != city.CurrentPotion)
 			{
-				this.contentImage.color = GetBrewColor(city.Transport.Source().Tier);
+				this.contentImage.color = GetBrewColor(city.CurrentPotion.Source().Tier);
 				EffectUtility.SetColor(this.particle, this.contentImage.color, true);
 			}
 
-			city.TransportChanged += new DataCallback<Assignment>(OnPotionChanged);
+			city.CurrentPotionChanged += new DataCallback<Assignment>(OnPotionChanged);
 			Dialogs.DialogOpened += OnDialogChanged;
 			Dialogs.DialogClosed += OnDialogChanged;
 			Settings.AddLowQualityChangedListener(OnLowQualityChanged);

@@ -157,7 +157,7 @@ namespace Bradario.PotionMaker.GUI
                 if (this.quest.Sender().GetDefinition().CanExplore)
                 {
                     var city = SessionManager.Instance().State();
-                    var explorations = city.Disasters;
+                    var explorations = city.Explorations;
                     var exploration = explorations.FindBySoil(this.quest.Sender());
                     if (exploration != null)
                     {

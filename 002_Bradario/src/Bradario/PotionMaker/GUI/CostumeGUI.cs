@@ -115,7 +115,7 @@ namespace Bradario.PotionMaker.GUI
 
                 // Capacity is checked as the ticket balance and StorageCapacity as the ruby
                 // balance. A zero cost always passes, so only a short balance turns the text red.
-                if (city.Capacity >= this.Costume.TicketPrice && city.StorageCapacity >= this.Costume.RubyPrice)
+                if (city.Tickets >= this.Costume.TicketPrice && city.Rubies >= this.Costume.RubyPrice)
                 {
                     this.costText1.color = Palette.White;
                     this.costText2.color = Palette.White;
@@ -141,15 +141,15 @@ namespace Bradario.PotionMaker.GUI
             {
                 // These checks raise the same exception types that Purchase catches, so a short
                 // balance gets the same prompt before or after confirming.
-                if (city.Capacity < this.Costume.TicketPrice)
+                if (city.Tickets < this.Costume.TicketPrice)
                 {
-                    this.PurchaseFailedByTicket(city, new IntRangeException(city.Capacity, this.Costume.TicketPrice));
+                    this.PurchaseFailedByTicket(city, new IntRangeException(city.Tickets, this.Costume.TicketPrice));
                     return;
                 }
                 
-                if (city.StorageCapacity < this.Costume.RubyPrice)
+                if (city.Rubies < this.Costume.RubyPrice)
                 {
-                    this.PurchaseFailedByRuby(city, new CountException(city.StorageCapacity, this.Costume.RubyPrice));
+                    this.PurchaseFailedByRuby(city, new CountException(city.Rubies, this.Costume.RubyPrice));
                     return;
                 }
 

@@ -18,8 +18,8 @@ namespace Bradario.PotionMaker.GUI
         {
             var city = SessionManager.Instance().State();
             this.starText.text = city.Clock.CountMaxedPotions().ToString(StringTable.GetString256());
-            this.ticketNumberChanger.SetValue(city.Capacity);
-            this.rubyNumberChanger.SetValue(city.StorageCapacity);
+            this.ticketNumberChanger.SetValue(city.Tickets);
+            this.rubyNumberChanger.SetValue(city.Rubies);
 
             foreach (CostumeReward costume in Goods.GetCostumes().Where(c => city.Tier.Owns(c)).OrderBy(this.GetSortKey))
             {

@@ -27,10 +27,10 @@ namespace Bradario.PotionMaker.GUI
             base.OnEnable();
 
             var city = SessionManager.Instance().State();
-            city.CapacityIncreased += this.OnTicketCountChanged;
-            city.CapacityDecreased += this.OnTicketCountChanged;
-            city.StorageIncreased += this.OnRubyCountChanged;
-            city.StorageDecreased += this.OnRubyCountChanged;
+            city.TicketsIncreased += this.OnTicketCountChanged;
+            city.TicketsDecreased += this.OnTicketCountChanged;
+            city.RubiesIncreased += this.OnRubyCountChanged;
+            city.RubiesDecreased += this.OnRubyCountChanged;
 
             // Rebuilt on every enable from all timed offers. Both the first and final state ids of
             // each offer are recorded.
@@ -51,10 +51,10 @@ namespace Bradario.PotionMaker.GUI
             // Removes the handlers added in OnEnable. The cells are destroyed so the next enable
             // starts from an empty container.
             var city = SessionManager.Instance().State();
-            city.StorageIncreased -= this.OnRubyCountChanged;
-            city.StorageDecreased -= this.OnRubyCountChanged;
-            city.CapacityIncreased -= this.OnTicketCountChanged;
-            city.CapacityDecreased -= this.OnTicketCountChanged;
+            city.RubiesIncreased -= this.OnRubyCountChanged;
+            city.RubiesDecreased -= this.OnRubyCountChanged;
+            city.TicketsIncreased -= this.OnTicketCountChanged;
+            city.TicketsDecreased -= this.OnTicketCountChanged;
 
             EffectUtility.DestroyChildren(this.containerTransform);
         }
@@ -76,12 +76,12 @@ namespace Bradario.PotionMaker.GUI
 
         private void OnTicketCountChanged(object sender, EventArgs args)
         {
-            this.ticketNumberChanger.SetValue(SessionManager.Instance().State().Capacity);
+            this.ticketNumberChanger.SetValue(SessionManager.Instance().State().Tickets);
         }
 
         private void OnRubyCountChanged(object sender, EventArgs args)
         {
-            this.rubyNumberChanger.SetValue(SessionManager.Instance().State().StorageCapacity);
+            this.rubyNumberChanger.SetValue(SessionManager.Instance().State().Rubies);
         }
 
         /// <summary>

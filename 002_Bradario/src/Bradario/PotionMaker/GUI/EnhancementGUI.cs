@@ -101,7 +101,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 			potionSlot.Display(potionItem, !potionItem.HasNextLevel());
 			if (potionItem.HasNextLevel())
 			{
-				StockCollection policies = potion.Cell().Policies;
+				StockCollection policies = potion.Cell().Fairies;
 				double value = policies.BoostByLevel(potionItem.GetNextLevel().CarryRate, SlotIndex.Alias5, potionItem.Level);
 				string valueText = Palette.WrapYellow(value.ToString(StringTable.GetCachedString551()));
 				enhancementDescriptionText.text = Localizer.Format(StringTable.GetCachedString552(), new object[] { valueText });
@@ -318,12 +318,12 @@ public sealed class EnhancementGUI : MonoBehaviour
 		CityModel city = SessionManager.Instance().State();
 		// Shows the current transport before subscribing, so the panel is filled from the first
 		// frame.
-		this.OnAssignmentChanged(city.Transport);
-		city.TransportChanged += new DataCallback<Assignment>(OnAssignmentChanged);
+		this.OnAssignmentChanged(city.CurrentPotion);
+		city.CurrentPotionChanged += new DataCallback<Assignment>(OnAssignmentChanged);
 		city.MissionStarted += new EventHandler(OnMissionChanged);
 		city.AgreementReplaced += new EventHandler<ItemEventArgs>(OnItemChanged);
-		city.Policies.Restocked += new EventHandler<StockEventArgs>(OnStockChanged);
-		city.Policies.Depleted += new EventHandler<StockEventArgs>(OnStockChanged);
+		city.Fairies.Restocked += new EventHandler<StockEventArgs>(OnStockChanged);
+		city.Fairies.Depleted += new EventHandler<StockEventArgs>(OnStockChanged);
 
 		potionSlot.GetComponent<Button>().onClick.AddListener(OnClickPotion);
 		enhanceButton.onClick.AddListener(OnClickEnhanceButton);
@@ -345,11 +345,11 @@ public sealed class EnhancementGUI : MonoBehaviour
 		Settings.RemoveLanguageChangedListener(new Settings.ChangeHandler(OnLanguageChanged));
 
 		CityModel city = SessionManager.Instance().State();
-		city.TransportChanged -= new DataCallback<Assignment>(OnAssignmentChanged);
+		city.CurrentPotionChanged -= new DataCallback<Assignment>(OnAssignmentChanged);
 		city.MissionStarted -= new EventHandler(OnMissionChanged);
 		city.AgreementReplaced -= new EventHandler<ItemEventArgs>(OnItemChanged);
-		city.Policies.Restocked -= new EventHandler<StockEventArgs>(OnStockChanged);
-		city.Policies.Depleted -= new EventHandler<StockEventArgs>(OnStockChanged);
+		city.Fairies.Restocked -= new EventHandler<StockEventArgs>(OnStockChanged);
+		city.Fairies.Depleted -= new EventHandler<StockEventArgs>(OnStockChanged);
 		city.ActiveMission?.RemoveStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
 		if (potion != null)
 		{
@@ -374,7 +374,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 	/// </summary>
 	private float CalculateEnhanceGaugeDuration(ChanceValue chance)
 	{
-		StockCollection policies = SessionManager.Instance().State().Policies;
+		StockCollection policies = SessionManager.Instance().State().Fairies;
 		if (chance >= ChanceValue.From(50))
 		{
 			return policies.PreviewByLevel(2.0f, SlotIndex.Slot4, potion.Source().Level);

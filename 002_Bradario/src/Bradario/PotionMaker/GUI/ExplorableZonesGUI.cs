@@ -21,7 +21,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         public void Setup(ItemSlot explorer, ExplorationKind explorationKind)
         {
-            SlotCollection zones = SessionManager.Instance().State().Environment;
+            SlotCollection zones = SessionManager.Instance().State().Zones;
             foreach (ExplorationZone definition in ZoneCatalog.GetZones())
             {
                 if (zones.IsAvailable(definition))

@@ -195,7 +195,7 @@ namespace Bradario.PotionMaker.GUI
             {
                 // ゲームを進める
                 CityModel game = SessionManager.Instance().State();
-                Crop exploration = game.Disasters.Plant(explorationZone, explorer, explorationKind);
+                Crop exploration = game.Explorations.Plant(explorationZone, explorer, explorationKind);
 
                 // Only a Normal send of the explorer that the current quest names advances the
                 // active mission.

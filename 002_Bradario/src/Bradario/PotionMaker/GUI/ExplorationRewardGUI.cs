@@ -95,7 +95,7 @@ namespace Bradario.PotionMaker.GUI
                     {
                         // Likes are shown after Policies.Boost, so the card shows the boosted
                         // amount rather than the raw field.
-                        rewardGUI.SetAmount(SessionManager.Instance().State().Policies.Boost(reward.LargeFailureProtector, SlotIndex.Slot16));
+                        rewardGUI.SetAmount(SessionManager.Instance().State().Fairies.Boost(reward.LargeFailureProtector, SlotIndex.Slot16));
                     }
                 }
             }
@@ -175,7 +175,7 @@ namespace Bradario.PotionMaker.GUI
         {
             if (fairy != null)
             {
-                StockSlot possessionItem = SessionManager.Instance().State().Policies.FindByItem(fairy);
+                StockSlot possessionItem = SessionManager.Instance().State().Fairies.FindByItem(fairy);
                 if ((possessionItem != null) && (possessionItem.GetCapacity() >= 1))
                 {
                     return true;

@@ -60,7 +60,7 @@ namespace Bradario.PotionMaker.GUI
         {
             get
             {
-                CropCollection explorations = SessionManager.Instance().State().Disasters;
+                CropCollection explorations = SessionManager.Instance().State().Explorations;
                 if ((0 <= selectedSlotIndex) && (selectedSlotIndex < explorations.Count))
                 {
                     return explorations[selectedSlotIndex];
@@ -96,7 +96,7 @@ namespace Bradario.PotionMaker.GUI
                 {
                     // The index is incremented before the bound check, so the loop breaks right
                     // after the last panel is filled.
-                    sendExplorations[sendSlotIndex++].Show(game.Districts[explorerDefinition]);
+                    sendExplorations[sendSlotIndex++].Show(game.Explorers[explorerDefinition]);
                     if (sendSlotIndex >= sendExplorations.Length)
                     {
                         break;
@@ -122,9 +122,9 @@ namespace Bradario.PotionMaker.GUI
             CityModel game = SessionManager.Instance().State();
             // These handlers are removed again in OnDisable, so the add and remove pairs must stay
             // in step.
-            game.StorageIncreased += OnRubyCountChanged;
-            game.StorageDecreased += OnRubyCountChanged;
-            game.Disasters.Added += OnExplorationsChanged;
+            game.RubiesIncreased += OnRubyCountChanged;
+            game.RubiesDecreased += OnRubyCountChanged;
+            game.Explorations.Added += OnExplorationsChanged;
 
             Refresh();
 
@@ -140,9 +140,9 @@ namespace Bradario.PotionMaker.GUI
             base.OnDisable();
 
             CityModel game = SessionManager.Instance().State();
-            game.StorageIncreased -= OnRubyCountChanged;
-            game.StorageDecreased -= OnRubyCountChanged;
-            game.Disasters.Added -= OnExplorationsChanged;
+            game.RubiesIncreased -= OnRubyCountChanged;
+            game.RubiesDecreased -= OnRubyCountChanged;
+            game.Explorations.Added -= OnExplorationsChanged;
 
             // SelectSlot added a changed handler to the selected expedition, so it is removed here
             // too.
@@ -172,9 +172,9 @@ namespace Bradario.PotionMaker.GUI
         {
             CityModel game = SessionManager.Instance().State();
 
-            rubyCounter.SetValue(game.StorageCapacity);
+            rubyCounter.SetValue(game.Rubies);
 
-            CropCollection explorations = game.Disasters;
+            CropCollection explorations = game.Explorations;
             for (int i = 0; i < explorationSlots.Length; i++)
             {
                 if (i < explorations.Count)
@@ -203,7 +203,7 @@ namespace Bradario.PotionMaker.GUI
         public void SelectExplorer(ItemSlot explorer)
         {
             CityModel game = SessionManager.Instance().State();
-            CropCollection explorations = game.Disasters;
+            CropCollection explorations = game.Explorations;
             int explorerID = explorer.GetDefinition().Id;
             for (int i = 0; i < explorations.Count; i++)
             {
@@ -375,7 +375,7 @@ namespace Bradario.PotionMaker.GUI
 
         private void OnRubyCountChanged(object sender, EventArgs e)
         {
-            rubyCounter.SetValue(SessionManager.Instance().State().StorageCapacity);
+            rubyCounter.SetValue(SessionManager.Instance().State().Rubies);
         }
 
         private void OnExplorationsChanged(object explorations, EventArgs e)
@@ -387,7 +387,7 @@ namespace Bradario.PotionMaker.GUI
 
         private void OnReceiveRewardButtonClicked()
         {
-            CropCollection explorations = SessionManager.Instance().State().Disasters;
+            CropCollection explorations = SessionManager.Instance().State().Explorations;
             Crop exploration = SelectedExploration;
             if (exploration != null)
             {

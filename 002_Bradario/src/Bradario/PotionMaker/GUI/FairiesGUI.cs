@@ -37,7 +37,7 @@ namespace Bradario.PotionMaker.GUI
                         visibleCount++;
                     }
                 }
-                return (float)game.Policies.Count / (float)visibleCount;
+                return (float)game.Fairies.Count / (float)visibleCount;
             }
         }
 
@@ -54,7 +54,7 @@ namespace Bradario.PotionMaker.GUI
             CityModel game = SessionManager.Instance().State();
 
             // 보유 여부와 번호 순서로 나열합니다.
-            foreach (FairyData fairy in FairyCatalog.GetFairies().OrderBy(o => GetSortKey(game.Policies.FindByItem(o), o)))
+            foreach (FairyData fairy in FairyCatalog.GetFairies().OrderBy(o => GetSortKey(game.Fairies.FindByItem(o), o)))
             {
                 // 출현하지 않는 숨겨진 페어리를 제외합니다.
                 if (fairy.IsHidden && !existingFairies.Contains(fairy.Id))
@@ -63,7 +63,7 @@ namespace Bradario.PotionMaker.GUI
                 }
 
                 // 보유 여부에 따라 보유 페어리 또는 보유하지 않은 페어리를 나열합니다.
-                StockSlot item = game.Policies.FindByItem(fairy);
+                StockSlot item = game.Fairies.FindByItem(fairy);
                 GameObject slot = Instantiate(itemSlotPrefab);
                 slot.GetComponent<FairySlotGUI>().Display(fairy, item);
                 yield return slot;

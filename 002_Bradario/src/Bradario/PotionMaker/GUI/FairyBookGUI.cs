@@ -108,7 +108,7 @@ namespace Bradario.PotionMaker.GUI
         public void ShowFairyDetails(FairyData fairy, bool applyAnimation, int levelUp)
         {
             CityModel game = SessionManager.Instance().State();
-            StockSlot item = game.Policies.FindByItem(fairy);
+            StockSlot item = game.Fairies.FindByItem(fairy);
             // An unowned fairy is shown through a placeholder slot with count 0 and owned false,
             // which hides both equip buttons.
             ApplyFairy(item ?? new StockSlot(fairy, 0), item != null, applyAnimation, levelUp);
@@ -327,7 +327,7 @@ namespace Bradario.PotionMaker.GUI
         private void OnActivateButtonClick()
         {
             CityModel game = SessionManager.Instance().State();
-            game.Policies.Select(currentAcquiredFairy);
+            game.Fairies.Select(currentAcquiredFairy);
             Dialogs.CloseFairiesDialogs();
             Close();
         }
@@ -338,7 +338,7 @@ namespace Bradario.PotionMaker.GUI
         private void OnDeactivateButtonClick()
         {
             CityModel game = SessionManager.Instance().State();
-            game.Policies.Consume(currentAcquiredFairy);
+            game.Fairies.Consume(currentAcquiredFairy);
             Dialogs.CloseFairiesDialogs();
             Close();
         }

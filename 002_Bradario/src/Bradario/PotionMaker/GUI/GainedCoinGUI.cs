@@ -77,10 +77,10 @@ namespace Bradario.PotionMaker.GUI
 
             // 이벤트 설정
             CityModel game = SessionManager.Instance().State();
-            game.TransportChanged += OnAssignmentChanged;
+            game.CurrentPotionChanged += OnAssignmentChanged;
             // Hooks the current assignment at start by replaying a change from null to
             // game.Transport.
-            OnAssignmentChanged(game, new EventArgsBox<Assignment>(null, game.Transport));
+            OnAssignmentChanged(game, new EventArgsBox<Assignment>(null, game.CurrentPotion));
 
             // 초기화
             myself.SetActive(false);
@@ -104,8 +104,8 @@ namespace Bradario.PotionMaker.GUI
         private void OnDestroy()
         {
             CityModel game = SessionManager.Instance().State();
-            game.TransportChanged -= OnAssignmentChanged;
-            OnAssignmentChanged(game, new EventArgsBox<Assignment>(game.Transport, null));
+            game.CurrentPotionChanged -= OnAssignmentChanged;
+            OnAssignmentChanged(game, new EventArgsBox<Assignment>(game.CurrentPotion, null));
         }
 
         /// <summary>

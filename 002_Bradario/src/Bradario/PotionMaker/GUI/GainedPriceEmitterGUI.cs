@@ -49,8 +49,8 @@ namespace Bradario.PotionMaker.GUI
             activeLabels = new List<GainedPriceGUI>(64);
             CityModel game = SessionManager.Instance().State();
             // Hooks the current assignment now, and each later one through Game_AssignmentChanged.
-            SetContext(game.Transport);
-            game.TransportChanged += Game_AssignmentChanged;
+            SetContext(game.CurrentPotion);
+            game.CurrentPotionChanged += Game_AssignmentChanged;
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Bradario.PotionMaker.GUI
         [Lifecycle]
         private void OnDestroy()
         {
-            SessionManager.Instance().State().TransportChanged -= Game_AssignmentChanged;
+            SessionManager.Instance().State().CurrentPotionChanged -= Game_AssignmentChanged;
             SetContext(null);
         }
 

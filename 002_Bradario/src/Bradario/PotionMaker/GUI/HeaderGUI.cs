@@ -54,14 +54,14 @@ namespace Bradario.PotionMaker.GUI
             CityModel city = SessionManager.Instance().State();
             city.FundsAdded += this.OnUserUpdated;
             city.FundsRemoved += this.OnUserUpdated;
-            city.CapacityIncreased += this.OnUserUpdated;
-            city.CapacityDecreased += this.OnUserUpdated;
+            city.TicketsIncreased += this.OnUserUpdated;
+            city.TicketsDecreased += this.OnUserUpdated;
             // A ticket gain both animates the total and plays the gain effect.
-            city.CapacityIncreased += this.OnTicketGained;
-            city.StorageIncreased += this.OnUserUpdated;
-            city.StorageDecreased += this.OnUserUpdated;
-            city.Roads.Summoned += this.OnPushcatSummoned;
-            city.Roads.Dismissed += this.OnPushcatDismissed;
+            city.TicketsIncreased += this.OnTicketGained;
+            city.RubiesIncreased += this.OnUserUpdated;
+            city.RubiesDecreased += this.OnUserUpdated;
+            city.Pushcats.Summoned += this.OnPushcatSummoned;
+            city.Pushcats.Dismissed += this.OnPushcatDismissed;
 
             // Cached because RefreshPushcatButton toggles this object's active state.
             this.summonPushcatButtonObject = this.summonPushcatButton.gameObject;
@@ -69,8 +69,8 @@ namespace Bradario.PotionMaker.GUI
             // Reset shows the current values at once with no animation. Later changes animate
             // through SetValue in OnUserUpdated.
             this.coinValue.Reset(city.Funds);
-            this.ticketValue.Reset(city.Capacity);
-            this.rubyValue.Reset(city.StorageCapacity);
+            this.ticketValue.Reset(city.Tickets);
+            this.rubyValue.Reset(city.Rubies);
 
             this.miscellaneousButton.onClick.AddListener(this.OnMiscellaneousClicked);
             this.summonPushcatButton.onClick.AddListener(this.OnSummonPushcatClicked);
@@ -103,8 +103,8 @@ namespace Bradario.PotionMaker.GUI
             CityModel city = SessionManager.Instance().State();
 
             this.coinValue.SetValue(city.Funds);
-            this.ticketValue.SetValue(city.Capacity);
-            this.rubyValue.SetValue(city.StorageCapacity);
+            this.ticketValue.SetValue(city.Tickets);
+            this.rubyValue.SetValue(city.Rubies);
         }
 
         private void OnTicketGained(object sender, EventArgs e)
@@ -126,7 +126,7 @@ namespace Bradario.PotionMaker.GUI
         {
             try
             {
-                SessionManager.Instance().State().Roads.Summon();
+                SessionManager.Instance().State().Pushcats.Summon();
             }
             catch (IntRangeException)
             {
@@ -188,7 +188,7 @@ namespace Bradario.PotionMaker.GUI
 
         private void RefreshPushcatButton()
         {
-            bool canSummon = SessionManager.Instance().State().Roads.Count < GameLimits.MaxPushcats;
+            bool canSummon = SessionManager.Instance().State().Pushcats.Count < GameLimits.MaxPushcats;
             this.summonPushcatButtonObject.SetActive(canSummon);
             this.disabledSummonPushcatButtonObject.SetActive(!canSummon);
         }
@@ -265,7 +265,7 @@ namespace Bradario.PotionMaker.GUI
         private static void OnAdFinished(bool watched)
         {
             if (watched)
-                SessionManager.Instance().State().Roads.SummonWithAd();
+                SessionManager.Instance().State().Pushcats.SummonWithAd();
         }
     }
 }

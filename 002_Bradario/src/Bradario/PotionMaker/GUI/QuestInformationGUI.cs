@@ -242,7 +242,7 @@ namespace Bradario.PotionMaker.GUI
                 if (this.quest.Sender().GetDefinition().CanExplore)
                 {
                     var player = SessionManager.Instance().State();
-                    var explorations = player.Disasters;
+                    var explorations = player.Explorations;
                     var exploration = explorations.FindBySoil(this.quest.Sender());
 
                     if (exploration != null)

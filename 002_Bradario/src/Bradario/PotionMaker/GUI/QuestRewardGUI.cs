@@ -83,7 +83,7 @@ namespace Bradario.PotionMaker.GUI
                 {
                     // The amount shown is RewardMoney2 boosted by the Slot16 policies, not
                     // RewardMoney2 itself.
-                    rewardGUI.SetAmount(SessionManager.Instance().State().Policies.Boost(prototype.RewardMoney2, SlotIndex.Slot16));
+                    rewardGUI.SetAmount(SessionManager.Instance().State().Fairies.Boost(prototype.RewardMoney2, SlotIndex.Slot16));
                 }
             }
 
