@@ -116,8 +116,8 @@ namespace Game.Tests
                 Assert.Equal(round <= 2, Object.FindObjectOfType<MessageBoxGUI>() != null);
                 Assert.Equal(round <= 2, PlayerPrefs.HasKey(GameSystem.SaveDataKey));
             }
-            Assert.True(city.HasUnlockedId(offer.FirstRewardId));
-            Assert.True(city.HasUnlockedId(offer.FinalRewardId));
+            Assert.True(city.HasUnlockedCostumeId(offer.FirstRewardId));
+            Assert.True(city.HasUnlockedCostumeId(offer.FinalRewardId));
         }
 
         [Fact]

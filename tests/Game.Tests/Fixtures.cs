@@ -34,7 +34,7 @@ namespace Game.Tests
         public static CityModel NewGamePastTutorial()
         {
             CityModel city = NewGame();
-            city.Clock.TutorialStep = Bradario.PotionMaker.TutorialSystem.ResumeStepIndex;
+            city.Stats.TutorialStep = Bradario.PotionMaker.TutorialSystem.ResumeStepIndex;
             return city;
         }
 

@@ -26,11 +26,11 @@ namespace Game.Tests
             CityModel city = Fixtures.NewGame();
             if (!tutorial)
             {
-                city.Clock.TutorialStep = TutorialSystem.ResumeStepIndex;
+                city.Stats.TutorialStep = TutorialSystem.ResumeStepIndex;
             }
             if (clockSetBack)
             {
-                city.Clock.SetStarted(DateTime.UtcNow.AddDays(1));
+                city.Stats.SetStarted(DateTime.UtcNow.AddDays(1));
             }
             Fixtures.BuildScene();
             return city;
@@ -90,19 +90,19 @@ namespace Game.Tests
             Assert.True(city.IsStaffed);
             city.CurrentPotion = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
             city.CurrentPotion.Price(ChanceValue.Full);
-            city.Jobs.Add(1);
-            city.Services.Add(2);
+            city.FailureProtector.Add(1);
+            city.ExtraSellingPrice.Add(2);
 
             Tap(StringTable.StringAt750());
             Engine.Run(4f, Player.Program.Frame);
             Assert.Equal(1, city.CurrentPotion.Source().Level);
-            Assert.Equal(0, city.Jobs.Count());
+            Assert.Equal(0, city.FailureProtector.Count());
             Assert.Equal("0", Find("FailureProtectorGUI").GetComponent<FailureProtectorGUI>().ownsText.text);
 
             Tap(StringTable.StringAt750());
             Engine.Run(4f, Player.Program.Frame);
             Assert.Null(city.CurrentPotion);
-            Assert.Equal(0, city.Services.Count());
+            Assert.Equal(0, city.ExtraSellingPrice.Count());
         }
 
         [Fact]
@@ -201,17 +201,17 @@ namespace Game.Tests
         {
             CityModel city = Start(tutorial: true);
             Engine.Step(Player.Program.Frame);
-            Assert.Equal(0, city.Clock.TutorialStep);
+            Assert.Equal(0, city.Stats.TutorialStep);
             Tap(StringTable.StringAt748());
             Engine.Step(Player.Program.Frame);
-            Assert.Equal(1, city.Clock.TutorialStep);
+            Assert.Equal(1, city.Stats.TutorialStep);
             Tap(StringTable.StringAt749() + "/Card0");
             Engine.Step(Player.Program.Frame);
-            Assert.Equal(2, city.Clock.TutorialStep);
+            Assert.Equal(2, city.Stats.TutorialStep);
 
             Tap(StringTable.StringAt748() + "/skipButton");
             Engine.Step(Player.Program.Frame);
-            Assert.Equal(TutorialSystem.ResumeStepIndex, city.Clock.TutorialStep);
+            Assert.Equal(TutorialSystem.ResumeStepIndex, city.Stats.TutorialStep);
             Assert.False(Find(StringTable.StringAt748()).activeSelf);
 
             // The next start loads the save past the last step and makes no tutorial.
@@ -225,12 +225,12 @@ namespace Game.Tests
         {
             Fixtures.FreshEngine();
             CityModel city = Fixtures.NewGame();
-            city.Clock.TutorialStep = 11;
+            city.Stats.TutorialStep = 11;
             Fixtures.BuildScene();
             Engine.Step(Player.Program.Frame);
             Tap("Dialogs/UpgradesGUI/closeButton");
             Engine.Run(1f, Player.Program.Frame);
-            Assert.Equal(12, city.Clock.TutorialStep);
+            Assert.Equal(12, city.Stats.TutorialStep);
         }
 
         [Fact]

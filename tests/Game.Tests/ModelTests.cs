@@ -25,8 +25,8 @@ namespace Game.Tests
             CityModel city = Fixtures.NewGame();
 
             Assert.Equal((CoinAmount)100, city.Funds);
-            Assert.Same(CharacterId.GetDefault(), city.Tier);
-            Assert.Same(CharacterId.GetDefault().GetDefaultCostume(), city.CurrentGood);
+            Assert.Same(CharacterId.GetDefault(), city.Character);
+            Assert.Same(CharacterId.GetDefault().GetDefaultCostume(), city.CurrentCostume);
             Assert.Equal(1, city.FindAgreement(StatusLevel.Idle).Level);
             Assert.Equal(0, city.Tickets);
             Assert.Null(city.CurrentPotion);
@@ -40,11 +40,11 @@ namespace Game.Tests
             city.AddTickets(6);
             city.AddRubies(9);
             city.ReplaceAgreement(StatusLevel.Idle);
-            city.SetResource(CharacterId.FindById(2));
-            city.AddUnlockedGood(Goods.FindById(4));
-            city.SetGood(Goods.FindById(4));
-            city.AddStock(city.Tier, 12);
-            city.Jobs.Add(2);
+            city.SetCharacter(CharacterId.FindById(2));
+            city.UnlockCostume(Goods.FindById(4));
+            city.SetCostume(Goods.FindById(4));
+            city.AddStock(city.Character, 12);
+            city.FailureProtector.Add(2);
             city.Fairies.AddItem(FairyCatalog.FindById(2));
             city.Fairies.Select(city.Fairies.FindByItem(FairyCatalog.FindById(2)));
             ItemSlot explorer = city.Explorers[ExplorerCatalog.FindById(1)];
@@ -65,10 +65,10 @@ namespace Game.Tests
             Assert.Equal(city.Tickets, loaded.Tickets);
             Assert.Equal(9, loaded.Rubies);
             Assert.Equal(2, loaded.FindAgreement(StatusLevel.Idle).Level);
-            Assert.Equal(2, loaded.Tier.Id);
-            Assert.Equal(4, loaded.CurrentGood.Id);
-            Assert.Equal(12, loaded.GetStock(loaded.Tier));
-            Assert.Equal(2, loaded.Jobs.Count());
+            Assert.Equal(2, loaded.Character.Id);
+            Assert.Equal(4, loaded.CurrentCostume.Id);
+            Assert.Equal(12, loaded.GetStock(loaded.Character));
+            Assert.Equal(2, loaded.FailureProtector.Count());
             Assert.Equal(potion.Amount(), loaded.CurrentPotion.Amount());
             Assert.Equal(potion.Source().PotionKey, loaded.CurrentPotion.Source().PotionKey);
             Assert.Equal(2, loaded.Fairies.GetSelected().GetItem().Id);
@@ -76,9 +76,9 @@ namespace Game.Tests
             Assert.Equal(1, loaded.Explorations[0].GetSpecies().Definition().Id);
             Assert.Equal(42L, loaded.GetCounter(5, 0L));
             Assert.Equal(city.ActiveMission.GetEquipment().PotionKey, loaded.ActiveMission.GetEquipment().PotionKey);
-            Assert.Equal(121000L, loaded.Clock.ElapsedMs);
-            Assert.Equal(city.Clock.StartedAt, loaded.Clock.StartedAt);
-            Assert.Equal(1, loaded.Clock.FindCompanionStats(Catalog.FindById(2)).Accepted);
+            Assert.Equal(121000L, loaded.Stats.ElapsedMs);
+            Assert.Equal(city.Stats.StartedAt, loaded.Stats.StartedAt);
+            Assert.Equal(1, loaded.Stats.FindCompanionStats(Catalog.FindById(2)).Accepted);
             Assert.True(loaded.Achievements.ContainsIndex(AchievementCatalog.GetDefinitions()[0].Id));
             Assert.Equal(1, loaded.Pushcats.Count);
             Assert.Equal(city.Statistics.ReadAll().Count, loaded.Statistics.ReadAll().Count);
@@ -143,9 +143,9 @@ namespace Game.Tests
             Assert.Equal("old", old.Name);
             Assert.Equal((CoinAmount)77, old.Funds);
             Assert.Equal(3, old.Tickets);
-            Assert.Equal(4, old.Housing.Count());
-            Assert.Equal(18, old.Clock.TutorialStep);
-            Assert.Same(CharacterId.GetDefault().GetDefaultCostume(), old.CurrentGood);
+            Assert.Equal(4, old.ExtraSuccessRate.Count());
+            Assert.Equal(18, old.Stats.TutorialStep);
+            Assert.Same(CharacterId.GetDefault().GetDefaultCostume(), old.CurrentCostume);
             Assert.Equal(0, old.Id);
 
             var nine = new MemoryStream(BitConverter.GetBytes(9));
@@ -157,7 +157,7 @@ namespace Game.Tests
         {
             CityModel city = Fixtures.NewGame();
             city.Tick(1.5f);
-            Assert.Equal(1500L, city.Clock.ElapsedMs);
+            Assert.Equal(1500L, city.Stats.ElapsedMs);
             city.Tick(118f);
             Assert.Null(city.ActiveMission);
             city.Tick(1f);
@@ -182,7 +182,7 @@ namespace Game.Tests
             CityModel city = Fixtures.NewGame();
             int staffed = 0;
             city.Staffed += (sender, e) => staffed++;
-            city.Clock.SetStarted(DateTime.UtcNow.AddDays(1));
+            city.Stats.SetStarted(DateTime.UtcNow.AddDays(1));
             city.UpdateTimers();
             Assert.True(city.IsStaffed);
             Assert.Equal(1, staffed);
@@ -221,11 +221,11 @@ namespace Game.Tests
             Assert.Equal((CoinAmount)22, enhanced.Amount());
 
             // A failure keeps the potion while a protector is left, and loses it after.
-            city.Jobs.Add(1);
+            city.FailureProtector.Add(1);
             enhanced.Price(new ChanceValue(-2 * ChanceValue.Full.Raw));
             enhanced.Begin().Commit();
             Assert.Same(enhanced, city.CurrentPotion);
-            Assert.Equal(0, city.Jobs.Count());
+            Assert.Equal(0, city.FailureProtector.Count());
             enhanced.Begin().Commit();
             Assert.Null(city.CurrentPotion);
 
@@ -242,7 +242,7 @@ namespace Game.Tests
             Assert.Null(city.CurrentPotion);
             Assert.Equal(SortOrder.Ascending, contest.Outcome);
             Assert.Null(city.ActiveMission);
-            Assert.Equal(1, city.Clock.QuestsCompleted);
+            Assert.Equal(1, city.Stats.QuestsCompleted);
             Assert.Equal(contest.ExpReward(), client.GetStage());
         }
 
@@ -264,27 +264,27 @@ namespace Game.Tests
         public void CharactersAndCostumes()
         {
             CityModel city = Fixtures.NewGame();
-            city.SetResource(CharacterId.FindById(2));
-            Assert.Equal(3, city.CurrentGood.Id);
+            city.SetCharacter(CharacterId.FindById(2));
+            Assert.Equal(3, city.CurrentCostume.Id);
 
             CostumeReward coat = Goods.FindById(4);
-            Assert.Throws<IntRangeException>(() => city.AddGood(coat));
+            Assert.Throws<IntRangeException>(() => city.BuyCostume(coat));
             city.AddTickets(2);
-            Assert.Throws<CountException>(() => city.AddGood(coat));
-            Assert.False(city.HasUnlockedGood(coat));
+            Assert.Throws<CountException>(() => city.BuyCostume(coat));
+            Assert.False(city.HasUnlockedCostume(coat));
             city.AddRubies(4);
-            city.AddGood(coat);
-            Assert.True(city.HasUnlockedGood(coat));
+            city.BuyCostume(coat);
+            Assert.True(city.HasUnlockedCostume(coat));
             Assert.Equal(0, city.Tickets);
             Assert.Equal(0, city.Rubies);
-            city.SetGood(coat);
-            Assert.Same(coat, city.CurrentGood);
+            city.SetCostume(coat);
+            Assert.Same(coat, city.CurrentCostume);
 
             // Granted for free; another character's costume cannot be worn.
-            city.AddUnlockedGood(Goods.FindById(2));
-            Assert.True(city.HasUnlockedGood(Goods.FindById(2)));
-            city.SetGood(Goods.FindById(2));
-            Assert.Same(coat, city.CurrentGood);
+            city.UnlockCostume(Goods.FindById(2));
+            Assert.True(city.HasUnlockedCostume(Goods.FindById(2)));
+            city.SetCostume(Goods.FindById(2));
+            Assert.Same(coat, city.CurrentCostume);
         }
 
         [Fact]
@@ -304,10 +304,10 @@ namespace Game.Tests
             CoinAmount before = city.Funds;
             Crop.HarvestResult result = city.Explorations.Harvest(crop);
             Assert.NotEmpty(result.Items);
-            Assert.True(city.Funds > before || city.Jobs.Count() > 0 || city.Fairies.Count > 0);
+            Assert.True(city.Funds > before || city.FailureProtector.Count() > 0 || city.Fairies.Count > 0);
             Assert.Equal(0, city.Explorations.Count);
             Assert.True(meadow.IsActive());
-            Assert.Equal(1, city.Clock.ExplorationsCompleted);
+            Assert.Equal(1, city.Stats.ExplorationsCompleted);
         }
 
         [Fact]

@@ -46,7 +46,7 @@ namespace Game.Tests
             Assert.Equal(1, PlayerPrefs.GetInt(GameSystem.AutoSignInKey, -1));
             Assert.Equal(0, PlayerPrefs.GetInt(GameSystem.FirstSignInKey, -1));
             Engine.Run(1f, Player.Program.Frame);
-            Assert.InRange(city.Clock.ElapsedMs, 900L, 1100L);
+            Assert.InRange(city.Stats.ElapsedMs, 900L, 1100L);
             Assert.False(Dialogs.IsShowing());
         }
 
@@ -102,7 +102,7 @@ namespace Game.Tests
         public void ClockSetBackOpensTheLockDialog()
         {
             Fixtures.FreshEngine();
-            Fixtures.NewGame().Clock.SetStarted(DateTime.UtcNow.AddDays(1));
+            Fixtures.NewGame().Stats.SetStarted(DateTime.UtcNow.AddDays(1));
             Fixtures.BuildScene();
             Assert.True(SessionManager.Instance().State().IsStaffed);
             Assert.NotNull(MessageBox());

@@ -96,7 +96,7 @@ namespace Game.Tests
             Engine.Run(1f, Player.Program.Frame);
             Assert.Equal(SortOrder.Ascending, quest.Outcome);
             Assert.Null(city.ActiveMission);
-            Assert.Equal(1, city.Clock.QuestsCompleted);
+            Assert.Equal(1, city.Stats.QuestsCompleted);
 
             // The quest client shows the quest's end once, then has no quest.
             CloseAll();
@@ -202,7 +202,7 @@ namespace Game.Tests
         {
             Fixtures.FreshEngine();
             CityModel city = Start();
-            city.Clock.StartedAt = (CoinAmount)1000;
+            city.Stats.StartedAt = (CoinAmount)1000;
             int rubies = city.Rubies;
 
             Open("Achievements");
@@ -225,7 +225,7 @@ namespace Game.Tests
         {
             Fixtures.FreshEngine();
             PlayerPrefs.SetInt(GameSystem.AutoSignInKey, 0);
-            Start().Clock.StartedAt = (CoinAmount)1000;
+            Start().Stats.StartedAt = (CoinAmount)1000;
             Assert.False(Social.localUser.authenticated);
 
             Open("Achievements");

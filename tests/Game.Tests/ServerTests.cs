@@ -254,9 +254,9 @@ namespace Game.Tests
             EventSystem.Tap(Object.FindObjectOfType<CouponGUI>().confirmButton.gameObject);
             Assert.Equal(failure, TopMessage());
 
-            float elapsed = city.Clock.ElapsedMs;
+            float elapsed = city.Stats.ElapsedMs;
             Engine.Run(1f, Player.Program.Frame);
-            Assert.True(city.Clock.ElapsedMs > elapsed);
+            Assert.True(city.Stats.ElapsedMs > elapsed);
         }
     }
 }

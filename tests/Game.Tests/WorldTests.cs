@@ -64,13 +64,13 @@ namespace Game.Tests
             Assert.Equal(nameof(MessageBoxGUI), TopDialog());
             Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
             Assert.Equal(nameof(CharactersGUI), TopDialog());
-            Assert.Equal(CharacterId.GetDefault().Id, city.Tier.Id);
+            Assert.Equal(CharacterId.GetDefault().Id, city.Character.Id);
 
             // Each potion the card board brings, made and enhanced to its last level, till enough are mastered.
             for (int draw = 0; !city.IsCongested(); draw++)
             {
                 Assert.True(draw < 10000, "too few potions on the board");
-                if (city.SelectRoute() is OrderCommand order && !city.Clock.IsMaxed(order.Unit.GetPotion()))
+                if (city.SelectRoute() is OrderCommand order && !city.Stats.IsMaxed(order.Unit.GetPotion()))
                 {
                     order.Execute(city, Command.CommandKind.Primary);
                     for (; city.CurrentPotion.Source().GetNextLevel() != null; city.CurrentPotion.Begin().Commit())
@@ -130,12 +130,12 @@ namespace Game.Tests
             city.AddRubies(dress.RubyPrice);
             Tap("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2");
             Tap("Canvas/Dialogs/MessageBoxGUI/firstButton");
-            Assert.True(city.HasUnlockedGood(dress));
+            Assert.True(city.HasUnlockedCostume(dress));
             Assert.Equal(0, city.Tickets);
             Assert.Equal(0, city.Rubies);
 
             Tap("Canvas/Dialogs/CostumesGUI/Costumes/Costume(Clone)#2");
-            Assert.Same(dress, city.CurrentGood);
+            Assert.Same(dress, city.CurrentCostume);
             Assert.False(Dialogs.IsShowing());
         }
 

@@ -92,8 +92,8 @@ public abstract class ProgressPanelBase : DialogBase
 		if (costumeRequirement1 != null && costumeRequirement2 != null)
 		{
 			CityModel city = SessionManager.Instance().State();
-			costumeRequirement1.SetActive(requirement1 == null || !city.HasUnlockedGood(requirement1));
-			costumeRequirement2.SetActive(requirement2 == null || !city.HasUnlockedGood(requirement2));
+			costumeRequirement1.SetActive(requirement1 == null || !city.HasUnlockedCostume(requirement1));
+			costumeRequirement2.SetActive(requirement2 == null || !city.HasUnlockedCostume(requirement2));
 		}
 
 		this.ShowRequirement(requirement1, costumeThumbnailImage1, costumeNameText1);

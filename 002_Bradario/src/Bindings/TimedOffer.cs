@@ -153,13 +153,13 @@ namespace Bindings
         {
             // This guard makes granting idempotent, and the dialog only appears on the first
             // unlock.
-            if (!city.HasUnlockedGood(reward))
+            if (!city.HasUnlockedCostume(reward))
             {
-                city.AddUnlockedGood(reward);
+                city.UnlockCostume(reward);
                 // Both dialogs share title and text and differ only in the confirm button. Result
                 // 0 opens the costumes dialog here and the characters dialog below. Any other result
                 // just closes.
-                if (city.Tier.Id == reward.WearerId)
+                if (city.Character.Id == reward.WearerId)
                 {
                     Bradario.PotionMaker.GUI.Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), Localizer.Format(StringTable.GetCachedString486(), new object[] { ((Costume) reward).GetName(), ((Costume) reward.GetCharacter()).GetName() }), Localizer.Get(StringTable.GetCachedString487()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, delegate(int result)
                     {
@@ -186,7 +186,7 @@ namespace Bindings
         {
             // The offer stays available while its window is open and at least one of the two
             // rewards is still locked.
-            return (!city.HasUnlockedId(this.FirstRewardId) || !city.HasUnlockedId(this.FinalRewardId)) && this.IsWithinWindow();
+            return (!city.HasUnlockedCostumeId(this.FirstRewardId) || !city.HasUnlockedCostumeId(this.FinalRewardId)) && this.IsWithinWindow();
         }
     }
 }

@@ -86,7 +86,7 @@ namespace Bradario.PotionMaker
             var city = SessionManager.Instance().State();
             // The tutorial object is created only while TutorialStep is below the resume step. Otherwise
             // the tutorial flags are switched off.
-            if (city.Clock.TutorialStep < TutorialSystem.ResumeStepIndex)
+            if (city.Stats.TutorialStep < TutorialSystem.ResumeStepIndex)
             {
                 if (this.tutorialPrefab != null)
                 {
@@ -339,7 +339,7 @@ namespace Bradario.PotionMaker
         {
             GetInstance().SaveNow();
             var city = (CityModel) sender;
-            var started = city.Clock.GetStarted();
+            var started = city.Stats.GetStarted();
             // Treats started as UTC and shifts it by the current local offset. For example, with
             // +9h, 03:00 UTC becomes 12:00.
             var startedLocalTime = DateTime.Now.Add(started - DateTime.UtcNow);

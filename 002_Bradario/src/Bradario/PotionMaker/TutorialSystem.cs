@@ -70,7 +70,7 @@ namespace Bradario.PotionMaker
 			canvasTransform = transform.parent.GetComponentInParent<Canvas>().transform;
 
 			// Resumes from the saved step. A new game resumes at whatever value TutorialStep holds.
-			Transition(SessionManager.Instance().State().Clock.TutorialStep);
+			Transition(SessionManager.Instance().State().Stats.TutorialStep);
 		}
 
 		[Lifecycle]
@@ -111,7 +111,7 @@ namespace Bradario.PotionMaker
 			// The step is stored and saved before any delay, so quitting during the wait resumes
 			// at the new step.
 			tutorialIndex = step;
-			SessionManager.Instance().State().Clock.TutorialStep = step;
+			SessionManager.Instance().State().Stats.TutorialStep = step;
 
 			GameSystem.GetInstance().SaveGame();
 			// Blocks input during the wait so nothing reaches the previous step's targets.

@@ -47,7 +47,7 @@ namespace Bradario.PotionMaker
 		[Lifecycle]
 		void Start()
 		{
-			SessionManager.Instance().State().TierChanged += SpeakerChanged;
+			SessionManager.Instance().State().CharacterChanged += SpeakerChanged;
 			SpeakerChanged(this, EventArgs.Empty);
 		}
 
@@ -68,7 +68,7 @@ namespace Bradario.PotionMaker
 				Destroy(currentCharacter.gameObject);
 			}
 
-			var instance = (GameObject)Instantiate(characters[SessionManager.Instance().State().Tier.Name]);
+			var instance = (GameObject)Instantiate(characters[SessionManager.Instance().State().Character.Name]);
 			// false keeps the prefab's local position, rotation and scale under this transform.
 			instance.transform.SetParent(transform, false);
 
@@ -117,7 +117,7 @@ namespace Bradario.PotionMaker
 
 		void Clear()
 		{
-			SessionManager.Instance().State().TierChanged -= SpeakerChanged;
+			SessionManager.Instance().State().CharacterChanged -= SpeakerChanged;
 		}
 	}
 }

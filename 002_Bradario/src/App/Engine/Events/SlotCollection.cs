@@ -130,14 +130,14 @@ namespace App.Engine.Events
 				throw new StateException(StringTable.GetCachedString389());
 			}
 			crop.GetSpecies().Record(crop);
-			this.GetController().Clock.ExplorationsStarted++;
+			this.GetController().Stats.ExplorationsStarted++;
 		}
 
 		internal void Complete(Crop crop)
 		{
 			LastChanged = (BinaryDateTime)crop.GetPlantTime().ToBinary();
 			crop.GetSpecies().Tally(crop);
-			this.GetController().Clock.ExplorationsCompleted++;
+			this.GetController().Stats.ExplorationsCompleted++;
 			if (this.changed != null)
 			{
 				this.changed(this, new CropEventArgs(crop));

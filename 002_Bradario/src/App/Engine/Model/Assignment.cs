@@ -164,7 +164,7 @@ namespace App.Engine.Model
 				site = city;
 				if (site != null)
 				{
-					stats = site.Clock.GetOrAddEquipmentStats(source);
+					stats = site.Stats.GetOrAddEquipmentStats(source);
 					stats.Made++;
 					stats.HighestLevel = Math.Max(stats.HighestLevel, source.Level);
 					// Both checks can match: when A() is 1, Crafted and Maxed are both incremented.
@@ -227,7 +227,7 @@ namespace App.Engine.Model
 		{
 			if (Contribute(unit))
 			{
-				Cell().Clock.FindCompanionStats(unit).Accepted++;
+				Cell().Stats.FindCompanionStats(unit).Accepted++;
 			}
 		}
 
@@ -235,7 +235,7 @@ namespace App.Engine.Model
 		{
 			if (Contribute(unit))
 			{
-				Cell().Clock.FindCompanionStats(unit).Rejected++;
+				Cell().Stats.FindCompanionStats(unit).Rejected++;
 			}
 		}
 
@@ -246,7 +246,7 @@ namespace App.Engine.Model
 		private bool Contribute(Companion unit)
 		{
 			amount += unit.Amount;
-			Cell().Clock.GetOrAddCompanionStats(unit).AmountAdded += unit.Amount;
+			Cell().Stats.GetOrAddCompanionStats(unit).AmountAdded += unit.Amount;
 			if (this.contributed != null)
 			{
 				this.contributed(this, ContributedEventArgs.Create(unit));
@@ -289,9 +289,9 @@ namespace App.Engine.Model
 			// Order matters here. A housing item is spent before the staffed check, so a staffed
 			// city still uses one even though its chance is then replaced by Zero.
 			ChanceValue chance = NextPrice() + price;
-			if (site.Housing.HasItems())
+			if (site.ExtraSuccessRate.HasItems())
 			{
-				site.Housing.Decrement();
+				site.ExtraSuccessRate.Decrement();
 				chance += CityModel.BaseChance;
 			}
 			if (site.IsStaffed)
@@ -319,11 +319,11 @@ namespace App.Engine.Model
 				if (Cell().Fairies.TryRollByTier(Cell().Rng, SlotIndex.Alias13, Source().Tier))
 				{
 					Cell().Fairies.PeekAmountByTier(SlotIndex.Alias13, Source().Tier);
-					site.Jobs.Add(1);
+					site.FailureProtector.Add(1);
 				}
-				if (site.Jobs.HasItems())
+				if (site.FailureProtector.HasItems())
 				{
-					site.Jobs.Decrement();
+					site.FailureProtector.Decrement();
 					if (this.resulted != null)
 					{
 						this.resulted(this, new ResultEventArgs(true));
@@ -336,9 +336,9 @@ namespace App.Engine.Model
 					{
 						this.resulted(this, new ResultEventArgs(false));
 					}
-					if (Cell().Services.HasItems())
+					if (Cell().ExtraSellingPrice.HasItems())
 					{
-						Cell().Services.Reset();
+						Cell().ExtraSellingPrice.Reset();
 					}
 					stats.EnhanceFailures++;
 					Cell().CurrentPotion = null;
@@ -363,9 +363,9 @@ namespace App.Engine.Model
 			// both are scaled by LowTierLimit.
 			CoinAmount bonus = BinaryIO.Multiply(earned, site.Efficiency + site.Fairies.PeekAmountByTier(SlotIndex.Slot6, Source().Tier).Rate());
 			bool multiplied = false;
-			if (Cell().Services.HasItems())
+			if (Cell().ExtraSellingPrice.HasItems())
 			{
-				Cell().Services.Decrement();
+				Cell().ExtraSellingPrice.Decrement();
 				int factor = CityModel.LowTierLimit;
 				earned *= factor;
 				bonus *= factor;

@@ -35,19 +35,19 @@ namespace App.Engine.Model
         private Quantity reserve;
         private Quantity reservedStorage;
         private Quantity storage;
-        private global::Errors.Character tier;
+        private global::Errors.Character character;
         private Dictionary<int, Quantity> stock;
-        private Dictionary<int, CostumeReward> goods;
-        private List<int> unlockedGoods;
+        private Dictionary<int, CostumeReward> costumes;
+        private List<int> unlockedCostumes;
         private Assignment currentPotion;
         private List<global::Errors.Agreement> agreements;
         private Contest activeMission;
         private long nextMissionAt;
         private int extraValue;
         private long orderWindowEnd;
-        private Counter housing;
-        private Counter jobs;
-        private Counter services;
+        private Counter extraSuccessRate;
+        private Counter failureProtector;
+        private Counter extraSellingPrice;
         private GameLimits pushcats;
         private StockCollection fairies;
         private EntryList explorers;
@@ -56,7 +56,7 @@ namespace App.Engine.Model
         private IngredientCollection achievements;
         private Dictionary<int, BinaryDateTime> counters;
         private Permissions flags;
-        private SaveData clock;
+        private SaveData stats;
         private EventLog statistics;
         private Random rng;
         /// <summary>
@@ -82,8 +82,8 @@ namespace App.Engine.Model
         public event EventHandler RubiesDecreased;
         public event DataCallback<Assignment> CurrentPotionChanged;
         public event EventHandler<ItemEventArgs> AgreementReplaced;
-        public event EventHandler TierChanged;
-        public event EventHandler CurrentGoodChanged;
+        public event EventHandler CharacterChanged;
+        public event EventHandler CurrentCostumeChanged;
         public event EventHandler MissionStarted;
         public event EventHandler<CounterEventArgs> StockChanged;
         public event EventHandler Superseded;
@@ -102,19 +102,19 @@ namespace App.Engine.Model
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
-            tier = CharacterId.FindById(reader.ReadInt32());
+            character = CharacterId.FindById(reader.ReadInt32());
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
-            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            costumes = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
+            unlockedCostumes = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
-            housing = new Counter(reader, (SecondTier) version);
-            jobs = new Counter(reader, (SecondTier) version);
-            services = new Counter(reader, (SecondTier) version);
+            extraSuccessRate = new Counter(reader, (SecondTier) version);
+            failureProtector = new Counter(reader, (SecondTier) version);
+            extraSellingPrice = new Counter(reader, (SecondTier) version);
             pushcats = new GameLimits(this, reader, (ThirdTier) version);
             fairies = new StockCollection(this, reader, (ThirdTier) version);
             explorers = new EntryList(this, reader, (ThirdTier) version);
@@ -124,7 +124,7 @@ namespace App.Engine.Model
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             // Flags are stored on disk as a UInt32 and cast through int.
             flags = (Permissions) (int) reader.ReadUInt32();
-            clock = new SaveData(reader, (FifthTier) version);
+            stats = new SaveData(reader, (FifthTier) version);
             statistics = new EventLog(reader, version);
             Initialize();
         }
@@ -141,19 +141,19 @@ namespace App.Engine.Model
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
-            tier = CharacterId.FindById(reader.ReadInt32());
+            character = CharacterId.FindById(reader.ReadInt32());
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
-            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            costumes = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
+            unlockedCostumes = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
-            housing = new Counter(reader, (SecondTier) version);
-            jobs = new Counter(reader, (SecondTier) version);
-            services = new Counter(reader, (SecondTier) version);
+            extraSuccessRate = new Counter(reader, (SecondTier) version);
+            failureProtector = new Counter(reader, (SecondTier) version);
+            extraSellingPrice = new Counter(reader, (SecondTier) version);
             pushcats = new GameLimits(this, reader, (ThirdTier) version);
             fairies = new StockCollection(this, reader, (ThirdTier) version);
             explorers = new EntryList(this, reader, (ThirdTier) version);
@@ -162,7 +162,7 @@ namespace App.Engine.Model
             achievements = new IngredientCollection(this, reader, (SixthTier) version);
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
-            clock = new SaveData(reader, (FifthTier) version);
+            stats = new SaveData(reader, (FifthTier) version);
             Initialize();
         }
 
@@ -179,19 +179,19 @@ namespace App.Engine.Model
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
-            tier = CharacterId.FindById(reader.ReadInt32());
+            character = CharacterId.FindById(reader.ReadInt32());
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
-            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            costumes = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
+            unlockedCostumes = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
-            housing = new Counter(reader, (SecondTier) version);
-            jobs = new Counter(reader, (SecondTier) version);
-            services = new Counter(reader, (SecondTier) version);
+            extraSuccessRate = new Counter(reader, (SecondTier) version);
+            failureProtector = new Counter(reader, (SecondTier) version);
+            extraSellingPrice = new Counter(reader, (SecondTier) version);
             pushcats = new GameLimits(this, reader, (ThirdTier) version);
             fairies = new StockCollection(this, reader, (ThirdTier) version);
             explorers = new EntryList(this, reader, (ThirdTier) version);
@@ -200,7 +200,7 @@ namespace App.Engine.Model
             achievements = new IngredientCollection(this, reader, version);
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
-            clock = new SaveData(reader, (FifthTier) version);
+            stats = new SaveData(reader, (FifthTier) version);
             Initialize();
         }
 
@@ -217,24 +217,24 @@ namespace App.Engine.Model
             reserve = (Quantity) reader.ReadInt32();
             reservedStorage = (Quantity) reader.ReadInt32();
             storage = (Quantity) reader.ReadInt32();
-            tier = CharacterId.FindById(reader.ReadInt32());
+            character = CharacterId.FindById(reader.ReadInt32());
             stock = new Dictionary<int, Quantity>(CollectionIO.ReadDictionary<int, Quantity>(reader, r => r.ReadInt32(), r => (Quantity) r.ReadInt32()));
-            goods = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
-            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            costumes = new Dictionary<int, CostumeReward>(CollectionIO.ReadDictionary<int, CostumeReward>(reader, r => r.ReadInt32(), r => Goods.FindById(r.ReadInt32())));
+            unlockedCostumes = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (FourthTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
-            housing = new Counter(reader, (SecondTier) version);
-            jobs = new Counter(reader, (SecondTier) version);
-            services = new Counter(reader, (SecondTier) version);
+            extraSuccessRate = new Counter(reader, (SecondTier) version);
+            failureProtector = new Counter(reader, (SecondTier) version);
+            extraSellingPrice = new Counter(reader, (SecondTier) version);
             pushcats = new GameLimits(this, reader, (ThirdTier) version);
             achievements = new IngredientCollection(this, reader, (SecondTier) version);
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
-            clock = new SaveData(reader, version);
+            stats = new SaveData(reader, version);
             Initialize();
         }
 
@@ -250,24 +250,24 @@ namespace App.Engine.Model
             supply = (Quantity) reader.ReadInt32();
             reserve = (Quantity) reader.ReadInt32();
             // An id that Goods.A cannot resolve falls back to the default tier's own default good.
-            goods = new Dictionary<int, CostumeReward>
+            costumes = new Dictionary<int, CostumeReward>
             {
                 { CharacterId.GetDefault().Id, Goods.FindById(reader.ReadInt32()) ?? CharacterId.GetDefault().GetDefaultCostume() }
             };
-            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            unlockedCostumes = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
-            housing = new Counter(reader, (SecondTier) version);
-            jobs = new Counter(reader, (SecondTier) version);
+            extraSuccessRate = new Counter(reader, (SecondTier) version);
+            failureProtector = new Counter(reader, (SecondTier) version);
             pushcats = new GameLimits(this, reader, (ThirdTier) version);
             achievements = new IngredientCollection(this, reader, (SecondTier) version);
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
-            clock = new SaveData(reader, (RootTier) version);
+            stats = new SaveData(reader, (RootTier) version);
             Initialize();
         }
 
@@ -281,24 +281,24 @@ namespace App.Engine.Model
             funds = BinaryIO.ReadAmount(reader);
             supply = (Quantity) reader.ReadInt32();
             reserve = (Quantity) reader.ReadInt32();
-            goods = new Dictionary<int, CostumeReward>
+            costumes = new Dictionary<int, CostumeReward>
             {
                 { CharacterId.GetDefault().Id, Goods.FindById(reader.ReadInt32()) ?? CharacterId.GetDefault().GetDefaultCostume() }
             };
-            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            unlockedCostumes = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, (SecondTier) version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
-            housing = new Counter(reader, (SecondTier) version);
-            jobs = new Counter(reader, (SecondTier) version);
+            extraSuccessRate = new Counter(reader, (SecondTier) version);
+            failureProtector = new Counter(reader, (SecondTier) version);
             pushcats = new GameLimits(this, reader, version);
             achievements = new IngredientCollection(this, reader, (SecondTier) version);
             counters = new Dictionary<int, BinaryDateTime>(CollectionIO.ReadDictionary<int, BinaryDateTime>(reader, r => r.ReadInt32(), r => (BinaryDateTime) r.ReadInt64()));
             flags = (Permissions) (int) reader.ReadUInt32();
-            clock = new SaveData(reader, (RootTier) version);
+            stats = new SaveData(reader, (RootTier) version);
             Initialize();
         }
 
@@ -313,23 +313,23 @@ namespace App.Engine.Model
             funds = BinaryIO.ReadAmount(reader);
             supply = (Quantity) reader.ReadInt32();
             reserve = (Quantity) reader.ReadInt32();
-            goods = new Dictionary<int, CostumeReward>
+            costumes = new Dictionary<int, CostumeReward>
             {
                 { CharacterId.GetDefault().Id, Goods.FindById(reader.ReadInt32()) ?? CharacterId.GetDefault().GetDefaultCostume() }
             };
-            unlockedGoods = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
+            unlockedCostumes = new List<int>(CollectionIO.ReadList<int>(reader, r => r.ReadInt32()));
             currentPotion = CollectionIO.ReadOptional<Assignment>(reader, r => new Assignment(r, (RootTier) version));
             agreements = new List<global::Errors.Agreement>(CollectionIO.ReadList<global::Errors.Agreement>(reader, r => AgreementFactory.FindById(r.ReadInt32())));
             activeMission = CollectionIO.ReadOptional<Contest>(reader, r => new Contest(this, r, version));
             nextMissionAt = reader.ReadInt64();
             extraValue = reader.ReadInt32();
             orderWindowEnd = reader.ReadInt64();
-            housing = new Counter(reader, version);
-            jobs = new Counter(reader, version);
+            extraSuccessRate = new Counter(reader, version);
+            failureProtector = new Counter(reader, version);
             pushcats = new GameLimits(this, (IEnumerable<ZenvevikState>) new List<ZenvevikState>(CollectionIO.ReadList<ZenvevikState>(reader, r => new ZenvevikState(this, r, version))));
             achievements = new IngredientCollection(this, reader, version);
             flags = (Permissions) (int) reader.ReadUInt32();
-            clock = new SaveData(reader, (RootTier) version);
+            stats = new SaveData(reader, (RootTier) version);
             Initialize();
         }
 
@@ -341,14 +341,14 @@ namespace App.Engine.Model
         {
             id = (Quantity) 0;
             name = string.Empty;
-            tier = CharacterId.GetDefault();
+            character = CharacterId.GetDefault();
             stock = new Dictionary<int, Quantity>();
-            goods = new Dictionary<int, CostumeReward>();
-            unlockedGoods = new List<int>();
+            costumes = new Dictionary<int, CostumeReward>();
+            unlockedCostumes = new List<int>();
             agreements = new List<global::Errors.Agreement>();
-            housing = new Counter();
-            jobs = new Counter();
-            services = new Counter();
+            extraSuccessRate = new Counter();
+            failureProtector = new Counter();
+            extraSellingPrice = new Counter();
             pushcats = new GameLimits(this);
             fairies = new StockCollection(this);
             explorers = new EntryList(this);
@@ -356,7 +356,7 @@ namespace App.Engine.Model
             explorations = new CropCollection(this);
             achievements = new IngredientCollection(this);
             counters = new Dictionary<int, BinaryDateTime>();
-            clock = new SaveData();
+            stats = new SaveData();
             statistics = new EventLog();
             ScheduleOrderWindow();
             ScheduleMission();
@@ -430,12 +430,12 @@ namespace App.Engine.Model
 
         public int Rubies => (int) (reservedStorage + storage);
 
-        public global::Errors.Character Tier => tier;
+        public global::Errors.Character Character => character;
 
         /// <summary>
         /// This falls back to the tier's default when no good is stored for it.
         /// </summary>
-        public CostumeReward CurrentGood => Dictionaries.GetOrDefault(goods, tier.Id, tier.GetDefaultCostume());
+        public CostumeReward CurrentCostume => Dictionaries.GetOrDefault(costumes, character.Id, character.GetDefaultCostume());
 
         /// <summary>
         /// Assigning the same instance does nothing. Otherwise the old transport loses its handlers
@@ -469,11 +469,11 @@ namespace App.Engine.Model
             }
         }
 
-        public Counter Housing => housing;
+        public Counter ExtraSuccessRate => extraSuccessRate;
 
-        public Counter Jobs => jobs;
+        public Counter FailureProtector => failureProtector;
 
-        public Counter Services => services;
+        public Counter ExtraSellingPrice => extraSellingPrice;
 
         public Contest ActiveMission => activeMission;
 
@@ -542,9 +542,9 @@ namespace App.Engine.Model
         /// <summary>
         /// Congestion starts at 20 qualifying entries, inclusive.
         /// </summary>
-        public bool IsCongested() => Clock.CountMaxedPotions() >= CongestionThreshold;
+        public bool IsCongested() => Stats.CountMaxedPotions() >= CongestionThreshold;
 
-        public SaveData Clock => clock;
+        public SaveData Stats => stats;
 
         public EventLog Statistics => statistics;
 
@@ -667,19 +667,19 @@ namespace App.Engine.Model
             writer.Write((int) reserve);
             writer.Write((int) reservedStorage);
             writer.Write((int) storage);
-            writer.Write(tier.Id);
+            writer.Write(character.Id);
             CollectionIO.WriteDictionary<int, Quantity>(writer, stock, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, Quantity value) => w.Write((int) value));
-            CollectionIO.WriteDictionary<int, CostumeReward>(writer, goods, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, CostumeReward good) => w.Write(good.Id));
-            CollectionIO.WriteList<int>(writer, unlockedGoods, (BinaryWriter w, int goodId) => w.Write(goodId));
+            CollectionIO.WriteDictionary<int, CostumeReward>(writer, costumes, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, CostumeReward good) => w.Write(good.Id));
+            CollectionIO.WriteList<int>(writer, unlockedCostumes, (BinaryWriter w, int goodId) => w.Write(goodId));
             CollectionIO.WriteOptional(writer, currentPotion);
             CollectionIO.WriteList<global::Errors.Agreement>(writer, agreements, (BinaryWriter w, global::Errors.Agreement agreement) => w.Write(agreement.Id));
             CollectionIO.WriteOptional(writer, activeMission);
             writer.Write(nextMissionAt);
             writer.Write(extraValue);
             writer.Write(orderWindowEnd);
-            CollectionIO.Write(writer, housing);
-            CollectionIO.Write(writer, jobs);
-            CollectionIO.Write(writer, services);
+            CollectionIO.Write(writer, extraSuccessRate);
+            CollectionIO.Write(writer, failureProtector);
+            CollectionIO.Write(writer, extraSellingPrice);
             CollectionIO.Write(writer, pushcats);
             CollectionIO.Write(writer, fairies);
             CollectionIO.Write(writer, explorers);
@@ -688,7 +688,7 @@ namespace App.Engine.Model
             CollectionIO.Write(writer, achievements);
             CollectionIO.WriteDictionary<int, BinaryDateTime>(writer, counters, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, BinaryDateTime value) => w.Write((long) value));
             writer.Write((uint) (int) flags);
-            CollectionIO.Write(writer, clock);
+            CollectionIO.Write(writer, stats);
             CollectionIO.Write(writer, statistics);
         }
 
@@ -720,17 +720,17 @@ namespace App.Engine.Model
             {
                 name = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
             }
-            if (tier == null)
+            if (character == null)
             {
-                tier = CharacterId.GetDefault();
+                character = CharacterId.GetDefault();
             }
             if (stock == null)
             {
                 stock = new Dictionary<int, Quantity>();
             }
-            if (goods == null)
+            if (costumes == null)
             {
-                goods = new Dictionary<int, CostumeReward>();
+                costumes = new Dictionary<int, CostumeReward>();
             }
             if (currentPotion != null)
             {
@@ -763,9 +763,9 @@ namespace App.Engine.Model
             {
                 achievements = new IngredientCollection(this);
             }
-            if (services == null)
+            if (extraSellingPrice == null)
             {
-                services = new Counter();
+                extraSellingPrice = new Counter();
             }
             if (statistics == null)
             {
@@ -784,7 +784,7 @@ namespace App.Engine.Model
             // A mission time more than 300000 ms (5 minutes) ahead of the game clock is replaced
             // with a fresh schedule. This includes the long.MaxValue kept while a mission was
             // running.
-            if (nextMissionAt - clock.ElapsedMs > 300000L)
+            if (nextMissionAt - stats.ElapsedMs > 300000L)
             {
                 ScheduleMission();
             }
@@ -799,8 +799,8 @@ namespace App.Engine.Model
         {
             // The fractional part of each step's milliseconds is dropped, for example 16.6 ms
             // counts as 16.
-            Clock.ElapsedMs += (long) (delta * 1000f);
-            if (activeMission == null && nextMissionAt < Clock.ElapsedMs)
+            Stats.ElapsedMs += (long) (delta * 1000f);
+            if (activeMission == null && nextMissionAt < Stats.ElapsedMs)
             {
                 StartMission();
             }
@@ -822,11 +822,11 @@ namespace App.Engine.Model
         public void UpdateTimers()
         {
             DateTime now = DateTime.UtcNow;
-            if (now > Clock.GetStarted())
+            if (now > Stats.GetStarted())
             {
                 IsStaffed = false;
-                Clock.SetStarted(now);
-                if (Clock.HasValidLast() && now > Clock.GetLast())
+                Stats.SetStarted(now);
+                if (Stats.HasValidLast() && now > Stats.GetLast())
                 {
                     IsStaffed = true;
                     if (!IsSuperseded)
@@ -850,13 +850,13 @@ namespace App.Engine.Model
             AddFunds(result.Coins);
             AddTickets(result.Tickets);
             AddRubies(result.Rubies);
-            AddStock(Tier, result.LargeFailureProtector);
-            Housing.Add(result.SmallSuccessProtector);
-            Jobs.Add(result.SmallFailureProtector);
-            Services.Add(result.LargeSuccessProtector);
+            AddStock(Character, result.LargeFailureProtector);
+            ExtraSuccessRate.Add(result.SmallSuccessProtector);
+            FailureProtector.Add(result.SmallFailureProtector);
+            ExtraSellingPrice.Add(result.LargeSuccessProtector);
             foreach (CostumeReward good in result.Costumes)
             {
-                AddUnlockedGood(good);
+                UnlockCostume(good);
             }
             foreach (FairyData fairy in result.Fairies)
             {
@@ -877,7 +877,7 @@ namespace App.Engine.Model
             }
             funds += amount;
             // StartedAt collects the running total of funds added, and EndedAt the total removed.
-            Clock.StartedAt += amount;
+            Stats.StartedAt += amount;
             FundsAdded?.Invoke(this, EventArgs.Empty);
         }
 
@@ -889,7 +889,7 @@ namespace App.Engine.Model
                 return;
             }
             funds -= amount;
-            Clock.EndedAt += amount;
+            Stats.EndedAt += amount;
             FundsRemoved?.Invoke(this, EventArgs.Empty);
         }
 
@@ -1100,7 +1100,7 @@ namespace App.Engine.Model
             {
                 BuildThresholds();
             }
-            if (clock.ElapsedMs < orderWindowEnd)
+            if (stats.ElapsedMs < orderWindowEnd)
             {
                 // rng.Next(100) < 2 passes for 0 and 1 only, so offers are tried on 2% of draws.
                 // If no common offer is available, the draw falls through to the normal path.
@@ -1173,7 +1173,7 @@ namespace App.Engine.Model
             }
             // Every order that can be drawn gets a slot in the save data here, before any of them
             // is returned.
-            SaveData saveData = Clock;
+            SaveData saveData = Stats;
             foreach (OrderCommand[] group in result)
             {
                 foreach (OrderCommand order in group)
@@ -1261,15 +1261,15 @@ namespace App.Engine.Model
         private void ScheduleOrderWindow()
         {
             int delay = Fairies.Preview(90000, SlotIndex.Slot14);
-            orderWindowEnd = clock.ElapsedMs + delay;
+            orderWindowEnd = stats.ElapsedMs + delay;
         }
 
-        public void SetResource(global::Errors.Character value)
+        public void SetCharacter(global::Errors.Character value)
         {
-            if (!ReferenceEquals(tier, value))
+            if (!ReferenceEquals(character, value))
             {
-                tier = value;
-                TierChanged?.Invoke(this, EventArgs.Empty);
+                character = value;
+                CharacterChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -1296,66 +1296,66 @@ namespace App.Engine.Model
         /// The choice is stored per tier under the current tier's id. A good that cannot be used is
         /// ignored without an event.
         /// </summary>
-        public void SetGood(CostumeReward good)
+        public void SetCostume(CostumeReward costume)
         {
-            if (CanUseGood(good))
+            if (CanWearCostume(costume))
             {
-                goods[tier.Id] = good;
-                CurrentGoodChanged?.Invoke(this, EventArgs.Empty);
+                costumes[character.Id] = costume;
+                CurrentCostumeChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
         /// <summary>
         /// A good that can already be used returns without charging anything.
         /// </summary>
-        public void AddGood(CostumeReward good)
+        public void BuyCostume(CostumeReward costume)
         {
-            if (CanUseGood(good))
+            if (CanWearCostume(costume))
             {
                 return;
             }
             // Both checks run before anything changes, so an exception leaves capacity, storage
             // and the unlock list as they were.
-            if (Tickets < good.TicketPrice)
+            if (Tickets < costume.TicketPrice)
             {
-                throw new IntRangeException(Tickets, good.TicketPrice);
+                throw new IntRangeException(Tickets, costume.TicketPrice);
             }
-            if (Rubies < good.RubyPrice)
+            if (Rubies < costume.RubyPrice)
             {
-                throw new CountException(Rubies, good.RubyPrice);
+                throw new CountException(Rubies, costume.RubyPrice);
             }
-            unlockedGoods.Add(good.Id);
-            SpendTickets(good.TicketPrice);
-            SpendRubies(good.RubyPrice);
+            unlockedCostumes.Add(costume.Id);
+            SpendTickets(costume.TicketPrice);
+            SpendRubies(costume.RubyPrice);
             // Paid unlocks are logged under Server. Granted ones in AddUnlockedGood use
             // ServerBusy.
-            statistics.AppendWithValue(ErrorDomain.Server, (JsonValue) good.Id);
+            statistics.AppendWithValue(ErrorDomain.Server, (JsonValue) costume.Id);
         }
 
         /// <summary>
         /// Unlocks at no cost and with no capacity checks.
         /// </summary>
-        public void AddUnlockedGood(CostumeReward good)
+        public void UnlockCostume(CostumeReward costume)
         {
-            if (CanUseGood(good))
+            if (CanWearCostume(costume))
             {
                 return;
             }
-            unlockedGoods.Add(good.Id);
-            statistics.AppendWithValue(ErrorDomain.ServerBusy, (JsonValue) good.Id);
+            unlockedCostumes.Add(costume.Id);
+            statistics.AppendWithValue(ErrorDomain.ServerBusy, (JsonValue) costume.Id);
         }
 
-        public bool HasUnlockedGood(CostumeReward good) => unlockedGoods.Contains(good.Id);
+        public bool HasUnlockedCostume(CostumeReward costume) => unlockedCostumes.Contains(costume.Id);
 
-        public bool HasUnlockedId(int goodId) => unlockedGoods.Contains(goodId);
+        public bool HasUnlockedCostumeId(int costumeId) => unlockedCostumes.Contains(costumeId);
 
         /// <summary>
         /// The current tier must accept the good. After that it counts as usable either when
         /// unlocked or once the clock's qualifying count reaches the good's threshold.
         /// </summary>
-        public bool CanUseGood(CostumeReward good)
+        public bool CanWearCostume(CostumeReward costume)
         {
-            return tier.Owns(good) && (HasUnlockedGood(good) || clock.CountMaxedPotions() >= good.RequiredStars);
+            return character.Owns(costume) && (HasUnlockedCostume(costume) || stats.CountMaxedPotions() >= costume.RequiredStars);
         }
 
         /// <summary>
@@ -1398,7 +1398,7 @@ namespace App.Engine.Model
         private void ScheduleMission()
         {
             int delay = Fairies.Preview(120000, SlotIndex.Slot12);
-            nextMissionAt = clock.ElapsedMs + delay;
+            nextMissionAt = stats.ElapsedMs + delay;
         }
 
         /// <summary>
@@ -1417,11 +1417,11 @@ namespace App.Engine.Model
                 switch (outcome)
                 {
                     case SortOrder.Ascending:
-                        Clock.QuestsCompleted++;
+                        Stats.QuestsCompleted++;
                         break;
                     case SortOrder.Descending:
                     case SortOrder.ByName:
-                        Clock.QuestsFailed += 1;
+                        Stats.QuestsFailed += 1;
                         break;
                 }
                 tierThresholds = null;

@@ -48,7 +48,7 @@ namespace App.Engine.Model
         {
             get
             {
-                if (this.pushcats.RemoveAll(pushcat => pushcat.LeavesAt <= this.city.Clock.ElapsedMs) > 0)
+                if (this.pushcats.RemoveAll(pushcat => pushcat.LeavesAt <= this.city.Stats.ElapsedMs) > 0)
                 {
                     this.Dismissed?.Invoke(this, EventArgs.Empty);
                 }
@@ -90,7 +90,7 @@ namespace App.Engine.Model
 
         private void Add(PushcatKind stage)
         {
-            this.pushcats.Add(new ZenvevikState(stage, this.city.Clock.ElapsedMs + stage.durationMs));
+            this.pushcats.Add(new ZenvevikState(stage, this.city.Stats.ElapsedMs + stage.durationMs));
             this.Summoned?.Invoke(this, EventArgs.Empty);
         }
 

@@ -57,7 +57,7 @@ namespace App.Engine.Model
         /// </summary>
         private bool IsReached()
         {
-            SaveData clock = this.city.Clock;
+            SaveData clock = this.city.Stats;
             int target = this.definition.TargetCount;
             switch (this.definition.Type)
             {

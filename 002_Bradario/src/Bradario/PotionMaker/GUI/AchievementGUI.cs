@@ -49,28 +49,28 @@ namespace Bradario.PotionMaker.GUI
 			switch (entry.GetIngredient().Type)
 			{
 			case AchievementType.CoinsEarned:
-				ShowProgress(city.Clock.StartedAt, entry.GetIngredient().TargetCoins);
+				ShowProgress(city.Stats.StartedAt, entry.GetIngredient().TargetCoins);
 				break;
 			case AchievementType.PotionsCrafted:
-				ShowProgress(city.Clock.TotalCrafted(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Stats.TotalCrafted(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.PotionsSold:
-				ShowProgress(city.Clock.TotalSold(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Stats.TotalSold(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.Tutorial:
 				ShowProgress(entry.GetState() != AchievementStatus.Locked);
 				break;
 			case AchievementType.CustomersServed:
-				ShowProgress(city.Clock.TotalOrders(), entry.GetIngredient().TargetCount);
+				ShowProgress(city.Stats.TotalOrders(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.QuestsCompleted:
-				ShowProgress(city.Clock.QuestsCompleted, entry.GetIngredient().TargetCount);
+				ShowProgress(city.Stats.QuestsCompleted, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.ExplorationsCompleted:
-				ShowProgress(city.Clock.ExplorationsCompleted, entry.GetIngredient().TargetCount);
+				ShowProgress(city.Stats.ExplorationsCompleted, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.ItemsGathered:
-				ShowProgress(city.Clock.ExplorationsStarted, entry.GetIngredient().TargetCount);
+				ShowProgress(city.Stats.ExplorationsStarted, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.FairiesSummoned:
 				ShowProgress(city.Fairies.Count, entry.GetIngredient().TargetCount);
@@ -79,7 +79,7 @@ namespace Bradario.PotionMaker.GUI
 				ShowProgress(city.GetMaxRequirement(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.BattlesWon:
-				ShowProgress(city.Clock.QuestsFailed, entry.GetIngredient().TargetCount);
+				ShowProgress(city.Stats.QuestsFailed, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.PendingAlarms:
 				ShowProgress(city.PendingAlarms, entry.GetIngredient().TargetCount);
@@ -88,7 +88,7 @@ namespace Bradario.PotionMaker.GUI
 				ShowProgress(city.GetTotalStock(), entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.DaysPlayed:
-				ShowProgress(city.Clock.ElapsedHours() / 24, entry.GetIngredient().TargetCount);
+				ShowProgress(city.Stats.ElapsedHours() / 24, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.Special:
 				ShowProgress(entry.GetState() != AchievementStatus.Locked);

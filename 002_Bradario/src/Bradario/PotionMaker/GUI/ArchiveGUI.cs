@@ -156,7 +156,7 @@ public sealed class ArchiveGUI : DialogBase
 			state.ApplySnapshot (msg.Token);
 			Dialogs.ShowGiftBoxWithMessage (Localizer.Get (StringTable.GetString346 ()), msg.Token, Localizer.Get (StringTable.GetString1234 ()), true);
 		}
-		state.Clock.SetLast (msg.ExpiresAt);
+		state.Stats.SetLast (msg.ExpiresAt);
 		state.UpdateTimers ();
 		switch (msg.Kind) {
 		case SessionGrantMessage.GrantKind.Primary:

@@ -33,14 +33,14 @@ namespace Bradario.PotionMaker.GUI
             var city = SessionManager.Instance().State();
             // Zones are re-fitted after every scenario, and once now so the first layout matches
             // the current expression.
-            city.TierChanged += this.MatchPosition;
+            city.CharacterChanged += this.MatchPosition;
             this.MatchPosition(city, System.EventArgs.Empty);
         }
 
         [Lifecycle]
         void OnDestroy()
         {
-            SessionManager.Instance().State().TierChanged -= this.MatchPosition;
+            SessionManager.Instance().State().CharacterChanged -= this.MatchPosition;
         }
 
         #endregion
@@ -48,7 +48,7 @@ namespace Bradario.PotionMaker.GUI
         void MatchPosition(object sender, System.EventArgs args)
         {
             var city = SessionManager.Instance().State();
-            var expression = city.Tier.Name;
+            var expression = city.Character.Name;
 
             if (null == expression)
                 return;

@@ -101,7 +101,7 @@ namespace Bradario.PotionMaker.GUI
 
 		void OnClickPio()
 		{
-			SessionManager.Instance().State().SetResource(CharacterId.GetDefault());
+			SessionManager.Instance().State().SetCharacter(CharacterId.GetDefault());
 			Dialogs.CloseCharactersDialogs();
 		}
 
@@ -119,7 +119,7 @@ namespace Bradario.PotionMaker.GUI
 				return;
 			}
 
-			SessionManager.Instance().State().SetResource(CharacterId.FindById(2));
+			SessionManager.Instance().State().SetCharacter(CharacterId.FindById(2));
 			Dialogs.CloseCharactersDialogs();
 		}
 

@@ -54,11 +54,11 @@ namespace Bradario.PotionMaker.GUI
             {
                 var potionName = string.Format(StringTable.StringAt1034(), quest.GetQuantity(), ((Costume)equipment).GetName());
                 var speech = equipment.GetSummary();
-                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(city.Tier, quest.Prototype().Label, Palette.WrapOrange(potionName), speech);
+                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(city.Character, quest.Prototype().Label, Palette.WrapOrange(potionName), speech);
             }
             else
             {
-                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(city.Tier, quest.Prototype().Label, string.Empty, string.Empty);
+                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(city.Character, quest.Prototype().Label, string.Empty, string.Empty);
             }
 
             // The optional text and slot fields are null-checked so layouts without them still

@@ -58,11 +58,11 @@ namespace Bradario.PotionMaker.GUI
 
             var city = SessionManager.Instance().State();
             // Worn means the current good is this same CostumeReward.
-            var worn = (city.CurrentGood == this.Costume);
+            var worn = (city.CurrentCostume == this.Costume);
             this.wornImageObject.gameObject.SetActive(worn);
             this.wornTextObject.gameObject.SetActive(worn);
 
-            if (city.CanUseGood(this.Costume))
+            if (city.CanWearCostume(this.Costume))
             {
                 this.thumbnailImage.color = Color.white;
                 this.requirement1Object.SetActive(false);
@@ -77,7 +77,7 @@ namespace Bradario.PotionMaker.GUI
                 // The layout depends on whether the star requirement is met. costIconImage and
                 // costText are pointed at the active block, so the price below always lands in the
                 // visible one.
-                if (this.Costume.RequiredStars <= city.Clock.CountMaxedPotions())
+                if (this.Costume.RequiredStars <= city.Stats.CountMaxedPotions())
                 {
                     this.requirement1Object.SetActive(true);
                     this.requirement2Object.SetActive(false);
@@ -132,9 +132,9 @@ namespace Bradario.PotionMaker.GUI
         {
             var city = SessionManager.Instance().State();
             // A usable costume is simply equipped, and all costume dialogs close.
-            if (city.CanUseGood(this.Costume))
+            if (city.CanWearCostume(this.Costume))
             {
-                city.SetGood(this.Costume);
+                city.SetCostume(this.Costume);
                 Dialogs.CloseCostumesDialogs();
             }
             else
@@ -179,7 +179,7 @@ namespace Bradario.PotionMaker.GUI
             // and ruby failures are caught ahead of the general GameException handler.
             try
             {
-                city.AddGood(this.Costume);
+                city.BuyCostume(this.Costume);
                 this.UpdateView();
                 Sound2D.Play(this.purchasedAudioClip);
                 GameSystem.GetInstance().SaveNow();
@@ -203,7 +203,7 @@ namespace Bradario.PotionMaker.GUI
             Action<int> action;
             // The prompt wording depends on whether the star requirement is already met. Both
             // branches use the same buttons.
-            if (this.Costume.RequiredStars <= city.Clock.CountMaxedPotions())
+            if (this.Costume.RequiredStars <= city.Stats.CountMaxedPotions())
             {
                 action = OnPurchaseFailedDialogEnded1;
                 Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString501()), Localizer.Get(StringTable.GetCachedString502()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);
@@ -218,7 +218,7 @@ namespace Bradario.PotionMaker.GUI
         private void PurchaseFailedByRuby(CityModel city, CountException exception)
         {
             Action<int> action;
-            if (this.Costume.RequiredStars <= city.Clock.CountMaxedPotions())
+            if (this.Costume.RequiredStars <= city.Stats.CountMaxedPotions())
             {
                 action = OnPurchaseFailedDialogEnded3;
                 Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString506()), Localizer.Get(StringTable.GetCachedString507()), Localizer.Get(StringTable.GetCachedString503()), Localizer.Get(StringTable.GetCachedString488()), Direction.Up, Direction.Down, action);

@@ -17,11 +17,11 @@ namespace Bradario.PotionMaker.GUI
         private IEnumerator Populate()
         {
             var city = SessionManager.Instance().State();
-            this.starText.text = city.Clock.CountMaxedPotions().ToString(StringTable.GetString256());
+            this.starText.text = city.Stats.CountMaxedPotions().ToString(StringTable.GetString256());
             this.ticketNumberChanger.SetValue(city.Tickets);
             this.rubyNumberChanger.SetValue(city.Rubies);
 
-            foreach (CostumeReward costume in Goods.GetCostumes().Where(c => city.Tier.Owns(c)).OrderBy(this.GetSortKey))
+            foreach (CostumeReward costume in Goods.GetCostumes().Where(c => city.Character.Owns(c)).OrderBy(this.GetSortKey))
             {
                 var cell = Instantiate(this.costumePrefab);
                 cell.transform.SetParent(this.containerTransform, false);

@@ -411,7 +411,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 
 		Dialogs.ShowItemBook(resultPotion, true);
 		CityModel city = SessionManager.Instance().State();
-		int maxLevel = city.Clock.CountMaxedPotions();
+		int maxLevel = city.Stats.CountMaxedPotions();
 		if (maxLevel > 0)
 		{
 			CostumeReward[] candidates = Goods.GetCostumes();
@@ -419,10 +419,10 @@ public sealed class EnhancementGUI : MonoBehaviour
 			{
 				CostumeReward candidate = candidates[index];
 				if (maxLevel != candidate.RequiredStars) continue;
-				if (city.HasUnlockedGood(candidate)) continue;
+				if (city.HasUnlockedCostume(candidate)) continue;
 				// Button 0 opens the costumes dialog when the candidate's event type matches the
 				// player's tier; otherwise it opens the characters dialog.
-				if (city.Tier.Id == candidate.WearerId)
+				if (city.Character.Id == candidate.WearerId)
 				{
 					Action<int> callback = res => { if (res == 0) Dialogs.ShowCostumesDialog(); };
 					Dialogs.ShowMessageBoxWithButtons(Localizer.Get(StringTable.GetCachedString485()), 
@@ -487,7 +487,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 	{
 		// The reward sequence runs only for a potion that cannot be enhanced further and that
 		// Clock does not already contain.
-		if (!e.Source.HasNextLevel() && !SessionManager.Instance().State().Clock.HasReachedLevel(e.Source))
+		if (!e.Source.HasNextLevel() && !SessionManager.Instance().State().Stats.HasReachedLevel(e.Source))
 			StartMaxLevelPotion(e.Source);
 		// Only one of the success and failure effects is active at a time.
 		enhancedFx.gameObject.SetActive(true);

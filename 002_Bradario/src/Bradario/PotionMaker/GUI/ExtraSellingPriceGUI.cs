@@ -16,7 +16,7 @@ namespace Bradario.PotionMaker.GUI
         {
             get
             {
-                return SessionManager.Instance().State().Services;
+                return SessionManager.Instance().State().ExtraSellingPrice;
             }
         }
     }

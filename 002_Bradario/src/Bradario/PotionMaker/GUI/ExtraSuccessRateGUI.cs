@@ -15,7 +15,7 @@ namespace Bradario.PotionMaker.GUI
         {
             get
             {
-                return SessionManager.Instance().State().Housing;
+                return SessionManager.Instance().State().ExtraSuccessRate;
             }
         }
     }

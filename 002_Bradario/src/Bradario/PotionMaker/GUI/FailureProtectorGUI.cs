@@ -39,7 +39,7 @@ namespace Bradario.PotionMaker.GUI
         {
             // Each Consumed event on this counter starts the shield animation through
             // OnShieldUsed.
-            get { return SessionManager.Instance().State().Jobs; }
+            get { return SessionManager.Instance().State().FailureProtector; }
         }
 
         /// <summary>

@@ -30,13 +30,13 @@ namespace Bradario.PotionMaker.GUI
 			{
 				this.descriptionText.text = item.GetDescription();
 				Equipment equipment = (Equipment)item;
-				this.statsText.text = ItemBookGUI.FormatStats(equipment, city.Clock.FindEquipmentStats(equipment));
+				this.statsText.text = ItemBookGUI.FormatStats(equipment, city.Stats.FindEquipmentStats(equipment));
 			}
 			else if (item is Companion)
 			{
 				this.descriptionText.text = string.Empty;
 				Companion companion = (Companion)item;
-				this.statsText.text = ItemBookGUI.FormatStats(companion, city.Clock.FindCompanionStats(companion));
+				this.statsText.text = ItemBookGUI.FormatStats(companion, city.Stats.FindCompanionStats(companion));
 			}
 			else
 			{

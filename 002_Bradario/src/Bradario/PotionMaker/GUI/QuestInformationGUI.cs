@@ -78,11 +78,11 @@ namespace Bradario.PotionMaker.GUI
 
                 // The goal text is wrapped in orange before being placed into the generated
                 // speech.
-                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(player.Tier, quest.Prototype().Label, Palette.WrapOrange(goalFormat), targetHint);
+                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(player.Character, quest.Prototype().Label, Palette.WrapOrange(goalFormat), targetHint);
             }
             else
             {
-                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(player.Tier, quest.Prototype().Label, string.Empty, string.Empty);
+                this.speechText.text = quest.Sender().GetDefinition().FormatSpeech(player.Character, quest.Prototype().Label, string.Empty, string.Empty);
             }
 
             if (this.conditionText != null)

@@ -54,7 +54,7 @@ namespace Bradario.PotionMaker.GUI
 
         private void UpdateContentsText()
         {
-            this.contentsText.text = this.StatsToString(SessionManager.Instance().State().Clock);
+            this.contentsText.text = this.StatsToString(SessionManager.Instance().State().Stats);
         }
 
         private string StatsToString(SaveData stats)
