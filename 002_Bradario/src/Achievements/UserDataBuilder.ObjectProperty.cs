@@ -10,7 +10,7 @@ namespace Achievements
         /// script value is converted back to the type on assignment. A null getter or setter adds
         /// no entry for that side.
         /// </summary>
-        public UserDataBuilder<T0> AddBoolProperty<TProperty>(string name, Func<T0, TProperty> getter, Action<T0, TProperty> setter)
+        public UserDataBuilder<T0> AddProperty<TProperty>(string name, Func<T0, TProperty> getter, Action<T0, TProperty> setter)
         {
             if (getter != null)
             {

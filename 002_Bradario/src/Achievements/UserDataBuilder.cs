@@ -15,15 +15,15 @@ namespace Achievements
         {
         }
 
-        public UserDataBuilder<T0> AddBoolProperty<TProperty>(string name, Func<T0, TProperty> getter)
+        public UserDataBuilder<T0> AddProperty<TProperty>(string name, Func<T0, TProperty> getter)
             where TProperty : class
         {
-            return AddBoolProperty(name, getter, null);
+            return AddProperty(name, getter, null);
         }
 
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, bool> getter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, bool> getter)
         {
-            return AddBoolProperty(name, getter, null);
+            return AddProperty(name, getter, null);
         }
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace Achievements
         /// getter or setter. A null getter or setter adds no entry for that side, which gives
         /// read-only or write-only properties.
         /// </summary>
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, bool> getter, Action<T0, bool> setter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, bool> getter, Action<T0, bool> setter)
         {
             if (getter != null)
             {
@@ -46,12 +46,12 @@ namespace Achievements
             return this;
         }
 
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, int> getter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, int> getter)
         {
-            return AddBoolProperty(name, getter, null);
+            return AddProperty(name, getter, null);
         }
 
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, int> getter, Action<T0, int> setter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, int> getter, Action<T0, int> setter)
         {
             if (getter != null)
             {
@@ -68,12 +68,12 @@ namespace Achievements
             return this;
         }
 
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, float> getter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, float> getter)
         {
-            return AddBoolProperty(name, getter, null);
+            return AddProperty(name, getter, null);
         }
 
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, float> getter, Action<T0, float> setter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, float> getter, Action<T0, float> setter)
         {
             if (getter != null)
             {
@@ -89,12 +89,12 @@ namespace Achievements
             return this;
         }
 
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, double> getter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, double> getter)
         {
-            return AddBoolProperty(name, getter, null);
+            return AddProperty(name, getter, null);
         }
 
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, double> getter, Action<T0, double> setter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, double> getter, Action<T0, double> setter)
         {
             if (getter != null)
             {
@@ -109,12 +109,12 @@ namespace Achievements
             return this;
         }
 
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, string> getter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, string> getter)
         {
-            return AddBoolProperty(name, getter, null);
+            return AddProperty(name, getter, null);
         }
 
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, string> getter, Action<T0, string> setter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, string> getter, Action<T0, string> setter)
         {
             if (getter != null)
             {
@@ -129,12 +129,12 @@ namespace Achievements
             return this;
         }
 
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, DynValue> getter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, DynValue> getter)
         {
-            return AddBoolProperty(name, getter, null);
+            return AddProperty(name, getter, null);
         }
 
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, DynValue> getter, Action<T0, DynValue> setter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, DynValue> getter, Action<T0, DynValue> setter)
         {
             if (getter != null)
             {
@@ -212,7 +212,7 @@ namespace Achievements
         /// Exposed as one function that both reads and writes. `obj:pos()` passes only the receiver
         /// and returns x, y. `obj:pos(5, 6)` reads x and y from arguments 1 and 2 and returns nil.
         /// </summary>
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, Vector2> getter, Action<T0, Vector2> setter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, Vector2> getter, Action<T0, Vector2> setter)
         {
             // If no args passed, get the value, otherwise set the value.
             constants[name] = DynValue.NewCallback((context, args) =>
@@ -232,7 +232,7 @@ namespace Achievements
         /// <summary>
         /// Same get/set rule as the Vector2 form, with x, y, z read from arguments 1 to 3.
         /// </summary>
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, Vector3> getter, Action<T0, Vector3> setter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, Vector3> getter, Action<T0, Vector3> setter)
         {
             // If no args passed, get the value, otherwise set the value.
             constants[name] = DynValue.NewCallback((context, args) =>
@@ -253,7 +253,7 @@ namespace Achievements
         /// Same get/set rule, with r, g, b, a read from arguments 1 to 4, so alpha must be passed
         /// when setting.
         /// </summary>
-        public UserDataBuilder<T0> AddBoolProperty(string name, Func<T0, Color> getter, Action<T0, Color> setter)
+        public UserDataBuilder<T0> AddProperty(string name, Func<T0, Color> getter, Action<T0, Color> setter)
         {
             // If no args passed, get the value, otherwise set the value.
             constants[name] = DynValue.NewCallback((context, args) =>

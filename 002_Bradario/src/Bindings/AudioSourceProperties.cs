@@ -20,11 +20,11 @@ namespace Bindings
 			// The isPlaying and time entries get only a getter, so scripts can read them but not
 			// assign them.
 			return new UserDataBuilder<AudioSource> (StringTable.GetCachedString610 (), BehaviourProperties.CreateBinding ())
-				.AddBoolProperty<AudioClip> (StringTable.GetCachedString609 (), GetClip, SetClip)
-				.AddBoolProperty (StringTable.GetCachedString611 (), GetLoop, SetLoop)
-				.AddBoolProperty (StringTable.GetCachedString612 (), GetVolume, SetVolume)
-				.AddBoolProperty (StringTable.GetCachedString613 (), GetIsPlaying)
-				.AddBoolProperty (StringTable.GetCachedString614 (), GetTime)
+				.AddProperty<AudioClip> (StringTable.GetCachedString609 (), GetClip, SetClip)
+				.AddProperty (StringTable.GetCachedString611 (), GetLoop, SetLoop)
+				.AddProperty (StringTable.GetCachedString612 (), GetVolume, SetVolume)
+				.AddProperty (StringTable.GetCachedString613 (), GetIsPlaying)
+				.AddProperty (StringTable.GetCachedString614 (), GetTime)
 				.AddAction (StringTable.GetCachedString615 (), Play)
 				.AddAction (StringTable.GetCachedString616 (), Stop)
 				.AddAction (StringTable.GetCachedString617 (), Pause)

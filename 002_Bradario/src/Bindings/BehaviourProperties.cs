@@ -18,7 +18,7 @@ namespace Bindings
 		public static BindingRegistry CreateBinding ()
 		{
 			return new UserDataBuilder<Behaviour> (StringTable.GetCachedString619 (), ComponentProperties.CreateBinding ())
-				.AddBoolProperty (StringTable.GetCachedString620 (), GetEnabled, SetEnabled)
+				.AddProperty (StringTable.GetCachedString620 (), GetEnabled, SetEnabled)
 				;
 		}
 

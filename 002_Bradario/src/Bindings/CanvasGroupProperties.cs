@@ -18,7 +18,7 @@ namespace Bindings
 		public static BindingRegistry CreateBinding ()
 		{
 			return new UserDataBuilder<CanvasGroup> (StringTable.GetCachedString624 (), ComponentProperties.CreateBinding ())
-                .AddBoolProperty (StringTable.GetCachedString625 (), GetAlpha, SetAlpha)
+                .AddProperty (StringTable.GetCachedString625 (), GetAlpha, SetAlpha)
 				;
 		}
 

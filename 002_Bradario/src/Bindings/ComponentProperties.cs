@@ -18,7 +18,7 @@ namespace Bindings
 		public static BindingRegistry CreateBinding ()
 		{
 			return new UserDataBuilder<Component> (StringTable.GetCachedString626 ())
-				.AddBoolProperty<GameObject> (StringTable.GetCachedString627 (), GetGameObject)
+				.AddProperty<GameObject> (StringTable.GetCachedString627 (), GetGameObject)
 				;
 		}
 

@@ -17,10 +17,10 @@ namespace Bindings
             // and assigns it back. Assigning to graphic.color.a directly would not compile.
             return
                 new UserDataBuilder<Graphic>(StringTable.GetCachedString647(), BehaviourProperties.CreateBinding())
-                .AddBoolProperty(StringTable.GetCachedString625(),
+                .AddProperty(StringTable.GetCachedString625(),
                     (graphic) => graphic.color.a,
                     (graphic, alpha) => { var color = graphic.color; color.a = alpha; graphic.color = color; })
-                .AddBoolProperty(StringTable.GetCachedString648(),
+                .AddProperty(StringTable.GetCachedString648(),
                     (graphic) => graphic.color,
                     (graphic, color) => graphic.color = color);
         }
@@ -36,10 +36,10 @@ namespace Bindings
             // properties. Unity clamps fillAmount to 0..1, so setting 1.5 reads back as 1.
             return
                 new UserDataBuilder<Image>(StringTable.GetCachedString633(), GraphicBindings.CreateAlphaBinding())
-                .AddBoolProperty<Sprite>(StringTable.GetCachedString649(),
+                .AddProperty<Sprite>(StringTable.GetCachedString649(),
                     (image) => image.sprite,
                     (image, sprite) => image.sprite = sprite)
-                .AddBoolProperty(StringTable.GetCachedString650(),
+                .AddProperty(StringTable.GetCachedString650(),
                     (image) => image.fillAmount,
                     (image, amount) => image.fillAmount = amount)
                 .AddAction(StringTable.GetCachedString651(), (image) => { image.SetNativeSize(); });

@@ -25,10 +25,10 @@ namespace Callbacks
             // builder, and the playback members are added on top of it.
             return
                 new UserDataBuilder<ParticleSystem>(StringTable.GetCachedString635(), ComponentProperties.CreateBinding())
-                .AddBoolProperty(StringTable.GetCachedString613(), (ParticleSystem particle) => particle.isPlaying)
-                .AddBoolProperty(StringTable.GetCachedString652(), (ParticleSystem particle) => particle.isStopped)
-                .AddBoolProperty(StringTable.GetCachedString653(), (ParticleSystem particle) => particle.isPaused)
-                .AddBoolProperty(StringTable.GetCachedString614(), (ParticleSystem particle) => particle.time)
+                .AddProperty(StringTable.GetCachedString613(), (ParticleSystem particle) => particle.isPlaying)
+                .AddProperty(StringTable.GetCachedString652(), (ParticleSystem particle) => particle.isStopped)
+                .AddProperty(StringTable.GetCachedString653(), (ParticleSystem particle) => particle.isPaused)
+                .AddProperty(StringTable.GetCachedString614(), (ParticleSystem particle) => particle.time)
                 .AddAction(StringTable.GetCachedString615(), (ParticleSystem particle) => particle.Play())
                 .AddAction(StringTable.GetCachedString616(), (ParticleSystem particle) => particle.Stop())
                 .AddAction(StringTable.GetCachedString617(), (ParticleSystem particle) => particle.Pause());

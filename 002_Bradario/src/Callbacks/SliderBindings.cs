@@ -18,11 +18,11 @@ namespace Callbacks
         {
             return
                 new UserDataBuilder<Slider>(StringTable.GetCachedString636(), BehaviourProperties.CreateBinding())
-                .AddBoolProperty(StringTable.GetString234(), (Slider slider) => slider.value, (slider, value) => slider.value = value)
-                .AddBoolProperty(StringTable.GetCachedString666(), (Slider slider) => slider.minValue, (slider, value) => slider.minValue = value)
-                .AddBoolProperty(StringTable.GetCachedString667(), (Slider slider) => slider.maxValue, (slider, value) => slider.maxValue = value)
-                .AddBoolProperty(StringTable.GetCachedString668(), (Slider slider) => slider.normalizedValue, (slider, value) => slider.normalizedValue = value)
-                .AddBoolProperty(StringTable.GetCachedString669(), (Slider slider) => slider.wholeNumbers, (slider, value) => slider.wholeNumbers = value);
+                .AddProperty(StringTable.GetString234(), (Slider slider) => slider.value, (slider, value) => slider.value = value)
+                .AddProperty(StringTable.GetCachedString666(), (Slider slider) => slider.minValue, (slider, value) => slider.minValue = value)
+                .AddProperty(StringTable.GetCachedString667(), (Slider slider) => slider.maxValue, (slider, value) => slider.maxValue = value)
+                .AddProperty(StringTable.GetCachedString668(), (Slider slider) => slider.normalizedValue, (slider, value) => slider.normalizedValue = value)
+                .AddProperty(StringTable.GetCachedString669(), (Slider slider) => slider.wholeNumbers, (slider, value) => slider.wholeNumbers = value);
         }
     }
 }

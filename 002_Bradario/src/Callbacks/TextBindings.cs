@@ -14,11 +14,11 @@ namespace Callbacks
 			// The type name and the text property both use string entry 634. Preferred width and
 			// height have no setter, so scripts can read them but not assign them.
 			return new UserDataBuilder<Text>(StringTable.GetCachedString634(), GraphicBindings.CreateAlphaBinding())
-				.AddBoolProperty<string>(StringTable.GetCachedString634(), GetText, SetText)
-				.AddBoolProperty<Font>(StringTable.GetCachedString628(), GetFont, SetFont)
-				.AddBoolProperty<int>(StringTable.GetCachedString670(), GetFontSize, SetFontSize)
-				.AddBoolProperty(StringTable.GetCachedString671(), GetPreferredWidth)
-				.AddBoolProperty(StringTable.GetCachedString672(), GetPreferredHeight);
+				.AddProperty<string>(StringTable.GetCachedString634(), GetText, SetText)
+				.AddProperty<Font>(StringTable.GetCachedString628(), GetFont, SetFont)
+				.AddProperty<int>(StringTable.GetCachedString670(), GetFontSize, SetFontSize)
+				.AddProperty(StringTable.GetCachedString671(), GetPreferredWidth)
+				.AddProperty(StringTable.GetCachedString672(), GetPreferredHeight);
 		}
 
 		static string GetText(Text text) {
