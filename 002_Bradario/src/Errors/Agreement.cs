@@ -6,8 +6,8 @@ using Collections;
 namespace Errors
 {
     /// <summary>
-    /// One level of an upgrade. Which of B, b, c and D applies depends on the upgrade's status
-    /// level; each reads the same value.
+    /// One level of an upgrade. Which of GetMorale, GetChance, GetValue and GetGrowth applies
+    /// depends on the upgrade's status level; each reads the same value.
     /// </summary>
     public sealed class Agreement
     {

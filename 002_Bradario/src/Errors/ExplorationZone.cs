@@ -20,7 +20,7 @@ namespace Errors
         public readonly int GrowthSeconds;
 
         /// <summary>
-        /// The price is bte plus btf for each level of the zone, up to btg.
+        /// The price is Price plus PricePerLevel for each level of the zone, up to PriceCap.
         /// </summary>
         public readonly CoinAmount Price;
 

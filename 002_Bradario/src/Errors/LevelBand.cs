@@ -1,7 +1,7 @@
 namespace Errors
 {
     /// <summary>
-    /// One experience band of an explorer: the stages from a up to B make level btv.
+    /// One experience band of an explorer: the stages from Lower up to Upper make level Level.
     /// </summary>
     public sealed class LevelBand
     {

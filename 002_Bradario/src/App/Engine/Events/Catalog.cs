@@ -25,7 +25,7 @@ namespace App.Engine.Events
             foreach (JsonValue record in Datasheet.Records(input))
             {
                 var companion = new Companion(record["id"], record["name"], Datasheet.Member<Tier>(record["tier"]),
-                                              record["level"], record["amount"], Equipment.ToPotionKey((int)record["potion"], 1));
+                                              record["level"], record["amount"], Equipment.ToPotionKey(record["potion"], 1));
                 all.Add(companion);
                 ids.Add(companion.Id, companion);
             }

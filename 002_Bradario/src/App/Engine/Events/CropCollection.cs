@@ -134,7 +134,7 @@ namespace App.Engine.Events
 
             CoinAmount shown = Crop.ComputeDuration(good, item, pay);
             int expense = Crop.ComputeCost(good, item, pay);
-            // All checks run before anything changes, so a failed plant leaves funds, storage and
+            // All checks run before anything changes, so a failed plant leaves funds, rubies and
             // the collection as they were.
             if (GetController().Funds < shown)
             {
@@ -146,7 +146,7 @@ namespace App.Engine.Events
             }
 
             var info = new Crop(GetController(), good, item, pay);
-            // The crop is registered in Environment as well as here, and Harvest removes it from
+            // The crop is registered in Zones as well as here, and Harvest removes it from
             // both.
             GetController().Zones.Submit(info);
 
@@ -182,8 +182,7 @@ namespace App.Engine.Events
 
             // The seed makes rolls repeatable for the same owner, species and age. For example, 7
             // + 12·10000 + 3 = 120010.
-            int seedResult = GetController().Id + (key.GetSpecies().Definition().Id * 10000) + key.GetSpecies().Age();
-            var random = new Random(seedResult);
+            var random = new Random(GetController().Id + (key.GetSpecies().Definition().Id * 10000) + key.GetSpecies().Age());
             SlotState good = key.GetSpecies();
             ItemSlot item = key.GetSoil();
             var receiptList = new List<ExplorationResult>(good.Definition().Rewards.Length);

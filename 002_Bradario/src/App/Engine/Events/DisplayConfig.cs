@@ -9,7 +9,7 @@ namespace App.Engine.Events
 		/// <summary>
 		/// Divides as float: 720 / 1280 gives 0.5625, where integer division would give 0.
 		/// </summary>
-		public static readonly float AspectRatio = (float)Width / (float)Height;
+		public static readonly float AspectRatio = (float)Width / Height;
 
 		public static readonly int Scale = 100;
 	}

@@ -89,7 +89,7 @@ namespace App.Engine.Events
 		}
 
 		/// <summary>
-		/// True when there is no prerequisite C(), or when the prerequisite slot exists and is
+		/// True when there is no prerequisite GetPrerequisite(), or when the prerequisite slot exists and is
 		/// active.
 		/// </summary>
 		public bool IsAvailable(ExplorationZone itemType)

@@ -446,8 +446,7 @@ namespace App.Engine.Events
             // A zero mask returns before the slot is dereferenced, which covers the null
             // selection. C# uses only the low 5 bits of a shift count, so kinds 32 apart share a
             // bit, and the scan below still compares the exact kind.
-            int loc = (1 << (int)key);
-            if ((eventFlag & loc) == 0)
+            if ((eventFlag & (1 << (int)key)) == 0)
             {
                 return ChanceValue.Zero;
             }

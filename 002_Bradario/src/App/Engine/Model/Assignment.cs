@@ -113,7 +113,7 @@ namespace App.Engine.Model
 		}
 
 		/// <summary>
-		/// With a parent, the amount carries over from the parent, scaled by a policy bonus for the
+		/// With a parent, the amount carries over from the parent, scaled by a fairy bonus for the
 		/// new type. Without one, it starts from the type's base amount. Price always restarts at
 		/// Zero.
 		/// </summary>
@@ -167,7 +167,7 @@ namespace App.Engine.Model
 					stats = site.Stats.GetOrAddEquipmentStats(source);
 					stats.Made++;
 					stats.HighestLevel = Math.Max(stats.HighestLevel, source.Level);
-					// Both checks can match: when A() is 1, Crafted and Maxed are both incremented.
+					// Both checks can match: when GetMaxLevel() is 1, Crafted and Maxed are both incremented.
 					if (source.Level == 1)
 					{
 						stats.Crafted++;
@@ -185,7 +185,7 @@ namespace App.Engine.Model
 		}
 
 		/// <summary>
-		/// Needs a site. Without a next equipment from B(), the extra chance is Zero.
+		/// Needs a site. Without a next equipment from GetNextLevel(), the extra chance is Zero.
 		/// </summary>
 		public ChanceValue NextPrice()
 		{
@@ -286,7 +286,7 @@ namespace App.Engine.Model
 			{
 				throw new InvalidOperationException();
 			}
-			// Order matters here. A housing item is spent before the staffed check, so a staffed
+			// Order matters here. An ExtraSuccessRate item is spent before the staffed check, so a staffed
 			// city still uses one even though its chance is then replaced by Zero.
 			ChanceValue chance = NextPrice() + price;
 			if (site.ExtraSuccessRate.HasItems())
@@ -314,7 +314,7 @@ namespace App.Engine.Model
 			}
 			else
 			{
-				// On failure, a policy roll may grant a job token. Any held token is then spent at
+				// On failure, a fairy roll may grant a job token. Any held token is then spent at
 				// once and keeps the job open.
 				if (Cell().Fairies.TryRollByTier(Cell().Rng, SlotIndex.Alias13, Source().Tier))
 				{
@@ -359,7 +359,7 @@ namespace App.Engine.Model
 				stats.SoldAtLevelOne++;
 			}
 			CoinAmount earned = Amount();
-			// The bonus is worked out from the base earnings before the services multiplier, then
+			// The bonus is worked out from the base earnings before the ExtraSellingPrice multiplier, then
 			// both are scaled by LowTierLimit.
 			CoinAmount bonus = BinaryIO.Multiply(earned, site.Efficiency + site.Fairies.PeekAmountByTier(SlotIndex.Slot6, Source().Tier).Rate());
 			bool multiplied = false;
@@ -375,7 +375,7 @@ namespace App.Engine.Model
 			{
 				multiplied = false;
 			}
-			// Applied after the multiplier, so a staffed city pays out nothing even when a services
+			// Applied after the multiplier, so a staffed city pays out nothing even when an ExtraSellingPrice
 			// item was spent.
 			if (site.IsStaffed)
 			{

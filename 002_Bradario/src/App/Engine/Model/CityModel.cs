@@ -167,8 +167,8 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Differs from version 7 only in the version passed to the environment reader, and in
-        /// budget being read with its own version type.
+        /// Differs from version 7 only in the version passed to the zones reader, and in
+        /// achievements being read with its own version type.
         /// </summary>
         public CityModel(BinaryReader reader, SixthTier version)
         {
@@ -205,8 +205,8 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// This layout has no policies, districts, environment or disasters, and Initialize creates
-        /// them empty. Budget uses its oldest format here.
+        /// This layout has no fairies, explorers, zones or explorations, and Initialize creates
+        /// them empty. Achievements use their oldest format here.
         /// </summary>
         public CityModel(BinaryReader reader, FifthTier version)
         {
@@ -239,8 +239,8 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Version 4 and older files hold no storage, tier, per-character stock or services
-        /// counter. The single stored good belongs to the default tier.
+        /// Version 4 and older files hold no rubies, character, per-character stock or
+        /// ExtraSellingPrice counter. The single stored costume belongs to the default character.
         /// </summary>
         public CityModel(BinaryReader reader, FourthTier version)
         {
@@ -249,7 +249,8 @@ namespace App.Engine.Model
             funds = BinaryIO.ReadAmount(reader);
             supply = (Quantity) reader.ReadInt32();
             reserve = (Quantity) reader.ReadInt32();
-            // An id that Goods.A cannot resolve falls back to the default tier's own default good.
+            // An id that Goods.FindById cannot resolve falls back to the default character's own
+            // default costume.
             costumes = new Dictionary<int, CostumeReward>
             {
                 { CharacterId.GetDefault().Id, Goods.FindById(reader.ReadInt32()) ?? CharacterId.GetDefault().GetDefaultCostume() }
@@ -303,7 +304,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// In version 2, roads are built from a plain list of states and there are no counters, so
+        /// In version 2, pushcats are built from a plain list of states and there are no counters, so
         /// Initialize supplies an empty dictionary.
         /// </summary>
         public CityModel(BinaryReader reader, SecondTier version)
@@ -334,7 +335,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// The two schedule calls must stay after policies and clock are assigned, because both
+        /// The two schedule calls must stay after fairies and stats are assigned, because both
         /// read them. Initialize does not subscribe anything until after that.
         /// </summary>
         public CityModel()
@@ -423,7 +424,7 @@ namespace App.Engine.Model
         public CoinAmount Funds => funds;
 
         /// <summary>
-        /// Capacity is the sum of supply and reserve. StorageCapacity below is the sum of
+        /// Tickets is the sum of supply and reserve. Rubies below is the sum of
         /// reservedStorage and storage.
         /// </summary>
         public int Tickets => (int) (supply + reserve);
@@ -433,12 +434,12 @@ namespace App.Engine.Model
         public global::Errors.Character Character => character;
 
         /// <summary>
-        /// This falls back to the tier's default when no good is stored for it.
+        /// This falls back to the character's default when no costume is stored for it.
         /// </summary>
         public CostumeReward CurrentCostume => Dictionaries.GetOrDefault(costumes, character.Id, character.GetDefaultCostume());
 
         /// <summary>
-        /// Assigning the same instance does nothing. Otherwise the old transport loses its handlers
+        /// Assigning the same instance does nothing. Otherwise the old potion loses its handlers
         /// and its link to this city before the new one is attached.
         /// </summary>
         public Assignment CurrentPotion
@@ -462,7 +463,7 @@ namespace App.Engine.Model
                         currentPotion.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
                         currentPotion.AddResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
                     }
-                    // The args carry both the previous and the new transport, and either may be
+                    // The args carry both the previous and the new potion, and either may be
                     // null.
                     CurrentPotionChanged?.Invoke(this, new EventArgsBox<Assignment>(previous, currentPotion));
                 }
@@ -693,8 +694,8 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// The field is set directly, not through the property, so no TransportChanged event fires
-        /// and the transport's handlers stay subscribed.
+        /// The field is set directly, not through the property, so no CurrentPotionChanged event
+        /// fires and the potion's handlers stay subscribed.
         /// </summary>
         public void SaveWithoutTransport(BinaryWriter writer)
         {
@@ -793,7 +794,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// delta is in seconds. Game time, mission timers and disasters all advance from it.
+        /// delta is in seconds. Game time, mission timers and explorations all advance from it.
         /// </summary>
         public void Tick(float delta)
         {
@@ -817,7 +818,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Compares real UTC time, not game time, with the clock's stored marks.
+        /// Compares real UTC time, not game time, with the marks stored in Stats.
         /// </summary>
         public void UpdateTimers()
         {
@@ -972,7 +973,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Storage is used up before reservedStorage, the reverse of how ReleaseReserve orders its
+        /// Storage is used up before reservedStorage, the reverse of how SpendTickets orders its
         /// pools. With storage 10 and reservedStorage 40, releasing 25 leaves 0 and 25.
         /// </summary>
         public void SpendRubies(int amount)
@@ -1143,7 +1144,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Buckets are built in the order Idle, Busy, Waiting, and each companion's bus value is
+        /// Buckets are built in the order Idle, Busy, Waiting, and each companion's Tier is
         /// used directly as the bucket index. A companion goes in only if its level is within the
         /// cap of that bucket's current agreement.
         /// </summary>
@@ -1185,7 +1186,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Tiers with a positive policy bonus get an equal share scaled up by that bonus, and the
+        /// Tiers with a positive fairy bonus get an equal share scaled up by that bonus, and the
         /// rest split what is left. With three tiers the share is 1/3; a bonus of 0.5 on tier 0
         /// gives it 0.5, and tiers 1 and 2 get (1 - 0.5) / 2 = 0.25 each.
         /// </summary>
@@ -1256,7 +1257,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// The base window is 90000 ms of game time, passed through the Slot14 policy preview.
+        /// The base window is 90000 ms of game time, passed through the Slot14 fairy preview.
         /// </summary>
         private void ScheduleOrderWindow()
         {
@@ -1279,7 +1280,7 @@ namespace App.Engine.Model
         /// </summary>
         public void AddStock(global::Errors.Character character, int amount)
         {
-            // The amount passes through the policy preview before the cap is applied.
+            // The amount passes through the fairy preview before the cap is applied.
             amount = Fairies.Preview(amount, SlotIndex.Slot16);
             Quantity current = Dictionaries.GetOrDefault(stock, character.Id, (Quantity) 0);
             int updated = Math.Min((int) (current + (Quantity) amount), MaxStock);
@@ -1293,8 +1294,8 @@ namespace App.Engine.Model
         public int GetStock(global::Errors.Character character) => (int) Dictionaries.GetOrDefault(stock, character.Id, (Quantity) 0);
 
         /// <summary>
-        /// The choice is stored per tier under the current tier's id. A good that cannot be used is
-        /// ignored without an event.
+        /// The choice is stored per character under the current character's id. A costume that
+        /// cannot be used is ignored without an event.
         /// </summary>
         public void SetCostume(CostumeReward costume)
         {
@@ -1306,7 +1307,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// A good that can already be used returns without charging anything.
+        /// A costume that can already be used returns without charging anything.
         /// </summary>
         public void BuyCostume(CostumeReward costume)
         {
@@ -1314,7 +1315,7 @@ namespace App.Engine.Model
             {
                 return;
             }
-            // Both checks run before anything changes, so an exception leaves capacity, storage
+            // Both checks run before anything changes, so an exception leaves tickets, rubies
             // and the unlock list as they were.
             if (Tickets < costume.TicketPrice)
             {
@@ -1327,13 +1328,13 @@ namespace App.Engine.Model
             unlockedCostumes.Add(costume.Id);
             SpendTickets(costume.TicketPrice);
             SpendRubies(costume.RubyPrice);
-            // Paid unlocks are logged under Server. Granted ones in AddUnlockedGood use
+            // Paid unlocks are logged under Server. Granted ones in UnlockCostume use
             // ServerBusy.
             statistics.AppendWithValue(ErrorDomain.Server, (JsonValue) costume.Id);
         }
 
         /// <summary>
-        /// Unlocks at no cost and with no capacity checks.
+        /// Unlocks at no cost and with no ticket or ruby checks.
         /// </summary>
         public void UnlockCostume(CostumeReward costume)
         {
@@ -1350,8 +1351,8 @@ namespace App.Engine.Model
         public bool HasUnlockedCostumeId(int costumeId) => unlockedCostumes.Contains(costumeId);
 
         /// <summary>
-        /// The current tier must accept the good. After that it counts as usable either when
-        /// unlocked or once the clock's qualifying count reaches the good's threshold.
+        /// The current character must accept the costume. After that it counts as usable either
+        /// when unlocked or once the qualifying count in Stats reaches the costume's threshold.
         /// </summary>
         public bool CanWearCostume(CostumeReward costume)
         {
@@ -1382,7 +1383,7 @@ namespace App.Engine.Model
 
         /// <summary>
         /// Templates whose requirement exceeds the highest Idle, Busy or Waiting level are
-        /// excluded. The rest are drawn with policy-boosted weights.
+        /// excluded. The rest are drawn with fairy-boosted weights.
         /// </summary>
         public MissionTemplate PickMission()
         {
@@ -1393,7 +1394,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// The base delay is 120000 ms of game time, passed through the Slot12 policy preview.
+        /// The base delay is 120000 ms of game time, passed through the Slot12 fairy preview.
         /// </summary>
         private void ScheduleMission()
         {
@@ -1448,7 +1449,7 @@ namespace App.Engine.Model
         public void SetCounter(int key, long value) => counters[key] = (BinaryDateTime) value;
 
         /// <summary>
-        /// Policy changes alter tier bonuses, so the next draw rebuilds the thresholds.
+        /// Fairy changes alter tier bonuses, so the next draw rebuilds the thresholds.
         /// </summary>
         private void OnStockUpdated(object sender, StockEventArgs e) => tierThresholds = null;
     }

@@ -152,7 +152,7 @@ namespace App.Engine.Model
                 return;
             }
 
-            // The check comes before ReleaseStorage, so a rejected request leaves capacity
+            // The check comes before SpendRubies, so a rejected request leaves rubies
             // untouched.
             if (city.Rubies < time.Cost)
             {
@@ -207,7 +207,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// The storage cost of planting. Only TICKET costs CityModel.HighTierLimit, and other kinds
+        /// The ruby cost of planting. Only TICKET costs CityModel.HighTierLimit, and other kinds
         /// cost 0.
         /// </summary>
         public static int ComputeCost(SlotState item, ItemSlot bag, ExplorationKind option)

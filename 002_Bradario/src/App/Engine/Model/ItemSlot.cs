@@ -50,7 +50,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Stage measured from the start of its band, e.g. stage 12 with a = 10 gives 2.
+        /// Stage measured from the start of its band, e.g. stage 12 with Lower = 10 gives 2.
         /// </summary>
         public int GetRelativeStage()
         {

@@ -380,7 +380,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// Keyed by equipment.bvc, the same key FindEquipmentStats uses. A missing entry is created empty and
+        /// Keyed by equipment.PotionId, the same key FindEquipmentStats uses. A missing entry is created empty and
         /// stored before it is returned.
         /// </summary>
         public EquipmentStats GetOrAddEquipmentStats(Equipment equipment)
@@ -406,7 +406,7 @@ namespace App.Engine.Model
         }
 
         /// <summary>
-        /// True only when an entry exists and its HighestLevel is at least equipment.bvd.
+        /// True only when an entry exists and its HighestLevel is at least equipment.Level.
         /// </summary>
         public bool HasReachedLevel(Equipment equipment)
         {
@@ -430,7 +430,7 @@ namespace App.Engine.Model
             return companionStats.ContainsKey(companion.Id);
         }
         /// <summary>
-        /// True only when an entry exists and its HighestLevel is at least equipment.A().
+        /// True only when an entry exists and its HighestLevel is at least equipment.GetMaxLevel().
         /// </summary>
         public bool IsMaxed(Equipment equipment)
         {

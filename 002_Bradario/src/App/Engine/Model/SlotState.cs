@@ -65,7 +65,7 @@ namespace App.Engine.Model
 
 		public CoinAmount Value()
 		{
-			// Computes bte + btf × level, then passes the result with btg to CoinAmount.Min.
+			// Computes Price + PricePerLevel × level, then passes the result with PriceCap to CoinAmount.Min.
 			return CoinAmount.Min(definition.Price + definition.PricePerLevel * (CoinAmount)(int)level, definition.PriceCap);
 		}
 
