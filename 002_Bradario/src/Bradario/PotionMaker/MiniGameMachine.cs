@@ -614,9 +614,9 @@ namespace Bradario.PotionMaker
 			private static DynValue RecoverPlays(MiniGameMachine x, CallbackArguments args)
 			{
 				CityModel gameData = SessionManager.Instance().State();
-				// A refill costs recoveryCost from StorageCapacity and adds Maximum plays. The
-				// logged capacity is the value after release: 50 with a cost of 20 logs 30 and 20.
-				// When capacity is short, a notice is shown and false is returned.
+				// A refill costs recoveryCost from Rubies and adds Maximum plays. The
+				// logged Rubies is the value after SpendRubies: 50 with a cost of 20 logs 30 and 20.
+				// When Rubies is short, a notice is shown and false is returned.
 				if(gameData.Rubies >= x.recoveryCost)
 				{
 					gameData.SpendRubies(x.recoveryCost);

@@ -17,7 +17,7 @@ using Callbacks;
 namespace Bradario.PotionMaker
 {
 	/// <summary>
-	/// Runs the first-run tutorial as numbered steps. The current step is kept in Clock.TutorialStep and
+	/// Runs the first-run tutorial as numbered steps. The current step is kept in Stats.TutorialStep and
 	/// saved on every transition, so a restart resumes at the saved step.
 	/// </summary>
 	public sealed class TutorialSystem : MonoBehaviour
@@ -296,7 +296,7 @@ namespace Bradario.PotionMaker
 							Transition(0.8f);
 						}
 					}));
-					// Hides the overlay and lets the player act freely until Capacity rises above
+					// Hides the overlay and lets the player act freely until Tickets rises above
 					// zero.
 					root.SetActive(false);
 					break;

@@ -32,7 +32,7 @@ namespace Bradario.PotionMaker.GUI
 
 			var city = SessionManager.Instance().State();
 
-			// The initial tint is applied at once, without a fade. With no transport the image
+			// The initial tint is applied at once, without a fade. With no current potion the image
 			// keeps its authored colour.
 			if (null != city.CurrentPotion)
 			{

@@ -57,7 +57,7 @@ namespace Bradario.PotionMaker.GUI
             this.nameText.text = ((Costume)this.Costume).GetName();
 
             var city = SessionManager.Instance().State();
-            // Worn means the current good is this same CostumeReward.
+            // Worn means the current costume is this same CostumeReward.
             var worn = (city.CurrentCostume == this.Costume);
             this.wornImageObject.gameObject.SetActive(worn);
             this.wornTextObject.gameObject.SetActive(worn);
@@ -113,7 +113,7 @@ namespace Bradario.PotionMaker.GUI
                 }
                 costIconImage.SetNativeSize();
 
-                // Capacity is checked as the ticket balance and StorageCapacity as the ruby
+                // Tickets is checked as the ticket balance and Rubies as the ruby
                 // balance. A zero cost always passes, so only a short balance turns the text red.
                 if (city.Tickets >= this.Costume.TicketPrice && city.Rubies >= this.Costume.RubyPrice)
                 {
@@ -175,7 +175,7 @@ namespace Bradario.PotionMaker.GUI
         private void Purchase()
         {
             var city = SessionManager.Instance().State();
-            // The view refresh, sound and save only happen if AddGood does not throw. The ticket
+            // The view refresh, sound and save only happen if BuyCostume does not throw. The ticket
             // and ruby failures are caught ahead of the general GameException handler.
             try
             {

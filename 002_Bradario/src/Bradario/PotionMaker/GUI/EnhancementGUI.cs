@@ -18,7 +18,7 @@ namespace Bradario.PotionMaker.GUI
 {
 
 /// <summary>
-/// Panel bound to the city's current transport assignment. It rebinds its handlers whenever that
+/// Panel bound to the city's current potion assignment. It rebinds its handlers whenever that
 /// assignment changes and drives the gauge, sell and quest-client buttons from it.
 /// </summary>
 public sealed class EnhancementGUI : MonoBehaviour
@@ -316,7 +316,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 		enhancementSuccessRateView = enhancementSuccessRate.gameObject;
 
 		CityModel city = SessionManager.Instance().State();
-		// Shows the current transport before subscribing, so the panel is filled from the first
+		// Shows the current potion before subscribing, so the panel is filled from the first
 		// frame.
 		this.OnAssignmentChanged(city.CurrentPotion);
 		city.CurrentPotionChanged += new DataCallback<Assignment>(OnAssignmentChanged);
@@ -370,7 +370,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 
 	/// <summary>
 	/// Chances at or above ChanceValue.From(50) use a 2-second base and lower ones a 3-second base.
-	/// Policies then adjust the base by the potion's level.
+	/// Fairies then adjust the base by the potion's level.
 	/// </summary>
 	private float CalculateEnhanceGaugeDuration(ChanceValue chance)
 	{
@@ -400,7 +400,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 
 	/// <summary>
 	/// After 0.5 s it shows the item book. It then offers at most one costume: the first not yet
-	/// unlocked whose requiredLevel equals the clock's max level. A max level of 0 or below offers
+	/// unlocked whose requiredLevel equals the stats' max level. A max level of 0 or below offers
 	/// none.
 	/// </summary>
 	private IEnumerator ShowMaxLevelPotion(Equipment resultPotion)
@@ -420,8 +420,8 @@ public sealed class EnhancementGUI : MonoBehaviour
 				CostumeReward candidate = candidates[index];
 				if (maxLevel != candidate.RequiredStars) continue;
 				if (city.HasUnlockedCostume(candidate)) continue;
-				// Button 0 opens the costumes dialog when the candidate's event type matches the
-				// player's tier; otherwise it opens the characters dialog.
+				// Button 0 opens the costumes dialog when the candidate's WearerId matches the
+				// current character's id; otherwise it opens the characters dialog.
 				if (city.Character.Id == candidate.WearerId)
 				{
 					Action<int> callback = res => { if (res == 0) Dialogs.ShowCostumesDialog(); };
@@ -486,7 +486,7 @@ public sealed class EnhancementGUI : MonoBehaviour
 	private void OnEnhanced(object sender, TransferEventArgs e)
 	{
 		// The reward sequence runs only for a potion that cannot be enhanced further and that
-		// Clock does not already contain.
+		// Stats does not already contain.
 		if (!e.Source.HasNextLevel() && !SessionManager.Instance().State().Stats.HasReachedLevel(e.Source))
 			StartMaxLevelPotion(e.Source);
 		// Only one of the success and failure effects is active at a time.

@@ -93,7 +93,7 @@ namespace Bradario.PotionMaker.GUI
                     }
                     else if (reward.LargeFailureProtector > 0)
                     {
-                        // Likes are shown after Policies.Boost, so the card shows the boosted
+                        // Likes are shown after Fairies.Boost, so the card shows the boosted
                         // amount rather than the raw field.
                         rewardGUI.SetAmount(SessionManager.Instance().State().Fairies.Boost(reward.LargeFailureProtector, SlotIndex.Slot16));
                     }
@@ -168,7 +168,7 @@ namespace Bradario.PotionMaker.GUI
         }
 
         /// <summary>
-        /// Returns true only when the policies hold a stock slot for this fairy with a capacity of
+        /// Returns true only when Fairies holds a stock slot for this fairy with a capacity of
         /// at least 1. A null fairy returns false.
         /// </summary>
         private static bool HaveFairy(FairyData fairy)

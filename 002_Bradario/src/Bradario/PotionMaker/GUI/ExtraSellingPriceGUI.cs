@@ -8,7 +8,7 @@ using Bradario.PotionMaker;
 namespace Bradario.PotionMaker.GUI
 {
     /// <summary>
-    /// Bonus selling price panel that shows the counter held in the game state's Services.
+    /// Bonus selling price panel that shows the counter held in the game state's ExtraSellingPrice.
     /// </summary>
     public sealed class ExtraSellingPriceGUI : ProjectileCounter
     {

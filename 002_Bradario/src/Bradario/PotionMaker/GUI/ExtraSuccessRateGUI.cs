@@ -7,7 +7,7 @@ using Bradario.PotionMaker;
 namespace Bradario.PotionMaker.GUI
 {
     /// <summary>
-    /// Bonus success rate panel that reads its counter from the game state's Housing.
+    /// Bonus success rate panel that reads its counter from the game state's ExtraSuccessRate.
     /// </summary>
     public sealed class ExtraSuccessRateGUI : ProjectileCounter
     {

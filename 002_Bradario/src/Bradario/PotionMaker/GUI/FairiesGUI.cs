@@ -24,7 +24,7 @@ namespace Bradario.PotionMaker.GUI
         /// </summary>
         protected override float AchievementRate
         {
-            // Divides game.Policies.Count by the number of non-hidden fairies, and hidden ones are
+            // Divides game.Fairies.Count by the number of non-hidden fairies, and hidden ones are
             // left out of the denominator. For example, 6 over 12 visible gives 0.5.
             get
             {
@@ -85,8 +85,8 @@ namespace Bradario.PotionMaker.GUI
                 foreach (int zoneId in offer.TargetIds)
                 {
                     ExplorationZone zone = ZoneCatalog.FindById(zoneId);
-                    // Offer TargetIds can name zones that T.A does not resolve, and those
-                    // are skipped.
+                    // Offer TargetIds can name zones that ZoneCatalog.FindById does not resolve, and
+                    // those are skipped.
                     if (zone == null) continue;
 
                     // 그 구역에 드는 페어리 중에서

@@ -79,7 +79,7 @@ namespace Bradario.PotionMaker.GUI
             CityModel game = SessionManager.Instance().State();
             game.CurrentPotionChanged += OnAssignmentChanged;
             // Hooks the current assignment at start by replaying a change from null to
-            // game.Transport.
+            // game.CurrentPotion.
             OnAssignmentChanged(game, new EventArgsBox<Assignment>(null, game.CurrentPotion));
 
             // 초기화
@@ -98,7 +98,7 @@ namespace Bradario.PotionMaker.GUI
 
         /// <summary>
         /// The session model outlives this label, so its handlers leave it here: a change from
-        /// game.Transport to null unhooks the current assignment.
+        /// game.CurrentPotion to null unhooks the current assignment.
         /// </summary>
         [Lifecycle]
         private void OnDestroy()

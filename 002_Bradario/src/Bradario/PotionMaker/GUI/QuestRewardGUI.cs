@@ -81,7 +81,7 @@ namespace Bradario.PotionMaker.GUI
                 }
                 else if (prototype.RewardMoney2 > 0)
                 {
-                    // The amount shown is RewardMoney2 boosted by the Slot16 policies, not
+                    // The amount shown is RewardMoney2 boosted by the Slot16 fairies, not
                     // RewardMoney2 itself.
                     rewardGUI.SetAmount(SessionManager.Instance().State().Fairies.Boost(prototype.RewardMoney2, SlotIndex.Slot16));
                 }
