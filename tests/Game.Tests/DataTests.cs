@@ -51,7 +51,7 @@ namespace Game.Tests
 
             FairyData sprout = FairyCatalog.FindById(1);
             Assert.Equal(300, sprout.MaxCount());
-            Assert.Equal(2, sprout.GetLevel(150).Capacity);
+            Assert.Equal(2, sprout.GetLevel(150).Level);
             Assert.Equal(0.5f, sprout.GetLevel(150).Ratio(100));
 
             Assert.Equal("rubies.small", Store.GetProducts()[0].Id());

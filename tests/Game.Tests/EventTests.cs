@@ -107,7 +107,7 @@ namespace Game.Tests
                 CloseDialogs();
                 PlayerPrefs.DeleteKey(GameSystem.SaveDataKey);
                 Crop crop = city.Explorations.Plant(meadow, city.Explorers[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
-                crop.Water(new WaterRequest(1, 1));
+                crop.Boost(new WaterRequest(1, 1));
                 System.Threading.Thread.Sleep(20);
                 city.Explorations.Harvest(crop);
                 Engine.Step(Player.Program.Frame);

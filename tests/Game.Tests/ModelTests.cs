@@ -73,7 +73,7 @@ namespace Game.Tests
             Assert.Equal(potion.Source().PotionKey, loaded.CurrentPotion.Source().PotionKey);
             Assert.Equal(2, loaded.Fairies.GetSelected().GetItem().Id);
             Assert.Equal(40, loaded.Explorers[ExplorerCatalog.FindById(1)].GetStage());
-            Assert.Equal(1, loaded.Explorations[0].GetSpecies().Definition().Id);
+            Assert.Equal(1, loaded.Explorations[0].GetZone().Definition().Id);
             Assert.Equal(42L, loaded.GetCounter(5, 0L));
             Assert.Equal(city.ActiveMission.GetEquipment().PotionKey, loaded.ActiveMission.GetEquipment().PotionKey);
             Assert.Equal(121000L, loaded.Stats.ElapsedMs);
@@ -81,14 +81,14 @@ namespace Game.Tests
             Assert.Equal(1, loaded.Stats.FindCompanionStats(Catalog.FindById(2)).Accepted);
             Assert.True(loaded.Achievements.ContainsIndex(AchievementCatalog.GetDefinitions()[0].Id));
             Assert.Equal(1, loaded.Pushcats.Count);
-            Assert.Equal(city.Statistics.ReadAll().Count, loaded.Statistics.ReadAll().Count);
-            Assert.Contains(loaded.Statistics.ReadAll(), entry => entry.Kind() == ErrorDomain.Planted);
+            Assert.Equal(city.Log.ReadAll().Count, loaded.Log.ReadAll().Count);
+            Assert.Contains(loaded.Log.ReadAll(), entry => entry.Kind() == ErrorDomain.Planted);
 
             // The loaded potion still counts the failures of its enhancing.
-            int alarms = loaded.PendingAlarms;
+            int alarms = loaded.FailureStreak;
             loaded.CurrentPotion.Price(new ChanceValue(-2 * ChanceValue.Full.Raw));
             loaded.CurrentPotion.Begin().Commit();
-            Assert.Equal(alarms + 1, loaded.PendingAlarms);
+            Assert.Equal(alarms + 1, loaded.FailureStreak);
 
             // The backup leaves the potion out.
             Assert.Null(Fixtures.SaveAndLoad(true).CurrentPotion);
@@ -169,7 +169,7 @@ namespace Game.Tests
             Crop crop = city.Explorations.Plant(city.Zones.GetOrCreate(ZoneCatalog.FindById(1)), city.Explorers[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
             city.Tick(1.1f);
             Assert.Equal(0, ripened);
-            crop.Water(new WaterRequest(5, 1));
+            crop.Boost(new WaterRequest(5, 1));
             Assert.Equal(0, city.Rubies);
             System.Threading.Thread.Sleep(20);
             city.Tick(1.1f);
@@ -299,7 +299,7 @@ namespace Game.Tests
             Assert.Same(Crop.HarvestResult.Empty, city.Explorations.Harvest(crop));
 
             city.AddRubies(1);
-            crop.Water(new WaterRequest(1, 1));
+            crop.Boost(new WaterRequest(1, 1));
             System.Threading.Thread.Sleep(20);
             CoinAmount before = city.Funds;
             Crop.HarvestResult result = city.Explorations.Harvest(crop);
@@ -320,7 +320,7 @@ namespace Game.Tests
             StockSlot sprout = city.Fairies.FindByItem(FairyCatalog.FindById(1));
             city.Fairies.Select(sprout);
             Assert.Equal((int)(plain.Raw * 1.05), potion.NextPrice().Raw);
-            city.Fairies.Consume(sprout);
+            city.Fairies.Deselect(sprout);
             Assert.Equal(plain.Raw, potion.NextPrice().Raw);
         }
 
@@ -328,17 +328,17 @@ namespace Game.Tests
         public void CustomerCardsDrawOrdersThenAnIdleCard()
         {
             CityModel city = Fixtures.NewGame();
-            Command order = city.SelectRoute();
+            Command order = city.DrawCommand();
             Assert.IsType<OrderCommand>(order);
             order.Execute(city, Command.CommandKind.Primary);
             Assert.NotNull(city.CurrentPotion);
 
             city.Tick(91f);
-            Command idle = city.SelectRoute();
+            Command idle = city.DrawCommand();
             Assert.Same(IdleCommand.Instance, idle);
             idle.Execute(city, Command.CommandKind.Secondary);
             Assert.Equal(1, city.Tickets);
-            Assert.IsType<OrderCommand>(city.SelectRoute());
+            Assert.IsType<OrderCommand>(city.DrawCommand());
         }
 
         [Fact]

@@ -92,7 +92,7 @@ namespace Game.Tests
             Assert.NotNull(Object.FindObjectOfType<QuestProgressingGUI>());
 
             city.AddRubies(10);
-            city.Explorations.FindBySoil(quest.Sender()).Water(new WaterRequest(1, 1));
+            city.Explorations.FindBySoil(quest.Sender()).Boost(new WaterRequest(1, 1));
             Engine.Run(1f, Player.Program.Frame);
             Assert.Equal(SortOrder.Ascending, quest.Outcome);
             Assert.Null(city.ActiveMission);
@@ -180,10 +180,10 @@ namespace Game.Tests
             for (int i = 0; i < 2; i++)
             {
                 Crop done = city.Explorations.Plant(city.Zones.GetOrCreate(ZoneCatalog.FindById(1)), city.Explorers[ExplorerCatalog.FindById(1)], ExplorationKind.Normal);
-                done.Water(new WaterRequest(1, 1));
+                done.Boost(new WaterRequest(1, 1));
                 city.Explorations.Harvest(done);
             }
-            city.Explorations.Plant(city.Zones.GetOrCreate(ZoneCatalog.FindById(1)), city.Explorers[ExplorerCatalog.FindById(1)], ExplorationKind.Normal).Water(new WaterRequest(1, 1));
+            city.Explorations.Plant(city.Zones.GetOrCreate(ZoneCatalog.FindById(1)), city.Explorers[ExplorerCatalog.FindById(1)], ExplorationKind.Normal).Boost(new WaterRequest(1, 1));
 
             Open("Explorations");
             Tap(Object.FindObjectOfType<ExplorationsGUI>().receiveRewardButton);

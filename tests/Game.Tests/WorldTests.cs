@@ -67,10 +67,10 @@ namespace Game.Tests
             Assert.Equal(CharacterId.GetDefault().Id, city.Character.Id);
 
             // Each potion the card board brings, made and enhanced to its last level, till enough are mastered.
-            for (int draw = 0; !city.IsCongested(); draw++)
+            for (int draw = 0; !city.IsTiaUnlocked(); draw++)
             {
                 Assert.True(draw < 10000, "too few potions on the board");
-                if (city.SelectRoute() is OrderCommand order && !city.Stats.IsMaxed(order.Unit.GetPotion()))
+                if (city.DrawCommand() is OrderCommand order && !city.Stats.IsMaxed(order.Unit.GetPotion()))
                 {
                     order.Execute(city, Command.CommandKind.Primary);
                     for (; city.CurrentPotion.Source().GetNextLevel() != null; city.CurrentPotion.Begin().Commit())
@@ -143,7 +143,7 @@ namespace Game.Tests
         public void TheScenarioReplayEndsInTheCharactersDialog()
         {
             CityModel city = Start();
-            city.IsSewered = true;
+            city.CanReplayScenario = true;
             Tap("Canvas/World/Characters");
             Tap("Canvas/Dialogs/CharactersGUI/replayScenarioButton");
             Assert.Equal(nameof(ScenarioGUI), TopDialog());

@@ -5,7 +5,7 @@ namespace Errors
     /// </summary>
     public sealed class StockLevel
     {
-        public readonly int Capacity;
+        public readonly int Level;
 
         public readonly int Lower;
 
@@ -13,9 +13,9 @@ namespace Errors
 
         public readonly Modifier[] Traits;
 
-        public StockLevel(int capacity, int lower, int upper, Modifier[] traits)
+        public StockLevel(int level, int lower, int upper, Modifier[] traits)
         {
-            this.Capacity = capacity;
+            this.Level = level;
             this.Lower = lower;
             this.Upper = upper;
             this.Traits = traits;

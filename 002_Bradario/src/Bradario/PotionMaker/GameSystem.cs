@@ -101,8 +101,8 @@ namespace Bradario.PotionMaker
                 }
             }
             else {
-                city.IsPowered = false;
-                city.IsWatered = false;
+                city.IsUniformDraw = false;
+                city.AreMissionsPaused = false;
             }
 
             city.Superseded += this.OnPlayerDataOnGameCenterFailure;

@@ -153,8 +153,8 @@ namespace Bradario.PotionMaker
                     {
                         if (reply.Result >= 1)
                         {
-                            player.ApplySnapshot(reward);
-                            player.Statistics.AppendWithValue(ErrorDomain.StorageFull, new JsonValue(mailLetter.Id));
+                            player.GrantReward(reward);
+                            player.Log.AppendWithValue(ErrorDomain.StorageFull, new JsonValue(mailLetter.Id));
                             GUI.Dialogs.ShowGiftBox(reward);
 
                             // MarkClaimed returns a new item. The buffer slot is replaced so

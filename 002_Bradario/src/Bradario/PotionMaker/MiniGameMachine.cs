@@ -585,7 +585,7 @@ namespace Bradario.PotionMaker
 				CityModel gameData = SessionManager.Instance().State();
 				JsonValue value = LuaConverter.FromDynValue(args[1]);
 				ExplorationResult result = new ExplorationResult(value);
-				gameData.ApplySnapshot(result);
+				gameData.GrantReward(result);
 				GameSystem.GetInstance().SaveNow();
 				// The snapshot is applied and saved before the gift box is shown. The box appears
 				// only when the third argument is true.
@@ -593,7 +593,7 @@ namespace Bradario.PotionMaker
 				{
 					Dialogs.ShowGiftBox(result);
 				}
-				gameData.Statistics.AppendWithValue(ErrorDomain.InternalRetry, value);
+				gameData.Log.AppendWithValue(ErrorDomain.InternalRetry, value);
 			}
 			
 			private static DynValue ConsumePlay(MiniGameMachine x, CallbackArguments args)
@@ -628,7 +628,7 @@ namespace Bradario.PotionMaker
 						{StringTable.GetString1150(), gameData.Rubies},
 						{StringTable.GetString1151(), x.recoveryCost}
 					};
-					gameData.Statistics.AppendWithValue(ErrorDomain.MiniGameCountChange, new JsonValue(param));
+					gameData.Log.AppendWithValue(ErrorDomain.MiniGameCountChange, new JsonValue(param));
 					GameSystem.GetInstance().SaveNow();
 					return DynValue.NewBoolean(true);
 				}
@@ -758,7 +758,7 @@ namespace Bradario.PotionMaker
 						{StringTable.GetString296(), timestampId},
 						{StringTable.GetString234(), newTimestamp}
 					};
-					gameData.Statistics.AppendWithValue(ErrorDomain.ModifyTimestamp, new JsonValue(param));
+					gameData.Log.AppendWithValue(ErrorDomain.ModifyTimestamp, new JsonValue(param));
 				}
 				return DynValue.NewNumber(timestamp);
 			}

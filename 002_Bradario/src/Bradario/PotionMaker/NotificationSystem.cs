@@ -66,7 +66,7 @@ namespace Bradario.PotionMaker
                 {
                     if(!crop.IsReady())
                     {
-                        if(nextCrop == null || nextCrop.GetPlantTime() > crop.GetPlantTime())
+                        if(nextCrop == null || nextCrop.GetReadyTime() > crop.GetReadyTime())
                         {
                             nextCrop = crop;
                         }

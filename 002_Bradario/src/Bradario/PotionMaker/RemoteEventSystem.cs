@@ -138,7 +138,7 @@ namespace Bradario.PotionMaker
         private void OnCropChanged(object sender, CropEventArgs e)
         {
             CityModel city = ((SlotCollection)sender).GetController();
-            int definitionId = e.Crop.GetSpecies().Definition().Id;
+            int definitionId = e.Crop.GetZone().Definition().Id;
             foreach(var offer in OfferRegistry.GetAll())
             {
                 if(offer.Kind == Category.General)

@@ -330,8 +330,8 @@ namespace Bradario.PotionMaker
 			// Runs after every step, including the default branch. The first flag stays on through
 			// step 13, the second through step 8. The first path shows from step 9 and the second
 			// from step 16.
-			game.IsWatered = tutorialIndex <= 13;
-			game.IsPowered = tutorialIndex <= 8;
+			game.AreMissionsPaused = tutorialIndex <= 13;
+			game.IsUniformDraw = tutorialIndex <= 8;
 			skipButton.gameObject.SetActive(isSkipButtonActive);
 			GetRootGameObject(StringTable.StringAt752()).SetActive(tutorialIndex >= 9);
 			GetRootGameObject(StringTable.StringAt755()).SetActive(tutorialIndex >= 16);

@@ -153,7 +153,7 @@ namespace App.Engine.Events
             GetController().RemoveFunds(shown);
             GetController().SpendRubies(expense);
 
-            EventLog files = GetController().Statistics;
+            EventLog files = GetController().Log;
             var infomation = new Dictionary<string, JsonValue> {
                 { StringTable.GetCachedString392(), good.Definition().Id },
                 { StringTable.GetCachedString393(), item.GetDefinition().Id },
@@ -182,9 +182,9 @@ namespace App.Engine.Events
 
             // The seed makes rolls repeatable for the same owner, species and age. For example, 7
             // + 12·10000 + 3 = 120010.
-            var random = new Random(GetController().Id + (key.GetSpecies().Definition().Id * 10000) + key.GetSpecies().Age());
-            SlotState good = key.GetSpecies();
-            ItemSlot item = key.GetSoil();
+            var random = new Random(GetController().Id + (key.GetZone().Definition().Id * 10000) + key.GetZone().Age());
+            SlotState good = key.GetZone();
+            ItemSlot item = key.GetExplorer();
             var receiptList = new List<ExplorationResult>(good.Definition().Rewards.Length);
             // Rewards are visited last to first from one shared Random, so reordering them changes
             // what a given seed yields.
@@ -197,20 +197,20 @@ namespace App.Engine.Events
                 if (MoneyCodec.Roll(random, probability) || good.CanApply(product))
                 {
                     ExplorationResult receipt = product.CreateResult();
-                    GetController().ApplySnapshot(receipt);
+                    GetController().GrantReward(receipt);
                     // Only a positive material amount is boosted. The result is rebuilt because
                     // its fields are passed by constructor.
-                    if (receipt.LargeFailureProtector > 0)
+                    if (receipt.Likes > 0)
                     {
                         receipt = new ExplorationResult
                         (
                             receipt.Coins,
                             receipt.Tickets,
                             receipt.Rubies,
-                            receipt.SmallSuccessProtector,
-                            receipt.SmallFailureProtector,
-                            receipt.LargeSuccessProtector,
-                            GetController().Fairies.Boost(receipt.LargeFailureProtector, SlotIndex.Slot16),
+                            receipt.SuccessItems,
+                            receipt.FailureProtectors,
+                            receipt.SellingItems,
+                            GetController().Fairies.Boost(receipt.Likes, SlotIndex.Slot16),
                             receipt.Costumes,
                             receipt.Fairies
                         );
@@ -229,7 +229,7 @@ namespace App.Engine.Events
                     good.Value() / (CoinAmount)2,
                     0, 0, 0, 0, 0, 0, null, null
                 );
-                GetController().ApplySnapshot(suffrage);
+                GetController().GrantReward(suffrage);
                 receiptList.Add(suffrage);
                 suffer = true;
             }
@@ -247,7 +247,7 @@ namespace App.Engine.Events
             int key2 = key.Definition().Id;
             foreach (Crop catalog in this)
             {
-                if (catalog.GetSpecies().Definition().Id == key2)
+                if (catalog.GetZone().Definition().Id == key2)
                 {
                     return catalog;
                 }
@@ -260,7 +260,7 @@ namespace App.Engine.Events
             int key2 = key.GetDefinition().Id;
             foreach (Crop catalog in this)
             {
-                if (catalog.GetSoil().GetDefinition().Id == key2)
+                if (catalog.GetExplorer().GetDefinition().Id == key2)
                 {
                     return catalog;
                 }

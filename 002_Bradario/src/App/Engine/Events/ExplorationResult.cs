@@ -22,22 +22,22 @@ namespace App.Engine.Events
         /// <summary>
         /// Items that raise the chance of an enhancement.
         /// </summary>
-        public readonly int SmallSuccessProtector;
+        public readonly int SuccessItems;
 
         /// <summary>
         /// Items that keep the potion when an enhancement fails.
         /// </summary>
-        public readonly int SmallFailureProtector;
+        public readonly int FailureProtectors;
 
         /// <summary>
         /// Items that raise the selling price.
         /// </summary>
-        public readonly int LargeSuccessProtector;
+        public readonly int SellingItems;
 
         /// <summary>
         /// Likes for the current character.
         /// </summary>
-        public readonly int LargeFailureProtector;
+        public readonly int Likes;
 
         public readonly IList<CostumeReward> Costumes;
 
@@ -51,10 +51,10 @@ namespace App.Engine.Events
             this.Coins = coins;
             this.Tickets = tickets;
             this.Rubies = rubies;
-            this.SmallSuccessProtector = successItems;
-            this.SmallFailureProtector = failureProtectors;
-            this.LargeSuccessProtector = sellingItems;
-            this.LargeFailureProtector = likes;
+            this.SuccessItems = successItems;
+            this.FailureProtectors = failureProtectors;
+            this.SellingItems = sellingItems;
+            this.Likes = likes;
             this.Costumes = costumes ?? new CostumeReward[0];
             this.Fairies = fairies ?? new FairyData[0];
         }
@@ -104,8 +104,8 @@ namespace App.Engine.Events
 
         public bool IsEmpty()
         {
-            return this.Coins == 0L && this.Tickets == 0 && this.Rubies == 0 && this.SmallSuccessProtector == 0 && this.SmallFailureProtector == 0
-                && this.LargeSuccessProtector == 0 && this.LargeFailureProtector == 0 && this.Costumes.Count == 0 && this.Fairies.Count == 0;
+            return this.Coins == 0L && this.Tickets == 0 && this.Rubies == 0 && this.SuccessItems == 0 && this.FailureProtectors == 0
+                && this.SellingItems == 0 && this.Likes == 0 && this.Costumes.Count == 0 && this.Fairies.Count == 0;
         }
 
         public void Write(BinaryWriter writer)
@@ -113,10 +113,10 @@ namespace App.Engine.Events
             BinaryIO.WriteAmount(writer, this.Coins);
             writer.Write(this.Tickets);
             writer.Write(this.Rubies);
-            writer.Write(this.SmallSuccessProtector);
-            writer.Write(this.SmallFailureProtector);
-            writer.Write(this.LargeSuccessProtector);
-            writer.Write(this.LargeFailureProtector);
+            writer.Write(this.SuccessItems);
+            writer.Write(this.FailureProtectors);
+            writer.Write(this.SellingItems);
+            writer.Write(this.Likes);
             CollectionIO.WriteList(writer, this.Costumes, (w, costume) => w.Write(costume.Id));
             CollectionIO.WriteList(writer, this.Fairies, (w, fairy) => w.Write(fairy.Id));
         }

@@ -129,14 +129,14 @@ namespace App.Engine.Events
 			{
 				throw new StateException(StringTable.GetCachedString389());
 			}
-			crop.GetSpecies().Record(crop);
+			crop.GetZone().Record(crop);
 			this.GetController().Stats.ExplorationsStarted++;
 		}
 
 		internal void Complete(Crop crop)
 		{
-			LastChanged = (BinaryDateTime)crop.GetPlantTime().ToBinary();
-			crop.GetSpecies().Tally(crop);
+			LastChanged = (BinaryDateTime)crop.GetReadyTime().ToBinary();
+			crop.GetZone().Tally(crop);
 			this.GetController().Stats.ExplorationsCompleted++;
 			if (this.changed != null)
 			{

@@ -82,7 +82,7 @@ namespace App.Engine.Events
         /// AddItem advances an existing stack by this amount. SetCount then clamps it to the item's
         /// MaxCount.
         /// </summary>
-        public static readonly int MaxStack = 100;
+        public static readonly int CountPerCopy = 100;
 
         #endregion
 
@@ -91,18 +91,18 @@ namespace App.Engine.Events
         /// <summary>
         /// 在庫が追加された時に発生するイベント。
         /// </summary>
-        public event EventHandler<StockEventArgs> Updated;
+        public event EventHandler<StockEventArgs> ItemAdded;
 
         /// <summary>
         /// 在庫データが選択された際に発生するイベント。
         /// </summary>
-        public event EventHandler<StockEventArgs> Restocked;
+        public event EventHandler<StockEventArgs> Selected;
 
         /// <summary>
         /// 在庫データの選択が解除された時に発生するイベント。
         /// この時点で選択中のデータは既に<see langword="null"/>に設定されている。
         /// </summary>
-        public event EventHandler<StockEventArgs> Depleted;
+        public event EventHandler<StockEventArgs> Deselected;
 
         #endregion
 
@@ -168,12 +168,12 @@ namespace App.Engine.Events
             }
             else
             {
-                stream.Advance(MaxStack);
+                stream.Advance(CountPerCopy);
             }
 
-            if (Updated != null)
+            if (ItemAdded != null)
             {
-                Updated(this, new StockEventArgs(stream));
+                ItemAdded(this, new StockEventArgs(stream));
             }
         }
 
@@ -196,7 +196,7 @@ namespace App.Engine.Events
             {
                 if (tick.IsLocked())
                 {
-                    Consume(tick);
+                    Deselect(tick);
                 }
             }
 
@@ -205,27 +205,27 @@ namespace App.Engine.Events
             stream.Lock();
             SetSelected(stream);
 
-            if (Restocked != null)
+            if (Selected != null)
             {
-                Restocked(this, new StockEventArgs(stream));
+                Selected(this, new StockEventArgs(stream));
             }
         }
 
         /// <summary>
         /// 在庫データの選択を解除する。
         /// </summary>
-        public void Consume(StockSlot stream)
+        public void Deselect(StockSlot slot)
         {
             // Releasing an unlocked slot does nothing. Otherwise the selection is cleared before
             // Depleted fires.
-            if (stream.IsLocked())
+            if (slot.IsLocked())
             {
-                stream.Unlock();
+                slot.Unlock();
                 SetSelected(null);
 
-                if (Depleted != null)
+                if (Deselected != null)
                 {
-                    Depleted(this, new StockEventArgs(stream));
+                    Deselected(this, new StockEventArgs(slot));
                 }
             }
         }

@@ -22,7 +22,7 @@ namespace App.Engine.Model
         public static readonly ChanceValue BaseChance = ChanceValue.From(10);
         public static readonly int LowTierLimit = 2;
         public static readonly int HighTierLimit = 3;
-        public static readonly int CongestionThreshold = 20;
+        public static readonly int TiaUnlockMaxedPotions = 20;
         /// <summary>
         /// The most explorations that run at once.
         /// </summary>
@@ -57,7 +57,7 @@ namespace App.Engine.Model
         private Dictionary<int, BinaryDateTime> counters;
         private Permissions flags;
         private SaveData stats;
-        private EventLog statistics;
+        private EventLog log;
         private Random rng;
         /// <summary>
         /// Orders are indexed as [bucket][order], with buckets in Idle, Busy, Waiting order. null
@@ -67,7 +67,7 @@ namespace App.Engine.Model
         private ChanceValue[] tierThresholds;
         private OrderCommand cachedMissionOrder;
         private ChanceValue missionOrderChance;
-        private int pendingAlarms;
+        private int failureStreak;
         private float timerCountdown;
         private float morale;
         private ChanceValue probability;
@@ -125,7 +125,7 @@ namespace App.Engine.Model
             // Flags are stored on disk as a UInt32 and cast through int.
             flags = (Permissions) (int) reader.ReadUInt32();
             stats = new SaveData(reader, (FifthTier) version);
-            statistics = new EventLog(reader, version);
+            log = new EventLog(reader, version);
             Initialize();
         }
 
@@ -358,7 +358,7 @@ namespace App.Engine.Model
             achievements = new IngredientCollection(this);
             counters = new Dictionary<int, BinaryDateTime>();
             stats = new SaveData();
-            statistics = new EventLog();
+            log = new EventLog();
             ScheduleOrderWindow();
             ScheduleMission();
             Initialize();
@@ -492,19 +492,19 @@ namespace App.Engine.Model
 
         public IngredientCollection Achievements => achievements;
 
-        public bool IsPowered
+        public bool IsUniformDraw
         {
             get => IsFlagSet(Permissions.Read);
             set => SetFlag(Permissions.Read, value);
         }
 
-        public bool IsWatered
+        public bool AreMissionsPaused
         {
             get => IsFlagSet(Permissions.Write);
             set => SetFlag(Permissions.Write, value);
         }
 
-        public bool IsSewered
+        public bool CanReplayScenario
         {
             get => IsFlagSet(Permissions.Execute);
             set => SetFlag(Permissions.Execute, value);
@@ -543,13 +543,13 @@ namespace App.Engine.Model
         /// <summary>
         /// Congestion starts at 20 qualifying entries, inclusive.
         /// </summary>
-        public bool IsCongested() => Stats.CountMaxedPotions() >= CongestionThreshold;
+        public bool IsTiaUnlocked() => Stats.CountMaxedPotions() >= TiaUnlockMaxedPotions;
 
         public SaveData Stats => stats;
 
-        public EventLog Statistics => statistics;
+        public EventLog Log => log;
 
-        public int PendingAlarms => pendingAlarms;
+        public int FailureStreak => failureStreak;
 
         public int CountMatchingPolicies()
         {
@@ -690,7 +690,7 @@ namespace App.Engine.Model
             CollectionIO.WriteDictionary<int, BinaryDateTime>(writer, counters, (BinaryWriter w, int key) => w.Write(key), (BinaryWriter w, BinaryDateTime value) => w.Write((long) value));
             writer.Write((uint) (int) flags);
             CollectionIO.Write(writer, stats);
-            CollectionIO.Write(writer, statistics);
+            CollectionIO.Write(writer, log);
         }
 
         /// <summary>
@@ -768,9 +768,9 @@ namespace App.Engine.Model
             {
                 extraSellingPrice = new Counter();
             }
-            if (statistics == null)
+            if (log == null)
             {
-                statistics = new EventLog();
+                log = new EventLog();
             }
             // Factory defaults are applied first and saved agreements afterwards. For any level
             // present in the save, the saved value overwrites the default.
@@ -789,8 +789,8 @@ namespace App.Engine.Model
             {
                 ScheduleMission();
             }
-            fairies.Updated += OnStockUpdated;
-            fairies.Restocked += OnStockUpdated;
+            fairies.ItemAdded += OnStockUpdated;
+            fairies.Selected += OnStockUpdated;
         }
 
         /// <summary>
@@ -846,15 +846,15 @@ namespace App.Engine.Model
             }
         }
 
-        public void ApplySnapshot(ExplorationResult result)
+        public void GrantReward(ExplorationResult result)
         {
             AddFunds(result.Coins);
             AddTickets(result.Tickets);
             AddRubies(result.Rubies);
-            AddStock(Character, result.LargeFailureProtector);
-            ExtraSuccessRate.Add(result.SmallSuccessProtector);
-            FailureProtector.Add(result.SmallFailureProtector);
-            ExtraSellingPrice.Add(result.LargeSuccessProtector);
+            AddStock(Character, result.Likes);
+            ExtraSuccessRate.Add(result.SuccessItems);
+            FailureProtector.Add(result.FailureProtectors);
+            ExtraSellingPrice.Add(result.SellingItems);
             foreach (CostumeReward good in result.Costumes)
             {
                 UnlockCostume(good);
@@ -1072,23 +1072,23 @@ namespace App.Engine.Model
             }
         }
 
-        private void OnTransportTransfer(object sender, TransferEventArgs e) => pendingAlarms = 0;
+        private void OnTransportTransfer(object sender, TransferEventArgs e) => failureStreak = 0;
 
         /// <summary>
         /// Each result adds one pending alarm, and a transfer resets the count to zero.
         /// </summary>
-        private void OnTransportResult(object sender, ResultEventArgs e) => pendingAlarms++;
+        private void OnTransportResult(object sender, ResultEventArgs e) => failureStreak++;
 
         /// <summary>
         /// orders and tierThresholds are caches that other code clears by setting them to null.
         /// They are rebuilt here on the next draw, orders first because the thresholds depend on
         /// them.
         /// </summary>
-        public Command SelectRoute()
+        public Command DrawCommand()
         {
             // With the powered flag set, a uniform pick over the whole catalog replaces the caps,
             // bonuses and timed offers below.
-            if (IsPowered)
+            if (IsUniformDraw)
             {
                 Companion[] companions = Catalog.GetCompanions();
                 return new OrderCommand(companions[rng.Next(companions.Length)]);
@@ -1330,7 +1330,7 @@ namespace App.Engine.Model
             SpendRubies(costume.RubyPrice);
             // Paid unlocks are logged under Server. Granted ones in UnlockCostume use
             // ServerBusy.
-            statistics.AppendWithValue(ErrorDomain.Server, (JsonValue) costume.Id);
+            log.AppendWithValue(ErrorDomain.Server, (JsonValue) costume.Id);
         }
 
         /// <summary>
@@ -1343,7 +1343,7 @@ namespace App.Engine.Model
                 return;
             }
             unlockedCostumes.Add(costume.Id);
-            statistics.AppendWithValue(ErrorDomain.ServerBusy, (JsonValue) costume.Id);
+            log.AppendWithValue(ErrorDomain.ServerBusy, (JsonValue) costume.Id);
         }
 
         public bool HasUnlockedCostume(CostumeReward costume) => unlockedCostumes.Contains(costume.Id);
@@ -1364,7 +1364,7 @@ namespace App.Engine.Model
         /// </summary>
         public void StartMission()
         {
-            if (IsWatered)
+            if (AreMissionsPaused)
             {
                 ScheduleMission();
                 return;

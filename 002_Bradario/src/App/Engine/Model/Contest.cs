@@ -212,7 +212,7 @@ namespace App.Engine.Model
         /// </summary>
         public void Deliver(Equipment source, CoinAmount amount)
         {
-            this.city.ApplySnapshot(new ExplorationResult(this.AdjustedRewardCoin(), this.template.RewardPowerStone, 0, this.template.RewardMagicStone,
+            this.city.GrantReward(new ExplorationResult(this.AdjustedRewardCoin(), this.template.RewardPowerStone, 0, this.template.RewardMagicStone,
                                                           this.template.RewardMysteryStone, this.template.RewardMoney1, this.template.RewardMoney2, null, null));
             this.Sender().Advance(this.ExpReward());
             this.Finish(SortOrder.Ascending);

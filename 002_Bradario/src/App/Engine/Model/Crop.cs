@@ -26,7 +26,7 @@ namespace App.Engine.Model
         /// This holds the scheduled completion time, not the planting time. It is written by
         /// Schedule and Water and read back through GetPlantTime.
         /// </summary>
-        private BinaryDateTime beginAt;
+        private BinaryDateTime readyAt;
 
         #endregion
 
@@ -73,47 +73,47 @@ namespace App.Engine.Model
             zone = profile.Zones.Find(ZoneCatalog.FindById(reader.ReadInt32()));
             explorer = profile.Explorers[ExplorerCatalog.FindById(reader.ReadInt32())];
             kind = (ExplorationKind)reader.ReadInt32();
-            beginAt = (BinaryDateTime)reader.ReadInt64();
+            readyAt = (BinaryDateTime)reader.ReadInt64();
         }
 
         #endregion
 
         #region メソッド
 
-        public SlotState GetSpecies() { return zone; }
+        public SlotState GetZone() { return zone; }
 
-        public ItemSlot GetSoil() { return explorer; }
+        public ItemSlot GetExplorer() { return explorer; }
 
-        public ExplorationKind GetSeason() { return kind; }
+        public ExplorationKind GetKind() { return kind; }
 
         /// <summary>
         /// 完了予定日時を取得する。
         /// </summary>
         /// <returns>完了予定日時。</returns>
-        public DateTime GetPlantTime() { return DateTime.FromBinary((long)beginAt); }
+        public DateTime GetReadyTime() { return DateTime.FromBinary((long)readyAt); }
 
         /// <summary>
         /// 完了までの残り時間を秒単位で取得する。
         /// </summary>
         /// <returns>完了までの残り時間。</returns>
-        public int SecondsToReady() { return SecondsUntil(GetPlantTime()); }
+        public int SecondsToReady() { return SecondsUntil(GetReadyTime()); }
 
         /// <summary>
         /// 完了までの残り時間をミリ秒単位で取得する。
         /// </summary>
         /// <returns>完了までの残り時間。</returns>
-        public int MillisecondsToReady() { return MillisecondsUntil(GetPlantTime()); }
+        public int MillisecondsToReady() { return MillisecondsUntil(GetReadyTime()); }
 
         /// <summary>
         /// Elapsed growth in seconds. For example, GrowthSeconds 3600 with 600 left gives 3000.
         /// </summary>
-        public int GrowthRemaining() { return GrowthLeftAt(GetPlantTime()); }
+        public int GrowthRemaining() { return GrowthLeftAt(GetReadyTime()); }
 
         /// <summary>
         /// The same as GrowthRemaining but in milliseconds. For example, 3,600,000 with 600,000
         /// left gives 3,000,000.
         /// </summary>
-        public int WaterRemaining() { return WaterLeftAt(GetPlantTime()); }
+        public int WaterRemaining() { return WaterLeftAt(GetReadyTime()); }
 
         /// <summary>
         /// The grade depends only on the soil's maximum value against the species level, not on
@@ -125,7 +125,7 @@ namespace App.Engine.Model
         /// 完了予定日時を過ぎたかどうかを取得する。
         /// </summary>
         /// <returns>完了予定日時を過ぎたかどうか。</returns>
-        public bool IsReady() { return HasPassed(GetPlantTime()); }
+        public bool IsReady() { return HasPassed(GetReadyTime()); }
 
         /// <summary>
         /// 指定したデータソースに向けて書き出す。
@@ -136,14 +136,14 @@ namespace App.Engine.Model
             writer.Write(zone.Definition().Id);
             writer.Write(explorer.GetDefinition().Id);
             writer.Write((int)kind);
-            writer.Write((long)beginAt);
+            writer.Write((long)readyAt);
         }
 
         /// <summary>
         /// 容量を消費して、完了予定日時を指定した時間だけ早める。
         /// </summary>
-        /// <param name="time">要求の内容。</param>
-        public void Water(WaterRequest time)
+        /// <param name="request">要求の内容。</param>
+        public void Boost(WaterRequest request)
         {
             // Watering a ready crop is a no-op: it charges nothing, logs nothing and raises no
             // event.
@@ -154,29 +154,29 @@ namespace App.Engine.Model
 
             // The check comes before SpendRubies, so a rejected request leaves rubies
             // untouched.
-            if (city.Rubies < time.Cost)
+            if (city.Rubies < request.Cost)
             {
-                throw new CountException(city.Rubies, time.Cost);
+                throw new CountException(city.Rubies, request.Cost);
             }
-            city.SpendRubies(time.Cost);
+            city.SpendRubies(request.Cost);
 
-            city.Statistics.AppendWithValue(ErrorDomain.Watered, new JsonValue(new Dictionary<string, JsonValue>
+            city.Log.AppendWithValue(ErrorDomain.Watered, new JsonValue(new Dictionary<string, JsonValue>
             {
                 { StringTable.GetCachedString392(), zone.Definition().Id },
                 { StringTable.GetCachedString393(), explorer.GetDefinition().Id },
-                { StringTable.StringAt1000(), time.Hours }
+                { StringTable.StringAt1000(), request.Hours }
             }));
 
             // The old completion time is captured before it is overwritten, so listeners receive
             // both the before and after times.
-            var endAt = GetPlantTime();
-            var remainAt = GetPlantTime() - TimeSpan.FromHours(time.Hours);
+            var endAt = GetReadyTime();
+            var remainAt = GetReadyTime() - TimeSpan.FromHours(request.Hours);
             // The result is clamped to now so watering never moves completion into the past. For
             // example, 2h left and 5h watered completes now, not 3h ago.
-            beginAt = (BinaryDateTime)new DateTime(Math.Max(remainAt.Ticks, DateTime.UtcNow.Ticks)).ToBinary();
+            readyAt = (BinaryDateTime)new DateTime(Math.Max(remainAt.Ticks, DateTime.UtcNow.Ticks)).ToBinary();
             if (Changed != null)
             {
-                Changed(this, new CropChangedEventArgs(time, endAt, GetPlantTime()));
+                Changed(this, new CropChangedEventArgs(request, endAt, GetReadyTime()));
             }
         }
 
@@ -187,7 +187,7 @@ namespace App.Engine.Model
         {
             // The schedule uses UtcNow, matching every comparison in this class, so local time
             // zones do not shift readiness.
-            beginAt = (BinaryDateTime)(DateTime.UtcNow + zone.Definition().GetDuration()).ToBinary();
+            readyAt = (BinaryDateTime)(DateTime.UtcNow + zone.Definition().GetDuration()).ToBinary();
         }
 
         /// <summary>

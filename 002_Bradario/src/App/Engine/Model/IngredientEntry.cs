@@ -80,7 +80,7 @@ namespace App.Engine.Model
             case AchievementType.MaxLevel:
                 return this.city.GetMaxRequirement() >= target;
             case AchievementType.PendingAlarms:
-                return this.city.PendingAlarms >= target;
+                return this.city.FailureStreak >= target;
             case AchievementType.TotalStock:
                 return this.city.GetTotalStock() >= target;
             case AchievementType.DaysPlayed:

@@ -113,7 +113,7 @@ namespace App.Engine.Model
 		internal void Tally(Crop crop)
 		{
 			// Level and totalLevel count only season-0 completions. Age counts every completion.
-			if (crop.GetSeason() == ExplorationKind.Normal)
+			if (crop.GetKind() == ExplorationKind.Normal)
 			{
 				level++;
 				totalLevel++;

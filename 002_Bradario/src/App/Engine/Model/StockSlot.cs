@@ -87,7 +87,7 @@ namespace App.Engine.Model
         /// </summary>
         public FairyData GetItem() { return fairy; }
 
-        public int GetCapacity() { return Imports().Capacity; }
+        public int GetCapacity() { return Imports().Level; }
 
         /// <summary>
         /// Position inside the current level. For example, count 37 with a lower bound of 30 gives

@@ -30,8 +30,8 @@ namespace Bradario.PotionMaker.Fairy
             CityModel state = SessionManager.Instance().State();
             // Handlers are registered before the existing slots are walked. At startup only locked
             // slots get a fairy, while slots added later always get one.
-            state.Fairies.Restocked += this.OnSlotAdded;
-            state.Fairies.Depleted += this.OnSlotRemoved;
+            state.Fairies.Selected += this.OnSlotAdded;
+            state.Fairies.Deselected += this.OnSlotRemoved;
 
             foreach (StockSlot slot in state.Fairies)
             {

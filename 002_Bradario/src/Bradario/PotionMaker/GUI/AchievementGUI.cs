@@ -82,7 +82,7 @@ namespace Bradario.PotionMaker.GUI
 				ShowProgress(city.Stats.QuestsFailed, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.PendingAlarms:
-				ShowProgress(city.PendingAlarms, entry.GetIngredient().TargetCount);
+				ShowProgress(city.FailureStreak, entry.GetIngredient().TargetCount);
 				break;
 			case AchievementType.TotalStock:
 				ShowProgress(city.GetTotalStock(), entry.GetIngredient().TargetCount);

@@ -153,7 +153,7 @@ public sealed class ArchiveGUI : DialogBase
 		// An empty token skips both the snapshot and the gift box. The clock sync below runs
 		// either way.
 		if (!msg.Token.IsEmpty ()) {
-			state.ApplySnapshot (msg.Token);
+			state.GrantReward (msg.Token);
 			Dialogs.ShowGiftBoxWithMessage (Localizer.Get (StringTable.GetString346 ()), msg.Token, Localizer.Get (StringTable.GetString1234 ()), true);
 		}
 		state.Stats.SetLast (msg.ExpiresAt);
@@ -161,7 +161,7 @@ public sealed class ArchiveGUI : DialogBase
 		switch (msg.Kind) {
 		case SessionGrantMessage.GrantKind.Primary:
 			Dialogs.ShowMessageBox (Localizer.Get (StringTable.GetString346 ()), Localizer.Get (StringTable.GetString1235 ()), null, null);
-			state.Statistics.Clear ();
+			state.Log.Clear ();
 			break;
 		case SessionGrantMessage.GrantKind.Secondary:
 			// A Secondary grant starts another upload, and the remaining steps below still run for

@@ -49,7 +49,7 @@ namespace Bradario.PotionMaker.GUI
 			// The counting animation replays on every open and is stopped in OnDisable.
 			this.likesRunner.Start(this.SetLikeTexts(city.GetStock(CharacterId.GetDefault()), city.GetStock(CharacterId.FindById(2))));
 
-			var tiaOpened = city.IsCongested();
+			var tiaOpened = city.IsTiaUnlocked();
 			this.tiaRequirementObject.SetActive(false == tiaOpened);
 
 			if (tiaOpened)
@@ -61,11 +61,11 @@ namespace Bradario.PotionMaker.GUI
 				// While locked, the name is shown black and the requirement text shows the star
 				// count CongestionThreshold.
 				this.tiaNameText.color = Color.black;
-				this.tiaRequiredStarText.text = string.Format(StringTable.GetCachedString494(), CityModel.CongestionThreshold);
+				this.tiaRequiredStarText.text = string.Format(StringTable.GetCachedString494(), CityModel.TiaUnlockMaxedPotions);
 			}
 
 			// The replay button is shown only when IsSewered is set.
-			this.replayScenarioButton.gameObject.SetActive(city.IsSewered);
+			this.replayScenarioButton.gameObject.SetActive(city.CanReplayScenario);
 		}
 
 		[Lifecycle]
@@ -111,7 +111,7 @@ namespace Bradario.PotionMaker.GUI
 
 			// The lock is checked again on click. A locked Tia shows a message and keeps this
 			// dialog open.
-			if (false == city.IsCongested())
+			if (false == city.IsTiaUnlocked())
 			{
 				Dialogs.ShowMessageBox(Localizer.Get(StringTable.StringAt1032()),
 				  Localizer.Get(StringTable.StringAt1033()), null, null);

@@ -64,8 +64,8 @@ namespace Bradario.PotionMaker.GUI
                 // handler.
                 switcher.Case<WrapperMessage>(delegate (WrapperMessage packet) {
                     var city = SessionManager.Instance().State();
-                    city.ApplySnapshot(packet.Wrapped);
-                    var log = city.Statistics;
+                    city.GrantReward(packet.Wrapped);
+                    var log = city.Log;
                     var values = new Dictionary<string, JsonValue>();
                     values.Add(StringTable.GetString1246(), (JsonValue)code);
                     log.AppendWithValue(ErrorDomain.CouponUsed, new JsonValue(values));

@@ -322,8 +322,8 @@ public sealed class EnhancementGUI : MonoBehaviour
 		city.CurrentPotionChanged += new DataCallback<Assignment>(OnAssignmentChanged);
 		city.MissionStarted += new EventHandler(OnMissionChanged);
 		city.AgreementReplaced += new EventHandler<ItemEventArgs>(OnItemChanged);
-		city.Fairies.Restocked += new EventHandler<StockEventArgs>(OnStockChanged);
-		city.Fairies.Depleted += new EventHandler<StockEventArgs>(OnStockChanged);
+		city.Fairies.Selected += new EventHandler<StockEventArgs>(OnStockChanged);
+		city.Fairies.Deselected += new EventHandler<StockEventArgs>(OnStockChanged);
 
 		potionSlot.GetComponent<Button>().onClick.AddListener(OnClickPotion);
 		enhanceButton.onClick.AddListener(OnClickEnhanceButton);
@@ -348,8 +348,8 @@ public sealed class EnhancementGUI : MonoBehaviour
 		city.CurrentPotionChanged -= new DataCallback<Assignment>(OnAssignmentChanged);
 		city.MissionStarted -= new EventHandler(OnMissionChanged);
 		city.AgreementReplaced -= new EventHandler<ItemEventArgs>(OnItemChanged);
-		city.Fairies.Restocked -= new EventHandler<StockEventArgs>(OnStockChanged);
-		city.Fairies.Depleted -= new EventHandler<StockEventArgs>(OnStockChanged);
+		city.Fairies.Selected -= new EventHandler<StockEventArgs>(OnStockChanged);
+		city.Fairies.Deselected -= new EventHandler<StockEventArgs>(OnStockChanged);
 		city.ActiveMission?.RemoveStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
 		if (potion != null)
 		{

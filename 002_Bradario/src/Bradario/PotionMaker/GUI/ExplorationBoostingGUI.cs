@@ -55,7 +55,7 @@ namespace Bradario.PotionMaker.GUI
             // ExplorationsGUI refreshes its panels before any expedition was given to them.
             if (exploration != null)
             {
-                Refresh(exploration.GetPlantTime());
+                Refresh(exploration.GetReadyTime());
             }
         }
 
@@ -90,7 +90,7 @@ namespace Bradario.PotionMaker.GUI
             // Water raises the expedition's Changed event, which ExplorationsGUI animates.
             try
             {
-                exploration.Water(boosting);
+                exploration.Boost(boosting);
                 GameSystem.GetInstance().SaveGame();
             }
             catch (GameException e)

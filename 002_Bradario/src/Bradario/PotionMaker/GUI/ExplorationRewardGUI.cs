@@ -79,23 +79,23 @@ namespace Bradario.PotionMaker.GUI
                     {
                         rewardGUI.SetAmount(reward.Tickets);
                     }
-                    else if (reward.SmallSuccessProtector > 0)
+                    else if (reward.SuccessItems > 0)
                     {
-                        rewardGUI.SetAmount(reward.SmallSuccessProtector);
+                        rewardGUI.SetAmount(reward.SuccessItems);
                     }
-                    else if (reward.SmallFailureProtector > 0)
+                    else if (reward.FailureProtectors > 0)
                     {
-                        rewardGUI.SetAmount(reward.SmallFailureProtector);
+                        rewardGUI.SetAmount(reward.FailureProtectors);
                     }
-                    else if (reward.LargeSuccessProtector > 0)
+                    else if (reward.SellingItems > 0)
                     {
-                        rewardGUI.SetAmount(reward.LargeSuccessProtector);
+                        rewardGUI.SetAmount(reward.SellingItems);
                     }
-                    else if (reward.LargeFailureProtector > 0)
+                    else if (reward.Likes > 0)
                     {
                         // Likes are shown after Fairies.Boost, so the card shows the boosted
                         // amount rather than the raw field.
-                        rewardGUI.SetAmount(SessionManager.Instance().State().Fairies.Boost(reward.LargeFailureProtector, SlotIndex.Slot16));
+                        rewardGUI.SetAmount(SessionManager.Instance().State().Fairies.Boost(reward.Likes, SlotIndex.Slot16));
                     }
                 }
             }
@@ -133,19 +133,19 @@ namespace Bradario.PotionMaker.GUI
             {
                 return rewardPrefabs[StringTable.GetCachedString559()] as GameObject;
             }
-            else if (reward.SmallSuccessProtector > 0)
+            else if (reward.SuccessItems > 0)
             {
                 return rewardPrefabs[StringTable.GetCachedString560()] as GameObject;
             }
-            else if (reward.SmallFailureProtector > 0)
+            else if (reward.FailureProtectors > 0)
             {
                 return rewardPrefabs[StringTable.GetCachedString442()] as GameObject;
             }
-            else if (reward.LargeSuccessProtector > 0)
+            else if (reward.SellingItems > 0)
             {
                 return rewardPrefabs[StringTable.GetCachedString561()] as GameObject;
             }
-            else if (reward.LargeFailureProtector > 0)
+            else if (reward.Likes > 0)
             {
                 return rewardPrefabs[StringTable.GetCachedString456()] as GameObject;
             }

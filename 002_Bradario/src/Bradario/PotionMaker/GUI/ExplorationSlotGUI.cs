@@ -54,11 +54,11 @@ namespace Bradario.PotionMaker.GUI
 
                 button.enabled = true;
 
-                nameText.text = exploration.GetSpecies().Definition().GetName();
+                nameText.text = exploration.GetZone().Definition().GetName();
                 // The font size is reset to 18 on every Show so an earlier shrink does not carry
                 // over. It drops to 12 when the name is wider than the text rect.
                 nameText.fontSize = 18;
-                explorerImage.sprite = explorerSprites[exploration.GetSoil().GetDefinition().GetName()] as Sprite;
+                explorerImage.sprite = explorerSprites[exploration.GetExplorer().GetDefinition().GetName()] as Sprite;
                 if (nameText.preferredWidth > nameText.rectTransform.sizeDelta.x)
                 {
                     nameText.fontSize = 12;
@@ -66,7 +66,7 @@ namespace Bradario.PotionMaker.GUI
 
                 for (int i = 0; i < rewardChests.Length; i++)
                 {
-                    rewardChests[i].ShowChest(exploration.GetSpecies(), i);
+                    rewardChests[i].ShowChest(exploration.GetZone(), i);
                 }
             }
             else
@@ -100,7 +100,7 @@ namespace Bradario.PotionMaker.GUI
         {
             if (exploration != null)
             {
-                UpdateProgress(exploration.GetPlantTime());
+                UpdateProgress(exploration.GetReadyTime());
             }
         }
 
@@ -112,7 +112,7 @@ namespace Bradario.PotionMaker.GUI
 
                 // The fill is 104 units wide at ratio 1. Example: 30 seconds elapsed of a
                 // 120-second duration gives 0.25, so the fill is 26 units.
-                float ratio = (float)exploration.WaterLeftAt(now) / (float)exploration.GetSpecies().Definition().GrowthMilliseconds();
+                float ratio = (float)exploration.WaterLeftAt(now) / (float)exploration.GetZone().Definition().GrowthMilliseconds();
                 progressingFillTransform.sizeDelta = new Vector2(104 * ratio, progressingFillTransform.sizeDelta.y);
 
                 timeRemainingsText.text = CoinFormatter.ToTimeSpanString(exploration.SecondsUntil(now));

@@ -27,7 +27,7 @@ namespace Bradario.PotionMaker.GUI
 
         public void Setup(Crop exploration)
         {
-            ItemSlot explorer = exploration.GetSoil();
+            ItemSlot explorer = exploration.GetExplorer();
 
             client.SetClient(explorer, null, 0);
         }

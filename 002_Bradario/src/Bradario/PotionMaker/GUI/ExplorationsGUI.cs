@@ -207,7 +207,7 @@ namespace Bradario.PotionMaker.GUI
             int explorerID = explorer.GetDefinition().Id;
             for (int i = 0; i < explorations.Count; i++)
             {
-                if (explorations[i].GetSoil().GetDefinition().Id == explorerID)
+                if (explorations[i].GetExplorer().GetDefinition().Id == explorerID)
                 {
                     SelectSlot(i);
                     return;
@@ -240,10 +240,10 @@ namespace Bradario.PotionMaker.GUI
                 selectedExploration.Changed += OnSelectedExplorationChanged;
 
                 // Rendering starts at the plant time, and ShowExploration animates it from there.
-                renderingTime = selectedExploration.GetPlantTime();
+                renderingTime = selectedExploration.GetReadyTime();
 
-                explorerImage.sprite = explorerSprites[selectedExploration.GetSoil().GetDefinition().GetName()] as Sprite;
-                nameText.text = selectedExploration.GetSpecies().Definition().GetName();
+                explorerImage.sprite = explorerSprites[selectedExploration.GetExplorer().GetDefinition().GetName()] as Sprite;
+                nameText.text = selectedExploration.GetZone().Definition().GetName();
 
                 // The three boosting panels are wired by fixed index, from the smallest boost to
                 // the largest.
@@ -254,7 +254,7 @@ namespace Bradario.PotionMaker.GUI
 
                 // Old reward cards are cleared here because PopulateRewards only appends.
                 EffectUtility.DestroyChildren(rewardContainerTransform);
-                ExplorationReadyGUI.PopulateRewards(selectedExploration.GetSpecies(), selectedExploration.GetSoil(), explorationRewardPrefab, rewardContainerTransform);
+                ExplorationReadyGUI.PopulateRewards(selectedExploration.GetZone(), selectedExploration.GetExplorer(), explorationRewardPrefab, rewardContainerTransform);
             }
             else
             {
@@ -418,7 +418,7 @@ namespace Bradario.PotionMaker.GUI
                     if (result.Fairies.Count > 0)
                     {
                         // Only the first fairy of an item is shown.
-                        showRewardDialogs.Add(() => Dialogs.ShowFairyBook(result.Fairies[0], true, StockCollection.MaxStack));
+                        showRewardDialogs.Add(() => Dialogs.ShowFairyBook(result.Fairies[0], true, StockCollection.CountPerCopy));
                     }
                     else
                     {

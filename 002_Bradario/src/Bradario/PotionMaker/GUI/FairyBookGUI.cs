@@ -338,7 +338,7 @@ namespace Bradario.PotionMaker.GUI
         private void OnDeactivateButtonClick()
         {
             CityModel game = SessionManager.Instance().State();
-            game.Fairies.Consume(currentAcquiredFairy);
+            game.Fairies.Deselect(currentAcquiredFairy);
             Dialogs.CloseFairiesDialogs();
             Close();
         }

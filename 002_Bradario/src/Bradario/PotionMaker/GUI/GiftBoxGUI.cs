@@ -65,17 +65,17 @@ namespace Bradario.PotionMaker.GUI
             // into the multi-line message instead.
             StringBuilder sb = new StringBuilder();
 
-            if (this.AppendText(sb, gift.SmallSuccessProtector > 0, Localizer.Format(StringTable.StringAt1064(), new object[] { gift.SmallSuccessProtector })))
-                InstantiateReward<RewardGUI>(instantiatedRewards, StringTable.GetCachedString560()).SetAmount(gift.SmallSuccessProtector);
+            if (this.AppendText(sb, gift.SuccessItems > 0, Localizer.Format(StringTable.StringAt1064(), new object[] { gift.SuccessItems })))
+                InstantiateReward<RewardGUI>(instantiatedRewards, StringTable.GetCachedString560()).SetAmount(gift.SuccessItems);
 
-            if (this.AppendText(sb, gift.SmallFailureProtector > 0, Localizer.Format(StringTable.StringAt1065(), new object[] { gift.SmallFailureProtector })))
-                InstantiateReward<RewardGUI>(instantiatedRewards, StringTable.GetCachedString442()).SetAmount(gift.SmallFailureProtector);
+            if (this.AppendText(sb, gift.FailureProtectors > 0, Localizer.Format(StringTable.StringAt1065(), new object[] { gift.FailureProtectors })))
+                InstantiateReward<RewardGUI>(instantiatedRewards, StringTable.GetCachedString442()).SetAmount(gift.FailureProtectors);
 
-            if (this.AppendText(sb, gift.LargeSuccessProtector > 0, Localizer.Format(StringTable.StringAt1066(), new object[] { gift.LargeSuccessProtector })))
-                InstantiateReward<RewardGUI>(instantiatedRewards, StringTable.GetCachedString561()).SetAmount(gift.LargeSuccessProtector);
+            if (this.AppendText(sb, gift.SellingItems > 0, Localizer.Format(StringTable.StringAt1066(), new object[] { gift.SellingItems })))
+                InstantiateReward<RewardGUI>(instantiatedRewards, StringTable.GetCachedString561()).SetAmount(gift.SellingItems);
 
-            if (this.AppendText(sb, gift.LargeFailureProtector > 0, Localizer.Format(StringTable.StringAt1067(), new object[] { gift.LargeFailureProtector })))
-                InstantiateReward<RewardGUI>(instantiatedRewards, StringTable.GetCachedString456()).SetAmount(gift.LargeFailureProtector);
+            if (this.AppendText(sb, gift.Likes > 0, Localizer.Format(StringTable.StringAt1067(), new object[] { gift.Likes })))
+                InstantiateReward<RewardGUI>(instantiatedRewards, StringTable.GetCachedString456()).SetAmount(gift.Likes);
 
             foreach (CostumeReward costume in gift.Costumes)
             {

@@ -52,9 +52,9 @@ namespace Bradario.PotionMaker.GUI
 			this.coinIcon.SetActive(gives.Coins > 0);
 			this.ticketIcon.SetActive(gives.Tickets > 0);
 			this.rubyIcon.SetActive(gives.Rubies > 0);
-			this.failureProtectorText.text = gives.SmallFailureProtector > 0 ? Localizer.Format(StringTable.StringAt1065(), new object[] { gives.SmallFailureProtector }) : string.Empty;
-			this.extraSuccessRateText.text = gives.SmallSuccessProtector > 0 ? Localizer.Format(StringTable.StringAt1064(), new object[] { gives.SmallSuccessProtector }) : string.Empty;
-			this.extraSellingPriceText.text = gives.LargeSuccessProtector > 0 ? Localizer.Format(StringTable.StringAt1066(), new object[] { gives.LargeSuccessProtector }) : string.Empty;
+			this.failureProtectorText.text = gives.FailureProtectors > 0 ? Localizer.Format(StringTable.StringAt1065(), new object[] { gives.FailureProtectors }) : string.Empty;
+			this.extraSuccessRateText.text = gives.SuccessItems > 0 ? Localizer.Format(StringTable.StringAt1064(), new object[] { gives.SuccessItems }) : string.Empty;
+			this.extraSellingPriceText.text = gives.SellingItems > 0 ? Localizer.Format(StringTable.StringAt1066(), new object[] { gives.SellingItems }) : string.Empty;
 		}
 
 		private void OnPurchaseClicked()

@@ -42,7 +42,7 @@ namespace Bradario.PotionMaker.GUI
             {
                 var player = SessionManager.Instance().State();
                 // The trailing "&& false" makes this always false, whatever the player state.
-                return (player.IsWatered || player.IsPowered) && false;
+                return (player.AreMissionsPaused || player.IsUniformDraw) && false;
             }
         }
 

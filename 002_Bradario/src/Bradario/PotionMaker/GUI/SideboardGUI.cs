@@ -25,7 +25,7 @@ namespace Bradario.PotionMaker.GUI
             foreach (CardGUI card in this.cards)
             {
                 card.GetClickedEvent().AddListener(this.OnCardClicked);
-                card.ShowCard(city.SelectRoute());
+                card.ShowCard(city.DrawCommand());
             }
         }
 
@@ -38,7 +38,7 @@ namespace Bradario.PotionMaker.GUI
         {
             CityModel city = SessionManager.Instance().State();
             card.GetCard().Execute(city, Command.CommandKind.Primary);
-            card.ShowCard(city.SelectRoute());
+            card.ShowCard(city.DrawCommand());
             if (this.cardsChanged != null)
             {
                 this.cardsChanged(this, EventArgs.Empty);
