@@ -7,7 +7,7 @@ namespace App.Engine.Events
 {
     /// <summary>
     /// A bundle of rewards: coins, tickets, rubies, the three kinds of items, likes, costumes and
-    /// fairies. The reward messages carry it, and CityModel.ApplySnapshot grants it.
+    /// fairies. The reward messages carry it, and CityModel.GrantReward grants it.
     /// </summary>
     public sealed class ExplorationResult
     {

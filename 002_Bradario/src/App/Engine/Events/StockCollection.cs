@@ -190,7 +190,7 @@ namespace App.Engine.Events
                 return;
             }
 
-            // Any other locked slot is released first, with Depleted for each, so at most one slot
+            // Any other locked slot is released first, with Deselected for each, so at most one slot
             // stays locked.
             foreach (StockSlot tick in this)
             {
@@ -200,7 +200,7 @@ namespace App.Engine.Events
                 }
             }
 
-            // Lock and SetSelected both happen before Restocked, so handlers see the new
+            // Lock and SetSelected both happen before Selected, so handlers see the new
             // selection.
             stream.Lock();
             SetSelected(stream);
@@ -217,7 +217,7 @@ namespace App.Engine.Events
         public void Deselect(StockSlot slot)
         {
             // Releasing an unlocked slot does nothing. Otherwise the selection is cleared before
-            // Depleted fires.
+            // Deselected fires.
             if (slot.IsLocked())
             {
                 slot.Unlock();

@@ -1223,7 +1223,7 @@ namespace App.Engine.Model
                 }
             }
             // Thresholds are cumulative upper bounds. With the weights above they are 0.5, 0.75
-            // and the full range, and SelectRoute takes the first bound above its roll.
+            // and the full range, and DrawCommand takes the first bound above its roll.
             var cumulative = 0d;
             var thresholds = new ChanceValue[weights.Length];
             for (var index = 0; index < thresholds.Length - 1; index++)

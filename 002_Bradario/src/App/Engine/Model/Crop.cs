@@ -24,7 +24,7 @@ namespace App.Engine.Model
         private readonly ExplorationKind kind;
         /// <summary>
         /// This holds the scheduled completion time, not the planting time. It is written by
-        /// Schedule and Water and read back through GetPlantTime.
+        /// Schedule and Boost and read back through GetReadyTime.
         /// </summary>
         private BinaryDateTime readyAt;
 

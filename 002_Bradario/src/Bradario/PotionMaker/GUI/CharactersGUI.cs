@@ -13,7 +13,7 @@ namespace Bradario.PotionMaker.GUI
 {
 
 	/// <summary>
-	/// Character picker. It shows each character's likes and locks Tia until IsCongested holds.
+	/// Character picker. It shows each character's likes and locks Tia until IsTiaUnlocked holds.
 	/// </summary>
 	public sealed class CharactersGUI : DialogBase
 	{
@@ -59,12 +59,12 @@ namespace Bradario.PotionMaker.GUI
 			else
 			{
 				// While locked, the name is shown black and the requirement text shows the star
-				// count CongestionThreshold.
+				// count TiaUnlockMaxedPotions.
 				this.tiaNameText.color = Color.black;
 				this.tiaRequiredStarText.text = string.Format(StringTable.GetCachedString494(), CityModel.TiaUnlockMaxedPotions);
 			}
 
-			// The replay button is shown only when IsSewered is set.
+			// The replay button is shown only when CanReplayScenario is set.
 			this.replayScenarioButton.gameObject.SetActive(city.CanReplayScenario);
 		}
 

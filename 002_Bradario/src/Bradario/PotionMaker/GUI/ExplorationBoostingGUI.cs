@@ -87,7 +87,7 @@ namespace Bradario.PotionMaker.GUI
 
         private void OnBoostButtonClicked()
         {
-            // Water raises the expedition's Changed event, which ExplorationsGUI animates.
+            // Boost raises the expedition's Changed event, which ExplorationsGUI animates.
             try
             {
                 exploration.Boost(boosting);
