@@ -74,7 +74,7 @@ namespace Game.Tests
         {
             CityModel city = Start();
             city.CurrentPotion = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
-            city.CurrentPotion.Price(ChanceValue.Full);
+            city.CurrentPotion.ExtraChance(ChanceValue.Full);
 
             Tap(StringTable.StringAt750());
             Engine.Step(Player.Program.Frame);
@@ -89,7 +89,7 @@ namespace Game.Tests
             CityModel city = Start(clockSetBack: true);
             Assert.True(city.IsStaffed);
             city.CurrentPotion = new Assignment(IdConverter.FindByKey(Equipment.ToPotionKey(1, 1)));
-            city.CurrentPotion.Price(ChanceValue.Full);
+            city.CurrentPotion.ExtraChance(ChanceValue.Full);
             city.FailureProtector.Add(1);
             city.ExtraSellingPrice.Add(2);
 

@@ -86,7 +86,7 @@ namespace Game.Tests
 
             // The loaded potion still counts the failures of its enhancing.
             int alarms = loaded.FailureStreak;
-            loaded.CurrentPotion.Price(new ChanceValue(-2 * ChanceValue.Full.Raw));
+            loaded.CurrentPotion.ExtraChance(new ChanceValue(-2 * ChanceValue.Full.Raw));
             loaded.CurrentPotion.Begin().Commit();
             Assert.Equal(alarms + 1, loaded.FailureStreak);
 
@@ -188,11 +188,11 @@ namespace Game.Tests
             Assert.Equal(1, staffed);
 
             Assignment potion = StartPotion(city, 1);
-            potion.Price(ChanceValue.Full);
+            potion.ExtraChance(ChanceValue.Full);
             potion.Begin().Commit();
             Assert.Null(city.CurrentPotion);
 
-            StartPotion(city, 1).Produce();
+            StartPotion(city, 1).Sell();
             Assert.Equal((CoinAmount)100, city.Funds);
         }
 
@@ -214,7 +214,7 @@ namespace Game.Tests
             Assert.Equal((CoinAmount)15, potion.Amount());
 
             // A certain enhancement moves the job up a level and carries the amount over.
-            potion.Price(ChanceValue.Full);
+            potion.ExtraChance(ChanceValue.Full);
             potion.Begin().Commit();
             Assignment enhanced = city.CurrentPotion;
             Assert.Equal(2, enhanced.Source().Level);
@@ -222,14 +222,14 @@ namespace Game.Tests
 
             // A failure keeps the potion while a protector is left, and loses it after.
             city.FailureProtector.Add(1);
-            enhanced.Price(new ChanceValue(-2 * ChanceValue.Full.Raw));
+            enhanced.ExtraChance(new ChanceValue(-2 * ChanceValue.Full.Raw));
             enhanced.Begin().Commit();
             Assert.Same(enhanced, city.CurrentPotion);
             Assert.Equal(0, city.FailureProtector.Count());
             enhanced.Begin().Commit();
             Assert.Null(city.CurrentPotion);
 
-            StartPotion(city, 1).Produce();
+            StartPotion(city, 1).Sell();
             Assert.Equal((CoinAmount)110, city.Funds);
             Assert.Null(city.CurrentPotion);
 
@@ -238,7 +238,7 @@ namespace Game.Tests
             Contest contest = city.ActiveMission;
             ItemSlot client = contest.Sender();
             city.CurrentPotion = new Assignment(contest.GetEquipment());
-            city.CurrentPotion.Release();
+            city.CurrentPotion.DeliverToMission();
             Assert.Null(city.CurrentPotion);
             Assert.Equal(SortOrder.Ascending, contest.Outcome);
             Assert.Null(city.ActiveMission);
@@ -315,13 +315,13 @@ namespace Game.Tests
         {
             CityModel city = Fixtures.NewGame();
             Assignment potion = StartPotion(city, 1);
-            ChanceValue plain = potion.NextPrice();
+            ChanceValue plain = potion.SuccessChance();
             city.Fairies.AddItem(FairyCatalog.FindById(1));
             StockSlot sprout = city.Fairies.FindByItem(FairyCatalog.FindById(1));
             city.Fairies.Select(sprout);
-            Assert.Equal((int)(plain.Raw * 1.05), potion.NextPrice().Raw);
+            Assert.Equal((int)(plain.Raw * 1.05), potion.SuccessChance().Raw);
             city.Fairies.Deselect(sprout);
-            Assert.Equal(plain.Raw, potion.NextPrice().Raw);
+            Assert.Equal(plain.Raw, potion.SuccessChance().Raw);
         }
 
         [Fact]
@@ -349,7 +349,7 @@ namespace Game.Tests
             Assert.Equal(AchievementStatus.Locked, firstSale.GetState());
             Assert.Throws<EmptyStateException>(() => firstSale.Deliver());
 
-            StartPotion(city, 1).Produce();
+            StartPotion(city, 1).Sell();
             Assert.Equal(AchievementStatus.Achieved, firstSale.GetState());
             firstSale.Deliver();
             Assert.Equal(AchievementStatus.Received, firstSale.GetState());

@@ -75,9 +75,9 @@ namespace Game.Tests
                     order.Execute(city, Command.CommandKind.Primary);
                     for (; city.CurrentPotion.Source().GetNextLevel() != null; city.CurrentPotion.Begin().Commit())
                     {
-                        city.CurrentPotion.Price(ChanceValue.Full);
+                        city.CurrentPotion.ExtraChance(ChanceValue.Full);
                     }
-                    city.CurrentPotion.Produce();
+                    city.CurrentPotion.Sell();
                 }
             }
             Tap("Canvas/Dialogs/CharactersGUI/Tia/tiaButton");

@@ -202,7 +202,7 @@ namespace Bradario.PotionMaker
 
 					break;
 				case 6:
-					game.CurrentPotion.Price(ChanceValue.Full);
+					game.CurrentPotion.ExtraChance(ChanceValue.Full);
 					SetFocus(227, -563, 239, 131, GetIndexText(tutorialIndex));
 
 					GetRootComponent<Button>(StringTable.StringAt750())

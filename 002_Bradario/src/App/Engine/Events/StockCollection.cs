@@ -185,7 +185,7 @@ namespace App.Engine.Events
         public void Select(StockSlot stream)
         {
             // Selecting an already locked slot raises no events.
-            if (stream.IsLocked())
+            if (stream.IsSelected())
             {
                 return;
             }
@@ -194,7 +194,7 @@ namespace App.Engine.Events
             // stays locked.
             foreach (StockSlot tick in this)
             {
-                if (tick.IsLocked())
+                if (tick.IsSelected())
                 {
                     Deselect(tick);
                 }
@@ -202,7 +202,7 @@ namespace App.Engine.Events
 
             // Lock and SetSelected both happen before Selected, so handlers see the new
             // selection.
-            stream.Lock();
+            stream.Select();
             SetSelected(stream);
 
             if (Selected != null)
@@ -218,9 +218,9 @@ namespace App.Engine.Events
         {
             // Releasing an unlocked slot does nothing. Otherwise the selection is cleared before
             // Deselected fires.
-            if (slot.IsLocked())
+            if (slot.IsSelected())
             {
-                slot.Unlock();
+                slot.Deselect();
                 SetSelected(null);
 
                 if (Deselected != null)
@@ -583,7 +583,7 @@ namespace App.Engine.Events
             Load(reader, r => new StockSlot(r, header));
             foreach (StockSlot slot in this)
             {
-                if (slot.IsLocked())
+                if (slot.IsSelected())
                 {
                     SetSelected(slot);
                 }

@@ -87,7 +87,7 @@ namespace App.Engine.Model
 
 		private CoinAmount amount;
 
-		private ChanceValue price;
+		private ChanceValue extraChance;
 
 		private CityModel site;
 
@@ -101,11 +101,11 @@ namespace App.Engine.Model
 
 		private EventHandler begun;
 
-		private EventHandler<TransferEventArgs> transferred;
+		private EventHandler<TransferEventArgs> enhanced;
 
-		private EventHandler<ResultEventArgs> resulted;
+		private EventHandler<ResultEventArgs> enhanceFailed;
 
-		private EventHandler<IntervalEventArgs> produced;
+		private EventHandler<IntervalEventArgs> sold;
 
 		public Assignment(Equipment source)
 			: this(null, source)
@@ -129,7 +129,7 @@ namespace App.Engine.Model
 			{
 				amount = type.Amount;
 			}
-			price = ChanceValue.Zero;
+			extraChance = ChanceValue.Zero;
 		}
 
 		/// <summary>
@@ -140,7 +140,7 @@ namespace App.Engine.Model
 		{
 			source = IdConverter.FindByKey(input.ReadInt32());
 			amount = BinaryIO.ReadAmount(input);
-			price = MoneyCodec.ReadChance(input);
+			extraChance = MoneyCodec.ReadChance(input);
 		}
 
 		public Equipment Source()
@@ -148,7 +148,7 @@ namespace App.Engine.Model
 			return source;
 		}
 
-		public CityModel Cell()
+		public CityModel City()
 		{
 			return site;
 		}
@@ -157,7 +157,7 @@ namespace App.Engine.Model
 		/// Setting the same city again does nothing, so the counters below rise once per attach,
 		/// not once per call.
 		/// </summary>
-		public void Cell(CityModel city)
+		public void City(CityModel city)
 		{
 			if (site != city)
 			{
@@ -187,23 +187,23 @@ namespace App.Engine.Model
 		/// <summary>
 		/// Needs a site. Without a next equipment from GetNextLevel(), the extra chance is Zero.
 		/// </summary>
-		public ChanceValue NextPrice()
+		public ChanceValue SuccessChance()
 		{
 			if (source.GetNextLevel() != null)
 			{
-				return Cell().Fairies.BoostAmountByTier(source.GetNextLevel().Chance + Cell().Probability, SlotIndex.Alias3, Source().Tier);
+				return City().Fairies.BoostAmountByTier(source.GetNextLevel().Chance + City().Probability, SlotIndex.Alias3, Source().Tier);
 			}
 			return ChanceValue.Zero;
 		}
 
-		public ChanceValue Price()
+		public ChanceValue ExtraChance()
 		{
-			return price;
+			return extraChance;
 		}
 
-		public void Price(ChanceValue value)
+		public void ExtraChance(ChanceValue value)
 		{
-			price = value;
+			extraChance = value;
 		}
 
 		public CoinAmount Amount()
@@ -220,14 +220,14 @@ namespace App.Engine.Model
 		{
 			output.Write(source.PotionKey);
 			BinaryIO.WriteAmount(output, amount);
-			MoneyCodec.WriteChance(output, price);
+			MoneyCodec.WriteChance(output, extraChance);
 		}
 
 		public void Accept(Companion unit)
 		{
 			if (Contribute(unit))
 			{
-				Cell().Stats.FindCompanionStats(unit).Accepted++;
+				City().Stats.FindCompanionStats(unit).Accepted++;
 			}
 		}
 
@@ -235,7 +235,7 @@ namespace App.Engine.Model
 		{
 			if (Contribute(unit))
 			{
-				Cell().Stats.FindCompanionStats(unit).Rejected++;
+				City().Stats.FindCompanionStats(unit).Rejected++;
 			}
 		}
 
@@ -246,7 +246,7 @@ namespace App.Engine.Model
 		private bool Contribute(Companion unit)
 		{
 			amount += unit.Amount;
-			Cell().Stats.GetOrAddCompanionStats(unit).AmountAdded += unit.Amount;
+			City().Stats.GetOrAddCompanionStats(unit).AmountAdded += unit.Amount;
 			if (this.contributed != null)
 			{
 				this.contributed(this, ContributedEventArgs.Create(unit));
@@ -288,7 +288,7 @@ namespace App.Engine.Model
 			}
 			// Order matters here. An ExtraSuccessRate item is spent before the staffed check, so a staffed
 			// city still uses one even though its chance is then replaced by Zero.
-			ChanceValue chance = NextPrice() + price;
+			ChanceValue chance = SuccessChance() + extraChance;
 			if (site.ExtraSuccessRate.HasItems())
 			{
 				site.ExtraSuccessRate.Decrement();
@@ -300,48 +300,48 @@ namespace App.Engine.Model
 			}
 			// On success this job is replaced by a new one on the next equipment. Transferred
 			// reports how much the amount grew.
-			if (MoneyCodec.Roll(Cell().Rng, chance))
+			if (MoneyCodec.Roll(City().Rng, chance))
 			{
-				Cell().Fairies.PeekAmountByTier(SlotIndex.Alias3, Source().Tier);
+				City().Fairies.PeekAmountByTier(SlotIndex.Alias3, Source().Tier);
 				stats.EnhanceSuccesses++;
 				Equipment next = source.GetNextLevel();
 				Assignment upgraded = new Assignment(this, next);
-				if (this.transferred != null)
+				if (this.enhanced != null)
 				{
-					this.transferred(this, new TransferEventArgs(next, upgraded.amount - amount));
+					this.enhanced(this, new TransferEventArgs(next, upgraded.amount - amount));
 				}
-				Cell().CurrentPotion = upgraded;
+				City().CurrentPotion = upgraded;
 			}
 			else
 			{
 				// On failure, a fairy roll may grant a job token. Any held token is then spent at
 				// once and keeps the job open.
-				if (Cell().Fairies.TryRollByTier(Cell().Rng, SlotIndex.Alias13, Source().Tier))
+				if (City().Fairies.TryRollByTier(City().Rng, SlotIndex.Alias13, Source().Tier))
 				{
-					Cell().Fairies.PeekAmountByTier(SlotIndex.Alias13, Source().Tier);
+					City().Fairies.PeekAmountByTier(SlotIndex.Alias13, Source().Tier);
 					site.FailureProtector.Add(1);
 				}
 				if (site.FailureProtector.HasItems())
 				{
 					site.FailureProtector.Decrement();
-					if (this.resulted != null)
+					if (this.enhanceFailed != null)
 					{
-						this.resulted(this, new ResultEventArgs(true));
+						this.enhanceFailed(this, new ResultEventArgs(true));
 					}
 					stats.EnhanceFailures++;
 				}
 				else
 				{
-					if (this.resulted != null)
+					if (this.enhanceFailed != null)
 					{
-						this.resulted(this, new ResultEventArgs(false));
+						this.enhanceFailed(this, new ResultEventArgs(false));
 					}
-					if (Cell().ExtraSellingPrice.HasItems())
+					if (City().ExtraSellingPrice.HasItems())
 					{
-						Cell().ExtraSellingPrice.Reset();
+						City().ExtraSellingPrice.Reset();
 					}
 					stats.EnhanceFailures++;
-					Cell().CurrentPotion = null;
+					City().CurrentPotion = null;
 				}
 			}
 			// Runs on every path, so the claim closes even after the job was replaced or cleared.
@@ -351,7 +351,7 @@ namespace App.Engine.Model
 		/// <summary>
 		/// Pays out and always ends the job. Needs a site.
 		/// </summary>
-		public void Produce()
+		public void Sell()
 		{
 			stats.Sold++;
 			if (Source().Level == 1)
@@ -363,9 +363,9 @@ namespace App.Engine.Model
 			// both are scaled by LowTierLimit.
 			CoinAmount bonus = BinaryIO.Multiply(earned, site.Efficiency + site.Fairies.PeekAmountByTier(SlotIndex.Slot6, Source().Tier).Rate());
 			bool multiplied = false;
-			if (Cell().ExtraSellingPrice.HasItems())
+			if (City().ExtraSellingPrice.HasItems())
 			{
-				Cell().ExtraSellingPrice.Decrement();
+				City().ExtraSellingPrice.Decrement();
 				int factor = CityModel.LowTierLimit;
 				earned *= factor;
 				bonus *= factor;
@@ -382,26 +382,26 @@ namespace App.Engine.Model
 				earned = CoinAmount.Default();
 				bonus = CoinAmount.Default();
 			}
-			Cell().AddFunds(earned + bonus);
-			if (this.produced != null)
+			City().AddFunds(earned + bonus);
+			if (this.sold != null)
 			{
-				this.produced(this, new IntervalEventArgs(earned, bonus, multiplied));
+				this.sold(this, new IntervalEventArgs(earned, bonus, multiplied));
 			}
-			Cell().CurrentPotion = null;
+			City().CurrentPotion = null;
 		}
 
 		/// <summary>
 		/// Only when the active mission accepts the source and amount through IsQualified is the amount
 		/// handed over and the job cleared. Otherwise the job stays open.
 		/// </summary>
-		public void Release()
+		public void DeliverToMission()
 		{
-			if (Cell().ActiveMission == null || !Cell().ActiveMission.IsQualified(Source(), amount))
+			if (City().ActiveMission == null || !City().ActiveMission.IsQualified(Source(), amount))
 			{
 				return;
 			}
-			Cell().ActiveMission.Deliver(Source(), amount);
-			Cell().CurrentPotion = null;
+			City().ActiveMission.Deliver(Source(), amount);
+			City().CurrentPotion = null;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -441,39 +441,39 @@ namespace App.Engine.Model
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public void AddTransferredHandler(EventHandler<TransferEventArgs> value)
+		public void AddEnhancedHandler(EventHandler<TransferEventArgs> value)
 		{
-			this.transferred = (EventHandler<TransferEventArgs>)Delegate.Combine(this.transferred, value);
+			this.enhanced = (EventHandler<TransferEventArgs>)Delegate.Combine(this.enhanced, value);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public void RemoveTransferredHandler(EventHandler<TransferEventArgs> value)
+		public void RemoveEnhancedHandler(EventHandler<TransferEventArgs> value)
 		{
-			this.transferred = (EventHandler<TransferEventArgs>)Delegate.Remove(this.transferred, value);
+			this.enhanced = (EventHandler<TransferEventArgs>)Delegate.Remove(this.enhanced, value);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public void AddResultHandler(EventHandler<ResultEventArgs> value)
+		public void AddEnhanceFailedHandler(EventHandler<ResultEventArgs> value)
 		{
-			this.resulted = (EventHandler<ResultEventArgs>)Delegate.Combine(this.resulted, value);
+			this.enhanceFailed = (EventHandler<ResultEventArgs>)Delegate.Combine(this.enhanceFailed, value);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public void RemoveResultHandler(EventHandler<ResultEventArgs> value)
+		public void RemoveEnhanceFailedHandler(EventHandler<ResultEventArgs> value)
 		{
-			this.resulted = (EventHandler<ResultEventArgs>)Delegate.Remove(this.resulted, value);
+			this.enhanceFailed = (EventHandler<ResultEventArgs>)Delegate.Remove(this.enhanceFailed, value);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public void AddProducedHandler(EventHandler<IntervalEventArgs> value)
+		public void AddSoldHandler(EventHandler<IntervalEventArgs> value)
 		{
-			this.produced = (EventHandler<IntervalEventArgs>)Delegate.Combine(this.produced, value);
+			this.sold = (EventHandler<IntervalEventArgs>)Delegate.Combine(this.sold, value);
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public void RemoveProducedHandler(EventHandler<IntervalEventArgs> value)
+		public void RemoveSoldHandler(EventHandler<IntervalEventArgs> value)
 		{
-			this.produced = (EventHandler<IntervalEventArgs>)Delegate.Remove(this.produced, value);
+			this.sold = (EventHandler<IntervalEventArgs>)Delegate.Remove(this.sold, value);
 		}
 
 		/// <summary>

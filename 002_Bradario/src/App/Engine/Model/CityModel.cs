@@ -452,16 +452,16 @@ namespace App.Engine.Model
                     var previous = currentPotion;
                     if (currentPotion != null)
                     {
-                        currentPotion.RemoveResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
-                        currentPotion.RemoveTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
-                        currentPotion.Cell(null);
+                        currentPotion.RemoveEnhanceFailedHandler(new EventHandler<ResultEventArgs>(OnPotionEnhanceFailed));
+                        currentPotion.RemoveEnhancedHandler(new EventHandler<TransferEventArgs>(OnPotionEnhanced));
+                        currentPotion.City(null);
                     }
                     currentPotion = value;
                     if (currentPotion != null)
                     {
-                        currentPotion.Cell(this);
-                        currentPotion.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
-                        currentPotion.AddResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
+                        currentPotion.City(this);
+                        currentPotion.AddEnhancedHandler(new EventHandler<TransferEventArgs>(OnPotionEnhanced));
+                        currentPotion.AddEnhanceFailedHandler(new EventHandler<ResultEventArgs>(OnPotionEnhanceFailed));
                     }
                     // The args carry both the previous and the new potion, and either may be
                     // null.
@@ -556,7 +556,7 @@ namespace App.Engine.Model
             var count = 0;
             foreach (StockSlot slot in fairies)
             {
-                if (slot.GetCapacity() == slot.GetItem().LevelCount())
+                if (slot.GetLevel() == slot.GetItem().LevelCount())
                 {
                     count++;
                 }
@@ -697,7 +697,7 @@ namespace App.Engine.Model
         /// The field is set directly, not through the property, so no CurrentPotionChanged event
         /// fires and the potion's handlers stay subscribed.
         /// </summary>
-        public void SaveWithoutTransport(BinaryWriter writer)
+        public void SaveWithoutPotion(BinaryWriter writer)
         {
             Assignment current = currentPotion;
             currentPotion = null;
@@ -735,9 +735,9 @@ namespace App.Engine.Model
             }
             if (currentPotion != null)
             {
-                currentPotion.Cell(this);
-                currentPotion.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnTransportTransfer));
-                currentPotion.AddResultHandler(new EventHandler<ResultEventArgs>(OnTransportResult));
+                currentPotion.City(this);
+                currentPotion.AddEnhancedHandler(new EventHandler<TransferEventArgs>(OnPotionEnhanced));
+                currentPotion.AddEnhanceFailedHandler(new EventHandler<ResultEventArgs>(OnPotionEnhanceFailed));
             }
             activeMission?.AddStateChangedHandler(new EventHandler<EventArgsBox<SwitchMode>>(OnMissionStateChanged));
             if (counters == null)
@@ -1072,12 +1072,12 @@ namespace App.Engine.Model
             }
         }
 
-        private void OnTransportTransfer(object sender, TransferEventArgs e) => failureStreak = 0;
+        private void OnPotionEnhanced(object sender, TransferEventArgs e) => failureStreak = 0;
 
         /// <summary>
         /// Each result adds one pending alarm, and a transfer resets the count to zero.
         /// </summary>
-        private void OnTransportResult(object sender, ResultEventArgs e) => failureStreak++;
+        private void OnPotionEnhanceFailed(object sender, ResultEventArgs e) => failureStreak++;
 
         /// <summary>
         /// orders and tierThresholds are caches that other code clears by setting them to null.

@@ -656,7 +656,7 @@ namespace Bindings
 
         public void SaveBackup(BinaryWriter writer)
         {
-            state.SaveWithoutTransport(writer);
+            state.SaveWithoutPotion(writer);
         }
 
         /// <summary>

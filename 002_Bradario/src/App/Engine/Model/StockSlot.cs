@@ -21,7 +21,7 @@ namespace App.Engine.Model
         /// </summary>
         private readonly FairyData fairy;
         private Quantity count;
-        private bool marked;
+        private bool selected;
 
         /// <summary>
         /// 現在の数に対応する段階データ。
@@ -52,7 +52,7 @@ namespace App.Engine.Model
         {
             this.fairy = stream;
             this.count = (Quantity)model;
-            marked = false;
+            selected = false;
         }
         /// <summary>
         /// 指定したデータを複製して初期化する。
@@ -64,7 +64,7 @@ namespace App.Engine.Model
             // cache starts empty.
             fairy = profile.fairy;
             count = profile.count;
-            marked = profile.marked;
+            selected = profile.selected;
         }
         /// <summary>
         /// 指定したデータソースから初期化する。
@@ -75,7 +75,7 @@ namespace App.Engine.Model
             // The read order must match WriteTo: item id, count, then lock flag.
             fairy = FairyCatalog.FindById(reader.ReadInt32());
             count = (Quantity)reader.ReadInt32();
-            marked = reader.ReadBoolean();
+            selected = reader.ReadBoolean();
         }
 
         #endregion
@@ -87,7 +87,7 @@ namespace App.Engine.Model
         /// </summary>
         public FairyData GetItem() { return fairy; }
 
-        public int GetCapacity() { return Imports().Level; }
+        public int GetLevel() { return Imports().Level; }
 
         /// <summary>
         /// Position inside the current level. For example, count 37 with a lower bound of 30 gives
@@ -120,7 +120,7 @@ namespace App.Engine.Model
         /// <summary>
         /// 選択されているかどうかを判定して返す。
         /// </summary>
-        public bool IsLocked() { return marked; }
+        public bool IsSelected() { return selected; }
 
         /// <summary>
         /// 現在の数に対応する段階データを取得する。
@@ -143,30 +143,30 @@ namespace App.Engine.Model
         {
             writer.Write(fairy.Id);
             writer.Write((int)count);
-            writer.Write(marked);
+            writer.Write(selected);
         }
 
         /// <summary>
         /// 選択済みとして設定する。
         /// </summary>
-        internal void Lock()
+        internal void Select()
         {
             // This raises no event. Only StockCollection toggles selection, and it raises its own
             // events.
-            if (!marked)
+            if (!selected)
             {
-                marked = true;
+                selected = true;
             }
         }
 
         /// <summary>
         /// 選択済みの設定を解除する。
         /// </summary>
-        internal void Unlock()
+        internal void Deselect()
         {
-            if (marked)
+            if (selected)
             {
-                marked = false;
+                selected = false;
             }
         }
 
@@ -206,7 +206,7 @@ namespace App.Engine.Model
 
         public override string ToString()
         {
-            return string.Format(StringTable.StringAt1001(), fairy.Id, fairy.GetName(), GetCapacity(), GetOffset(), GetRange());
+            return string.Format(StringTable.StringAt1001(), fairy.Id, fairy.GetName(), GetLevel(), GetOffset(), GetRange());
         }
 
         #endregion

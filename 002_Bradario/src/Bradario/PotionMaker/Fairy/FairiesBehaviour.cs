@@ -35,7 +35,7 @@ namespace Bradario.PotionMaker.Fairy
 
             foreach (StockSlot slot in state.Fairies)
             {
-                if (slot.IsLocked())
+                if (slot.IsSelected())
                 {
                     this.AddFairy(slot);
                 }

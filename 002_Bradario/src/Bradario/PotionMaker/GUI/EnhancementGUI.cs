@@ -71,9 +71,9 @@ public sealed class EnhancementGUI : MonoBehaviour
 		if (potion != null)
 		{
 			potion.RemoveContributedHandler(new EventHandler<ContributedEventArgs>(OnAmountChanged));
-			potion.RemoveTransferredHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
-			potion.RemoveResultHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
-			potion.RemoveProducedHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
+			potion.RemoveEnhancedHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
+			potion.RemoveEnhanceFailedHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
+			potion.RemoveSoldHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
 		}
 
 		potion = assignment;
@@ -81,9 +81,9 @@ public sealed class EnhancementGUI : MonoBehaviour
 		if (potion != null)
 		{
 			potion.AddContributedHandler(new EventHandler<ContributedEventArgs>(OnAmountChanged));
-			potion.AddTransferredHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
-			potion.AddResultHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
-			potion.AddProducedHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
+			potion.AddEnhancedHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
+			potion.AddEnhanceFailedHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
+			potion.AddSoldHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
 		}
 
 		UpdateView();
@@ -101,11 +101,11 @@ public sealed class EnhancementGUI : MonoBehaviour
 			potionSlot.Display(potionItem, !potionItem.HasNextLevel());
 			if (potionItem.HasNextLevel())
 			{
-				StockCollection policies = potion.Cell().Fairies;
+				StockCollection policies = potion.City().Fairies;
 				double value = policies.BoostByLevel(potionItem.GetNextLevel().CarryRate, SlotIndex.Alias5, potionItem.Level);
 				string valueText = Palette.WrapYellow(value.ToString(StringTable.GetCachedString551()));
 				enhancementDescriptionText.text = Localizer.Format(StringTable.GetCachedString552(), new object[] { valueText });
-				enhancementSuccessRate.SetText(potion.NextPrice().Format(2));
+				enhancementSuccessRate.SetText(potion.SuccessChance().Format(2));
 				enhancementSuccessRateView.SetActive(true);
 				maxLevelObject.SetActive(false);
 				SetEnhanceButtonActive(true);
@@ -240,14 +240,14 @@ public sealed class EnhancementGUI : MonoBehaviour
 		enhanceGauge.gameObject.SetActive(true);
 		enhanceGauge.alpha = 1.0f;
 		enhanceGaugeFill.fillAmount = 0.0f;
-		if (potion.Cell().IsStaffed)
+		if (potion.City().IsStaffed)
 			enhanceGaugeFill.color = new Color(1.0f, 0.0f, 0.0f);
 		else
 			enhanceGaugeFill.color = new Color(0.0f, 1.0f, 1.0f);
 
 		// The duration depends on the success chance and the potion level; see
 		// CalculateEnhanceGaugeDuration.
-		Timer gaugeTimer = new Timer(CalculateEnhanceGaugeDuration(potion.NextPrice()));
+		Timer gaugeTimer = new Timer(CalculateEnhanceGaugeDuration(potion.SuccessChance()));
 		if (!Settings.IsLowQualityEnabled())
 			enhancingFx.Play();
 		if (Settings.IsSfxEnabled())
@@ -354,9 +354,9 @@ public sealed class EnhancementGUI : MonoBehaviour
 		if (potion != null)
 		{
 			potion.RemoveContributedHandler(new EventHandler<ContributedEventArgs>(OnAmountChanged));
-			potion.RemoveTransferredHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
-			potion.RemoveResultHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
-			potion.RemoveProducedHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
+			potion.RemoveEnhancedHandler(new EventHandler<TransferEventArgs>(OnEnhanced));
+			potion.RemoveEnhanceFailedHandler(new EventHandler<ResultEventArgs>(OnEnhanceFailed));
+			potion.RemoveSoldHandler(new EventHandler<IntervalEventArgs>(OnSoldOut));
 		}
 	}
 	
@@ -531,14 +531,14 @@ public sealed class EnhancementGUI : MonoBehaviour
 		}
 		else
 		{
-			potion.Produce();
+			potion.Sell();
 			GameSystem.GetInstance().SaveGame();
 		}
 	}
 
 	private void OnClickSendToQuestClient()
 	{
-		potion.Release();
+		potion.DeliverToMission();
 		GameSystem.GetInstance().SaveGame();
 	}
 

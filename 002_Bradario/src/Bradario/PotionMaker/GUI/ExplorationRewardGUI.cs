@@ -176,7 +176,7 @@ namespace Bradario.PotionMaker.GUI
             if (fairy != null)
             {
                 StockSlot possessionItem = SessionManager.Instance().State().Fairies.FindByItem(fairy);
-                if ((possessionItem != null) && (possessionItem.GetCapacity() >= 1))
+                if ((possessionItem != null) && (possessionItem.GetLevel() >= 1))
                 {
                     return true;
                 }

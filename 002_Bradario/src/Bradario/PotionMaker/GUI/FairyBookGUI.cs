@@ -158,7 +158,7 @@ namespace Bradario.PotionMaker.GUI
             {
                 // A locked slot gets only the deactivate (unequip) button, and an unlocked one
                 // gets only activate.
-                if (item.IsLocked())
+                if (item.IsSelected())
                 {
                     activateButton.gameObject.SetActive(false);
                     deactivateButton.gameObject.SetActive(true);
@@ -193,16 +193,16 @@ namespace Bradario.PotionMaker.GUI
             yield return null;
             yield return new WaitForSeconds(0.3f);
             Timer animation = new Timer(0.6f);
-            int shownLevel = item.GetCapacity();
+            int shownLevel = item.GetLevel();
             while (animation.IsRunning())
             {
                 item.SetCount(Easing.Lerp(startCount, endCount, animation.GetProgress()));
                 SetInformation(item);
                 // Each change in GetCapacity during the climb pulses the level label.
-                if (shownLevel != item.GetCapacity())
+                if (shownLevel != item.GetLevel())
                 {
                     levelPulseRunner.Start(PulseLevelText());
-                    shownLevel = item.GetCapacity();
+                    shownLevel = item.GetLevel();
                 }
                 yield return null;
             }
@@ -267,11 +267,11 @@ namespace Bradario.PotionMaker.GUI
             {
                 // 본문
                 StringBuilder result = new StringBuilder();
-                result.AppendLine(Localizer.Format(StringTable.GetString1254(), new object[] { item.GetCapacity() }));
+                result.AppendLine(Localizer.Format(StringTable.GetString1254(), new object[] { item.GetLevel() }));
                 result.AppendLine(Localizer.Format(StringTable.GetString1255(), new object[] { item.GetItem().LevelCount() }));
                 // Below max level the offset and range are shown. At max level one value fills
                 // both places.
-                if (item.GetCapacity() < item.GetItem().LevelCount())
+                if (item.GetLevel() < item.GetItem().LevelCount())
                 {
                     result.AppendLine(Localizer.Format(StringTable.GetString1256(), new object[] { item.GetOffset().ToString(StringTable.GetString256()), item.GetRange().ToString(StringTable.GetString256()) }));
                 }

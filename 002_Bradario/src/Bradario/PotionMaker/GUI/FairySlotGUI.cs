@@ -93,7 +93,7 @@ namespace Bradario.PotionMaker.GUI
                 if (levelText != null)
                 {
                     levelText.gameObject.SetActive(true);
-                    levelText.text = string.Format(StringTable.GetCachedString567(), fairyItem.GetCapacity());
+                    levelText.text = string.Format(StringTable.GetCachedString567(), fairyItem.GetLevel());
                 }
             }
             else

@@ -116,11 +116,11 @@ namespace Bradario.PotionMaker.GUI
             // The old assignment is unhooked first, so its coins no longer raise this label.
             if (e.OldValue != null)
             {
-                e.OldValue.RemoveProducedHandler(OnCoinGained);
+                e.OldValue.RemoveSoldHandler(OnCoinGained);
             }
             if (e.NewValue != null)
             {
-                e.NewValue.AddProducedHandler(OnCoinGained);
+                e.NewValue.AddSoldHandler(OnCoinGained);
             }
         }
 

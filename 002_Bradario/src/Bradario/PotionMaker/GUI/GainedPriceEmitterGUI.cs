@@ -94,13 +94,13 @@ namespace Bradario.PotionMaker.GUI
                 // The previous assignment is unhooked first, so a swap never leaves duplicate
                 // handlers.
                 context.RemoveContributedHandler(Context_CoinGained);
-                context.RemoveTransferredHandler(Context_BonusCoinGained);
+                context.RemoveEnhancedHandler(Context_BonusCoinGained);
             }
             context = value;
             if (context != null)
             {
                 context.AddContributedHandler(Context_CoinGained);
-                context.AddTransferredHandler(Context_BonusCoinGained);
+                context.AddEnhancedHandler(Context_BonusCoinGained);
             }
         }
 
