@@ -80,7 +80,7 @@ namespace App.Engine.Events
 			if (OfferRegistry.HasCategory(Tristate.Partial))
 			{
 				int partialWeight = 5;
-				// Only the first Partial offer counts. If none is found, num4 stays 5, giving
+				// Only the first Partial offer counts. If none is found, partialWeight stays 5, giving
 				// 95/5.
 				foreach (TimedOffer offer in OfferRegistry.GetAll())
 				{

@@ -200,7 +200,7 @@ namespace App.Engine.Events
                 }
             }
 
-            // Lock and SetSelected both happen before Selected, so handlers see the new
+            // Select and SetSelected both happen before Selected, so handlers see the new
             // selection.
             stream.Select();
             SetSelected(stream);

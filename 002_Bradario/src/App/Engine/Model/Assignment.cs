@@ -78,8 +78,8 @@ namespace App.Engine.Model
 
 	/// <summary>
 	/// An upgrade job on one piece of equipment. It holds the pooled amount, the extra chance and
-	/// at most one open claim. Only source, amount and price are saved; the site is attached again
-	/// through Cell(city).
+	/// at most one open claim. Only source, amount and extra chance are saved; the site is attached again
+	/// through City(city).
 	/// </summary>
 	public sealed class Assignment : IBinaryWritable
 	{
@@ -114,7 +114,7 @@ namespace App.Engine.Model
 
 		/// <summary>
 		/// With a parent, the amount carries over from the parent, scaled by a fairy bonus for the
-		/// new type. Without one, it starts from the type's base amount. Price always restarts at
+		/// new type. Without one, it starts from the type's base amount. The extra chance always restarts at
 		/// Zero.
 		/// </summary>
 		public Assignment(Assignment parent, Equipment type)
@@ -133,7 +133,7 @@ namespace App.Engine.Model
 		}
 
 		/// <summary>
-		/// Reads in WriteTo order: id, amount, price. Site and stats stay null until Cell(city) is
+		/// Reads in WriteTo order: id, amount, extra chance. Site and stats stay null until City(city) is
 		/// called.
 		/// </summary>
 		public Assignment(BinaryReader input, RootTier context)
@@ -298,7 +298,7 @@ namespace App.Engine.Model
 			{
 				chance = ChanceValue.Zero;
 			}
-			// On success this job is replaced by a new one on the next equipment. Transferred
+			// On success this job is replaced by a new one on the next equipment. Enhanced
 			// reports how much the amount grew.
 			if (MoneyCodec.Roll(City().Rng, chance))
 			{

@@ -198,7 +198,7 @@ namespace Bradario.PotionMaker.GUI
             {
                 item.SetCount(Easing.Lerp(startCount, endCount, animation.GetProgress()));
                 SetInformation(item);
-                // Each change in GetCapacity during the climb pulses the level label.
+                // Each change in GetLevel during the climb pulses the level label.
                 if (shownLevel != item.GetLevel())
                 {
                     levelPulseRunner.Start(PulseLevelText());

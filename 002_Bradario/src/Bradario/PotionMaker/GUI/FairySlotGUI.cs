@@ -88,7 +88,7 @@ namespace Bradario.PotionMaker.GUI
             }
             if (fairyItem != null)
             {
-                // An owned fairy gets a full-color icon and the level from GetCapacity.
+                // An owned fairy gets a full-color icon and the level from GetLevel.
                 iconImage.color = Color.white;
                 if (levelText != null)
                 {
