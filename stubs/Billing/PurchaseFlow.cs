@@ -187,7 +187,7 @@ namespace App.Billing
 		internal void OnPurchased(StoreProduct product)
 		{
 			this.history.Record(product.Id());
-			this.wallet.CreditProduct(product.Id());
+			this.wallet.ApplyKeyFromEntries(product.Id());
 			this.purchased?.Invoke(product);
 			this.recorded?.Invoke(new ProductRecord(product, product.Id()));
 		}

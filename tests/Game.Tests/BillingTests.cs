@@ -82,13 +82,13 @@ namespace Game.Tests
                 Tap(row);
                 Assert.Equal(1, cancelled);
                 Assert.Equal(0, BillingFacade.GetPurchaseCount(pouch.Id()));
-                Assert.Equal(0m, BillingFacade.GetBalance("gems"));
+                Assert.Equal(0m, BillingFacade.GetPrice("gems"));
 
                 PurchaseProcessor.AnswerNextPurchasePaid();
                 Tap(row);
                 Assert.Equal(1, recorded);
                 Assert.Equal(1, BillingFacade.GetPurchaseState(pouch));
-                Assert.Equal(10m, BillingFacade.GetBalance("gems"));
+                Assert.Equal(10m, BillingFacade.GetPrice("gems"));
                 Assert.Equal(new[] { pouch }, BillingFacade.GetPurchasedProducts());
             }
             finally
@@ -116,11 +116,11 @@ namespace Game.Tests
                 Assert.Equal(1, BillingFacade.GetPurchaseCount("starter.pack"));
                 Assert.Equal(0, BillingFacade.GetPurchaseCount("rubies.small"));
 
-                Assert.Equal(50m, BillingFacade.GetBalance("gems"));
-                BillingFacade.AddBalance("gems", 5m);
+                Assert.Equal(50m, BillingFacade.GetPrice("gems"));
+                BillingFacade.SetBalance("gems", 5m);
                 Assert.True(BillingFacade.TryConsume("gems", 55m));
                 Assert.False(BillingFacade.TryConsume("gems", 1m));
-                Assert.Equal(0m, BillingFacade.GetBalance("gems"));
+                Assert.Equal(0m, BillingFacade.GetPrice("gems"));
             }
             finally
             {

@@ -120,14 +120,14 @@ namespace App.Billing {
 			return 0;
 		}
 		
-		public static decimal GetBalance(string currencyId) {
+		public static decimal GetPrice(string currencyId) {
 			if (flow != null) {
 				return flow.d(currencyId);
 			}
 			return new decimal(0);
 		}
 		
-		public static void AddBalance(string currencyId, decimal amount) {
+		public static void SetBalance(string currencyId, decimal amount) {
 			if (flow != null) {
 				flow.A(currencyId, amount);
 			}

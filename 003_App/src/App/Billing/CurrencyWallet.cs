@@ -13,38 +13,38 @@ namespace App.Billing
 
 		private BillingContext context;
 
-		private string[] currencyIds;
+		private string[] productIds;
 
 		public CurrencyWallet(BillingContext context, IKeyValueStore store)
 		{
 			this.store = store;
 			this.context = context;
-			this.CurrencyIds = context.lo.Select<CurrencyEntry, string>(new System.Func<CurrencyEntry, string>(CurrencyWallet.GetCurrencyId)).ToArray<string>();
+			this.ProductIds = context.lo.Select<CurrencyEntry, string>(new System.Func<CurrencyEntry, string>(CurrencyWallet.GetCurrencyId)).ToArray<string>();
 		}
 
-		public string[] CurrencyIds
+		public string[] ProductIds
 		{
 			get
 			{
-				return this.currencyIds;
+				return this.productIds;
 			}
 			private set
 			{
-				this.currencyIds = value;
+				this.productIds = value;
 			}
 		}
 
 		/// <summary>
-		/// Adds to every currency the amount its entry maps the product id to. Currencies whose
-		/// entry lacks the product id are left unchanged.
+		/// Adds the value mapped to the key in every currency entry that has it. Entries without
+		/// the key are left unchanged.
 		/// </summary>
-		public void CreditProduct(string productId)
+		public void ApplyKeyFromEntries(string key)
 		{
 			foreach (CurrencyEntry entry in this.context.lo)
 			{
-				if (entry.a().ContainsKey(productId))
+				if (entry.a().ContainsKey(key))
 				{
-					this.AddBalance(entry.A(), entry.a()[productId]);
+					this.AddBalance(entry.A(), entry.a()[key]);
 				}
 			}
 		}
@@ -72,11 +72,12 @@ namespace App.Billing
 		/// </summary>
 		public bool TrySpend(string currencyId, decimal amount)
 		{
-			decimal balance = this.GetBalance(currencyId);
+			decimal num = this.GetBalance(currencyId);
 			bool result;
-			if (balance - amount >= 0m)
+			bool flag = num - amount >= 0m;
+			if (flag)
 			{
-				this.store.SetInt(this.GetKey(currencyId), (int)(balance - amount));
+				this.store.SetInt(this.GetKey(currencyId), (int)(num - amount));
 				result = true;
 			}
 			else
